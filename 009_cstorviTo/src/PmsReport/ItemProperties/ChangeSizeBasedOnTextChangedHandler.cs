@@ -1,0 +1,7 @@
+namespace PmsReport.ItemProperties
+{
+    /// <summary>
+    /// Raised when the item toggles whether its size follows its text.
+    /// </summary>
+    public delegate void ChangeSizeBasedOnTextChangedHandler(bool changeSizeBasedOnText);
+}

@@ -1,0 +1,7 @@
+namespace PmsReport.ItemProperties
+{
+    /// <summary>
+    /// Raised when the item toggles whether it draws a border.
+    /// </summary>
+    public delegate void HasBorderChangedHandler(bool hasBorder);
+}

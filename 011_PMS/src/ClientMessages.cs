@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+
+namespace PMS
+{
+    /// <summary>
+    /// Remoting endpoint. Every instance shares one static pair of events, so a subscription made
+    /// through any proxy receives every broadcast.
+    /// </summary>
+    public class ClientMessages : MarshalByRefObject, ICallsToServer
+    {
+        public string SomeSimpleFunction(int n)
+        {
+            Console.Write("  Client sent : {0}      \r", n);
+
+            return "Server says : " + n.ToString();
+        }
+
+        /// <summary>
+        /// Handlers are stored in the static event, so they outlive this instance until removed.
+        /// </summary>
+        public event NotifyCallbackHandler Notify
+        {
+            add { s_notify += value; }
+            remove { s_notify -= value; }
+        }
+
+        public event NotifyCallbackExceptionHandler NotifyException
+        {
+            add { s_notifyException += value; }
+            remove { s_notifyException -= value; }
+        }
+
+        private static event NotifyCallbackHandler s_notify;
+
+        private static event NotifyCallbackExceptionHandler s_notifyException;
+
+        // Called from other thread
+        public static void FireNewBroadcastedMessageEvent(string s)
+        {
+            try
+            {
+                if (s_notify != null)
+                {
+                    // Handlers run in subscription order. If one client throws, the remaining
+                    // subscribers are skipped for this message.
+                    s_notify(s);
+                }
+            }
+            catch
+            {
+                Trace.WriteLine("FireNewBroadcastedMessageEvent - Client not responding...Sending : {0}", s);
+            }
+        }
+
+        // Called from client receiver thread
+        public static void SendExceptionToClient(byte exception, string s)
+        {
+            try
+            {
+                if (s_notifyException != null)
+                {
+                    // An exception from one subscriber is swallowed below and stops delivery to
+                    // later subscribers.
+                    s_notifyException(exception, s);
+                }
+            }
+            catch
+            {
+                Trace.WriteLine("SendExceptionToClient - Client not responding...Sending : {0}", s);
+            }
+        }
+    }
+}

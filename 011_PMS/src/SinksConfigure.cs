@@ -1,0 +1,114 @@
+namespace PMS
+{
+    using System;
+    using System.IO;
+    using System.Xml.Serialization;
+    using System.Configuration;
+    using System.Security.Cryptography;
+    using System.Data;
+    using PMS.CommPort;
+    using log4net;
+    using PMS.Firmware;
+    public static class SinksConfigure
+    {
+        /// <summary>
+        /// Reloads the saved file, replaces only its comm table with DS's rows, and writes it back
+        /// with its schema. The device table is kept as it is in the file.
+        /// </summary>
+        public static void SetComConfigure(Configuration AppSettings, PMSdsServer DS)
+        {
+            string appPath =  getAppPath(AppSettings);
+            PMSdsServer local_DS = readConfig(appPath);
+
+
+            // local_DS is a new instance on every call, so this lock does not serialise writers.
+            lock (local_DS)
+            {
+                local_DS.DataTableComm.Clear();
+                // poplnit novimi hodnotami.
+                foreach (PMSdsServer.DataTableCommRow DR in DS.DataTableComm)
+                {
+                    local_DS.DataTableComm.ImportRow(DR);
+                }
+                local_DS.WriteXml(appPath, XmlWriteMode.WriteSchema);
+            }
+        }
+        /// <summary>
+        /// Same as SetComConfigure, but only the device table is replaced.
+        /// </summary>
+        public static void SetDevConfigure(Configuration AppSettings, PMSdsServer DS)
+        {
+            string appPath = getAppPath(AppSettings);
+            PMSdsServer localDs = readConfig(appPath);
+
+            lock (localDs)
+            {
+                localDs.DataTableDevices.Clear();
+                // poplnit novimi hodnotami.
+                foreach (PMSdsServer.DataTableDevicesRow dr in DS.DataTableDevices)
+                {
+                    localDs.DataTableDevices.ImportRow(dr);
+                }
+                localDs.WriteXml(appPath, XmlWriteMode.WriteSchema);
+            }
+
+        }
+
+        public static PMSdsServer ReadConfiguration(Configuration AppSettings)
+        {
+          string appPath = getAppPath(AppSettings);
+          return readConfig(appPath);
+        }
+
+        public static byte[] ReadBytesConfiguration(Configuration AppSettings)
+        {
+            var bytes= new byte[0];
+            using (var outStream = new MemoryStream())
+            {
+                var appPath = getAppPath(AppSettings);
+                var localDs = readConfig(appPath);
+                localDs.WriteXml(outStream, XmlWriteMode.IgnoreSchema);
+               // GetBuffer returns the whole internal buffer, so there can be unused zero bytes
+               // after the XML. ToArray would give the exact length.
+               bytes = outStream.GetBuffer();
+            }
+            return bytes;
+        }
+        public static byte[] ConvertDataSetToBytes(PMSdsServer ds)
+        {
+            using (var outStream = new MemoryStream())
+            {
+                ds.WriteXml(outStream, XmlWriteMode.IgnoreSchema);
+                return outStream.GetBuffer();
+            }
+        }
+        /// <summary>
+        /// The configured relative path is appended to the common application data folder. A
+        /// missing "ConfigPathString" key throws a NullReferenceException.
+        /// </summary>
+        private static string getAppPath(Configuration appSettings)
+        {
+            var result = "";
+            result = Environment.GetFolderPath(
+                        Environment.SpecialFolder.CommonApplicationData) +
+                        appSettings.AppSettings.Settings["ConfigPathString"].Value.ToString();
+            PMSdsServer ds = readConfig(result);
+            return result;
+        }
+
+        /// <summary>
+        /// A missing or unreadable file is ignored and gives an empty data set, never an exception.
+        /// </summary>
+        private static PMSdsServer readConfig(string path)
+        {
+            PMSdsServer _DS = new PMSdsServer();
+            try
+            {
+                _DS.ReadXml(path);
+            }
+            catch { }
+
+            return _DS;
+        }
+    }
+}
