@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
-using System.Linq;
 using System.Threading;
-using Modbus;
 using PMS;
 
 namespace FCR

@@ -1,9 +1,7 @@
 using System;
-using System.Windows.Forms;
 using System.Linq;
 using PMS;
 using System.Threading;
-using System.Resources;
 
 namespace FCR
 {

@@ -1,11 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Linq;
-using System.Text;
 using PMS;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
-using System.Resources;
 using System.Threading;
 using System.Diagnostics;
 using PMS.FCR_Enum;

@@ -8,7 +8,6 @@ using Modbus.Utility;
 
 using PMS;
 using PMS.GCREnum;
-using PMS.CFGKeys;
 
 
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
-using System.Resources;
-using System.Text;
 using System.Windows.Forms;
 using PMS;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 
 using PMS;
-using PMS.general;
 using PMS.GCREnum;
 
 namespace GCR

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
-using log4net;
 using System.Linq;
 
 namespace PLA33

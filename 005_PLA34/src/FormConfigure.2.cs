@@ -2,15 +2,10 @@ namespace PLA34
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics.CodeAnalysis;
-    using System.Drawing;
     using System.Linq;
-    using System.Text;
     using System.Windows.Forms;
-    using System.Xml.Serialization;
 
     using PMS;
-    using PMS.CustomComponents;
 
     using ENUM_CONFIG = PMS.PLA34Enum.ENUM_CONFIG;
 

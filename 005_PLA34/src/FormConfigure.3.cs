@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Resources;
-using System.Windows.Forms;
 using PMS;
-using Modbus.Device;
-using TeeChart;
-using TeeChart.Styles;
-using System.Linq;
-using EquipmentLayer.TransformerConfiguration;
-using EquipmentLayer.Modbus;
-using Modbus;
 
 namespace PLA34
 {

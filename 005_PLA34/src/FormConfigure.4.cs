@@ -5,16 +5,9 @@ using System;
 using System.Diagnostics;
 using System.Data;
 using System.Globalization;
-using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
-using WeifenLuo.WinFormsUI.Docking;
-using Steema.TeeChart.Styles;
 using PMS;
 using PMS.PLA34Enum;
-using System.Xml.Serialization;
-using System.Resources;
-using System.Runtime.InteropServices.ComTypes;
 
 namespace PLA34
 {

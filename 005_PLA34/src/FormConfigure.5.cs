@@ -1,10 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Linq;
-using System.Text;
-using System.Windows.Forms;
-using System.Net.Sockets;
 using System.Diagnostics;
 using PMS;
 using ENUM_CONFIG = PMS.PLA34Enum.ENUM_CONFIG;

@@ -1,7 +1,4 @@
 using System;
-using System.Text;
-using System.Data;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Resources;

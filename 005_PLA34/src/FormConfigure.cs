@@ -1,21 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.IO.Ports;
-using System.Runtime.InteropServices;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
-using System.Text;
 using System.ComponentModel;
-using System.Resources;
-using ModbusDRL_Devel;
-using Modbus.Device;
-using System.Threading;
-using PLA34.Device;
 using PMS;
-using Ini;
-using PMS_RemoteObject;
 
 namespace PLA34
 {

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using System.Globalization;
-using System.Resources;
-using ClassConfig = PMS.ClassConfig;
-using DataManagement;
 using PMS.CustomComponents;
 using ModbusSerialClient;
 

@@ -1,15 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Text;
-using System.Windows.Forms;
-using System.Windows.Forms.Design;
-using System.Resources;
-using WeifenLuo.WinFormsUI.Docking;
 using PMS;
-using TeeChart;
-using TeeChart.Axis;
-using Modbus;
 
 namespace PLA404
 {

@@ -1,15 +1,10 @@
-using System.IO.Ports;
 using System;
 using System.Data;
 using System.Diagnostics;
 using System.Globalization;
-using System.Text;
 using System.Windows.Forms;
-using Modbus.Device;
 using PMS;
-using PMS.CustomComponents;
 using PMS.PLA404Enum;
-using PMS.Sistem.Communication;
 
 namespace PLA404
 {

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net.NetworkInformation;
-using System.Resources;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Collections.Generic;

@@ -7,11 +7,7 @@ namespace PLA404 {
     using System.Collections.ObjectModel;
     using System.ComponentModel;
     using System.Globalization;
-    using System.Resources;
-    using System.Threading;
     using System.Windows.Forms;
-    using TeeChart;
-    using WeifenLuo.WinFormsUI.Docking;
 
     public partial class FormConfigure : ClassDeviceConfig {
         private CultureInfo culture = null;

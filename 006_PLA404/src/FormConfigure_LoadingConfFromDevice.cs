@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using PMS;
-using System.Windows.Forms;
 using PMS.PLA404Enum;
 
 namespace PLA404

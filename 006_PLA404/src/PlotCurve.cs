@@ -1,5 +1,3 @@
-using Steema.TeeChart.Styles;
-using Steema.TeeChart.Tools;
 
 namespace PLA404
 {

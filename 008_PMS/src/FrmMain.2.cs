@@ -7,18 +7,13 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Resources;
-using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 
-using PMS.Localization;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using log4net;
-using System.Timers;
 
 namespace PMS
 {

@@ -1,16 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
-using System.Resources;
-using System.Runtime.InteropServices;
-using System.Net.Sockets;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Pridalia.Client;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace PMS

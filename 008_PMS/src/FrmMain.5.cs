@@ -8,8 +8,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.ComponentModel;
 using WeifenLuo.WinFormsUI.Docking;
-using System.Runtime.Remoting;
-using System.ServiceProcess;
 
 namespace PMS
 {

@@ -5,24 +5,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Resources;
 using System.Runtime.Remoting;
 using System.ServiceProcess;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using FCR.ClassConfDevice;
-using GCR.ClassConfDevice;
-using ICR.ClassConfDevice;
-using PLA33.ClassConfDevice;
-using PLA44.ClassConfDevice;
-using PLA404.ClassConfDevice;
-using PLA34.ClassConfDevice;
 using WeifenLuo.WinFormsUI.Docking;
-using InitializationArguments = PLA44.InitializationArguments;
-using LoginDlg = PMS.DialogForm.LoginDlg;
-using PleaseWaitServerDlg = PMS.DialogForm.PleaseWaitServerDlg;
 
 namespace PMS
 {

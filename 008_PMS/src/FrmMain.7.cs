@@ -4,21 +4,12 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Resources;
 using System.Runtime.InteropServices;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Http;
-using System.Runtime.Remoting.Channels.Ipc;
-using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using PMS.Pla;
-using PMS.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 using WpdUsingMtpLibrary;
-using PMS.Classes;
 
 namespace PMS
 {

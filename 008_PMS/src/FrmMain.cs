@@ -11,21 +11,14 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
-using PMS.PLA33;
 using PMS.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 using log4net;
 using log4net.Config;
-using PMS.PLA34;
-using PMS.PLA44;
-using PMS.PLA404;
-using PMS_remoteObject;
 using System.ComponentModel;
 
 #endregion

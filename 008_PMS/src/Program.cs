@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SingleInstance;
-using PMS.Pla;
-using System.Threading;
 
 namespace PMS
 {

@@ -1,15 +1,9 @@
-using Modbus.CustomMessages;
-using Modbus.Device;
-using Modbus.Utility;
 using System;
 using System.Collections;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using System.IO.Ports;
 using System.Linq;
-using System.Net.NetworkInformation;
 using WpdUsingMtpLibrary;
 
 namespace PMS

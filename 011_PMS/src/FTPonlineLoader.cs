@@ -9,7 +9,6 @@ using System.Globalization;
 using System.Diagnostics;
 
 using System.Linq;
-using System.Text;
 
 using WpdUsingMtpLibrary;
 

@@ -4,18 +4,8 @@ using System.Linq;
 using System.Threading;
 using PMS.LoggingService;
 using Modbus.Utility;
-using WpdUsingMtpLibrary.Utils;
-using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Diagnostics;
-using PMS.Utils;
-using PMS.Enums;
-using PMS.RemotingServices;
-using PMS.MainServer;
-using PMS.Device.CommandExecutor;
-using PMS.Device;
-using PMS.ThreadProcessor;
-using PMS.MainServer.DataBackup;
 
 namespace PMS
 {

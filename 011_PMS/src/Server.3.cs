@@ -4,15 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.ServiceProcess;
 using System.Threading;
-using System.Net.Sockets;
-using Modbus.Device;
 using Modbus.Utility;
-using PMS.DataBaseMeasure;
-using PMS.DataBaseSQLPortable;
-using System.Xml.Serialization;
-using log4net;
 
 namespace PMS
 {

@@ -3,19 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using System.Net.Sockets;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Tcp;
 using System.Threading;
 using System.Linq;
-using System.Reflection.Emit;
-using System.Security.Cryptography;
 using PMS.FlashWriters;
 using PMS.LoggingService;
-using PMS.WpdUsingMtpWrapper;
-using Modbus.Utility;
-using PMSlib;
-using log4net;
 
 namespace PMS
 {

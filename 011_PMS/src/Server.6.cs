@@ -6,16 +6,7 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using log4net;
-using Modbus.Data;
-using Modbus.Device;
-using Modbus.IO;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting;
-using System.Data.SqlTypes;
 
 namespace PMS
 {

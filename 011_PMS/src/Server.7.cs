@@ -1,8 +1,6 @@
 namespace PMS
 {
     using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
     using System.Data;
     using System.Collections;
     using System.Collections.Generic;
@@ -13,23 +11,9 @@ namespace PMS
     using System.Reflection;
     using System.ServiceProcess;
     using log4net;
-    using PMS.Commands;
-    using PMS.CommPort;
-    using PMS.CommPort.ParserActions;
-    using PMS.CommPort.SettingsDialogs;
-    using PMS.ConverterPMS_DPS;
     using PMS.DatabaseManager;
-    using PMS.DataService;
-    using PMS.Firmware;
-    using PMS.Ftd2xx;
-    using PMS.ManagerDatabaseService;
-    using PMS.ManagerPorts;
     using PMS.PLA;
-    using PMS.PLA.AddDeviceParametrization;
     using PMS.PLA44;
-    using PMS.PMS_Lan;
-    using PMS.PMS_ReadSdCard;
-    using PMS.Repository;
     using System.Diagnostics;
 
     public partial class Server : AbstractRemoteServer

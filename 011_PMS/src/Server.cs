@@ -2,13 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PMS.Settings;
-using PMS.Database;
-using PMS.Events;
-using System.Net.Sockets;
-using System.Xml.Serialization;
 using System.Data;
-using System.Windows.Forms;
 using System.Diagnostics;
 
 namespace PMS

@@ -2,13 +2,8 @@ namespace PMS
 {
     using System;
     using System.IO;
-    using System.Xml.Serialization;
     using System.Configuration;
-    using System.Security.Cryptography;
     using System.Data;
-    using PMS.CommPort;
-    using log4net;
-    using PMS.Firmware;
     public static class SinksConfigure
     {
         /// <summary>

@@ -1,11 +1,6 @@
 using System;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using System.Resources;
-using PmsReport;
-using PMS.PMSdsServer;
-using PMS.PmsDsHistory;
 using cs_torviTo;
 
 namespace PmsReport

@@ -1,11 +1,7 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
-using FastReport;
-using FirebirdSql.Data.FirebirdClient;
 using PMS;
 
 namespace cs_torviTo {

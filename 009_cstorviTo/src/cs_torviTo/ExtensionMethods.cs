@@ -2,7 +2,6 @@ using System;
 using PMS;
 using System.Data;
 using System.Globalization;
-using System.Windows.Forms;
 using System.Configuration;
 using System.Reflection;
 

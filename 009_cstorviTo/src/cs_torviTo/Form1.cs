@@ -1,12 +1,9 @@
 #region Using directives
 
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using System.Runtime.InteropServices;
-using System.Text;
 using System.Data;
 using System.Configuration;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -9,7 +8,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Data;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using cs_torviTo.Export;
 using PMS;
 using DataTableDevicesDataTable = PMS.PMSdsServer.DataTableDevicesDataTable;

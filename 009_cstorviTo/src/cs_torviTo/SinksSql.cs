@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
-using System.Text;
 using FirebirdSql.Data.FirebirdClient;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,8 +1,3 @@
-using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data.Sql;
-using System.Data.SqlClient;
-using FirebirdSql.Data.FirebirdClient;
 
 
 namespace cs_torviTo

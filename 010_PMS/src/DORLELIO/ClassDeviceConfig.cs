@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Diagnostics;
-using DORLELIO;
-using System.ComponentModel;
 
 namespace DORLELIO
 {

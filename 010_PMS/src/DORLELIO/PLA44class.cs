@@ -1,7 +1,4 @@
 using System.Text;
-using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data;
 
 namespace DORLELIO
 {

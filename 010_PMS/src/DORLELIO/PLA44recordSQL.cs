@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Data.OleDb;
 using System.Diagnostics;
-using System.Windows.Forms;
-using System.Xml.Serialization;
 
-using DORLELIO.Libraries.NET1.RemoteObjects;
 
 namespace DORLELIO
 {

@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using PMS.Communications;
-using PMS.Communications.Drivers;
-using System.Collections.Concurrent;
 
 namespace PMS
 {

@@ -1,13 +1,5 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Data;
-using WeifenLuo.WinFormsUI.Docking;
 using System.Reflection;
-using System.Data.Common;
-using System.IO.Ports;
-using Modbus.Device;
-using Modbus.Data;
-using Modbus.Utility;
 
 namespace PMS
 {

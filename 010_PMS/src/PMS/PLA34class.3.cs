@@ -1,18 +1,9 @@
 using System.Collections.Generic;
-using System.Data;
-using System.Text;
-using System.Windows.Forms;
 
 using System.Reflection;
-using System.Resources;//To support the global resources
 
 
 
-using log4net;
-using log4net.Appender;
-using log4net.Config;
-using log4net.Repository.Hierarchy;
-using PMS.Properties;
 
 
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Text;
 using System.Reflection;
-using System.Resources;
 
 namespace PMS
 {

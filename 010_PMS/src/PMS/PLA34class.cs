@@ -1,10 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Net.Sockets;
-using System.Windows.Forms;
-using PMS.Libraries;
-using PMS;
 
 namespace PMS
 {

@@ -1,9 +1,6 @@
-using System.Windows.Forms;
-using System.IO.Ports;
 using System.Collections.Generic;
 
 
-using log4net;
 
 namespace PMS
 {

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
-using System.Text;
-using System.Windows.Forms;
-using System.Reflection;
 
 namespace PMS
 {

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
-using System.Resources;
-using System.Reflection;
-using Modbus.Utility;
 
 namespace PMS
 {

@@ -1,7 +1,3 @@
-using System.Net.Sockets;
-using System.Text;
-using WindowsApplication1.ClassComtrade;
-using WindowsApplication1.ClassDataTable;
 
 namespace PMS
 {

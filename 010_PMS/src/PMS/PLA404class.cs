@@ -1,5 +1,3 @@
-using Modbus.Extensions.Enron;
-using Modbus.Device;
 
 namespace PMS
 {

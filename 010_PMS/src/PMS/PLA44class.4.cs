@@ -1,13 +1,5 @@
-using log4net;
-using log4net.Appender;
-using log4net.Config;
-using log4net.Repository.Hierarchy;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
 using System.Reflection;
-using System.Data.Odbc;
-using WeifenLuo.WinFormsUI.Docking;
-using System.Xml.Serialization;
 
 namespace PMS
 {

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using PMS.MACHINE_CONTROL;
-using Pms2Local.Utilitys;
 using System.Configuration;
-using System.Windows.Forms;
 
 
 namespace PMS.DatabaseManager

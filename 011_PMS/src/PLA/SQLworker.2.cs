@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ComponentModel;
-using FirebirdSql.Data.FirebirdClient;
 using WpdUsingMtpLibrary;
-using System.ServiceProcess;
 using System.Diagnostics;
 
 namespace PMS.PLA

@@ -1,21 +1,10 @@
-using PMS.libDatabase.Dto;
-using PMS.libDatabase.Loggers;
-using PMS.libDatabase.Poco;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Concurrent;
-using System.Data.SqlClient;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Runtime.Remoting;
-using System.Windows.Forms;
-using Microsoft.Win32;
-using WpdUsingMtpLibrary;
-using PMS.remoteObject;
 
 namespace PMS.PLA
 {

@@ -1,12 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.ServiceProcess;
-using PMS.Common;
-using log4net;
-using Modbus.Device;
-using WpdPack;
 
 namespace PMS.PLA
 {

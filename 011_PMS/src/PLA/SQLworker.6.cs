@@ -1,21 +1,12 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
-using FtdAdapter;
-using PMS.ClientLibrary;
-using WpdUsingMtpLibrary;
 using log4net;
-using Modbus.Data;
-using Modbus.Device;
-using Modbus.IO;
 
-using WPDscan = WpdUsingMtpLibrary.WPDscan;
 
 namespace PMS.PLA
 {

@@ -8,11 +8,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using log4net;
-using log4net.Appender;
-using log4net.Core;
-using log4net.Repository.Hierarchy;
-using PMS;
 using WpdUsingMtpLibrary;
 
 namespace PMS.PLA

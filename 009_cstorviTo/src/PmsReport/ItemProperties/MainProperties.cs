@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using LightCustomReports.Objects;
-using System.Resources;
 using cs_torviTo;
 using cs_torviTo.Reporter.ItemProperties;
 using PMS;

@@ -9,10 +9,8 @@ using System.Windows.Forms;
 
 using Steema.TeeChart;
 using Steema.TeeChart.Drawing;
-using Steema.TeeChart.Export;
 using Steema.TeeChart.Languages;
 using Steema.TeeChart.Styles;
-using Steema.TeeChart.Themes;
 using Steema.TeeChart.Tools;
 using cs_torviTo.Charts.CustomTeeChart;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Resources;
-using cs_torviTo.ReportWindow;
 
 namespace cs_torviTo.ReportWindow
 {

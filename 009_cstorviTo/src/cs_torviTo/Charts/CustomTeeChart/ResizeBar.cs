@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Linq;
-using Steema.TeeChart.Drawing;
 using Steema.TeeChart.Styles;
 
 namespace cs_torviTo.Charts.CustomTeeChart

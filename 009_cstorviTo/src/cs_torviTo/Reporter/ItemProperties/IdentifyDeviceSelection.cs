@@ -12,7 +12,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using PMS;
-using PMS.PMSdsServerTableAdapters;
 
 #endregion
 
