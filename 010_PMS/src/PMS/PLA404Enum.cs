@@ -1,0 +1,19 @@
+
+namespace PMS.PLA404Enum
+{
+    /// <summary>
+    /// Pages and commands of the PLA404 online view; the client opens a window per page and the
+    /// server returns the data of a page.
+    /// </summary>
+    public enum ONLINE_PAGE
+    {
+        DispPQval, DispCommon, DispPower, DispUN, DispIN, DispPQ3f, DispPQf, DispPQUI, DispVIP, DispFreq,
+        DispHarmonicsU, DispHarmonicsI, DispInHarmonicsU, DispInHarmonicsI, DispHarmonicsMeter,
+        DispHarmonicsPhasor, DispInterHarmU, DispInterHarmI, DispInterHarmP, DispInterHarmWindow1,
+        DispInterHarmWindow2, DispInterHarmSpec, PLA44_METE_LIMIT, PLA44_VFGEN, PLA44_VFGENMULT,
+        PLA44_FREQRESPONSE, PLA44_TRANSFER_FUNCTION, PLA44_AMPP_LIMIT, PLA44_RESIDUAL_U, PLA44_RESIDUAL_I,
+        PLA44_ENERGY_COUNTER_SUP, PLA44_ENERGY_COUNTER_SPI, PLA44_METER, PLA44_IHARM, PLA44_VHARM,
+        PLA44_AMP_UNBAL, PLA44_PHASOR, PLA44_FREQ, PLA44_FREQDEV, PLA44_LOOP, PLA44_BINARY, PLA44_ANALOG,
+        PLA44_CCBRW, PLA44_IECBRW
+    }
+}
