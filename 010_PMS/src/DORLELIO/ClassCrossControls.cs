@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace DORLELIO
+namespace PMS
 {
     /// <summary>
     /// Plausibility checks that overwrite measured values in place through ref parameters.

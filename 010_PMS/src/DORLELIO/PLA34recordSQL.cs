@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace DORLELIO
+namespace PMS
 {
     public static class PLA34recordSQL
     {

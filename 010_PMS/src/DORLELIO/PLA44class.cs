@@ -1,6 +1,6 @@
 using System.Text;
 
-namespace DORLELIO
+namespace PMS
 {
     public static partial class PLA44class
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 
 
-namespace DORLELIO
+namespace PMS
 {
     /// <summary>
     /// Static parsers that turn downloaded meter records into row objects. Every multi-byte field

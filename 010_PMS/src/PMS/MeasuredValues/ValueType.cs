@@ -1,0 +1,10 @@
+
+namespace PMS.MeasuredValues
+{
+    /// <summary>
+    /// Kind of a measured Value.
+    /// </summary>
+    public enum ValueType
+    {
+    }
+}
