@@ -806,10 +806,11 @@ namespace PMS
                         continue;
                     }
 
-                    // Every block overwrites the same rec, so only the last block's values end up
-                    // in the result.
+                    // Each block is one row: the row of the block before is added before the
+                    // next block is read.
                     for (int j = 0; j < item.Length; j += 52)
                     {
+                        if (j > 0) { rec.Profile = profileId; lr.Add(rec); rec = new PLA34recordSQL_ENERGY(); }
                         b = new byte[52];
                         Array.Copy(item, j, b, 0, 52);
 

@@ -989,8 +989,8 @@ namespace PMS
         }
 
         /// <summary>
-        /// Each record yields one entry. On failure the entry is null. Records at or before
-        /// LastDate add nothing.
+        /// Each 52-byte block of a record yields one entry. On failure the entry is null. Records at
+        /// or before LastDate add nothing.
         /// </summary>
         public static List<PLA44recordSQL_ENERGY> GetRecordENERGIES(List<byte[]> lb, DateTime LastDate, int profileId)
         {
@@ -1020,10 +1020,12 @@ namespace PMS
 						continue;
 					}
 
-					// Records are read in 52-byte steps: 4 time bytes plus 6 x 8 counter bytes. A
-					// length that is not a multiple of 52 throws and makes the entry null.
+					// Records are read in 52-byte steps: 4 time bytes plus 6 x 8 counter bytes,
+					// one entry each. A length that is not a multiple of 52 throws and makes the
+					// last entry null.
 					for (int i = 0; i < record.Length; i = i + 52)
 					{
+						if (i > 0) { item.Profile = profileId; retRecordsSav.Add(item); item = new PLA44recordSQL_ENERGY(); }
 						arr = new Byte[52];
 
 						System.Array.Copy(record, i, arr, 0, 52);

@@ -56,7 +56,7 @@ namespace PMS
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_17RD"), "HARM_CURRENT_17RD", _res.GetString("UNIT_PERCENTAGE"), 78));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_19RD"), "HARM_CURRENT_19RD", _res.GetString("UNIT_PERCENTAGE"), 80));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), 82));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), 84));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), 84));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), 86));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), 88));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), 90));
@@ -140,7 +140,7 @@ namespace PMS
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_17RD"), "HARM_CURRENT_17RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_19RD"), "HARM_CURRENT_19RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
@@ -155,12 +155,12 @@ namespace PMS
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_IDLE_POWER"), "IDLE_POWER", _res.GetString("UNIT_VAR"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_NEEDED_POWER"), "NEEDED_POWER", _res.GetString("UNIT_VAR"), regAddr += 2));
 
-			// The loop adds 12 entries at 2 registers each: 112 to 134 in V6 and V8, and 158 to
-			// 180 in V7 and V7_02.
+			// The loop adds 12 entries at 2 registers each: 112 to 134 in V6 and V8, and 156 to
+			// 178 in V7 and V7_02.
 			for (int i = 1; i < 13; i++) list.Add(new OnlineValue(_res.GetString(("FCR12_REG_STAGE" + i + "_CONTACT_COUNT")),
 				("STAGE" + i + "_CONTACT_COUNT"), "", regAddr += 2));
 
-			// This adds 12 more two-register entries: 136 to 158 in V6 and V8, and 182 to 204 in
+			// This adds 12 more two-register entries: 136 to 158 in V6 and V8, and 180 to 202 in
 			// V7 and V7_02.
 			for (int i = 1; i < 13; i++) list.Add(new OnlineValue(_res.GetString(("FCR12_REG_STAGE" + i + "_OPERATING_TIME")),
 				("STAGE" + i + "_OPERATING_TIME"), "", regAddr += 2));
@@ -175,8 +175,8 @@ namespace PMS
 		/// <summary>
 		/// Like V6, except that the single apparent current and its harmonics are replaced by three
 		/// per-phase groups. Those groups shift every later address: voltage 126, voltage harmonics
-		/// 128..148, powers 150..156, contact counts 158..180, operating times 182..204 and
-		/// frequency 206.
+		/// 128..146, powers 148..154, contact counts 156..178, operating times 180..202 and
+		/// frequency 204.
 		/// </summary>
 		public static List<OnlineValue> OnlineValueList_V7(MyResourceManager _res)
 		{
@@ -222,7 +222,7 @@ namespace PMS
 			}
 
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
@@ -292,7 +292,7 @@ namespace PMS
 			}
 
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
@@ -334,19 +334,18 @@ namespace PMS
 				list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_CURRENT_19RD") + ("_L" + i), "MAX_HARM_CURRENT_19RD_L" + i, _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			}
 
-			// The address continues from 272. These maxima reuse the constant names of the live
-			// voltage values, not MAX_ names, so a lookup by ConstText finds both entries.
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_9RD"), "HARM_VOLTAGE_9RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_11RD"), "HARM_VOLTAGE_11RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_13RD"), "HARM_VOLTAGE_13RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_15RD"), "HARM_VOLTAGE_15RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_17RD"), "HARM_VOLTAGE_17RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_19RD"), "HARM_VOLTAGE_19RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			// The address continues from 272.
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_EFFECTIVE_VOLTAGE"), "MAX_EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_DISTORSION"), "MAX_HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_3RD"), "MAX_HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_5RD"), "MAX_HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_7RD"), "MAX_HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_9RD"), "MAX_HARM_VOLTAGE_9RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_11RD"), "MAX_HARM_VOLTAGE_11RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_13RD"), "MAX_HARM_VOLTAGE_13RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_15RD"), "MAX_HARM_VOLTAGE_15RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_17RD"), "MAX_HARM_VOLTAGE_17RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_MAX_HARM_VOLTAGE_19RD"), "MAX_HARM_VOLTAGE_19RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			// The address sequence continues: max apparent power 294, max active power 296, max
 			// and min reactive power 298 and 300, max and min frequency 302 and 304, and max
 			// temperature 306.
@@ -401,7 +400,7 @@ namespace PMS
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_17RD"), "HARM_CURRENT_17RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_CURRENT_19RD"), "HARM_CURRENT_19RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_EFFECTIVE_VOLTAGE"), "EFFECTIVE_VOLTAGE", _res.GetString("UNIT_V"), regAddr += 2));
-			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORSION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
+			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_DISTORSION"), "HARM_VOLTAGE_DISTORTION", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_3RD"), "HARM_VOLTAGE_3RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_5RD"), "HARM_VOLTAGE_5RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
 			list.Add(new OnlineValue(_res.GetString("FCR12_REG_HARM_VOLTAGE_7RD"), "HARM_VOLTAGE_7RD", _res.GetString("UNIT_PERCENTAGE"), regAddr += 2));
@@ -478,8 +477,6 @@ namespace PMS
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_HARM_U");
 			Block.StartModbusReg = 84;
-			// These names use the spelling DISTORTION, while the online lists use DISTORSION for
-			// the voltage distortion value.
 			Block.ListConstText = new List<string>() { "HARM_VOLTAGE_DISTORTION",
 			 "HARM_VOLTAGE_3RD", "HARM_VOLTAGE_5RD", "HARM_VOLTAGE_7RD", "HARM_VOLTAGE_9RD",
 			 "HARM_VOLTAGE_11RD", "HARM_VOLTAGE_13RD", "HARM_VOLTAGE_15RD", "HARM_VOLTAGE_17RD",
@@ -503,7 +500,7 @@ namespace PMS
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_FREQ");
 			// Frequency at 160 matches the V6 and V8 layout. In V7 the online list puts frequency
-			// at 206.
+			// at 204.
 			Block.StartModbusReg = 160;
 			Block.ListConstText = new List<string>() { "VOLTAGE_FREQUENCY" };
 			list.Add(Block);
@@ -513,8 +510,9 @@ namespace PMS
 		}
 
 		/// <summary>
-		/// The blocks and addresses are identical to V6. They do not include the per-phase currents
-		/// that the V7 online list has.
+		/// The blocks of V6 at the addresses of OnlineValueList_V7. The current blocks read phase L1
+		/// (60, 62), the only current the table holds; voltage 126, voltage harmonics 128, powers
+		/// 148 and frequency 204 follow the three per-phase current groups.
 		/// </summary>
 		public static List<SqlBlock> SQLvalueList_V7()
 		{
@@ -549,13 +547,13 @@ namespace PMS
 
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_EFFECTIVE_VOLTAGE");
-			Block.StartModbusReg = 82;
+			Block.StartModbusReg = 126;
 			Block.ListConstText = new List<string>() { "EFFECTIVE_VOLTAGE" };
 			list.Add(Block);
 
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_HARM_U");
-			Block.StartModbusReg = 84;
+			Block.StartModbusReg = 128;
 			Block.ListConstText = new List<string>() { "HARM_VOLTAGE_DISTORTION",
 			 "HARM_VOLTAGE_3RD", "HARM_VOLTAGE_5RD", "HARM_VOLTAGE_7RD", "HARM_VOLTAGE_9RD",
 			 "HARM_VOLTAGE_11RD", "HARM_VOLTAGE_13RD", "HARM_VOLTAGE_15RD", "HARM_VOLTAGE_17RD",
@@ -564,7 +562,7 @@ namespace PMS
 
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_POWER");
-			Block.StartModbusReg = 104;
+			Block.StartModbusReg = 148;
 			Block.ListConstText = new List<string>() { "APPARENT_POWER",
 			 "ACTIVE_POWER", "IDLE_POWER", "NEEDED_POWER"};
 			list.Add(Block);
@@ -577,7 +575,7 @@ namespace PMS
 
 			Block = new SqlBlock();
 			Block.Text = _res.GetString("SQLBLOCK_FREQ");
-			Block.StartModbusReg = 160;
+			Block.StartModbusReg = 204;
 			Block.ListConstText = new List<string>() { "VOLTAGE_FREQUENCY" };
 			list.Add(Block);
 
@@ -724,9 +722,9 @@ return list;
 				int val = 0;
 				try
 				{
-					// Bytes are passed in reply order, pos first. A reply too short for this
-					// position throws and yields 0, not an error.
-					val = ModbusUtility.GetInt16(packet[pos], packet[pos + 1]);
+					// The reply is big-endian: pos + 1 is the low byte, pos the high byte. A reply
+					// too short for this position throws and yields 0, not an error.
+					val = ModbusUtility.GetInt16(packet[pos + 1], packet[pos]);
 				}
 				catch (Exception)
 				{
@@ -760,8 +758,7 @@ return list;
 				int val = 0;
 				try
 				{
-					// The byte order passed here is the reverse of ParseInt16: pos + 1 goes first,
-					// then pos.
+					// As in ParseInt16, pos + 1 is the low byte and pos the high byte.
 					val = ModbusUtility.GetUInt16(packet[pos + 1], packet[pos]);
 				}
 				catch (Exception)

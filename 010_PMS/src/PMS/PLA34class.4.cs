@@ -23,9 +23,8 @@ namespace PMS
             list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_VALUE_1"), "INPUTS_OUTPUTS_VALUE_1", 3, MODBUSREG += 2));
             list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_UNITS_1"), "INPUTS_OUTPUTS_UNITS_1", 4, MODBUSREG += 2));
 
-            // MODBUSREG is passed here without "+= 2", so this entry takes the value left by the
-            // last add, 52006. The second channel then continues with 52008, 52010 and 52012.
-            list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_TYPE_2"), "INPUTS_OUTPUTS_TYPE_2", 1, MODBUSREG));
+            // The second channel follows at 52008, 52010, 52012 and 52014.
+            list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_TYPE_2"), "INPUTS_OUTPUTS_TYPE_2", 1, MODBUSREG += 2));
             list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_WEIGHT_2"), "INPUTS_OUTPUTS_WEIGHT_2", 2, MODBUSREG += 2));
             list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_VALUE_2"), "INPUTS_OUTPUTS_VALUE_2", 3, MODBUSREG += 2));
             list.Add(new MeasurementValue(rm.GetString("VAL_INPUTS_OUTPUTS_UNITS_2"), "INPUTS_OUTPUTS_UNITS_2", 4, MODBUSREG += 2));

@@ -18,7 +18,7 @@ static public List<MeasurementValue> GLOBAL_valueList()
 	valueList.Add(new MeasurementValue("Voltage phase 1", "VOLT_L1", 1, "PLA404\\Voltage\\Voltage phases", MODBUSREG));			
 	valueList.Add(new MeasurementValue("Voltage phase 2", "VOLT_L2", 2, "PLA404\\Voltage\\Voltage phases",MODBUSREG += 2));
 	valueList.Add(new MeasurementValue("Voltage phase 3", "VOLT_L3", 3, "PLA404\\Voltage\\Voltage phases",MODBUSREG += 2));
-	valueList.Add(new MeasurementValue("Voltage phase 3", "VOLT_L4", 4, "PLA404\\Voltage\\Voltage phases",MODBUSREG += 2));	
+	valueList.Add(new MeasurementValue("Voltage phase 4", "VOLT_L4", 4, "PLA404\\Voltage\\Voltage phases",MODBUSREG += 2));	
 	valueList.Add(new MeasurementValue("Voltage phase 1-2", "VOLT_L1_L2", 1, "PLA404\\Voltage\\Voltage line",MODBUSREG += 2));	
 	valueList.Add(new MeasurementValue("Voltage phase 2-3", "VOLT_L2_L3", 2, "PLA404\\Voltage\\Voltage line",MODBUSREG += 2));	
 	valueList.Add(new MeasurementValue("Voltage phase 1-3", "VOLT_L3_L1", 3, "PLA404\\Voltage\\Voltage line",MODBUSREG += 2));
@@ -70,9 +70,9 @@ static public List<MeasurementValue> GLOBAL_valueList()
 	// This jump is 8, not 2. With MODBUSREG at 40087 after the skips, apparent power L1 lands on
 	// 40095.
 	valueList.Add(new MeasurementValue("Apparent power phase 1", "APPARENT_POWER_L1", 1, "PLA404\\Power\\Apparent power",MODBUSREG += 8));
-	valueList.Add(new MeasurementValue("Apparent power phase 2", "APPARENT_POWER_L2", 1, "PLA404\\Power\\Apparent power",MODBUSREG += 2));
-	valueList.Add(new MeasurementValue("Apparent power phase 3", "APPARENT_POWER_L3", 1, "PLA404\\Power\\Apparent power",MODBUSREG += 2));
-	valueList.Add(new MeasurementValue("Apparent power phase 4", "APPARENT_POWER_L4", 1, "PLA404\\Power\\Apparent power",MODBUSREG += 2));	
+	valueList.Add(new MeasurementValue("Apparent power phase 2", "APPARENT_POWER_L2", 2, "PLA404\\Power\\Apparent power",MODBUSREG += 2));
+	valueList.Add(new MeasurementValue("Apparent power phase 3", "APPARENT_POWER_L3", 3, "PLA404\\Power\\Apparent power",MODBUSREG += 2));
+	valueList.Add(new MeasurementValue("Apparent power phase 4", "APPARENT_POWER_L4", 4, "PLA404\\Power\\Apparent power",MODBUSREG += 2));	
 	valueList.Add(new MeasurementValue("Active power phase 1", "ACTIVE_POWER_L1", 1, "PLA404\\Power\\Active power",MODBUSREG += 2));
 	valueList.Add(new MeasurementValue("Active power phase 2", "ACTIVE_POWER_L2", 2, "PLA404\\Power\\Active power",MODBUSREG += 2));
 	valueList.Add(new MeasurementValue("Active power phase 3", "ACTIVE_POWER_L3", 3, "PLA404\\Power\\Active power",MODBUSREG += 2));	

@@ -51,10 +51,10 @@ namespace PMS
             // This placeholder at 52030 fills the slot after the three line-to-line THDU readings.
             // The next group then starts at 52032.
             value.Add(new MeasurementValue("NULL", "NULL", 0, MODBUSREG += 2));
-            value.Add(new MeasurementValue(LangResource.GetString("VAL_LINE_THDU"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L1", 1, MODBUSREG += 2));
-            value.Add(new MeasurementValue(LangResource.GetString("VAL_LINE_THDU"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L2", 2, MODBUSREG += 2));
-            value.Add(new MeasurementValue(LangResource.GetString("VAL_LINE_THDU"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L3", 3, MODBUSREG += 2));
-            value.Add(new MeasurementValue(LangResource.GetString("VAL_LINE_THDU"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L4", 4, MODBUSREG += 2));
+            value.Add(new MeasurementValue(LangResource.GetString("VAL_CURRENT_THDI"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L1", 1, MODBUSREG += 2));
+            value.Add(new MeasurementValue(LangResource.GetString("VAL_CURRENT_THDI"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L2", 2, MODBUSREG += 2));
+            value.Add(new MeasurementValue(LangResource.GetString("VAL_CURRENT_THDI"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L3", 3, MODBUSREG += 2));
+            value.Add(new MeasurementValue(LangResource.GetString("VAL_CURRENT_THDI"), LangResource.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L4", 4, MODBUSREG += 2));
             value.Add(new MeasurementValue(LangResource.GetString("VAL_PHASE_UNDERDEVIATION_VOLTAGE"), LangResource.GetString("UNIT_V") , "AVG_UNDERDEVIATION_L1", 1, MODBUSREG += 2));
             value.Add(new MeasurementValue(LangResource.GetString("VAL_PHASE_UNDERDEVIATION_VOLTAGE"), LangResource.GetString("UNIT_V"), "AVG_UNDERDEVIATION_L2", 2, MODBUSREG += 2));
             value.Add(new MeasurementValue(LangResource.GetString("VAL_PHASE_UNDERDEVIATION_VOLTAGE"), LangResource.GetString("UNIT_V"), "AVG_UNDERDEVIATION_L3", 3, MODBUSREG += 2));

@@ -25,7 +25,7 @@ namespace PMS
             MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_VALUE_1"), "INPUTS_OUTPUTS_VALUE_1", 3, MODBUSREG));
             MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_UNITS_1"), "INPUTS_OUTPUTS_UNITS_1", 4, MODBUSREG));
 
-            values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_TYPE_2"), "INPUTS_OUTPUTS_TYPE_2", 1, MODBUSREG));
+            MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_TYPE_2"), "INPUTS_OUTPUTS_TYPE_2", 1, MODBUSREG));
             MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_WEIGHT_2"), "INPUTS_OUTPUTS_WEIGHT_2", 2, MODBUSREG));
             MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_VALUE_2"), "INPUTS_OUTPUTS_VALUE_2", 3, MODBUSREG));
             MODBUSREG = (ushort)(MODBUSREG + 2); values.Add(new MeasurementValue(LanguageSource.GetString("VAL_INPUTS_OUTPUTS_UNITS_2"), "INPUTS_OUTPUTS_UNITS_2", 4, MODBUSREG));

@@ -470,8 +470,8 @@ namespace PMS
         }
          
         /// <summary>
-        /// Each buffer yields one entry, or null if decoding throws. Buffers at or before LastDate
-        /// add nothing.
+        /// Each 52-byte item of a buffer yields one entry, null for the item where decoding throws.
+        /// Buffers at or before LastDate add nothing.
         /// </summary>
         public static List<PLA404recordSQL_ENERGY> GetRecordENERGIES(List<byte[]> lb, DateTime LastDate, int profileId)
         {
@@ -496,9 +496,11 @@ namespace PMS
                     }                    
 
                     // Items are 52 bytes long: 4 bytes of seconds followed by six big-endian Int64
-                    // counters.
+                    // counters. Each item is one row: the row of the item before is added before
+                    // the next item is read.
                     for (int i = 0; i < b.Length; i += 52)
                     {
+                        if (i > 0) { rec.Profile = profileId; ret.Add(rec); rec = new PLA404recordSQL_ENERGY(); }
                         ba = new byte[52];
                         Array.Copy(b, i, ba, 0, 52);
 

@@ -25,7 +25,7 @@ namespace PMS
           GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 1", "VOLT_L1", 1, @"PLA44\Voltage\Voltage phases", MODBUSREG));
           GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 2", "VOLT_L2", 2, @"PLA44\Voltage\Voltage phases", MODBUSREG = (ushort)(MODBUSREG + 2)));
           GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 3", "VOLT_L3", 3, @"PLA44\Voltage\Voltage phases", MODBUSREG = (ushort)(MODBUSREG + 2)));
-          GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 3", "VOLT_L4", 4, @"PLA44\Voltage\Voltage phases", MODBUSREG = (ushort)(MODBUSREG + 2)));
+          GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 4", "VOLT_L4", 4, @"PLA44\Voltage\Voltage phases", MODBUSREG = (ushort)(MODBUSREG + 2)));
 
           GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 1-2", "VOLT_L1_L2", 1, @"PLA44\Voltage\Voltage line", MODBUSREG = (ushort)(MODBUSREG + 2)));
           GLOBAL_returnValue.Add(new MeasurementValue("Voltage phase 2-3", "VOLT_L2_L3", 2, @"PLA44\Voltage\Voltage line", MODBUSREG = (ushort)(MODBUSREG + 2)));
@@ -88,9 +88,9 @@ namespace PMS
           MODBUSREG += 2;
 
           GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 1", "APPARENT_POWER_L1", 1, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
-          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 2", "APPARENT_POWER_L2", 1, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
-          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 3", "APPARENT_POWER_L3", 1, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
-          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 4", "APPARENT_POWER_L4", 1, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
+          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 2", "APPARENT_POWER_L2", 2, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
+          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 3", "APPARENT_POWER_L3", 3, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
+          GLOBAL_returnValue.Add(new MeasurementValue("Apparent power phase 4", "APPARENT_POWER_L4", 4, @"PLA44\Power\Apparent power", MODBUSREG = (ushort)(MODBUSREG + 2)));
 
           GLOBAL_returnValue.Add(new MeasurementValue("Active power phase 1", "ACTIVE_POWER_L1", 1, @"PLA44\Power\Active power", MODBUSREG = (ushort)(MODBUSREG + 2)));
           GLOBAL_returnValue.Add(new MeasurementValue("Active power phase 2", "ACTIVE_POWER_L2", 2, @"PLA44\Power\Active power", MODBUSREG = (ushort)(MODBUSREG + 2)));

@@ -57,12 +57,12 @@ namespace PMS
             avgList.Add(new MeasurementValue("NULL", "NULL", 0, (ushort) (MODBUSREG += 2)));
 
             // Current THDU ----
-            avgList.Add(new MeasurementValue(rm.GetString("VAL_LINE_THDU"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L1", 1, (ushort) (MODBUSREG += 2)));
-            avgList.Add(new MeasurementValue(rm.GetString("VAL_LINE_THDU"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L2", 2, (ushort) (MODBUSREG += 2)));
-            avgList.Add(new MeasurementValue(rm.GetString("VAL_LINE_THDU"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L3", 3, (ushort) (MODBUSREG += 2)));
+            avgList.Add(new MeasurementValue(rm.GetString("VAL_CURRENT_THDI"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L1", 1, (ushort) (MODBUSREG += 2)));
+            avgList.Add(new MeasurementValue(rm.GetString("VAL_CURRENT_THDI"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L2", 2, (ushort) (MODBUSREG += 2)));
+            avgList.Add(new MeasurementValue(rm.GetString("VAL_CURRENT_THDI"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L3", 3, (ushort) (MODBUSREG += 2)));
             // Current THD fills exactly four slots (52032 to 52038), so no padding follows. Phase
             // deviation starts at 52040.
-            avgList.Add(new MeasurementValue(rm.GetString("VAL_LINE_THDU"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L4", 4, (ushort) (MODBUSREG += 2)));
+            avgList.Add(new MeasurementValue(rm.GetString("VAL_CURRENT_THDI"), rm.GetString("UNIT_PERCENTAGE"), "AVG_CURR_THDI_L4", 4, (ushort) (MODBUSREG += 2)));
 
             // Phase under/overdeviation ----
             avgList.Add(new MeasurementValue(rm.GetString("VAL_PHASE_UNDERDEVIATION_VOLTAGE"), rm.GetString("UNIT_V"), "AVG_UNDERDEVIATION_L1", 1, (ushort) (MODBUSREG += 2)));
