@@ -9,10 +9,12 @@ namespace PMS.Tests
     {
         // Every INSERT column list (_DEF) must name the columns of the table layout it belongs to,
         // in the same order, or rows copied and inserted with it land in the wrong columns.
-        [Fact]
-        public void EachColumnListMatchesItsTableLayout()
+        [Theory]
+        [InlineData(typeof(PLA404class))]
+        [InlineData(typeof(PLA34class))]
+        public void EachColumnListMatchesItsTableLayout(System.Type device)
         {
-            var fields = typeof(PLA404class).GetFields(BindingFlags.Public | BindingFlags.Static);
+            var fields = device.GetFields(BindingFlags.Public | BindingFlags.Static);
             var defs = fields.Where(f => f.Name.StartsWith("SQLTABLECOLUMN_") && f.Name.EndsWith("_DEF")).ToList();
             Assert.NotEmpty(defs);
             foreach (var def in defs)
