@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DORLELIO
+namespace PMS
 {
     /// <summary>
     /// Dockable base window shared by device configuration forms; derived forms use the protected
@@ -109,6 +109,17 @@ namespace DORLELIO
             }
         }
         #region constructor/destructor
+        /// <summary>
+        /// Creates the worker and the progress window the derived forms use for their device
+        /// queries; a derived form may replace them with its own.
+        /// </summary>
+        public ClassDeviceConfig()
+        {
+            InitializeComponent();
+            bgw = new System.ComponentModel.BackgroundWorker();
+            bgw.WorkerReportsProgress = true;
+            frmProgressBar = new FormProgressBar();
+        }
         #endregion
         /// <summary>
         /// ‘лаг, который показывает, подключено ли уже что то

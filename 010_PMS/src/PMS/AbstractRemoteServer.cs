@@ -670,6 +670,49 @@ namespace PMS
         }
         #endregion
 
+        /// <summary>
+        /// Block map of a PLA33's flash memory (blocks of 0x20000 bytes), read by
+        /// Pla33ReadInfoBlocks from the device's info area: the bad blocks the flash download skips,
+        /// then the addresses of three pages (Page3 is the address sent when the flash is cleared).
+        /// </summary>
+        [Serializable]
+        public class Pla33FlashInfo
+        {
+            public Pla33FlashInfo()
+            {
+                ErrorBlocks = new List<uint>();
+            }
+
+            /// <summary>Device GUID.</summary>
+            public string Guid { get; set; }
+            public uint Page1 { get; set; }
+            public uint Page2 { get; set; }
+            public uint Page3 { get; set; }
+
+            /// <summary>Start addresses of the bad blocks.</summary>
+            public List<uint> ErrorBlocks { get; private set; }
+
+            /// <summary>Why the map read from the device was not used; null when it was.</summary>
+            public string ErrorText { get; set; }
+
+            public void AddErrorBlock(uint address)
+            {
+                ErrorBlocks.Add(address);
+            }
+
+            /// <summary>
+            /// Replaces a map that is missing or not valid with the default one: no bad block and
+            /// no page address, so the whole flash is read and no page address is sent.
+            /// </summary>
+            public void AddDefaultBlocks()
+            {
+                ErrorBlocks.Clear();
+                Page1 = 0;
+                Page2 = 0;
+                Page3 = 0;
+            }
+        }
+
     }
 
 }
