@@ -28,17 +28,14 @@ namespace PMS.Tests
             Assert.Equal(0, oraculum.ProcessedBytes);
         }
 
-        // The window shows the newest errors, and the worker stops walking profiles after a
-        // download that ended with an error; a new download starts without the old error.
+        // The worker stops walking profiles after a download that ended with an error; a new
+        // download starts without the old error.
         [Fact]
-        public void ErrorsAreCappedAndAnErrorFlagLastsUntilTheNextDownload()
+        public void AnErrorFlagLastsUntilTheNextDownload()
         {
             var info = new DeviceOnlineInfo();
-            for (int i = 0; i <= DeviceOnlineInfo.MaxExceptions; i++)
-                info.AddNewException(new Exception("E" + i), false);
-            Assert.Equal(DeviceOnlineInfo.MaxExceptions, info.ListOfExceptions.Count);
-            Assert.Equal("E1", info.ListOfExceptions[0].Exception.Message);
-            Assert.Equal("E" + DeviceOnlineInfo.MaxExceptions, info.LastException.Message);
+            info.AddNewException(new Exception("E"), false);
+            Assert.Equal("E", info.LastException.Message);
             Assert.True(info.DownloadWithErrorFtp);
             Assert.False(info.DownloadWithErrorWpd);
 

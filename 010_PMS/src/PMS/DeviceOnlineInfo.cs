@@ -11,13 +11,6 @@ namespace PMS
     [Serializable]
     public class DeviceOnlineInfo
     {
-        /// <summary>
-        /// How many errors the list keeps; the oldest is dropped first. The whole object is sent
-        /// to the client on every refresh, and a device that stays unreachable adds an error on
-        /// every pass of the worker.
-        /// </summary>
-        public const int MaxExceptions = 100;
-
         private int _foldersCompleted;
 
         public DeviceOnlineInfo()
@@ -85,8 +78,6 @@ namespace PMS
         {
             LastException = exception;
             ListOfExceptions.Add(new DeviceOnlineException(DateTime.Now, exception));
-            if (ListOfExceptions.Count > MaxExceptions)
-                ListOfExceptions.RemoveAt(0);
 
             if (wpd)
                 DownloadWithErrorWpd = true;
