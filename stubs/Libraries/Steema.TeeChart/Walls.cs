@@ -1,0 +1,10 @@
+// Replacement of the TeeChart library's walls (no package registry serves it): the walls around the
+// plotting area.
+namespace Steema.TeeChart
+{
+    public class Walls
+    {
+        /// <summary>The wall behind the series.</summary>
+        public Wall Back { get; } = new Wall();
+    }
+}
