@@ -1,0 +1,25 @@
+using System.Globalization;
+
+namespace PMS
+{
+    public static partial class SinksSQL
+    {
+        /// <summary>
+        /// Adds the profile to the device's profile table with the next id of its generator
+        /// (G_ + table) and returns that id. NAME is the profile's folder name; when a stored
+        /// profile already has it (a new campaign in the same folder), its start follows after a
+        /// space.
+        /// </summary>
+        public static int PlaInsertProfile(string connectionString, string tableName, ProfileInfo profile)
+        {
+            var name = profile.IsNameAlreadyTaken
+                ? profile.Name + " " + profile.Start.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)
+                : profile.Name;
+            var id = GetGeneratorValue(connectionString, "G_" + tableName) + 1;
+            Insert(connectionString, tableName, PLA44class.SQLTABLECOLUMN_PROFILE_DEF,
+                new[] { new object[] { id, name, profile.Start, profile.End } },
+                "G_" + tableName, id, false, null);
+            return id;
+        }
+    }
+}
