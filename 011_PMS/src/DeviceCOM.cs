@@ -2,7 +2,6 @@ using log4net;
 using Modbus.CustomMessages;
 using Modbus.Data;
 using Modbus.Device;
-using Modbus.Message;
 using Modbus.Utility;
 using System;
 using System.Collections;
@@ -118,9 +117,9 @@ namespace PMS
 
                 switch (Type_device)
                 {
-                    case TYPE_DEVICE.PLA33_COM:
-                    case TYPE_DEVICE.PLA44_COM:
-                    case TYPE_DEVICE.PLA404_COM:
+                    case TYPE_DEVICE.PLA33:
+                    case TYPE_DEVICE.PLA44:
+                    case TYPE_DEVICE.PLA404:
 
                         switch (fcemodbus)
                         {
@@ -158,22 +157,6 @@ namespace PMS
                                 break;
                         }
 
-                        break;
-
-                    case TYPE_DEVICE.PLGVIEW:
-                        switch (fcemodbus)
-                        {
-                            case ModbusFunctionCodes.WriteMultipleRegister:
-                                // Frame is 8 bytes: bytes 0..5, byte 5 forced to 0x01, then bytes
-                                // 7..8 of the original.
-                                newTramaV2 = new byte[8];
-                                Array.Copy(trama, 0, newTramaV2, 0, 6);
-
-                                Array.Copy(trama, 7, newTramaV2, 6, 2);
-                                newTramaV2[5] = 0x01;
-                                newTrama = newTramaV2;
-                                break;
-                        }
                         break;
                 }
 

@@ -280,10 +280,10 @@ namespace PMS
 
                 // Param
                 ClassDeviceStorageParam paramsDb = new ClassDeviceStorageParam();
-                // A missing storage type counts as NOT_USE.
+                // A missing storage type counts as NONE.
                 try
-                { if (devrow.IsTYPE_STORAGENull()) { paramsDb.TypeStorage = TYPE_STORAGE.NOT_USE; } else { paramsDb.TypeStorage = (TYPE_STORAGE)devrow.TYPE_STORAGE; } }
-                catch { paramsDb.TypeStorage = TYPE_STORAGE.NOT_USE; }
+                { if (devrow.IsTYPE_STORAGENull()) { paramsDb.TypeStorage = TYPE_STORAGE.NONE; } else { paramsDb.TypeStorage = (TYPE_STORAGE)devrow.TYPE_STORAGE; } }
+                catch { paramsDb.TypeStorage = TYPE_STORAGE.NONE; }
 
                 // The interval is stored in seconds. A missing value gives 0.
                 try
@@ -301,16 +301,16 @@ namespace PMS
                 byte[] DB_select_values_B = new byte[0];
                 try
                 {
-                    // Any storage type other than USE, including unknown numeric values, disables
+                    // Any storage type other than SQL, including unknown numeric values, disables
                     // saving. The interval and selection are then ignored.
                     switch (paramsDb.TypeStorage)
                     {
-                        case TYPE_STORAGE.NOT_USE:
+                        case TYPE_STORAGE.NONE:
                             DB_use_savedata = false;
                             DB_scan_interval = 0;
                             DB_select_values_B = new byte[0];
                             break;
-                        case TYPE_STORAGE.USE:
+                        case TYPE_STORAGE.SQL:
                             DB_use_savedata = true;
                             DB_scan_interval = paramsDb.UploadInterval.TotalSeconds;
                             DB_select_values_B = paramsDb.SQLvalues;

@@ -441,7 +441,7 @@ namespace PMS
         {
             WorkersOnlinePla44.Clear();
 
-            foreach (IDevices dev in ListDevices.Where(dev => dev.COMMinterface.PROTOCOL == TYPE_PROTOCOL.tpLocalpla44 || dev.COMMinterface.PROTOCOL == TYPE_PROTOCOL.tpKermitpla44))
+            foreach (IDevices dev in ListDevices.Where(dev => dev.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP || dev.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP_MGSLIV))
             {
                 var bgw = new PLA44.ONLINEworker(dev)
                               {
@@ -564,7 +564,7 @@ namespace PMS
                             loClasses2.Add(ff);
                         }
 
-                        if (loClasses2[0].COMMinterface.PROTOCOL != TYPE_PROTOCOL.tpKermitpla44)
+                        if (loClasses2[0].COMMinterface.PROTOCOL != TYPE_PROTOCOL.FTP_MGSLIV)
                         {
                             var devThread = new PLA.SQLworker(loClasses2, this.DevicesOnlineInfo)
                             {
@@ -587,7 +587,7 @@ namespace PMS
                     foreach (System.Data.DataRow rr in dataTable.Rows)
                     {
                         PMSdsServer.DataTableDevicesRow rrDevice = (PMSdsServer.DataTableDevicesRow)rr;
-                        if (rrDevice.USE_DEVICE && ((rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdApla44.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla34.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla404.ToString())))
+                        if (rrDevice.USE_DEVICE && ((rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA44.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA34.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA404.ToString())))
                         {
                             // ak je prázdny - nastavime nulovy hw typ
                             DeviceVersion version;
@@ -617,7 +617,7 @@ namespace PMS
 
                             // ak ma verziu a je to stary typ PLA-44 alebo ma seriove cislo
                             // toto chceme vynechat v SQLworkeri
-                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdApla44.ToString() &&
+                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA44.ToString() &&
                                 version.Version != new System.Version(0, 0, 0) &&
                                 (version.Version < new System.Version(1, 0, 30) ||
                                  !(string.IsNullOrEmpty(version.SerialNumber) ||
@@ -628,7 +628,7 @@ namespace PMS
 
                             // ak ma verziu a je to stary typ PLA-34 alebo ma seriove cislo
                             // toto chceme vynechat v SQLworkeri
-                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla34.ToString() &&
+                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA34.ToString() &&
                                 version.Version != new System.Version(0, 0, 0) &&
                                 (version.Version < new System.Version(1, 0, 10) ||
                                  !(string.IsNullOrEmpty(version.SerialNumber) ||
@@ -639,7 +639,7 @@ namespace PMS
 
                             // ak ma verziu a je to stary typ PLA-404 alebo ma seriove cislo
                             // toto chceme vynechat v SQLworkeri
-                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla404.ToString() &&
+                            if (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA404.ToString() &&
                                 version.Version != new System.Version(0, 0, 0) &&
                                 (version.Version < new System.Version(1, 0, 30) ||
                                  !(string.IsNullOrEmpty(version.SerialNumber) ||
@@ -654,13 +654,13 @@ namespace PMS
                                 // Alebo ak nema verziu
                                 switch (typeDev)
                                 {
-                                    case TYPE_DEVICE.tdApla44:
+                                    case TYPE_DEVICE.PLA44:
                                         config = this.Pla44LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber, -1);
                                         break;
-                                    case TYPE_DEVICE.tdEpla34:
+                                    case TYPE_DEVICE.PLA34:
                                         config = this.Pla34LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber, -1);
                                         break;
-                                    case TYPE_DEVICE.tdEpla404:
+                                    case TYPE_DEVICE.PLA404:
                                         config = this.Pla404LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber, -1);
                                         break;
                                     default:
@@ -792,7 +792,7 @@ namespace PMS
                 foreach (System.Data.DataRow rr in dataTable.Rows)
                 {
                     PMSdsServer.DataTableDevicesRow rrDevice = (PMSdsServer.DataTableDevicesRow)rr;
-                    if (rrDevice.USE_DEVICE && ((rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdApla44.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla34.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.tdEpla404.ToString())))
+                    if (rrDevice.USE_DEVICE && ((rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA44.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA34.ToString()) || (rrDevice.TYPE_DEVICE == TYPE_DEVICE.PLA404.ToString())))
                     {
                         // ak je prázdny - nastavime nulovy hw typ
                         DeviceVersion version;
@@ -835,13 +835,13 @@ namespace PMS
                             // Alebo ak nema verziu
                             switch (typeDev)
                             {
-                                case TYPE_DEVICE.tdApla44:
+                                case TYPE_DEVICE.PLA44:
                                     config = Pla44LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber,rrDevice.KEYID_DTCOMM);
                                     break;
-                                case TYPE_DEVICE.tdEpla34:
+                                case TYPE_DEVICE.PLA34:
                                     config = Pla34LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber, rrDevice.KEYID_DTCOMM);
                                     break;
-                                case TYPE_DEVICE.tdEpla404:
+                                case TYPE_DEVICE.PLA404:
                                     config = Pla404LoadFtpConfiguration(rrDevice.GUID, version.SerialNumber, rrDevice.KEYID_DTCOMM);
                                     break;
                                 default:

@@ -431,13 +431,13 @@ namespace PMS
 				int rowCount = 0;
 				switch ((TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), dt.TYPE_DEVICE))
 				{
-					case TYPE_DEVICE.IND:
-					case TYPE_DEVICE.ENV:
-					case TYPE_DEVICE.Lamp:
+					case TYPE_DEVICE.FCR:
+					case TYPE_DEVICE.GCR:
+					case TYPE_DEVICE.ICR:
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_" + dt.GUID)));
 						rowCount += SinksSQL.SelectRowsCountOfTable(_connectionString, dt.TYPE_DEVICE + "_" + dt.GUID);
 						break;
-					case TYPE_DEVICE.AROW:
+					case TYPE_DEVICE.PLA33:
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_" + dt.GUID)));
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_F_" + dt.GUID)));
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_P_" + dt.GUID)));
@@ -445,9 +445,9 @@ namespace PMS
 						rowCount += SinksSQL.SelectRowsCountOfTable(_connectionString, dt.TYPE_DEVICE + "_F_" + dt.GUID);
 						rowCount += SinksSQL.SelectRowsCountOfTable(_connectionString, dt.TYPE_DEVICE + "_P_" + dt.GUID);
 						break;
-					case TYPE_DEVICE.ACAE:
-					case TYPE_DEVICE.ACCR:
-					case TYPE_DEVICE.ACDC:
+					case TYPE_DEVICE.PLA44:
+					case TYPE_DEVICE.PLA34:
+					case TYPE_DEVICE.PLA404:
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_" + dt.GUID)));
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_E_" + dt.GUID)));
 						lstDateTime.Add(Tuple.Create(dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID, SinksSQL.SelectDateTimesFromTable(_connectionString, dt.TYPE_DEVICE + "_F_" + dt.GUID)));

@@ -520,7 +520,7 @@ namespace PMS
             }
             // The indexer throws KeyNotFoundException when the guid has no entry in
             // DevicesOnlineInfo, even if the device itself was found.
-            return Common.LoadProfilesOnFtp(dev, serialNumber, TYPE_DEVICE.PLA44_BASE, DevicesOnlineInfo[guid]);
+            return Common.LoadProfilesOnFtp(dev, serialNumber, TYPE_DEVICE.PLA44, DevicesOnlineInfo[guid]);
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace PMS
             }
 
             // The returned dictionary maps each profile name to its size as a string.
-            return Common.LoadProfilesOnFtpAndSize(dev, serialNumber, TYPE_DEVICE.PLA44_BASE);
+            return Common.LoadProfilesOnFtpAndSize(dev, serialNumber, TYPE_DEVICE.PLA44);
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace PMS
             // are still requested with those empty definitions.
             switch (td)
             {
-                case TYPE_DEVICE.PLA44_BASE:
+                case TYPE_DEVICE.PLA44:
                     data = PLA44class.SQLTABLECOLUMN_DATAV1_0_50;
                     flag = PLA44class.SQLTABLECOLUMN_FLAGV1_0_50;
                     _event = PLA44class.SQLTABLECOLUMN_EVENTV1_0_50;
@@ -700,8 +700,8 @@ namespace PMS
             }
 
             // Each device gets ten tables and nine generators whose names are the device type, a
-            // suffix and the guid, e.g. type PLA44_BASE gives PLA44_BASE_F_<guid> with generator
-            // PLA44_BASE_F0_<guid>; the suffixes must stay in step with the drop list below.
+            // suffix and the guid, e.g. type PLA44 gives PLA44_F_<guid> with generator
+            // PLA44_F0_<guid>; the suffixes must stay in step with the drop list below.
             CreateTableDevice(td, td + "_" + guid, data, connectionString);
             CreateGenerator(td + "_0_" + guid, -1, connectionString);
             CreateGenerator(td + "_0L_" + guid, -1, connectionString);//0 device

@@ -1,4 +1,9 @@
+using System;
+using System.Collections;
+using System.Configuration;
+using System.Linq;
 using System.Reflection;
+using Modbus.Utility;
 
 namespace PMS
 {
@@ -21,6 +26,90 @@ namespace PMS
         public static MyResourceManager GetRes()
         {
             return new MyResourceManager("PMS.Locale", Assembly.GetExecutingAssembly());
+        }
+
+        /// <summary>
+        /// The selection bytes as bits, bit 0 of byte 0 first (as BitArray packs them).
+        /// </summary>
+        public static BitArray ConvertByteArrToBitArr(byte[] bytes)
+        {
+            return new BitArray(bytes);
+        }
+
+        /// <summary>
+        /// A save interval in seconds rounded to whole minutes, at least one minute; e.g. 290
+        /// gives 300.
+        /// </summary>
+        public static int RoundToSixty(double seconds)
+        {
+            int minutes = (int)Math.Round(seconds / 60.0, MidpointRounding.AwayFromZero);
+            return Math.Max(1, minutes) * 60;
+        }
+
+        /// <summary>
+        /// True when the last two bytes of a Modbus RTU frame are the CRC of the bytes before
+        /// them.
+        /// </summary>
+        public static bool TestCRC(byte[] frame)
+        {
+            if (frame == null || frame.Length < 3)
+                return false;
+            byte[] crc = ModbusUtility.CalculateCrc(frame.Take(frame.Length - 2).ToArray());
+            return crc[0] == frame[frame.Length - 2] && crc[1] == frame[frame.Length - 1];
+        }
+
+        /// <summary>
+        /// The value of an appSettings key of the configuration.
+        /// </summary>
+        public static string GetAppSetting(this Configuration config, string key)
+        {
+            return config.AppSettings.Settings[key].Value;
+        }
+
+        /// <summary>
+        /// Sets an appSettings key (adding it when missing) and saves the configuration file.
+        /// </summary>
+        public static void UpdateAppSettings(this Configuration config, string key, string value)
+        {
+            if (config.AppSettings.Settings[key] == null)
+                config.AppSettings.Settings.Add(key, value);
+            else
+                config.AppSettings.Settings[key].Value = value;
+            config.Save(ConfigurationSaveMode.Modified);
+        }
+
+        /// <summary>
+        /// Today's date in a date format, e.g. "\"old database \"yyyyMMdd" gives
+        /// "old database 20240131".
+        /// </summary>
+        public static string ShowFormatOverview(string format)
+        {
+            return DateTime.Now.ToString(format);
+        }
+
+        /// <summary>
+        /// WPD id of the portable device (USB-MTP) with this serial number; empty when none is
+        /// plugged in.
+        /// </summary>
+        public static string GetMyDeviceWpdId(string serialNumber)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Corrects a time read from a device whose firmware counts leap years wrongly.
+        /// </summary>
+        public static void CorrectionLeapYear(ref DateTime dateTime, DeviceVersion version)
+        {
+            throw new NotImplementedException();
+        }
+
+        /// <summary>
+        /// Path of the history of databases (PmsDsHistory XML).
+        /// </summary>
+        public static string PmsDsHistoryPath
+        {
+            get { throw new NotImplementedException(); }
         }
     }
 }

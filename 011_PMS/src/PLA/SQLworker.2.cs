@@ -772,9 +772,9 @@ namespace PMS.PLA
         private static DeviceVersion GetDeviceVersion(FtpClient ftp, string guid, TYPE_DEVICE typeDevice)
         {
             byte[] versionBuffer;
-            // PLA32 devices keep their configuration under the PLA34 root, and every other type
+            // PLA34 devices keep their configuration under the PLA34 root, and every other type
             // uses the PLA44 root.
-            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA32 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
+            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA34 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
             try
             {
                 // This logs in on the caller's client and leaves it in the configure folder.
@@ -798,7 +798,7 @@ namespace PMS.PLA
         private static DeviceVersion GetDeviceVersion(PortableDevice driveInfo, string guid, TYPE_DEVICE typeDevice)
         {
             byte[] versionBuffer;
-            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA32 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
+            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA34 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
             string currentFolder = string.Empty;
             try
             {

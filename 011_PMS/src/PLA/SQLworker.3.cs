@@ -17,7 +17,7 @@ namespace PMS.PLA
 		{
             // A USB HID device can only be read through a selected device, so with no selection
             // nothing is downloaded and the known version is returned unchanged.
-            if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID && _selectedDevice == null)
+            if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB && _selectedDevice == null)
 			        return device.DevVersion;
 
                 var lsFiles = new List<FTPfile>();
@@ -48,7 +48,7 @@ namespace PMS.PLA
 
                         if (directoryData.Length == 0)
                         {
-                            DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                            DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                             return device.DevVersion;
                         }
                         FTPgetFirstFile(generator, directoryData, ref lsFiles, false);
@@ -60,13 +60,13 @@ namespace PMS.PLA
                         // not return. It carries on with whatever files were listed before the
                         // failure, which may be none.
                         if (e.Message == "550") responseFileList = new byte[0];
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     }
                     catch (Exception ex)
                     {
                         Trace.WriteLine(ex.Message);
                         ftp.Close();
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ex), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ex), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         return device.DevVersion;
                     }
                 }
@@ -92,7 +92,7 @@ namespace PMS.PLA
 					}
 					catch (Exception e)
 					{
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         Trace.WriteLine(e.Message);
                         log.Warn("Problem with connection to device through USB: " + e.Message);
                         return device.DevVersion;
@@ -158,7 +158,7 @@ namespace PMS.PLA
 						    }
 						    catch (Exception e2)
 						    {
-                                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                                 log.Warn("Original error: " + e.Message + "\r\nActual error: " + e2.Message);
 
 						        // break, not return, is used so that the USB device is still
@@ -214,7 +214,7 @@ namespace PMS.PLA
 						}
 						catch (FtpClient.FtpException ee)
 						{
-						    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+						    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
 							log.Warn("File " + file.FileName + ": " + ee.Message);
 
 							// A 550 reply means the file is unavailable, so the rest of the folder
@@ -224,7 +224,7 @@ namespace PMS.PLA
 						}
 						catch (Exception ee)
                         {
-                            DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                            DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
 						    log.Warn("File " + file.FileName + ": " + ee.Message);
 							break;
 						}
@@ -264,7 +264,7 @@ namespace PMS.PLA
                             doi.Oraculum.SetParseSpeed(sw2.Elapsed, arrByte.Length);
 					        sw2.Restart();
 							//Insert data to table in SQL database.  
-							SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+							SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
 						    sw2.Stop();
                             doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -299,7 +299,7 @@ namespace PMS.PLA
 						        sw2.Restart();
 						        
 						        SinksSQL.BatchInsertV1_0_20(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId,
-						            "G_" + device.Type_device + tabPloha_LastLength + device.GUID, length, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+						            "G_" + device.Type_device + tabPloha_LastLength + device.GUID, length, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
 						        sw2.Stop();
                                 doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -313,7 +313,7 @@ namespace PMS.PLA
                                 sw2.Restart();
 						        
                                 SinksSQL.BatchInsertV1_0_10(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, 
-                                    "G_"+ device.Type_device + tabPloha_LastLength + device.GUID, length, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+                                    "G_"+ device.Type_device + tabPloha_LastLength + device.GUID, length, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
                                 sw2.Stop();
                                 doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -347,7 +347,7 @@ namespace PMS.PLA
                         doi.Oraculum.SetParseSpeed(sw2.Elapsed, arrByte.Length);
 						sw2.Restart();
 						
-						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
 						sw2.Stop();
                         doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -377,7 +377,7 @@ namespace PMS.PLA
                         doi.Oraculum.SetParseSpeed(sw2.Elapsed, arrByte.Length);
 						sw2.Restart();
 
-					    SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+					    SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 						
 						sw2.Stop();
                         doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -416,7 +416,7 @@ namespace PMS.PLA
 					    {
 					        SinksSQL.BatchInsertV1_0_40(ConnectionString, device.Type_device + tabPloha + device.GUID,
 					            recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID,
-					            file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+					            file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                             
                             sw2.Stop();
                             doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -425,7 +425,7 @@ namespace PMS.PLA
                         {
                             SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID,
                             recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID,
-                            file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+                            file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                             
                         sw2.Stop();
                             doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -456,7 +456,7 @@ namespace PMS.PLA
                         doi.Oraculum.SetParseSpeed(sw2.Elapsed, arrByte.Length);
 						sw2.Restart();
 
-						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
 						sw2.Stop();
                         doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -492,7 +492,7 @@ namespace PMS.PLA
 
 						// This overload also receives the "_RD_" per-day table, in addition to the
 						// record and "G_" tables.
-						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, device.Type_device + tabPloha_day + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+						SinksSQL.BatchInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, device.Type_device + tabPloha_day + device.GUID, recordsSave, "G_" + device.Type_device + tabPloha_Last + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 
 						sw2.Stop();
                         doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);
@@ -521,7 +521,7 @@ namespace PMS.PLA
             // on '\' and taking the last part gives the final folder name. Example:
             // "/PLA34/data/tran_records/" becomes "/tran_records/".
             var lastFolder = "/" + Path.GetDirectoryName(ftpPath).Split('\\').Last() + "/";
-            if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID && _selectedDevice == null)
+            if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB && _selectedDevice == null)
                 return device.DevVersion;
 
             var lsFiles = new List<FTPfile>();
@@ -571,13 +571,13 @@ namespace PMS.PLA
                 catch (FtpClient.FtpException e)
                 {
                     if (e.Message == "550") responseFileList = new byte[0];
-                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
                     ftp.Close();
-                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ex), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ex), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     return device.DevVersion;
                 }
             }
@@ -598,7 +598,7 @@ namespace PMS.PLA
                 catch (Exception e)
                 {
                     Trace.WriteLine(e.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     return device.DevVersion;
                 }
             }
@@ -632,7 +632,7 @@ namespace PMS.PLA
                     }
                     catch (Exception e)
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", e), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         // There is no USB reconnect retry here. The first failure records the
                         // error and stops this folder.
                         break;
@@ -676,13 +676,13 @@ namespace PMS.PLA
                     }
                     catch (FtpClient.FtpException ee)
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         log.Warn("File " + file.FileName + ": " + ee.Message);
                         if (ee.Message == "550") break;
                     }
                     catch (Exception ee)
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", ee), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         log.Warn("File " + file.FileName + ": " + ee.Message);
                         break;
                     }
@@ -723,11 +723,11 @@ namespace PMS.PLA
                 // may have grown since, so its blob is updated in place. Newer file ids are
                 // inserted as new rows, and the "G_" table receives the file id as well.
                 if (file.FileId == generator)
-                    SinksSQL.BlobUpdate(ConnectionString, device.Type_device + tabPloha + device.GUID, file.FileId, value1_4, arrByte, profileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+                    SinksSQL.BlobUpdate(ConnectionString, device.Type_device + tabPloha + device.GUID, file.FileId, value1_4, arrByte, profileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                 else
                 {
                     SinksSQL.BlobInsert(ConnectionString, device.Type_device + tabPloha + device.GUID, file.FileId, value1_4, arrByte,
-                                       "G_" + device.Type_device + tabPloha_day + device.GUID, file.FileId, profileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USBHID, doi);
+                                       "G_" + device.Type_device + tabPloha_day + device.GUID, file.FileId, profileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                 }
                 sw2.Stop();
                 doi.Oraculum.SetInsertSpeed(sw2.Elapsed, arrByte.Length);

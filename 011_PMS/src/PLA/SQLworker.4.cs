@@ -12,7 +12,7 @@ namespace PMS.PLA
         {
 			// A portable USB device that has no selected connection cannot be read, so the stored
 			// version is returned unchanged.
-			if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB && _selectedDevice == null)
+			if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB && _selectedDevice == null)
 			{
 				return device.DevVersion;
 			}
@@ -49,7 +49,7 @@ namespace PMS.PLA
                     // no totals or progress are reported.
                     if (tt.Length == 0)
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError"), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+                        DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError"), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                         return device.DevVersion;
                     }
                     // The listing is reduced to the generator file and the files that follow it;
@@ -60,13 +60,13 @@ namespace PMS.PLA
                 {
                     if (ex.Message == "550")
                         bytes = new byte[0];
-                    DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+                    DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
                     ftp.Close();
-                    DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+                    DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                     return device.DevVersion;
                 }
             }
@@ -92,7 +92,7 @@ namespace PMS.PLA
                 }
                 catch (Exception ex)
                 {
-					DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+					DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                     Trace.WriteLine(ex.Message);
                     log.Warn("Problem with connection to device through USB: " + ex.Message);
                     return device.DevVersion;
@@ -154,7 +154,7 @@ namespace PMS.PLA
                         }
                         catch (Exception e)
                         {
-							DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", e), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+							DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", e), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                             log.Warn("Original error: " + exception.Message + "\r\nActual error: " + e.Message);
                             break;
                         }
@@ -197,7 +197,7 @@ namespace PMS.PLA
                     }
                     catch (FtpClient.FtpException exception)
                     {
-						DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", exception), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+						DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", exception), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                         log.Warn("File " + file.FileName + ": " + exception.Message);
                         // FTP reply 550 stops the remaining downloads. Other FTP errors are
                         // logged, and the file's bytes stay empty, so the empty-file check below
@@ -207,7 +207,7 @@ namespace PMS.PLA
                     }
                     catch (Exception ex)
                     {
-						DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB));
+						DevicesOnlineInfo[device.GUID].AddNewException(new System.Exception("DeviceCommunicationError", ex), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                         log.Warn("File " + file.FileName + ": " + ex.Message);
                         break;
                     }
@@ -284,7 +284,7 @@ namespace PMS.PLA
                         parseStopwatch.Restart();
                         // Table names are built from the device type, a type marker and the device
                         // GUID; the "G_" tables are passed along with the file id.
-                        SinksSQL.BatchInsertV1_0_10(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, "G_" + device.Type_device+typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        SinksSQL.BatchInsertV1_0_10(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, "G_" + device.Type_device+typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                         parseStopwatch.Stop();
                         doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                     }
@@ -295,7 +295,7 @@ namespace PMS.PLA
                         doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
                         parseStopwatch.Restart();
-                        SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                         parseStopwatch.Stop();
                         doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                     }
@@ -327,7 +327,7 @@ namespace PMS.PLA
 					doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 					parseStopwatch.Restart();
-					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 					parseStopwatch.Stop();
 					doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 				}
@@ -356,7 +356,7 @@ namespace PMS.PLA
 					doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 					parseStopwatch.Restart();
-					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 					parseStopwatch.Stop();
 					doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 				}
@@ -397,11 +397,11 @@ namespace PMS.PLA
 					parseStopwatch.Restart();
                     if (fd.Version >= _tableVersion1_0_20)
                     {
-                        SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                     }
                     else
                     {
-                        SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                         parseStopwatch.Stop();
                         doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                     }
@@ -431,7 +431,7 @@ namespace PMS.PLA
 					doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 					parseStopwatch.Restart();
-					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+					SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device+typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 					parseStopwatch.Stop();
 					doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 				}
@@ -467,7 +467,7 @@ namespace PMS.PLA
                     parseStopwatch.Restart();
                     // Ripple-control data goes into a second, detail table (the "_RD_" name) in
                     // addition to the main table.
-                    SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, device.Type_device + assintance_type + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                    SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, device.Type_device + assintance_type + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                     parseStopwatch.Stop();
                     doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                 }            
@@ -546,7 +546,7 @@ namespace PMS.PLA
 
                     parseStopwatch.Restart();
                     SinksSQL.BatchInsertV1_0_10(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId,
-                        "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                     parseStopwatch.Stop();
                     doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                 }
@@ -558,7 +558,7 @@ namespace PMS.PLA
 
                     parseStopwatch.Restart();
                     SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId,
-                        "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                        "G_" + device.Type_device + typetable2 + device.GUID, counter, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                     parseStopwatch.Stop();
                     doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                 }
@@ -589,7 +589,7 @@ namespace PMS.PLA
 				doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 				parseStopwatch.Restart();
-				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device+ tableid + device.GUID, record, "G_" + device.Type_device+ typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device+ tableid + device.GUID, record, "G_" + device.Type_device+ typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 				parseStopwatch.Stop();
 				doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 			}
@@ -618,7 +618,7 @@ namespace PMS.PLA
 				doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 				parseStopwatch.Restart();
-				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 				parseStopwatch.Stop();
 				doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 			}
@@ -657,11 +657,11 @@ namespace PMS.PLA
                 // above.
                 if (fd.Version >= _tableVersion1_0_20)
                 {
-                    SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                    SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                 }
                 else
                 {
-                    SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                    SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 				    parseStopwatch.Stop();
 				    doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                 }
@@ -691,7 +691,7 @@ namespace PMS.PLA
 				doi.Oraculum.SetParseSpeed(parseStopwatch.Elapsed, bytes.Length);
 
 				parseStopwatch.Restart();
-				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+				SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
 				parseStopwatch.Stop();
 				doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
 			}
@@ -727,7 +727,7 @@ namespace PMS.PLA
                 parseStopwatch.Restart();
                 // Ripple-control records are stored in both the main table and the "_RD_" detail
                 // table.
-                SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, device.Type_device + assintance_type + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PORTABLE_PLA_USB, doi);
+                SinksSQL.BatchInsert(this.ConnectionString, device.Type_device + tableid + device.GUID, device.Type_device + assintance_type + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
                 parseStopwatch.Stop();
                 doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
             }

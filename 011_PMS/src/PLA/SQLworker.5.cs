@@ -31,9 +31,9 @@ namespace PMS.PLA
             }
             catch
             {
-                // The second argument is true only for CPU300FTP devices. Every AddNewException
+                // The second argument is true only for USB devices. Every AddNewException
                 // call in this method uses the same test.
-                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             #region SaveValues
 
@@ -53,14 +53,14 @@ namespace PMS.PLA
                                 "/PLA44/data/save_values/",
                                 "/save_values/",
                                 DevicesOnlineInfo[device.GUID],
-                                valueGeneratorLogicalCard: StartGeneratorL,
-                                profile_id: -1)
+                                lastFileSize: StartGeneratorL,
+                                profileId: -1)
                             : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                                 "/PLA44/data/" + profileInfo.Name + "/save_values/",
                                 "/save_values/",
                                 DevicesOnlineInfo[device.GUID],
-                                valueGeneratorLogicalCard: StartGeneratorL,
-                                profile_id: profileInfo.DatabaseId);
+                                lastFileSize: StartGeneratorL,
+                                profileId: profileInfo.DatabaseId);
                 }
                 catch (SerialNumberException)
                 {
@@ -68,14 +68,14 @@ namespace PMS.PLA
                     // A serial mismatch is logged and recorded as a plain Exception named
                     // "SerialNumberException". The next section still runs.
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
                     // Any other failure is recorded per device and swallowed, so one failing data
                     // type does not block the rest.
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             // Cancellation is checked only between sections, so a download already in progress
@@ -107,25 +107,25 @@ namespace PMS.PLA
                             "/PLA44/data/flags/",
                             "/flags/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: -1) 
+                            lastFileSize: -1,
+                            profileId: -1) 
                         : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                             "/PLA44/data/" + profileInfo.Name + "/flags/",
                             "/flags/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: profileInfo.DatabaseId); 
+                            lastFileSize: -1,
+                            profileId: profileInfo.DatabaseId); 
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Flags: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -151,25 +151,25 @@ namespace PMS.PLA
                             "/PLA44/data/events_heads/",
                             "/events_heads/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: -1) 
+                            lastFileSize: -1,
+                            profileId: -1) 
                         : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                             "/PLA44/data/" + profileInfo.Name + "/events_heads/",
                             "/events_heads/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: profileInfo.DatabaseId); 
+                            lastFileSize: -1,
+                            profileId: profileInfo.DatabaseId); 
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Events: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -195,25 +195,25 @@ namespace PMS.PLA
                             "/PLA44/data/tran_heads/",
                             "/tran_heads/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: -1) 
+                            lastFileSize: -1,
+                            profileId: -1) 
                         : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                             "/PLA44/data/" + profileInfo.Name + "/tran_heads/",
                             "/tran_heads/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: profileInfo.DatabaseId); 
+                            lastFileSize: -1,
+                            profileId: profileInfo.DatabaseId); 
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Transients: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -241,22 +241,22 @@ namespace PMS.PLA
                         ? InsertPLA44record2SQL_DataEventTrans(device, StartGenerator,
                             "/PLA44/data/events_records/",
                             DevicesOnlineInfo[device.GUID],
-                            profile_id: -1) 
+                            profileId: -1) 
                         : InsertPLA44record2SQL_DataEventTrans(device, StartGenerator,
                             "/PLA44/data/" + profileInfo.Name + "/events_records/",
                             DevicesOnlineInfo[device.GUID],
-                            profile_id: profileInfo.DatabaseId); 
+                            profileId: profileInfo.DatabaseId); 
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Events data: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -281,22 +281,22 @@ namespace PMS.PLA
                         ? InsertPLA44record2SQL_DataEventTrans(device, StartGenerator,
                             "/PLA44/data/tran_records/",
                             DevicesOnlineInfo[device.GUID],
-                            profile_id: -1) 
+                            profileId: -1) 
                         : InsertPLA44record2SQL_DataEventTrans(device, StartGenerator,
                             "/PLA44/data/" + profileInfo.Name + "/tran_records/",
                             DevicesOnlineInfo[device.GUID],
-                            profile_id: profileInfo.DatabaseId); 
+                            profileId: profileInfo.DatabaseId); 
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Transients data: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -323,25 +323,25 @@ namespace PMS.PLA
                             "/PLA44/data/save_energy/",
                             "/save_energy/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: -1)
+                            lastFileSize: -1,
+                            profileId: -1)
                             : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                             "/PLA44/data/" + profileInfo.Name + "/save_energy/",
                             "/save_energy/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: profileInfo.DatabaseId);
+                            lastFileSize: -1,
+                            profileId: profileInfo.DatabaseId);
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA44 Energy: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
             if (CancellationPending)
@@ -373,25 +373,25 @@ namespace PMS.PLA
                             "/PLA44/data/ripple_control/",
                             "/ripple_control/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: -1)
+                            lastFileSize: -1,
+                            profileId: -1)
                             : InsertPLA44record2SQL(device, StartGenerator, StartDateTime,
                             "/PLA44/data/" + profileInfo.Name + "/ripple_control/",
                             "/ripple_control/",
                             DevicesOnlineInfo[device.GUID],
-                            valueGeneratorLogicalCard: -1,
-                            profile_id: profileInfo.DatabaseId);
+                            lastFileSize: -1,
+                            profileId: profileInfo.DatabaseId);
                     }
                     catch (SerialNumberException)
                     {
                         log.Warn("PLA44 RippleControl: Serial number does not match.");
                         DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                            device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                            device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     }
                     catch (Exception ex)
                     {
                         Trace.WriteLine(ex.Message);
-                        DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     }
 
                 if (CancellationPending)
@@ -434,7 +434,7 @@ namespace PMS.PLA
             }
             catch
             {
-                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
                 
 
@@ -451,14 +451,14 @@ namespace PMS.PLA
                         "/PLA34/data/save_values/",
                         "/save_values/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: StartGeneratorL,
-                        profile_id: -1) 
+                        lastFileSize: StartGeneratorL,
+                        profileId: -1) 
                     : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/save_values/",
                         "/save_values/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: StartGeneratorL,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: StartGeneratorL,
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
@@ -466,12 +466,12 @@ namespace PMS.PLA
                 // to the next section.
                 log.Warn("PLA34 SaveValues: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             // Checked between sections only. A running download is not interrupted.
@@ -499,25 +499,25 @@ namespace PMS.PLA
                         "/PLA34/data/flags/",
                         "/flags/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: -1) 
+                        lastFileSize: -1,
+                        profileId: -1) 
                     : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/flags/",
                         "/flags/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: -1,
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Flags: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             if (CancellationPending)
@@ -543,25 +543,25 @@ namespace PMS.PLA
                         "/PLA34/data/events_heads/",
                         "/events_heads/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: -1) 
+                        lastFileSize: -1,
+                        profileId: -1) 
                     : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/events_heads/",
                         "/events_heads/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: -1,
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Events: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             if (CancellationPending)
@@ -587,25 +587,25 @@ namespace PMS.PLA
                         "/PLA34/data/tran_heads/",
                         "/tran_heads/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: -1) 
+                        lastFileSize: -1,
+                        profileId: -1) 
                     : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/tran_heads/",
                         "/tran_heads/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: -1,
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Transients: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             if (CancellationPending)
@@ -630,22 +630,22 @@ namespace PMS.PLA
                     ? InsertPLA34record2SQL_DataEventTrans(device, StartGenerator,
                         "/PLA34/data/events_records/",
                         DevicesOnlineInfo[device.GUID],
-                        profile_id: -1) 
+                        profileId: -1) 
                     : InsertPLA34record2SQL_DataEventTrans(device, StartGenerator,
                         "/PLA34/data/" + profileInfo.Name + "/events_records/",
                         DevicesOnlineInfo[device.GUID],
-                        profile_id: profileInfo.DatabaseId);
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Events data: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             if (CancellationPending)
@@ -670,22 +670,22 @@ namespace PMS.PLA
                     ? InsertPLA34record2SQL_DataEventTrans(device, StartGenerator,
                         "/PLA34/data/tran_records/",
                         DevicesOnlineInfo[device.GUID],
-                        profile_id: -1) 
+                        profileId: -1) 
                     : InsertPLA34record2SQL_DataEventTrans(device, StartGenerator,
                         "/PLA34/data/" + profileInfo.Name + "/tran_records/",
                         DevicesOnlineInfo[device.GUID],
-                        profile_id: profileInfo.DatabaseId);
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Transients data: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
 
             if (CancellationPending)
@@ -712,25 +712,25 @@ namespace PMS.PLA
                         "/PLA34/data/save_energy/",
                         "/save_energy/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: -1)
+                        lastFileSize: -1,
+                        profileId: -1)
                         : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/save_energy/",
                         "/save_energy/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: -1,
+                        profileId: profileInfo.DatabaseId);
             }
             catch (SerialNumberException)
             {
                 log.Warn("PLA34 Energy: Serial number does not match.");
                 DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
             }
             
             if (CancellationPending)
@@ -760,25 +760,25 @@ namespace PMS.PLA
                         "/PLA34/data/ripple_control/",
                         "/ripple_control/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: -1)
+                        lastFileSize: -1,
+                        profileId: -1)
                         : InsertPLA34record2SQL(device, StartGenerator, StartDateTime,
                         "/PLA34/data/" + profileInfo.Name + "/ripple_control/",
                         "/ripple_control/",
                         DevicesOnlineInfo[device.GUID],
-                        valueGeneratorLogicalCard: -1,
-                        profile_id: profileInfo.DatabaseId);
+                        lastFileSize: -1,
+                        profileId: profileInfo.DatabaseId);
                 }
                 catch (SerialNumberException)
                 {
                     log.Warn("PLA34 RippleControl: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.CPU300FTP);
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
 
                 if (CancellationPending)

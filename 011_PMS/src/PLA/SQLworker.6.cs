@@ -57,7 +57,7 @@ namespace PMS.PLA
                 catch (Exception)
                 {
                    
-                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("GetGeneratorError"), (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
                 try
                 {
@@ -80,12 +80,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 SaveValues: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
             
 
@@ -122,12 +122,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 Flags: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
             
 
@@ -162,12 +162,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 Events: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
 
             
@@ -203,12 +203,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 Transients: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
 
             
@@ -244,12 +244,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA44 Events data: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
 
             
@@ -283,12 +283,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 Transients data: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
             
 
@@ -323,12 +323,12 @@ namespace PMS.PLA
                 {
                     log.Warn("PLA404 Energy: Serial number does not match.");
                     DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                 }
                 catch (Exception ex)
                 {
                     Trace.WriteLine(ex.Message);
-                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                    DevicesOnlineInfo[device.GUID].AddNewException(ex, (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                 }
             
 
@@ -369,13 +369,13 @@ namespace PMS.PLA
                     {
                         log.Warn("PLA404 RippleControl: Serial number does not match.");
                         DevicesOnlineInfo[device.GUID].AddNewException(new Exception("SerialNumberException"),
-                            device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                            device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     }
                     catch (Exception ex)
                     {
                         Trace.WriteLine(ex.Message);
                         DevicesOnlineInfo[device.GUID].AddNewException(ex,
-                            (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS));
+                            (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB));
                     }
 
                 
@@ -465,7 +465,7 @@ namespace PMS.PLA
                     }
                     catch
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         return false;
                     }
                    
@@ -492,7 +492,7 @@ namespace PMS.PLA
                     // If the last attempt ended with an FTP error on an Ethernet link, or with a
                     // portable-device error when a portable-device id was found, stop here rather
                     // than walk the older profiles.
-                    if (!((!DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp || device.COMMinterface.PROTOCOL != TYPE_PROTOCOL.ETHERNET)
+                    if (!((!DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp || device.COMMinterface.PROTOCOL != TYPE_PROTOCOL.FTP)
                          && (!DevicesOnlineInfo[device.GUID].DownloadWithErrorWpd || string.IsNullOrEmpty(wpdDeviceId))))
                     {
                         return false;
@@ -537,7 +537,7 @@ namespace PMS.PLA
                 }
                 catch
                 {
-                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                    DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                     break;
                 }
 
@@ -611,7 +611,7 @@ namespace PMS.PLA
                                     
 
                                     if ((DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp &&
-                                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.ETHERNET) ||
+                                        device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP) ||
                                         (DevicesOnlineInfo[device.GUID].DownloadWithErrorWpd &&
                                             !String.IsNullOrEmpty(wpdDeviceId)))
                                     {
@@ -686,7 +686,7 @@ namespace PMS.PLA
                                         break;
                                 }
                                 if ((DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp &&
-                                     device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.ETHERNET) ||
+                                     device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP) ||
                                     (DevicesOnlineInfo[device.GUID].DownloadWithErrorWpd &&
                                      !String.IsNullOrEmpty(wpdDeviceId)))
                                 {
@@ -728,7 +728,7 @@ namespace PMS.PLA
 
                            
 
-                            if ((DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp && device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.ETHERNET) ||
+                            if ((DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp && device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP) ||
                                     (DevicesOnlineInfo[device.GUID].DownloadWithErrorWpd && !String.IsNullOrEmpty(wpdDeviceId)))
                             {
                                 break;
@@ -743,7 +743,7 @@ namespace PMS.PLA
                     }
                     catch
                     {
-                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.MODBUS);
+                        DevicesOnlineInfo[device.GUID].AddNewException(new Exception("ProfileInfoException"), device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         break;
                     }
                 }
@@ -751,7 +751,7 @@ namespace PMS.PLA
 
             // This condition is almost always true, so the running profile is downloaded after the
             // loop even after an error break.
-            if (runnigProfile != null && ((!DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp || device.COMMinterface.PROTOCOL != TYPE_PROTOCOL.ETHERNET) ||
+            if (runnigProfile != null && ((!DevicesOnlineInfo[device.GUID].DownloadWithErrorFtp || device.COMMinterface.PROTOCOL != TYPE_PROTOCOL.FTP) ||
                                     (!DevicesOnlineInfo[device.GUID].DownloadWithErrorWpd || String.IsNullOrEmpty(wpdDeviceId))))
             {
                 DT = SinksSQL.PlaGetProfiles(ConnectionString, device.Type_device + "_P_" + device.GUID);

@@ -167,7 +167,7 @@ namespace PMS.PLA
 					}
 					if (device.IsUseDevice)
 					{
-						if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PROT_FTP || device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.PROT_FTP_PLA)
+						if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP || device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.FTP_MGSLIV)
 						{
 							// FTP devices always get a 60 s scan interval, overriding any
 							// configured value.
@@ -417,17 +417,17 @@ namespace PMS.PLA
 						(dataRow as PMSdsDeviceMeasure.PLA33Row).ID = 1;
 						(dataRow as PMSdsDeviceMeasure.PLA33Row).RECORD_DATETIME = actualDateTime;
 						break;
-					case TYPE_DEVICE.ICR01:
+					case TYPE_DEVICE.ICR:
 						dataRow = dsMeasure.ICR.NewICRRow();
 						(dataRow as PMSdsDeviceMeasure.ICRRow).ID = 1;
 						(dataRow as PMSdsDeviceMeasure.ICRRow).RECORD_DATETIME = actualDateTime;
 						break;
-					case TYPE_DEVICE.GCR01:
+					case TYPE_DEVICE.GCR:
 						dataRow = dsMeasure.GCR.NewGCRRow();
 						(dataRow as PMSdsDeviceMeasure.GCRRow).ID = 1;
 						(dataRow as PMSdsDeviceMeasure.GCRRow).RECORD_DATETIME = actualDateTime;
 						break;
-					case TYPE_DEVICE.FCR01:
+					case TYPE_DEVICE.FCR:
 						dataRow = dsMeasure.FCR.NewFCRRow();
 						(dataRow as PMSdsDeviceMeasure.FCRRow).ID = 1;
 						(dataRow as PMSdsDeviceMeasure.FCRRow).RECORD_DATETIME = actualDateTime;
@@ -564,7 +564,7 @@ namespace PMS.PLA
 
 							break;
 
-						case TYPE_DEVICE.ICR01:
+						case TYPE_DEVICE.ICR:
 							ICRvalues.SQLBlock blockICR = ICRvalues.SQLvalueList()[index];
 
 							ushort countICR = (ushort) blockICR.ListConstText.Count;
@@ -603,7 +603,7 @@ namespace PMS.PLA
 							}
 
 							break;
-						case TYPE_DEVICE.GCR01:
+						case TYPE_DEVICE.GCR:
 							GCRvalues.SqlBlock blockGCR;
 							// Major version 10 has its own block table; every other version uses
 							// the default one, indexed by the same selection bit.
@@ -662,7 +662,7 @@ namespace PMS.PLA
 							}
 
 							break;
-						case TYPE_DEVICE.FCR01:
+						case TYPE_DEVICE.FCR:
 							FCR_values.SqlBlock blockFCR;
 							// The block table is chosen by major firmware version: 7 and 8 have
 							// their own, and anything else falls back to the V6 table.
@@ -737,13 +737,13 @@ namespace PMS.PLA
 
 						if (output) dsMeasure.PLA33.AddPLA33Row(dataRow as PMSdsDeviceMeasure.PLA33Row);
 						break;
-					case TYPE_DEVICE.ICR01:
+					case TYPE_DEVICE.ICR:
 						dsMeasure.ICR.AddICRRow(dataRow as PMSdsDeviceMeasure.ICRRow);
 						break;
-					case TYPE_DEVICE.GCR01:
+					case TYPE_DEVICE.GCR:
 						dsMeasure.GCR.AddGCRRow(dataRow as PMSdsDeviceMeasure.GCRRow);
 						break;
-					case TYPE_DEVICE.FCR01:
+					case TYPE_DEVICE.FCR:
 						dsMeasure.FCR.AddFCRRow(dataRow as PMSdsDeviceMeasure.FCRRow);
 						break;
 				}

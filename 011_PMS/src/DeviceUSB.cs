@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+
+namespace PMS
+{
+    /// <summary>
+    /// Modbus RTU device on an FTDI USB port (MyFtdUsbPort), read like DeviceCOM.
+    /// </summary>
+    internal class DeviceUSB : IDevices
+    {
+        #region IDevice Members
+
+        public IComm COMMinterface { get; set; }
+
+        public object MODBUSmaster { get; set; }
+
+        public bool IsOnline { get; set; }
+
+        public string GUID { get; set; }
+
+        public DeviceVersion DevVersion { get; set; }
+
+        public byte IDRS485 { get; set; }
+
+        public bool IsUseDevice { get; set; }
+
+        public bool DB_use_savedata { get; set; }
+
+        public double DB_scan_interval { get; set; }
+
+        public byte[] DB_select_values { get; set; }
+
+        public DateTime DB_next_datetime_save { get; set; }
+
+        public TYPE_DEVICE Type_device { get; set; }
+        public string Locate { get; set; }
+
+        public bool IsActive { get; set; }
+
+        public Version TablesVersion { get; set; }
+
+        public List<Pla44SelectedOnlineFile> Pla44SelectedOnlineFile { get; set; }
+        public List<ClassPla33EmailAlarm> Pla33EmailAlarms { get; set; }
+
+        public void FillData()
+        {
+        }
+
+        public DataSet FillData(BitArray bitArray)
+        {
+            return new DataSet();
+        }
+
+        #endregion IDevice Members
+
+        public byte[] ReadHoldingRegisters(byte fcemodbus, ushort startAddress, ushort numRegisters)
+        {
+            throw new NotImplementedException();
+        }
+
+        public byte[] WriteMultipleRegisters(byte fcemodbus, ushort startAddress, byte[] regCollection)
+        {
+            throw new NotImplementedException();
+        }
+
+        public byte[] ReadNativeFlash(byte fcemodbus, uint startAddress)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

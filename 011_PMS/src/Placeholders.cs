@@ -1,0 +1,357 @@
+// Temporary declarations of types that other helpers are writing for real. Each member has the
+// signature its callers in 011_PMS need and no body; this file is deleted when their work is merged.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO.Ports;
+using FirebirdSql.Data.FirebirdClient;
+
+namespace PMS
+{
+    public static class SinksSQL
+    {
+        public static int GetGeneratorValue(string connectionString, string generatorName) { throw new NotImplementedException(); }
+        public static void SetGeneratorValue(string connectionString, string generatorName, int value) { throw new NotImplementedException(); }
+        public static void DropGenerator(string connectionString, string generatorName) { throw new NotImplementedException(); }
+        public static void DropTableDevice(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static DataTable GetTableNames(string connectionString) { throw new NotImplementedException(); }
+        public static DataTable GetGeneratorNames(string connectionString) { throw new NotImplementedException(); }
+        public static void ExecuteNonQuery(string connectionString, string sql, out FbException exception) { throw new NotImplementedException(); }
+        public static void PerformSetStatistics(string connectionString, out FbException exception) { throw new NotImplementedException(); }
+        public static void CreateTableConfig(string connectionString) { throw new NotImplementedException(); }
+        public static void Insert2TableConfig(string connectionString, string name, byte[] data) { throw new NotImplementedException(); }
+
+        public static DateTime SelectDateTimeLastRecord(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static DateTime SelectDateTimeLastRecordDecimal(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static DateTime SelectDateTimeFirstRecord(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static DateTime SelectDateTimeFirstRecordDecimal(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static List<DateTime> SelectDateTimesFromTable(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static int SelectRowsCountOfTable(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static DataTable SelectFrom(string connectionString, string columns, string tableName, string where) { throw new NotImplementedException(); }
+
+        public static DataTable PlaGetProfiles(string connectionString, string tableName) { throw new NotImplementedException(); }
+        public static int PlaInsertProfile(string connectionString, string tableName, ProfileInfo profile) { throw new NotImplementedException(); }
+        public static void PlaUpdateProfileEnd(string connectionString, string tableName, int id, DateTime end) { throw new NotImplementedException(); }
+
+        public static void BlobInsert(string connectionString, string tableName, int idFileData, int checkNum, byte[] data, string generatorName, int generatorValue, int profileId, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BlobUpdate(string connectionString, string tableName, int idFileData, int checkNum, byte[] data, int profileId, bool viaWpd, DeviceOnlineInfo doi) { throw new NotImplementedException(); }
+
+        // (connection, table, records, generator, generator value, via WPD[, online info])
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_FLAG> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_EVENT> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_ENERGY> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_PROFILE> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_FLAG> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_EVENT> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_ENERGY> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_PROFILE> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_FLAG> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_EVENT> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_ENERGY> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_PROFILE> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        // (connection, table, day-data table, ripple-control records, generator, generator value, via WPD[, online info])
+        public static void BatchInsert(string connectionString, string tableName, string tableNameData, List<PLA44recordSQL.PLA44recordSQL_RIPPLECONTROL> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, string tableNameData, List<PLA34recordSQL.PLA34recordSQL_RIPPLECONTROL> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsert(string connectionString, string tableName, string tableNameData, List<PLA404recordSQL.PLA404recordSQL_RIPPLECONTROL> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        // (connection, table, values records, generator, generator value, last-size generator, last size, via WPD[, online info])
+        public static void BatchInsert(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_10(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_10(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_20(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_20(string connectionString, string tableName, List<PLA404recordSQL.PLA404recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_30(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_40(string connectionString, string tableName, List<PLA34recordSQL.PLA34recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_50(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_SAVEVALUES> records, string generatorName, int generatorValue, string generatorNameLast, int generatorValueLast, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+        public static void BatchInsertV1_0_60(string connectionString, string tableName, List<PLA44recordSQL.PLA44recordSQL_TRANS> records, string generatorName, int generatorValue, bool viaWpd, DeviceOnlineInfo doi = null) { throw new NotImplementedException(); }
+    }
+
+    public static class PLA33values
+    {
+        public static List<SqlBlock> SQLvalueList() { throw new NotImplementedException(); }
+        public static List<MeasurementValueByte> MeasurementValueConfigurationPacketByteList() { throw new NotImplementedException(); }
+        public static List<MeasurementValue> MeasurementValueList() { throw new NotImplementedException(); }
+        public static List<MeasurementValue> MeasurementValueListV61() { throw new NotImplementedException(); }
+        public static List<MeasurementValue> MeasurementValueListV62() { throw new NotImplementedException(); }
+        public static byte[] parseCP_MASK_MEASUREMENT_VALUE(byte[] configBytes) { throw new NotImplementedException(); }
+
+        public class SqlBlock
+        {
+            public List<string> ListConstText { get; set; }
+            public ushort StartModbusReg { get; set; }
+            public List<SqlRecord> GetData(byte[] packet) { throw new NotImplementedException(); }
+        }
+
+        public struct SqlRecord
+        {
+            public string SqlColText;
+            public float SqlValue;
+        }
+
+        public struct MeasurementValueByte
+        {
+            public byte ByteNumber;
+            public byte BitMask;
+        }
+    }
+
+    public static class ICRvalues
+    {
+        public static List<SQLBlock> SQLvalueList() { throw new NotImplementedException(); }
+
+        public class SQLBlock
+        {
+            public List<string> ListConstText { get; set; }
+            public ushort StartModbusReg { get; set; }
+            public List<SQLrecord> GetData(byte[] packet) { throw new NotImplementedException(); }
+        }
+
+        public struct SQLrecord
+        {
+            public string SQLcolText;
+            public float SQLvalue;
+        }
+    }
+
+    public static class GCRvalues
+    {
+        public static List<SqlBlock> SqlValueList() { throw new NotImplementedException(); }
+        public static List<SqlBlock> SqlValueList_V10() { throw new NotImplementedException(); }
+
+        public class SqlBlock
+        {
+            public List<string> ListConstText { get; set; }
+            public ushort StartModbusReg { get; set; }
+            public List<SqlRecord> GetData(byte[] packet) { throw new NotImplementedException(); }
+            public List<SqlRecord> GetDataUInt16(byte[] packet) { throw new NotImplementedException(); }
+        }
+
+        // The callers read this record's fields as SQLcolText/SQLvalue.
+        public struct SqlRecord
+        {
+            public string SQLcolText;
+            public float SQLvalue;
+        }
+    }
+
+    public class PMSdsDeviceMeasure : DataSet
+    {
+        public PLA33DataTable PLA33 { get { throw new NotImplementedException(); } }
+        public ICRDataTable ICR { get { throw new NotImplementedException(); } }
+        public GCRDataTable GCR { get { throw new NotImplementedException(); } }
+        public FCRDataTable FCR { get { throw new NotImplementedException(); } }
+
+        public class PLA33DataTable : DataTable
+        {
+            public PLA33Row NewPLA33Row() { throw new NotImplementedException(); }
+            public void AddPLA33Row(PLA33Row row) { throw new NotImplementedException(); }
+        }
+        public class ICRDataTable : DataTable
+        {
+            public ICRRow NewICRRow() { throw new NotImplementedException(); }
+            public void AddICRRow(ICRRow row) { throw new NotImplementedException(); }
+        }
+        public class GCRDataTable : DataTable
+        {
+            public GCRRow NewGCRRow() { throw new NotImplementedException(); }
+            public void AddGCRRow(GCRRow row) { throw new NotImplementedException(); }
+        }
+        public class FCRDataTable : DataTable
+        {
+            public FCRRow NewFCRRow() { throw new NotImplementedException(); }
+            public void AddFCRRow(FCRRow row) { throw new NotImplementedException(); }
+        }
+
+        public class PLA33Row : DataRow
+        {
+            internal PLA33Row(DataRowBuilder rb) : base(rb) { }
+            public int ID { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+            public DateTime RECORD_DATETIME { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        }
+        public class ICRRow : DataRow
+        {
+            internal ICRRow(DataRowBuilder rb) : base(rb) { }
+            public int ID { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+            public DateTime RECORD_DATETIME { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        }
+        public class GCRRow : DataRow
+        {
+            internal GCRRow(DataRowBuilder rb) : base(rb) { }
+            public int ID { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+            public DateTime RECORD_DATETIME { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        }
+        public class FCRRow : DataRow
+        {
+            internal FCRRow(DataRowBuilder rb) : base(rb) { }
+            public int ID { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+            public DateTime RECORD_DATETIME { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+        }
+    }
+
+    public class FtpClient
+    {
+        public FtpClient() { throw new NotImplementedException(); }
+        public FtpClient(string host, string user, string password, int timeoutSeconds, int port, bool withPing) { throw new NotImplementedException(); }
+        public void Login() { throw new NotImplementedException(); }
+        public void ChangeDir(string path) { throw new NotImplementedException(); }
+        public void Download(string fileName) { throw new NotImplementedException(); }
+        public byte[] GetBuffer() { throw new NotImplementedException(); }
+        public bool UploadBytes(string fileName, byte[] data) { throw new NotImplementedException(); }
+        public string[] GetFileDirList() { throw new NotImplementedException(); }
+        public void DeleteFile(string fileName) { throw new NotImplementedException(); }
+        public void RemoveDir(string dirName) { throw new NotImplementedException(); }
+        public void Close() { throw new NotImplementedException(); }
+
+        public class FtpException : Exception { }
+    }
+
+    public class ProfileInfo
+    {
+        public string Name { get; set; }
+        public int Id { get; set; }
+        public int DatabaseId { get; set; }
+        public DateTime Start { get; set; }
+        public DateTime End { get; set; }
+        public bool IsNameAlreadyTaken { get; set; }
+    }
+
+    public class SerialNumberException : Exception { }
+
+    public delegate void NotifyCallbackHandler(string s);
+    public delegate void NotifyCallbackExceptionHandler(byte exception, string s);
+
+    public interface ICallsToServer
+    {
+        string SomeSimpleFunction(int n);
+        event NotifyCallbackHandler Notify;
+        event NotifyCallbackExceptionHandler NotifyException;
+    }
+}
+
+namespace PMS.LoggingService
+{
+    // The callers use these eight spellings.
+    public enum ELogLevel { DEBUG, Debug, ERROR, Error, Info, Warn, logCONTINUE, logWARNING }
+
+    public static class LocationID
+    {
+        public const string SERVER = "SERVER";
+        public const string SERVER_FLASH = "SERVER FLASH";
+    }
+}
+
+namespace PMS.PLA44Enum
+{
+    public enum TYPE_K { Not_Use = 0 }
+}
+
+namespace PMS.PLA34Enum
+{
+    public enum TYPE_K { Not_Use = 0 }
+}
+
+namespace Modbus.Device
+{
+    public class ModbusMaster
+    {
+        public TResponse ExecuteCustomMessage<TResponse>(object request) { throw new NotImplementedException(); }
+    }
+
+    public class ModbusSerialMaster : ModbusMaster
+    {
+        public Modbus.IO.ModbusTransport Transport { get { throw new NotImplementedException(); } }
+        public static ModbusSerialMaster CreateRtu(SerialPort serialPort) { throw new NotImplementedException(); }
+        public static ModbusSerialMaster CreateRtu(FtdAdapter.FtdUsbPort ftdUsbPort) { throw new NotImplementedException(); }
+    }
+}
+
+namespace Modbus.IO
+{
+    public class ModbusTransport
+    {
+        public int Retries { get; set; }
+        public int WaitToRetryMilliseconds { get; set; }
+        public int ReadTimeout { get; set; }
+        public int WriteTimeout { get; set; }
+    }
+}
+
+namespace Modbus.Data
+{
+    public class RegisterCollection
+    {
+        public RegisterCollection(byte[] bytes) { throw new NotImplementedException(); }
+    }
+}
+
+namespace Modbus.CustomMessages
+{
+    public static class ModbusCustomFunctionCode
+    {
+        public const byte WriteBMRuserFunction66 = 0x42;
+        public const byte ReadBMRuserFunction67 = 0x43;
+        public const byte WriteBMRuserFunction68 = 0x44;
+        public const byte ReadBMRuserFunction72 = 0x48;
+        public const byte ReadBMRuserFunction74 = 0x4A;
+    }
+
+    public class CustomReadHoldingRegistersRequest
+    {
+        public CustomReadHoldingRegistersRequest(byte functionCode, byte slaveAddress, ushort startAddress, ushort numberOfPoints) { throw new NotImplementedException(); }
+    }
+
+    public class CustomReadHoldingRegistersResponse
+    {
+        public byte[] MessageFrame { get { throw new NotImplementedException(); } }
+    }
+
+    public class CustomWriteMultipleRegistersRequest
+    {
+        public CustomWriteMultipleRegistersRequest(byte functionCode, byte slaveAddress, ushort startAddress, Modbus.Data.RegisterCollection data) { throw new NotImplementedException(); }
+        public object Type_device { get; set; }
+        public byte[] MessageFrame { get { throw new NotImplementedException(); } }
+        public byte[] ModbusData { get; set; }
+    }
+
+    public class CustomWriteMultipleRegistersResponse
+    {
+        public byte[] MessageFrame { get { throw new NotImplementedException(); } }
+    }
+}
+
+namespace FtdAdapter
+{
+    public enum FtdParity { }
+    public enum FtdStopBits { }
+
+    public class FtdUsbPort
+    {
+        public int BaudRate { get; set; }
+        public int DataBits { get; set; }
+        public FtdParity Parity { get; set; }
+        public FtdStopBits StopBits { get; set; }
+        public int ReadTimeout { get; set; }
+    }
+}
+
+namespace WpdUsingMtpLibrary
+{
+    public class PortableDevice
+    {
+        public PortableDevice(string deviceId) { throw new NotImplementedException(); }
+        public log4net.ILog Log { get; set; }
+        public bool IsConnected { get { throw new NotImplementedException(); } }
+        public string CurrentFolderPath { get { throw new NotImplementedException(); } }
+        public void Connect() { throw new NotImplementedException(); }
+        public void Disconnect() { throw new NotImplementedException(); }
+        public void ChangeDir(string path) { throw new NotImplementedException(); }
+        public string[] GetFileDirList() { throw new NotImplementedException(); }
+        public byte[] DownloadFile(string fileName) { throw new NotImplementedException(); }
+        public bool UploadFile(string fileName, byte[] data) { throw new NotImplementedException(); }
+        public void Delete(string name, bool recursive) { throw new NotImplementedException(); }
+    }
+}
