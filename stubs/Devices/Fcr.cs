@@ -1,0 +1,118 @@
+// Device stand-in: the FCR power-factor controller. Register map, as read by 010 FCR_values
+// (OnlineValueList_V5/V6/V7/V8, SQLvalueList_V6/V7/V8), 011 SQLworker and 008 FrmMain (fce 3 at
+// 20: byte 4 of the reply is the stage count):
+//   20 stage count, 21-32 stage flags (1 = switched on), 33 decompensation latency, 34
+//   temperature (°C), 36 firmware version (major * 100 + minor) - one register each;
+//   from 50 two-register floats, high byte first:
+//   firmware 5, 6 and 8: 50 power factor, 52-58 averaged power factors, 60 current, 62 current
+//     distortion, 64-80 current harmonics 3rd-19th, 82 voltage, 84 voltage distortion, 86-102
+//     voltage harmonics, 104 apparent, 106 active, 108 reactive, 110 needed reactive power,
+//     112-134 stage contact counts; firmware 5: 136 frequency; 6 and 8: 136-158 stage operating
+//     hours, 160 frequency;
+//   firmware 7: 50-58 as above, 60-124 current, distortion and harmonics per phase (L1 at 60, L2
+//     82, L3 104), 126 voltage, 128-146 voltage distortion and harmonics, 148-154 powers, 156-178
+//     contact counts, 180-202 operating hours, 204 frequency.
+// Every other register (the settings from 300 on that 001's screens write with fce 0x42 and 0x10)
+// keeps what was written. Fce 65 reads `count` two-register values, 66 writes them, 68 is the
+// reset command (settings are kept).
+using System;
+using Modbus.CustomMessages;
+
+namespace DeviceStandIn
+{
+    internal class Fcr : Device
+    {
+        private const int StageCount = 12;
+        private const double StagePower = 4000;
+        private static readonly int[] HarmonicOrders = { 1, 3, 5, 7, 9, 11, 13, 15, 17, 19 };
+
+        public Fcr(byte slave, int major, int minor)
+            : base(slave, major, minor)
+        {
+            Registers[20] = StageCount;
+            Registers[33] = 30;
+            Registers[36] = (ushort)(major * 100 + minor);
+        }
+
+        /// <summary>
+        /// Firmware 7 measures each phase's current on its own.
+        /// </summary>
+        protected virtual bool CurrentPerPhase
+        {
+            get { return Major == 7; }
+        }
+
+        protected override byte[] Answer(byte[] request)
+        {
+            switch (request[1])
+            {
+                case ModbusCustomFunctionCode.ReadBMRuserFunction65:
+                    Refresh();
+                    return ReadRegisters(request, Word(request, 2), Word(request, 4) * 2);
+                case ModbusCustomFunctionCode.WriteBMRuserFunction66:
+                case ModbusCustomFunctionCode.WriteBMRuserFunction68:
+                    WriteRegisters(request);
+                    return Echo(request);
+                default:
+                    return base.Answer(request);
+            }
+        }
+
+        protected override void Refresh()
+        {
+            // The load takes reactive power; switched capacitor stages compensate part of it.
+            double lineVoltage = Math.Sqrt(3) * Voltage(0);
+            double current = Current(0);
+            double loadPowerFactor = LoadPowerFactor();
+            double loadApparent = Math.Sqrt(3) * lineVoltage * current;
+            double active = loadApparent * loadPowerFactor;
+            double loadReactive = loadApparent * Math.Sin(Math.Acos(loadPowerFactor));
+            int stagesOn = Math.Min(StageCount, (int)(loadReactive / StagePower));
+            double reactive = loadReactive - stagesOn * StagePower;
+            double apparent = Math.Sqrt(active * active + reactive * reactive);
+            double powerFactor = active / apparent;
+
+            for (int stage = 1; stage <= StageCount; stage++)
+                Registers[20 + stage] = (ushort)(stage <= stagesOn ? 1 : 0);
+            Registers[34] = (ushort)Math.Round(Temperature());
+
+            SetFloat(50, powerFactor);
+            SetFloat(52, powerFactor);
+            SetFloat(54, 0.99);
+            SetFloat(56, 1);
+            SetFloat(58, 1);
+
+            int address = 60;
+            for (int phase = 0; phase < (CurrentPerPhase ? 3 : 1); phase++)
+            {
+                SetFloat(address, Current(phase));
+                address += 2;
+                foreach (int order in HarmonicOrders)
+                {
+                    SetFloat(address, Distortion(order) * 1.5);
+                    address += 2;
+                }
+            }
+            SetFloat(address, lineVoltage);
+            address += 2;
+            foreach (int order in HarmonicOrders)
+            {
+                SetFloat(address, Distortion(order) / 2);
+                address += 2;
+            }
+            SetFloat(address, apparent);
+            SetFloat(address + 2, active);
+            SetFloat(address + 4, reactive);
+            SetFloat(address + 6, reactive);
+            address += 8;
+            for (int stage = 1; stage <= StageCount; stage++, address += 2)
+                SetFloat(address, 1000 + 37 * stage + (stage <= stagesOn ? Math.Floor(Seconds / 600) : 0));
+            if (Major != 5)
+            {
+                for (int stage = 1; stage <= StageCount; stage++, address += 2)
+                    SetFloat(address, 500 + 11 * stage + (stage <= stagesOn ? Seconds / 3600 : 0));
+            }
+            SetFloat(address, Frequency());
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Device stand-in: the ICR controller. No register map of it is in the code: 008 FrmMain reads fce
+// 3 at 20 (2 registers) and 011 SQLworker reads its value blocks with fce 65, so it answers with
+// the FCR map of firmware 6 (see Fcr.cs).
+namespace DeviceStandIn
+{
+    internal class Icr : Fcr
+    {
+        public Icr(byte slave, int major, int minor)
+            : base(slave, major, minor)
+        {
+        }
+
+        protected override bool CurrentPerPhase
+        {
+            get { return false; }
+        }
+    }
+}

@@ -1,0 +1,321 @@
+// Device stand-in: the PLA33 analyser. Only parts of its register map are in the code, so:
+//   0-5 serial number (ASCII, 2 characters a register), 9 firmware version (major * 100 + minor)
+//     (010 ClassConst_PLA33RX); coils 0x0B9C-0x0BB7 and the timer registers from 0x1BBF keep
+//     what was written;
+//   49 outputs (011 Pla33ReadingOutputs), 310-321 valve status and stop time (011 SQLworker)
+//     keep what was written;
+//   hour counter, a float of minutes: 634 (firmware below 6.1), 692 (6.1), 832 (6.2 and later)
+//     (011 Pla33MotoHodinyRead/V61/V62), cleared by fce 69;
+//   every other even register from 50 to 998 holds a measured float (high byte first) of the
+//     three-phase model: the value at register 50 + 2k is phase k mod 3 of quantity (k / 3) mod 8,
+//     in the order voltage, current, active, reactive and apparent power, power factor,
+//     frequency, voltage distortion. This covers the blocks 003's Worker and 011's SQLworker read
+//     (100-287, 288 system block, 622-831 from firmware 6.2), whose layout the code does not give.
+// User functions (frames in Modbus/ModbusSerialMaster.cs of stubs/Libraries): 65 reads and 66 at 1
+// writes the configuration packet (128 bytes from firmware 3, or 1.x above 1.0; 100 before), 68
+// sets the clock (or, in its 4-byte form, only acknowledges), 69 clears the hour counter, 71
+// reads the power cuts, 72-75 read the flash, start and stop recording.
+// Flash: 0x20000000 bytes in blocks of 0x20000 and pages of 2048, erased 0xFF. Address 0 holds
+// the info area read by 011 Pla33ReadInfoBlocks (error block 0x1FFE0000, 0, Page1 0x20000, Page2
+// 0x40000, Page3 0x60000). Recording (firmware 6 layout, 011 Server.4) writes every `interval`
+// seconds a record of time, `values` floats of the model and "RETURN"; a record whose values
+// would cross a page starts on the next page; after the last block it goes on at 0x60000.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Modbus.CustomMessages;
+
+namespace DeviceStandIn
+{
+    internal class Pla33 : Device
+    {
+        private const uint PageSize = 2048;
+        private const uint BlockSize = 0x20000;
+        private const uint FlashSize = 0x20000000;
+        private const uint FirstDataBlock = 0x60000;
+        private static readonly uint[] ErrorBlocks = { 0x1FFE0000 };
+        private static readonly DateTime Epoch = new DateTime(1999, 12, 31);
+
+        private readonly int _hourCounterRegister;
+        private byte[] _configuration;
+        private TimeSpan _clockOffset = TimeSpan.Zero;
+        private double _hourCounterMinutes = 60000;
+        private DateTime _hourCounterSince;
+        private readonly List<DateTime[]> _powerCuts = new List<DateTime[]>();
+
+        private readonly Dictionary<uint, byte[]> _pages = new Dictionary<uint, byte[]>();
+        private readonly int _recordValues;
+        private readonly TimeSpan _recordInterval;
+        private bool _recording;
+        private bool _recorded;
+        private uint _writeAddress = FirstDataBlock;
+        private uint _writePage = uint.MaxValue;
+        private DateTime _nextRecord;
+
+        public Pla33(byte slave, int major, int minor, int recordValues, int recordIntervalSeconds)
+            : base(slave, major, minor)
+        {
+            _recordValues = recordValues;
+            _recordInterval = TimeSpan.FromSeconds(recordIntervalSeconds);
+
+            byte[] serial = Encoding.ASCII.GetBytes(("PLA33" + slave.ToString("D7")).PadRight(12));
+            for (int i = 0; i < 6; i++)
+                Registers[i] = (ushort)(serial[2 * i] << 8 | serial[2 * i + 1]);
+            Registers[9] = (ushort)(major * 100 + minor);
+            Registers[49] = 1;
+
+            if (major == 6 && minor == 1)
+                _hourCounterRegister = 692;
+            else if ((major == 6 && minor >= 2) || major > 6)
+                _hourCounterRegister = 832;
+            else
+                _hourCounterRegister = 634;
+            _hourCounterSince = Started;
+
+            _configuration = new byte[major >= 3 || (major == 1 && minor > 0) ? 128 : 100];
+
+            // The last power cut ended when the device was switched on.
+            _powerCuts.Add(new[] { Started.AddMinutes(-10), Started });
+
+            var info = new List<uint>(ErrorBlocks) { 0, BlockSize, 2 * BlockSize, FirstDataBlock };
+            for (int i = 0; i < info.Count; i++)
+                WriteFlash((uint)(4 * i), BitConverter.GetBytes(info[i]));
+        }
+
+        private DateTime Now
+        {
+            get { return DateTime.Now + _clockOffset; }
+        }
+
+        protected override byte[] Answer(byte[] request)
+        {
+            switch (request[1])
+            {
+                case ModbusCustomFunctionCode.ReadBMRuserFunction65:
+                    return Reply(request[1], _configuration);
+                case ModbusCustomFunctionCode.WriteBMRuserFunction66:
+                    WriteUser(request);
+                    return Echo(request);
+                case ModbusCustomFunctionCode.WriteBMRuserFunction68:
+                    SetClock(request);
+                    return Echo(request);
+                case ModbusCustomFunctionCode.ReadBMRuserFunction69:
+                    _hourCounterMinutes = 0;
+                    _hourCounterSince = DateTime.Now;
+                    return Reply(request[1], new byte[0]);
+                case ModbusCustomFunctionCode.ReadBMRuserFunction71:
+                    return Reply(request[1], PowerCuts());
+                case ModbusCustomFunctionCode.ReadBMRuserFunction72:
+                    return FlashReply(request, ReadFlash(FlashAddress(request), 120));
+                case ModbusCustomFunctionCode.ReadBMRuserFunction73:
+                    return FlashReply(request, ReadFlash(FlashAddress(request), 4));
+                case ModbusCustomFunctionCode.ReadBMRuserFunction74:
+                    StartRecording(FlashAddress(request));
+                    return FlashReply(request, AddressBytes(_writeAddress));
+                case ModbusCustomFunctionCode.ReadBMRuserFunction75:
+                    CatchUp();
+                    _recording = false;
+                    return FlashReply(request, AddressBytes(_writeAddress));
+                default:
+                    return base.Answer(request);
+            }
+        }
+
+        protected override void Refresh()
+        {
+            for (int address = 50; address < 1000; address += 2)
+            {
+                if (address >= 310 && address < 322) continue;
+                int k = (address - 50) / 2;
+                SetFloat(address, Measured(k / 3 % 8, k % 3));
+            }
+            SetFloat(_hourCounterRegister, _hourCounterMinutes + (DateTime.Now - _hourCounterSince).TotalMinutes);
+        }
+
+        private double Measured(int quantity, int phase)
+        {
+            double powerFactor = LoadPowerFactor();
+            double apparent = Voltage(phase) * Current(phase);
+            switch (quantity)
+            {
+                case 0: return Voltage(phase);
+                case 1: return Current(phase);
+                case 2: return apparent * powerFactor;
+                case 3: return apparent * Math.Sin(Math.Acos(powerFactor));
+                case 4: return apparent;
+                case 5: return powerFactor;
+                case 6: return Frequency();
+                default: return Distortion(1);
+            }
+        }
+
+        private byte[] Reply(byte function, byte[] data)
+        {
+            byte[] reply = new byte[3 + data.Length];
+            reply[0] = Slave;
+            reply[1] = function;
+            reply[2] = (byte)data.Length;
+            data.CopyTo(reply, 3);
+            return reply;
+        }
+
+        /// <summary>
+        /// Fce 66, in the standard write frame or in the program's PLA33 form
+        /// [slave, 66, start, 0x00, 0x01, data] without byte count. Start 1 is the configuration
+        /// packet; elsewhere the data goes into the registers.
+        /// </summary>
+        private void WriteUser(byte[] request)
+        {
+            int start = Word(request, 2);
+            bool standard = request.Length > 7 && request.Length == 7 + request[6] && request[6] == 2 * Word(request, 4);
+            int offset = standard ? 7 : 6;
+            byte[] data = new byte[request.Length - offset];
+            Array.Copy(request, offset, data, 0, data.Length);
+            if (start == 1)
+            {
+                if (data.Length > _configuration.Length) Array.Resize(ref _configuration, data.Length);
+                data.CopyTo(_configuration, 0);
+            }
+            else
+            {
+                for (int i = 0; i + 1 < data.Length; i += 2)
+                    Registers[start + i / 2] = (ushort)Word(data, i);
+            }
+        }
+
+        /// <summary>
+        /// Fce 68 as a standard write at 1 with yy mm dd hh mm ss (003 FormConfigure) sets the
+        /// clock; the 4-byte form [slave, 68, 0xFF, 0x00] only acknowledges.
+        /// </summary>
+        private void SetClock(byte[] request)
+        {
+            if (request.Length < 13 || request.Length != 7 + request[6]) return;
+            var time = new DateTime(2000 + request[7], request[8], request[9], request[10], request[11], request[12]);
+            _clockOffset = time - DateTime.Now;
+        }
+
+        private byte[] PowerCuts()
+        {
+            byte[] data = new byte[160];
+            for (int i = 0; i < _powerCuts.Count && i < 20; i++)
+            {
+                BitConverter.GetBytes(DeviceSeconds(_powerCuts[i][0])).CopyTo(data, 8 * i);
+                BitConverter.GetBytes(DeviceSeconds(_powerCuts[i][1])).CopyTo(data, 8 * i + 4);
+            }
+            return data;
+        }
+
+        private static uint DeviceSeconds(DateTime time)
+        {
+            return (uint)(time - Epoch).TotalSeconds;
+        }
+
+        private static uint FlashAddress(byte[] request)
+        {
+            if (request.Length != 6) throw new RefusedException(IllegalDataValue);
+            return BitConverter.ToUInt32(request, 2);
+        }
+
+        private static byte[] AddressBytes(uint address)
+        {
+            byte[] data = new byte[5];
+            data[0] = 4;
+            BitConverter.GetBytes(address).CopyTo(data, 1);
+            return data;
+        }
+
+        private byte[] FlashReply(byte[] request, byte[] data)
+        {
+            byte[] reply = new byte[2 + data.Length];
+            reply[0] = Slave;
+            reply[1] = request[1];
+            data.CopyTo(reply, 2);
+            return reply;
+        }
+
+        private byte[] ReadFlash(uint address, int count)
+        {
+            CatchUp();
+            byte[] data = new byte[count];
+            for (int i = 0; i < count; i++)
+            {
+                uint a = address + (uint)i;
+                byte[] page;
+                data[i] = _pages.TryGetValue(a / PageSize, out page) ? page[a % PageSize] : (byte)0xFF;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Fce 74: address 0 starts after the last recording, any other address erases the flash
+        /// from there on and starts at it.
+        /// </summary>
+        private void StartRecording(uint address)
+        {
+            CatchUp();
+            if (address != 0)
+            {
+                foreach (uint page in new List<uint>(_pages.Keys))
+                    if (page >= address / PageSize) _pages.Remove(page);
+                _writeAddress = address;
+            }
+            else if (_recorded && _writeAddress % PageSize != 0)
+            {
+                _writeAddress = (_writeAddress / PageSize + 1) * PageSize;
+            }
+            _writePage = uint.MaxValue;
+            _recording = true;
+            _recorded = true;
+            _nextRecord = Now;
+        }
+
+        /// <summary>
+        /// Writes the records due since the last request.
+        /// </summary>
+        private void CatchUp()
+        {
+            while (_recording && _nextRecord <= Now)
+            {
+                WriteRecord(_nextRecord);
+                _nextRecord += _recordInterval;
+            }
+        }
+
+        private void WriteRecord(DateTime time)
+        {
+            uint valuesLength = (uint)(4 * _recordValues);
+            if ((_writeAddress + valuesLength) / PageSize != _writeAddress / PageSize)
+                _writeAddress = (_writeAddress / PageSize + 1) * PageSize;
+            while (Array.IndexOf(ErrorBlocks, _writeAddress / BlockSize * BlockSize) >= 0 || _writeAddress >= FlashSize)
+                _writeAddress = _writeAddress >= FlashSize ? FirstDataBlock : (_writeAddress / BlockSize + 1) * BlockSize;
+
+            var record = new List<byte>(BitConverter.GetBytes(DeviceSeconds(time)));
+            for (int i = 0; i < _recordValues; i++)
+                record.AddRange(BitConverter.GetBytes((float)Measured(i / 3 % 8, i % 3)));
+            record.AddRange(Encoding.ASCII.GetBytes("RETURN"));
+            WriteFlash(_writeAddress, record.ToArray());
+            _writeAddress += (uint)record.Count;
+        }
+
+        /// <summary>
+        /// Writes bytes in address order; a page is erased when writing first enters it.
+        /// </summary>
+        private void WriteFlash(uint address, byte[] data)
+        {
+            for (int i = 0; i < data.Length; i++)
+            {
+                uint a = address + (uint)i;
+                uint pageIndex = a / PageSize;
+                byte[] page;
+                if (pageIndex != _writePage || !_pages.TryGetValue(pageIndex, out page))
+                {
+                    _writePage = pageIndex;
+                    page = new byte[PageSize];
+                    for (int j = 0; j < page.Length; j++) page[j] = 0xFF;
+                    _pages[pageIndex] = page;
+                }
+                page[a % PageSize] = data[i];
+            }
+        }
+    }
+}
