@@ -41,7 +41,7 @@ namespace PLA33
 
             // The device time is read back right after the write so the picker shows what the
             // device accepted, not the PC time.
-            byte[] result = _srv.RemoteWriteExecuteCommands((string)_guid, 0x44, dataAddress: 1, byteData: NowTime, useCallback: true, isSetTime: true);
+            byte[] result = _srv.RemoteWriteExecuteCommands((string)_guid, 0x44, 1, NowTime, true, true);
 
 
             this.dateTimePicker_DEVICE.Value = reloadDateTime();

@@ -10,7 +10,7 @@ namespace PLA33
     class Worker : ThreadWorker, IDisposable
     {
         /// <summary>
-        /// Checked in Dispose(bool) but never set to true in this class.
+        /// Set by Dispose(bool), so the log line is written once.
         /// </summary>
         bool m_bDisposed = false;
 
@@ -27,11 +27,11 @@ namespace PLA33
         /// </summary>
         protected override void threadReadingData()
         {
-            // When a stop is requested the worker disposes itself. The read below still runs for
-            // this tick, because there is no return after Dispose().
+            // When a stop is requested the worker disposes itself and reads no more.
             if (AbortRequest)
             {
                 Dispose();
+                return;
             }
             // Unlocked check, so a cycle with no table bound does nothing and does not try to lock
             // a null object.
@@ -89,7 +89,7 @@ namespace PLA33
             // tmpL1 and tmpL2 carry the first two phases of a triple from one loop step to the
             // next. Case order must stay L1, L2, L3, because the third case of each triple uses
             // the two stored values.
-            float tmpL1 = 0, tmpL2 = 0, tmpL3 = 0, tmpSys = 0;
+            float tmpL1 = 0, tmpL2 = 0, tmpSys = 0;
             if (testAnswer(answer))
             {
                 int i = 1;
@@ -1531,8 +1531,10 @@ namespace PLA33
         private void readMaximum()
         {
             // SQL activity on the server is paused for this device while the loop runs and resumed
-            // after it. If a call inside the loop throws, ResumeSql is not reached.
+            // after it, also when a call inside the loop throws.
             Srv.PauseSql(Guid);
+            try
+            {
             // Entries of other types are skipped, and rows with register 0 or below are skipped.
             foreach(object vb in ListData)
             {
@@ -1552,7 +1554,11 @@ namespace PLA33
                     }
                 }
             }
-            Srv.ResumeSql(Guid);
+            }
+            finally
+            {
+                Srv.ResumeSql(Guid);
+            }
         }
         #endregion
 
@@ -1645,8 +1651,7 @@ namespace PLA33
 
         /// <summary>
         /// Only writes a log line when called with bDisposing true and not yet disposed; it
-        /// releases nothing. m_bDisposed is never set to true here, so each call with bDisposing
-        /// true logs again.
+        /// releases nothing.
         /// </summary>
         protected override void Dispose(bool bDisposing)
         {
@@ -1656,6 +1661,7 @@ namespace PLA33
                 {
                     Console.WriteLine("Dispose Worker");
                 }
+                m_bDisposed = true;
             }
             // Runs on every call, including repeat calls.
             GC.SuppressFinalize(this);

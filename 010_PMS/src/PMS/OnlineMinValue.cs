@@ -1,0 +1,13 @@
+namespace PMS
+{
+    /// <summary>
+    /// One minimum of a PLA33, read on its own from its register (0 = not read).
+    /// </summary>
+    public class OnlineMinValue
+    {
+        public ushort ColL1ModbusReg { get; set; }
+        public string ColL1 { get; set; }
+        public string BaseUnit { get; set; }
+        public string Unit { get; set; }
+    }
+}
