@@ -42,7 +42,7 @@ namespace PMS
 				}
 				else
 				{
-					LogWrite(LoggingService.ELogLevel.Warn, LoggingService.LocationID.SERVER, DateTime.Now + ": Could not stop the flash record.");
+					LogWrite(LoggingService.ELogLevel.logWARNING, LoggingService.LocationID.SERVER, DateTime.Now + ": Could not stop the flash record.");
 					r.LAST_ADDRESS = 0;
 					// The fixed date marks a record whose stop address could not be read.
 					r.FIRST_DATETIME = new DateTime(1999, 12, 31);
@@ -421,7 +421,7 @@ namespace PMS
 									iterNewPageAdd = 0;
 								}
 
-								LogWrite(LoggingService.ELogLevel.Debug, LoggingService.LocationID.SERVER_FLASH,
+								LogWrite(LoggingService.ELogLevel.DEBUG, LoggingService.LocationID.SERVER_FLASH,
 									DateTime.Now + " ReadInfoBlocks: " + address + Environment.NewLine);
 
 								offset += 4;

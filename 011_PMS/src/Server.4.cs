@@ -999,7 +999,7 @@ namespace PMS
             uint pole2 = 0x1FFE0000;
             while (errBlocks.Contains(pole2))
             {
-                LogWrite(ELogLevel.Error, "SERVER FLASH", DateTime.Now + " Skipped error block at address: " + pole2);
+                LogWrite(ELogLevel.ERROR, "SERVER FLASH", DateTime.Now + " Skipped error block at address: " + pole2);
                 pole2 -= 0x20000;
                 Thread.Sleep(5);
             }
