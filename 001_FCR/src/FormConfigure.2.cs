@@ -123,48 +123,48 @@ namespace FCR
             num_REG_UL.Value = (decimal)((FCRdevice_V6)_device).REG_UL;
             num_REG_T_UL.Value = (decimal)((FCRdevice_V6)_device).REG_T_UL;
             check_REG_O_UL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_UL);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_ULAL, check_REG_ULAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_ULAL, check_REG_ULAL.Checked);
 
             check_REG_UHAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_UHAL);
             num_REG_UH.Value = (decimal)((FCRdevice_V6)_device).REG_UH;
             num_REG_T_UH.Value = (decimal)((FCRdevice_V6)_device).REG_T_UH;
             check_REG_O_UH.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_UH);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_UHAL, check_REG_UHAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_UHAL, check_REG_UHAL.Checked);
             check_REG_ILAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_ILAL);
             num_REG_IL.Value = (decimal)((FCRdevice_V6)_device).REG_IL;
             num_REG_T_IL.Value = (decimal)((FCRdevice_V6)_device).REG_T_IL;
             check_REG_O_IL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_IL);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_ILAL, check_REG_ILAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_ILAL, check_REG_ILAL.Checked);
 
             check_REG_IHAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_IHAL);
             num_REG_IH.Value = (decimal)((FCRdevice_V6)_device).REG_IH;
             num_REG_T_IH.Value = (decimal)((FCRdevice_V6)_device).REG_T_IH;
             check_REG_O_IH.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_IH);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_IHAL, check_REG_IHAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_IHAL, check_REG_IHAL.Checked);
 
             check_REG_COAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_COAL);
             num_REG__CO.Value = (decimal)((FCRdevice_V6)_device).REG__CO;
             num_REG_T_CO.Value = (decimal)((FCRdevice_V6)_device).REG_T_CO;
             check_REG_O_CO.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_CO);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_COAL, check_REG_COAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_COAL, check_REG_COAL.Checked);
 
             check_REG_HUAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_HUAL);
             num_REG_THDU.Value = (decimal)((FCRdevice_V6)_device).REG_THDU;
             num_REG_T_HU.Value = (decimal)((FCRdevice_V6)_device).REG_T_HU;
             check_REG_O_HU.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_HU);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_HUAL, check_REG_HUAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_HUAL, check_REG_HUAL.Checked);
 
             check_REG_HIAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_HIAL);
             num_REG_THDI.Value = (decimal)((FCRdevice_V6)_device).REG_THDI;
             num_REG_T_HI.Value = (decimal)((FCRdevice_V6)_device).REG_T_HI;
             check_REG_O_HI.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_HI);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_HIAL, check_REG_HIAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_HIAL, check_REG_HIAL.Checked);
 
             check_REG_OTAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_OTAL);
             num_REG_TEPA.Value = (decimal)((FCRdevice_V6)_device).REG_TEPA;
             num_REG_T_TE.Value = (decimal)((FCRdevice_V6)_device).REG_T_TE;
             check_REG_O_TE.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_O_TE);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_REG_OTAL, check_REG_OTAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V6.REG_OTAL, check_REG_OTAL.Checked);
 
             // REG_RSAL sets only its checkbox. No threshold or EnableAlarmGUI call follows.
             check_REG_RSAL.Checked = this.checkEnableAlarm(((FCRdevice_V6)_device).REG_RSAL);
@@ -277,48 +277,48 @@ namespace FCR
             num_REG_UL.Value = (decimal)((FCRdevice_V8)_device).REG_UL;
             num_REG_T_UL.Value = (decimal)((FCRdevice_V8)_device).REG_T_UL;
             check_REG_O_UL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_UL);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_ULAL, check_REG_ULAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_ULAL, check_REG_ULAL.Checked);
 
             check_REG_UHAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_UHAL);
             num_REG_UH.Value = (decimal)((FCRdevice_V8)_device).REG_UH;
             num_REG_T_UH.Value = (decimal)((FCRdevice_V8)_device).REG_T_UH;
             check_REG_O_UH.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_UH);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_UHAL, check_REG_UHAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_UHAL, check_REG_UHAL.Checked);
             check_REG_ILAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_ILAL);
             num_REG_IL.Value = (decimal)((FCRdevice_V8)_device).REG_IL;
             num_REG_T_IL.Value = (decimal)((FCRdevice_V8)_device).REG_T_IL;
             check_REG_O_IL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_IL);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_ILAL, check_REG_ILAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_ILAL, check_REG_ILAL.Checked);
 
             check_REG_IHAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_IHAL);
             num_REG_IH.Value = (decimal)((FCRdevice_V8)_device).REG_IH;
             num_REG_T_IH.Value = (decimal)((FCRdevice_V8)_device).REG_T_IH;
             check_REG_O_IH.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_IH);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_IHAL, check_REG_IHAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_IHAL, check_REG_IHAL.Checked);
 
             check_REG_COAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_COAL);
             num_REG__CO.Value = (decimal)((FCRdevice_V8)_device).REG__CO;
             num_REG_T_CO.Value = (decimal)((FCRdevice_V8)_device).REG_T_CO;
             check_REG_O_CO.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_CO);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_COAL, check_REG_COAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_COAL, check_REG_COAL.Checked);
 
             check_REG_HUAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_HUAL);
             num_REG_THDU.Value = (decimal)((FCRdevice_V8)_device).REG_THDU;
             num_REG_T_HU.Value = (decimal)((FCRdevice_V8)_device).REG_T_HU;
             check_REG_O_HU.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_HU);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_HUAL, check_REG_HUAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_HUAL, check_REG_HUAL.Checked);
 
             check_REG_HIAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_HIAL);
             num_REG_THDI.Value = (decimal)((FCRdevice_V8)_device).REG_THDI;
             num_REG_T_HI.Value = (decimal)((FCRdevice_V8)_device).REG_T_HI;
             check_REG_O_HI.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_HI);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_HIAL, check_REG_HIAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_HIAL, check_REG_HIAL.Checked);
 
             check_REG_OTAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_OTAL);
             num_REG_TEPA.Value = (decimal)((FCRdevice_V8)_device).REG_TEPA;
             num_REG_T_TE.Value = (decimal)((FCRdevice_V8)_device).REG_T_TE;
             check_REG_O_TE.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_O_TE);
-            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_REG_OTAL, check_REG_OTAL.Checked);
+            EnableAlarmGUI(PMS.FCR_Enum.REG_MODBUS_CONFIG_V8.REG_OTAL, check_REG_OTAL.Checked);
 
             check_REG_RSAL.Checked = this.checkEnableAlarm(((FCRdevice_V8)_device).REG_RSAL);
 

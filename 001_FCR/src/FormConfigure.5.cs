@@ -380,8 +380,8 @@ namespace FCR
                 // Cancelling the dialog leaves the form locked and the button enabled.
                 if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    // For major versions other than 5, 6 and 8 nothing happens, even with a
-                    // correct code.
+                    // For major versions other than 5 to 8 nothing happens, even with a correct
+                    // code.
                     switch (DevVersion.Major)
                     {
                         case 5:
@@ -401,6 +401,7 @@ namespace FCR
                             }
                             break;
                         case 6:
+                        case 7:
                             if ((int)frm.numericUpDown1.Value == ((FCRdevice_V6)_device).REG_CODE || (int)frm.numericUpDown1.Value == MASTERKEY)
                             {
                                 unlock_v6();

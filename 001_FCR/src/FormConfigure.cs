@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using PMS;
+using FCR_Enum = PMS.FCR_Enum;
 using System.Threading;
 
 namespace FCR
@@ -404,9 +405,8 @@ namespace FCR
             }
 
             comboBox_REG_COCO.Items.Clear();
-            // The value list depends on the major version. Versions 6 and 7 get twelve entries in
-            // steps of 30. Version 5 and any unlisted major get seven. Version 8 gets none, so its
-            // combo stays empty after the Clear above. Because the lists differ, one value sits at
+            // The value list depends on the major version. Versions 6 to 8 get twelve entries in
+            // steps of 30. Version 5 and any unlisted major get seven. Because the lists differ, one value sits at
             // different indexes: 90 is index 2 in the seven-entry list but index 3 in the
             // twelve-entry one.
             switch (DevVersion.Major)
@@ -422,6 +422,7 @@ namespace FCR
                     break;
                 case 6:         
                 case 7:
+                case 8:
                     comboBox_REG_COCO.Items.Add(0f);
                     comboBox_REG_COCO.Items.Add(30f);
                     comboBox_REG_COCO.Items.Add(60f);
@@ -455,8 +456,6 @@ namespace FCR
                         numericUpDownMinCurrent.Visible = true;
                         labelMinCurrent.Visible = true;
                     }
-                    break;
-                case 8:
                     break;
                 default:
                     comboBox_REG_COCO.Items.Add(0f);

@@ -37,13 +37,13 @@ namespace FCR{
             switch (comboBox_REG__COS.SelectedIndex)
             {
                 case 2:
-                    ((FCRdevice_V6)_device).REG__COS = this.AUTO;
+                    ((FCRdevice_V6)_device).REG__COS = AUTO;
                     break;
                 case 1:
-                    ((FCRdevice_V6)_device).REG__COS = this.OFF;
+                    ((FCRdevice_V6)_device).REG__COS = OFF;
                     break;
                 case 0:
-                    ((FCRdevice_V6)_device).REG__COS = this.ON;
+                    ((FCRdevice_V6)_device).REG__COS = ON;
                     break;
             }
 
@@ -51,14 +51,14 @@ namespace FCR{
             ((FCRdevice_V6)_device).REG_TACO = (float)num_REG_TACO.Value;
 
             if (check_REG_C_ST.Checked)
-                ((FCRdevice_V6)_device).REG_C_ST = this.ON;
+                ((FCRdevice_V6)_device).REG_C_ST = ON;
             else
-                ((FCRdevice_V6)_device).REG_C_ST = this.OFF;
+                ((FCRdevice_V6)_device).REG_C_ST = OFF;
 
             if (check_REG_E_IC.Checked)
-                ((FCRdevice_V6)_device).REG_E_IC = this.ON;
+                ((FCRdevice_V6)_device).REG_E_IC = ON;
             else
-                ((FCRdevice_V6)_device).REG_E_IC = this.OFF;
+                ((FCRdevice_V6)_device).REG_E_IC = OFF;
 
             ((FCRdevice_V6)_device).REG_CASC = (float)num_REG_CASC.Value;
             ((FCRdevice_V6)_device).REG_CODE = (int)num_REG_CODE.Value;
@@ -66,131 +66,131 @@ namespace FCR{
             ((FCRdevice_V6)_device).REG_FREQ = comboBoxFrequency.SelectedIndex == 1 ? 60 : 50; //1 corrisponde a 60hz
             
             if(check_REG_ULAL.Checked)
-                ((FCRdevice_V6)_device).REG_ULAL = this.ON;
+                ((FCRdevice_V6)_device).REG_ULAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_ULAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_ULAL = OFF;
 
             ((FCRdevice_V6)_device).REG_UL = (float)num_REG_UL.Value;
             ((FCRdevice_V6)_device).REG_T_UL = (float)num_REG_T_UL.Value;
 
             if (check_REG_O_UL.Checked)
-                ((FCRdevice_V6)_device).REG_O_UL = this.ON;
+                ((FCRdevice_V6)_device).REG_O_UL = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_UL = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_UL = OFF;
 
             // Keeps the alarm's row controls enabled only while its checkbox is ticked. The same
             // pattern follows each alarm below.
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_ULAL, check_REG_ULAL.Checked);
 
             if (check_REG_UHAL.Checked)
-                ((FCRdevice_V6)_device).REG_UHAL = this.ON;
+                ((FCRdevice_V6)_device).REG_UHAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_UHAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_UHAL = OFF;
 
             ((FCRdevice_V6)_device).REG_UH = (float)num_REG_UH.Value;
             ((FCRdevice_V6)_device).REG_T_UH = (float)num_REG_T_UH.Value;
 
             if (check_REG_O_UH.Checked)
-                ((FCRdevice_V6)_device).REG_O_UH = this.ON;
+                ((FCRdevice_V6)_device).REG_O_UH = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_UH = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_UH = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_UHAL, check_REG_UHAL.Checked);
 
             if (check_REG_ILAL.Checked)
-                ((FCRdevice_V6)_device).REG_ILAL = this.ON;
+                ((FCRdevice_V6)_device).REG_ILAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_ILAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_ILAL = OFF;
 
             ((FCRdevice_V6)_device).REG_IL = (float)num_REG_IL.Value;
             ((FCRdevice_V6)_device).REG_T_IL = (float)num_REG_T_IL.Value;
 
             if (check_REG_O_IL.Checked)
-                ((FCRdevice_V6)_device).REG_O_IL = this.ON;
+                ((FCRdevice_V6)_device).REG_O_IL = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_IL = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_IL = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_ILAL, check_REG_ILAL.Checked);
 
             if (check_REG_IHAL.Checked)
-                ((FCRdevice_V6)_device).REG_IHAL = this.ON;
+                ((FCRdevice_V6)_device).REG_IHAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_IHAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_IHAL = OFF;
 
             ((FCRdevice_V6)_device).REG_IH = (float)num_REG_IH.Value;
             ((FCRdevice_V6)_device).REG_T_IH = (float)num_REG_T_IH.Value;
 
             if (check_REG_O_IH.Checked)
-                ((FCRdevice_V6)_device).REG_O_IH = this.ON;
+                ((FCRdevice_V6)_device).REG_O_IH = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_IH = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_IH = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_IHAL, check_REG_IHAL.Checked);
 
             if (check_REG_COAL.Checked)
-                ((FCRdevice_V6)_device).REG_COAL = this.ON;
+                ((FCRdevice_V6)_device).REG_COAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_COAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_COAL = OFF;
 
             ((FCRdevice_V6)_device).REG__CO = (float)num_REG__CO.Value;
             ((FCRdevice_V6)_device).REG_T_CO = (float)num_REG_T_CO.Value;
 
             if (check_REG_O_CO.Checked)
-                ((FCRdevice_V6)_device).REG_O_CO = this.ON;
+                ((FCRdevice_V6)_device).REG_O_CO = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_CO = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_CO = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_COAL, check_REG_COAL.Checked);
 
             if (check_REG_HUAL.Checked)
-                ((FCRdevice_V6)_device).REG_HUAL = this.ON;
+                ((FCRdevice_V6)_device).REG_HUAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_HUAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_HUAL = OFF;
 
             ((FCRdevice_V6)_device).REG_THDU = (float)num_REG_THDU.Value;
             ((FCRdevice_V6)_device).REG_T_HU = (float)num_REG_T_HU.Value;
 
             if (check_REG_O_HU.Checked)
-                ((FCRdevice_V6)_device).REG_O_HU = this.ON;
+                ((FCRdevice_V6)_device).REG_O_HU = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_HU = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_HU = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_HUAL, check_REG_HUAL.Checked);
 
             if (check_REG_HIAL.Checked)
-                ((FCRdevice_V6)_device).REG_HIAL = this.ON;
+                ((FCRdevice_V6)_device).REG_HIAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_HIAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_HIAL = OFF;
 
             ((FCRdevice_V6)_device).REG_THDI = (float)num_REG_THDI.Value;
             ((FCRdevice_V6)_device).REG_T_HI = (float)num_REG_T_HI.Value;
 
             if (check_REG_O_HI.Checked)
-                ((FCRdevice_V6)_device).REG_O_HI = this.ON;
+                ((FCRdevice_V6)_device).REG_O_HI = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_HI = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_HI = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_HIAL, check_REG_HIAL.Checked);
 
             if (check_REG_OTAL.Checked)
-                ((FCRdevice_V6)_device).REG_OTAL = this.ON;
+                ((FCRdevice_V6)_device).REG_OTAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_OTAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_OTAL = OFF;
 
             ((FCRdevice_V6)_device).REG_TEPA = (float)num_REG_TEPA.Value;
             ((FCRdevice_V6)_device).REG_T_TE = (float)num_REG_T_TE.Value;
 
             if (check_REG_O_TE.Checked)
-                ((FCRdevice_V6)_device).REG_O_TE = this.ON;
+                ((FCRdevice_V6)_device).REG_O_TE = ON;
             else
-                ((FCRdevice_V6)_device).REG_O_TE = this.OFF;
+                ((FCRdevice_V6)_device).REG_O_TE = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V6.REG_OTAL, check_REG_OTAL.Checked);
 
             if (check_REG_RSAL.Checked)
-                ((FCRdevice_V6)_device).REG_RSAL = this.ON;
+                ((FCRdevice_V6)_device).REG_RSAL = ON;
             else
-                ((FCRdevice_V6)_device).REG_RSAL = this.OFF;
+                ((FCRdevice_V6)_device).REG_RSAL = OFF;
 
             ((FCRdevice_V6)_device).REG_TEPV = (float)num_REG_TEPV.Value;
 
@@ -227,13 +227,13 @@ namespace FCR{
             switch (comboBox_REG__COS.SelectedIndex)
             {
                 case 2:
-                    ((FCRdevice_V8)_device).REG__COS = this.AUTO;
+                    ((FCRdevice_V8)_device).REG__COS = AUTO;
                     break;
                 case 1:
-                    ((FCRdevice_V8)_device).REG__COS = this.OFF;
+                    ((FCRdevice_V8)_device).REG__COS = OFF;
                     break;
                 case 0:
-                    ((FCRdevice_V8)_device).REG__COS = this.ON;
+                    ((FCRdevice_V8)_device).REG__COS = ON;
                     break;
             }
 
@@ -241,143 +241,143 @@ namespace FCR{
             ((FCRdevice_V8)_device).REG_TACO = (float)num_REG_TACO.Value;
 
             if (check_REG_C_ST.Checked)
-                ((FCRdevice_V8)_device).REG_C_ST = this.ON;
+                ((FCRdevice_V8)_device).REG_C_ST = ON;
             else
-                ((FCRdevice_V8)_device).REG_C_ST = this.OFF;
+                ((FCRdevice_V8)_device).REG_C_ST = OFF;
 
             if (check_REG_E_IC.Checked)
-                ((FCRdevice_V8)_device).REG_E_IC = this.ON;
+                ((FCRdevice_V8)_device).REG_E_IC = ON;
             else
-                ((FCRdevice_V8)_device).REG_E_IC = this.OFF;
+                ((FCRdevice_V8)_device).REG_E_IC = OFF;
 
             ((FCRdevice_V8)_device).REG_CODE = (float)num_REG_CODE.Value;
             ((FCRdevice_V8)_device).REG_M_CU = (float)numericUpDownMinCurrent.Value;
             ((FCRdevice_V8)_device).REG_FREQ = comboBoxFrequency.SelectedIndex == 1? 60 : 50; //1 corrisponde a 60hz
 
             if (check_REG_ULAL.Checked)
-                ((FCRdevice_V8)_device).REG_ULAL = this.ON;
+                ((FCRdevice_V8)_device).REG_ULAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_ULAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_ULAL = OFF;
 
             ((FCRdevice_V8)_device).REG_UL = (float)num_REG_UL.Value;
             ((FCRdevice_V8)_device).REG_T_UL = (float)num_REG_T_UL.Value;
 
             if (check_REG_O_UL.Checked)
-                ((FCRdevice_V8)_device).REG_O_UL = this.ON;
+                ((FCRdevice_V8)_device).REG_O_UL = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_UL = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_UL = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_ULAL, check_REG_ULAL.Checked);
 
             if (check_REG_UHAL.Checked)
-                ((FCRdevice_V8)_device).REG_UHAL = this.ON;
+                ((FCRdevice_V8)_device).REG_UHAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_UHAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_UHAL = OFF;
 
             ((FCRdevice_V8)_device).REG_UH = (float)num_REG_UH.Value;
             ((FCRdevice_V8)_device).REG_T_UH = (float)num_REG_T_UH.Value;
 
             if (check_REG_O_UH.Checked)
-                ((FCRdevice_V8)_device).REG_O_UH = this.ON;
+                ((FCRdevice_V8)_device).REG_O_UH = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_UH = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_UH = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_UHAL, check_REG_UHAL.Checked);
 
             if (check_REG_ILAL.Checked)
-                ((FCRdevice_V8)_device).REG_ILAL = this.ON;
+                ((FCRdevice_V8)_device).REG_ILAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_ILAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_ILAL = OFF;
 
             ((FCRdevice_V8)_device).REG_IL = (float)num_REG_IL.Value;
             ((FCRdevice_V8)_device).REG_T_IL = (float)num_REG_T_IL.Value;
 
             if (check_REG_O_IL.Checked)
-                ((FCRdevice_V8)_device).REG_O_IL = this.ON;
+                ((FCRdevice_V8)_device).REG_O_IL = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_IL = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_IL = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_ILAL, check_REG_ILAL.Checked);
 
             if (check_REG_IHAL.Checked)
-                ((FCRdevice_V8)_device).REG_IHAL = this.ON;
+                ((FCRdevice_V8)_device).REG_IHAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_IHAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_IHAL = OFF;
 
             ((FCRdevice_V8)_device).REG_IH = (float)num_REG_IH.Value;
             ((FCRdevice_V8)_device).REG_T_IH = (float)num_REG_T_IH.Value;
 
             if (check_REG_O_IH.Checked)
-                ((FCRdevice_V8)_device).REG_O_IH = this.ON;
+                ((FCRdevice_V8)_device).REG_O_IH = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_IH = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_IH = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_IHAL, check_REG_IHAL.Checked);
 
             if (check_REG_COAL.Checked)
-                ((FCRdevice_V8)_device).REG_COAL = this.ON;
+                ((FCRdevice_V8)_device).REG_COAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_COAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_COAL = OFF;
 
             ((FCRdevice_V8)_device).REG__CO = (float)num_REG__CO.Value;
             ((FCRdevice_V8)_device).REG_T_CO = (float)num_REG_T_CO.Value;
 
             if (check_REG_O_CO.Checked)
-                ((FCRdevice_V8)_device).REG_O_CO = this.ON;
+                ((FCRdevice_V8)_device).REG_O_CO = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_CO = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_CO = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_COAL, check_REG_COAL.Checked);
 
             if (check_REG_HUAL.Checked)
-                ((FCRdevice_V8)_device).REG_HUAL = this.ON;
+                ((FCRdevice_V8)_device).REG_HUAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_HUAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_HUAL = OFF;
 
             ((FCRdevice_V8)_device).REG_THDU = (float)num_REG_THDU.Value;
             ((FCRdevice_V8)_device).REG_T_HU = (float)num_REG_T_HU.Value;
 
             if (check_REG_O_HU.Checked)
-                ((FCRdevice_V8)_device).REG_O_HU = this.ON;
+                ((FCRdevice_V8)_device).REG_O_HU = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_HU = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_HU = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_HUAL, check_REG_HUAL.Checked);
 
             if (check_REG_HIAL.Checked)
-                ((FCRdevice_V8)_device).REG_HIAL = this.ON;
+                ((FCRdevice_V8)_device).REG_HIAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_HIAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_HIAL = OFF;
 
             ((FCRdevice_V8)_device).REG_THDI = (float)num_REG_THDI.Value;
             ((FCRdevice_V8)_device).REG_T_HI = (float)num_REG_T_HI.Value;
 
             if (check_REG_O_HI.Checked)
-                ((FCRdevice_V8)_device).REG_O_HI = this.ON;
+                ((FCRdevice_V8)_device).REG_O_HI = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_HI = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_HI = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_HIAL, check_REG_HIAL.Checked);
 
             if (check_REG_OTAL.Checked)
-                ((FCRdevice_V8)_device).REG_OTAL = this.ON;
+                ((FCRdevice_V8)_device).REG_OTAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_OTAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_OTAL = OFF;
 
             ((FCRdevice_V8)_device).REG_TEPA = (float)num_REG_TEPA.Value;
             ((FCRdevice_V8)_device).REG_T_TE = (float)num_REG_T_TE.Value;
 
             if (check_REG_O_TE.Checked)
-                ((FCRdevice_V8)_device).REG_O_TE = this.ON;
+                ((FCRdevice_V8)_device).REG_O_TE = ON;
             else
-                ((FCRdevice_V8)_device).REG_O_TE = this.OFF;
+                ((FCRdevice_V8)_device).REG_O_TE = OFF;
 
             EnableAlarmGUI(REG_MODBUS_CONFIG_V8.REG_OTAL, check_REG_OTAL.Checked);
 
             if (check_REG_RSAL.Checked)
-                ((FCRdevice_V8)_device).REG_RSAL = this.ON;
+                ((FCRdevice_V8)_device).REG_RSAL = ON;
             else
-                ((FCRdevice_V8)_device).REG_RSAL = this.OFF;
+                ((FCRdevice_V8)_device).REG_RSAL = OFF;
 
             ((FCRdevice_V8)_device).REG_TEPV = (float)num_REG_TEPV.Value;
 
@@ -713,6 +713,7 @@ namespace FCR{
                         refreshObject_V8();
                         break;
                 }
+                saveStorageConfig();
             }
 
             CloseProgressBar(true);
@@ -899,7 +900,7 @@ namespace FCR{
                         writeShortValues(((FCRdevice_V5)_device).REG_STAGE_STATE[i], var);
                         var += 2;
                     }
-                    bgw.ReportProgress(88);
+                    bgw.ReportProgress(96);
                     break;
             }
 

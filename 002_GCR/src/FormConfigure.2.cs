@@ -441,11 +441,11 @@ namespace GCR
                     ret.TypeStorage = (TYPE_STORAGE)comboBoxStorage.SelectedIndex;
                     switch (comboBoxStorage.SelectedIndex)
                     {
-                        case (int)TYPE_STORAGE.NOSTORAGE:
+                        case (int)TYPE_STORAGE.NONE:
                             ret.UploadInterval = TimeSpan.FromSeconds(0);
                             ret.SaveFlashInterval = TimeSpan.FromSeconds(0);
                             break;
-                        case (int)TYPE_STORAGE.UPLOAD:
+                        case (int)TYPE_STORAGE.SQL:
                             ret.UploadInterval = TimeSpan.FromSeconds(uc_TimeIntervalPickerUpload.GetIntervalSec());
                             ret.SaveFlashInterval = TimeSpan.FromSeconds(0);
                             // The bit array is sized from the full value list. A checked list with
@@ -633,6 +633,7 @@ namespace GCR
             bgw.ReportProgress(96);
 
             bgw.ReportProgress(99);
+            writeReset();
             Thread.Sleep(1000);
         }
 
@@ -851,12 +852,12 @@ namespace GCR
         {
             switch(((ComboBox)sender).SelectedIndex)
             {
-                case (int)TYPE_STORAGE.NOSTORAGE:
+                case (int)TYPE_STORAGE.NONE:
                     checkedListBoxSQLValues.Enabled = false;
                     panelStorageIntervalUpload.Enabled = false;
                     uc_TimeIntervalPickerUpload.SetIntervalSec(0);
                     break;
-                case (int)TYPE_STORAGE.UPLOAD:
+                case (int)TYPE_STORAGE.SQL:
                     checkedListBoxSQLValues.Enabled = true;
                     panelStorageIntervalUpload.Enabled = true;
                     // Switching to upload resets the interval to 300 s (5 minutes). Choosing no

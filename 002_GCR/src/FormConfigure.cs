@@ -332,7 +332,7 @@ namespace GCR
       saveFileDialog.Filter = "JALVIRIA GCR config file (*.xml)|*.xml";
       saveFileDialog.RestoreDirectory = true;
       // For example, a major version of 10 gives "<type>_v10 _config.xml".
-      saveFileDialog.FileName = this._deviceType + "_v" + (object) this.DevVersion.Major + " _config.xml";
+      saveFileDialog.FileName = this._deviceType + "_v" + (object) this.DevVersion.Major + "_config.xml";
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
       // FileMode.Create overwrites an existing file of the same name.

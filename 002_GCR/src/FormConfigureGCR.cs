@@ -257,7 +257,7 @@ namespace GCR
             {
                 // Major version 10 has its own register map, alarm tab and lock code. Every other
                 // version takes the older path, which first reads its version from the device.
-                if (DevVersion.Major == 10)
+                if (DevVersion != null && DevVersion.Major == 10)
                 {
                     IsConnected = true;
                     this._device = new GCRdevice_V10();

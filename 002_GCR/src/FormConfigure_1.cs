@@ -9,108 +9,6 @@ namespace GCR
 {
     public partial class FormConfigure : ClassDeviceConfig
     {
-
-        /// <summary>
-        /// This is the connected controller. Both the fill and write paths cast it to the
-        /// layout-specific type.
-        /// </summary>
-        GCRdevice _device;
-
-        /// <summary>
-        /// These are sentinel codes stored in the same float registers as ordinary settings. They
-        /// sit far above the normal setting values so they can be told apart. They are compared
-        /// with == on floats, which works because whole numbers of this size are exact in float.
-        /// </summary>
-        private const float AUTO = 10000;
-        private const float OFF = 10001;
-        private const float ON = 10002;
-
-        private ToolStripButton toolStripButton_WRITECONFIG;
-        private ToolStripButton toolStripButton_IMPORTCONFIG;
-        private ToolStripButton toolStripButton_EXPORTCONFIG;
-        public NumericUpDown numericUpDown_EFFECT1;
-        public ComboBox comboBox_ALARM_UNDERVOLTAGE;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_3TH;
-        private ToolStripStatusLabel toolStripStatusLabelConfigure;
-        public NumericUpDown numericUpDown_EFFECT2;
-        public NumericUpDown numericUpDown_CURRENT_CONVERSION;
-        public NumericUpDown numericUpDown_VOLTAGE_CONVERSION;
-        public NumericUpDown numericUpDown_SWITCH_OFF_LATENCY;
-        private ComboBox comboBox_INDCAP_EFFECT2;
-        private ComboBox comboBox_AVG_IND_EFFECT;
-        private ComboBox comboBox_INDCAP_EFFECT1;
-        private ComboBox comboBox_CONNECTION_CONFIG;
-        public ComboBox comboBox_ALARM_SWITCH_COUNT;
-        public ComboBox comboBox_ALARM_TEMPERATURE;
-        public ComboBox comboBox_ALARM_HARMONIC;
-        public ComboBox comboBox_ALARM_EFFECT;
-        public ComboBox comboBox_ALARM_OVERCURRENT;
-        public ComboBox comboBox_ALARM_UNDERCURRENT;
-        public ComboBox comboBox_ALARM_OVERVOLTAGE;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_19TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_17TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_15TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_13TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_11TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_9TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_7TH;
-        public NumericUpDown numericUpDown_HARM_COMPONENT_5TH;
-        public NumericUpDown numericUpDown_THDU_LIMIT;
-        public NumericUpDown numericUpDown_DISTORSION_LIMIT;
-        public NumericUpDown numericUpDown_MAX_TEMP_ALARM;
-        public NumericUpDown numericUpDown_FAN_TEMP;
-        private ComboBox comboBox_COSFI_SWITCHING;
-        private ComboBox comboBox_SAVE_MAX;
-        public NumericUpDown numericUpDown_COSFI_PERIOD;
-
-        //Nuovi specifici per la v > 1.3
-        public NumericUpDown num_REG_TACO;
-        private CheckBox check_REG_C_ST;
-        private CheckBox check_REG_E_IC;
-        public NumericUpDown num_REG_CASC;
-        public NumericUpDown num_REG_CODE;
-        private CheckBox check_REG_ULAL;
-        private CheckBox check_REG_UHAL;
-        private CheckBox check_REG_ILAL;
-        private CheckBox check_REG_IHAL;
-        private CheckBox check_REG_COAL;
-        private CheckBox check_REG_HUAL;
-        private CheckBox check_REG_HIAL;
-        private CheckBox check_REG_OTAL;
-        private NumericUpDown num_REG_UL;
-        private NumericUpDown num_REG_UH;
-        private NumericUpDown num_REG_IL;
-        private NumericUpDown num_REG_IH;
-        private NumericUpDown num_REG__CO;
-        private NumericUpDown num_REG_THDU;
-        private NumericUpDown num_REG_THDI;
-        private NumericUpDown num_REG_TEPA;
-        private NumericUpDown num_REG_T_UL;
-        private NumericUpDown num_REG_T_UH;
-        private NumericUpDown num_REG_T_IL;
-        private NumericUpDown num_REG_T_IH;
-        private NumericUpDown num_REG_T_CO;
-        private NumericUpDown num_REG_T_HU;
-        private NumericUpDown num_REG_T_HI;
-        private NumericUpDown num_REG_T_TE;
-        private CheckBox check_REG_O_UL;
-        private CheckBox check_REG_O_UH;
-        private CheckBox check_REG_O_IL;
-        private CheckBox check_REG_O_IH;
-        private CheckBox check_REG_O_CO;
-        private CheckBox check_REG_O_HU;
-        private CheckBox check_REG_O_HI;
-        private CheckBox check_REG_O_TE;
-        private NumericUpDown num_REG_TEPV;
-        private CheckBox check_REG_RSAL;
-
-
-        /// <summary>
-        /// This holds one stage control per capacitor stage, indexed the same way as the device's
-        /// per-stage register arrays.
-        /// </summary>
-        List<Stage> stages;
-
         private void refreshFormConfigure()
         {
             // When the device is disconnected, the toolbar is disabled, a warning is shown, and
@@ -200,9 +98,9 @@ namespace GCR
 
             // nuovi
             if (((GCRdevice_V)_device).REG_SAVE_MAXIMA == ON)
-                check_REG_C_ST.Checked = true;
+                comboBox_SAVE_MAX.SelectedIndex = 0;
             else
-                check_REG_C_ST.Checked = false; 
+                comboBox_SAVE_MAX.SelectedIndex = 1; 
  
             float v;
             v = ((GCRdevice_V)_device).REG_ALARM_UNDERVOLTAGE;

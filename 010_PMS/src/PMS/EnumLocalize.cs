@@ -13,7 +13,7 @@ namespace PMS
         /// <param name="enumerator"></param>
         /// <param name="res"></param>
         /// <returns></returns>
-        public static string EnumDescription(Enum enumerator, MyResourceManager res, System.Globalization.CultureInfo culture)
+        public static string EnumDescription(this Enum enumerator, MyResourceManager res, System.Globalization.CultureInfo culture)
         {
             // This overwrites both cultures of the calling thread and does not restore them, so
             // later formatting on this thread uses the given culture.
