@@ -794,7 +794,7 @@ namespace FCR
             this.tableLayoutPanelAlarmV5.Controls.Add(this.num51_REG_TEPV, 1, 8);
             this.tableLayoutPanelAlarmV5.Controls.Add(this.label51_REG_TEPA, 0, 9);
             this.tableLayoutPanelAlarmV5.Controls.Add(this.num51_REG_TEPA, 1, 9);
-            this.tableLayoutPanelAlarmV5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelAlarmV5.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanelAlarmV5.RowCount = 10;
             this.tableLayoutPanelAlarmV5.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanelAlarmV5.RowStyles.Add(new System.Windows.Forms.RowStyle());
@@ -1021,7 +1021,7 @@ namespace FCR
             this.tableLayoutAlarmV6.Controls.Add(this.check_REG_O_TE, 3, 9);
             this.tableLayoutAlarmV6.Controls.Add(this.label_REG_TEPV, 0, 10);
             this.tableLayoutAlarmV6.Controls.Add(this.num_REG_TEPV, 1, 10);
-            this.tableLayoutAlarmV6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutAlarmV6.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutAlarmV6.RowCount = 11;
             this.tableLayoutAlarmV6.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutAlarmV6.RowStyles.Add(new System.Windows.Forms.RowStyle());
@@ -1450,7 +1450,7 @@ namespace FCR
             this.tableLayoutPanelHarm.Controls.Add(this.numericUpDown_HARM_COMPONENT_19TH, 1, 8);
             this.tableLayoutPanelHarm.Controls.Add(this.label_DISTORSION_LIMIT, 0, 9);
             this.tableLayoutPanelHarm.Controls.Add(this.numericUpDown_DISTORSION_LIMIT, 1, 9);
-            this.tableLayoutPanelHarm.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelHarm.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanelHarm.RowCount = 10;
             this.tableLayoutPanelHarm.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanelHarm.RowStyles.Add(new System.Windows.Forms.RowStyle());

@@ -307,8 +307,11 @@ namespace FCR
             checkedListBoxSQLValues.Items.Clear();
             BitArray bits = Utilities.ConvertByteArrToBitArr(selection);
             List<FCR_values.SqlBlock> blocks = sqlValueList();
+            // Adding a checked item raises ItemCheck, whose link to item 5 needs the whole list.
+            checkedListBoxSQLValues.ItemCheck -= checkedListBoxSQLValues_ItemCheck;
             for (int i = 0; i < blocks.Count; i++)
                 checkedListBoxSQLValues.Items.Add(blocks[i], i < bits.Count && bits[i]);
+            checkedListBoxSQLValues.ItemCheck += checkedListBoxSQLValues_ItemCheck;
         }
 
         private List<FCR_values.SqlBlock> sqlValueList()

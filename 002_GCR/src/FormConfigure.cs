@@ -229,6 +229,8 @@ namespace GCR
     /// </summary>
     private void fill_SQLCheckedListBox(byte[] b)
     {
+      // Adding a checked item raises ItemCheck, whose link to item 5 needs the whole list.
+      this.checkedListBoxSQLValues.ItemCheck -= checkedListBoxSQLValues_ItemCheck;
       this.checkedListBoxSQLValues.Items.Clear();
       // A null or empty mask means nothing has been stored, so every value is listed unchecked.
       if (b == null || b.Length == 0)
@@ -301,6 +303,7 @@ namespace GCR
             break;
         }
       }
+      this.checkedListBoxSQLValues.ItemCheck += checkedListBoxSQLValues_ItemCheck;
     }
 
     private void toolStripButton_WRITECONFIG_Click(object sender, EventArgs e)

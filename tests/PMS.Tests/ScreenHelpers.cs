@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace PMS.Tests
+{
+    /// <summary>
+    /// Test helpers for the configuration screens: reach a control of a form, and answer the
+    /// modal dialogs a screen opens (code dialog, message boxes) from a timer of the UI thread.
+    /// </summary>
+    public static class ScreenHelpers
+    {
+        public static T Ctl<T>(object form, string name)
+        {
+            Type type = form.GetType();
+            FieldInfo field = null;
+            for (; field == null && type != null; type = type.BaseType)
+                field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return (T)field.GetValue(form);
+        }
+
+        public static object Call(object form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// Runs action while a timer types code into the unlock dialog and presses OK, and closes
+        /// any other modal window but the progress bar; returns the captions of those it closed.
+        /// </summary>
+        public static List<string> AnswerDialogs(decimal code, Action action)
+        {
+            var closed = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var forms = new List<Form>();
+                    foreach (Form f in Application.OpenForms)
+                        forms.Add(f);
+                    foreach (Form f in forms)
+                    {
+                        var unlock = f as frmUnlock;
+                        if (unlock != null)
+                        {
+                            unlock.numericUpDown1.Value = code;
+                            unlock.DialogResult = DialogResult.OK;
+                        }
+                        else if (f.Modal && !(f is FormProgressBar))
+                        {
+                            closed.Add(f.Text);
+                            f.DialogResult = DialogResult.OK;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return closed;
+        }
+    }
+}
