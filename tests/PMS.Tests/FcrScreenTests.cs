@@ -98,6 +98,39 @@ namespace PMS.Tests
             }
         }
 
+        // V5 keeps floats, the stage times times 3200, the off count divided by 1000 and, on
+        // minor 10, the stage states in every second register from 368.
+        [Fact]
+        public void ReadOfV5ScalesTheStageValues()
+        {
+            var dev = new RegisterDevice();
+            dev.Registers[20] = 2;
+            dev.Registers[36] = 0x050A;
+            dev.SetFloat(200, -0.9f);
+            dev.SetFloat(236, 16000f);
+            dev.SetFloat(284, 2.5f);
+            dev.SetFloat(308, 150f);
+            dev.SetFloat(330, OFF);
+            dev.SetFloat(346, 10000f);
+            dev.SetFloat(356, 55f);
+            dev.Registers[368] = 2;
+            dev.Registers[370] = 1;
+            using (var form = Open(dev))
+            {
+                Assert.Equal(1, Ctl<ComboBox>(form, "comboBox_INDCAP_REG_COS1").SelectedIndex);
+                Assert.Equal(0.90m, Math.Round(Ctl<NumericUpDown>(form, "num_REG_COS1").Value, 2));
+                Assert.Equal("150", Ctl<ComboBox>(form, "comboBox_REG_COCO").Text);
+                Assert.Equal(2, Ctl<ComboBox>(form, "comboBox_REG__COS").SelectedIndex);
+                Assert.Equal(0, Ctl<ComboBox>(form, "comboBox_ALARM_UNDERVOLTAGE").SelectedIndex);
+                Assert.Equal(55m, Ctl<NumericUpDown>(form, "num51_REG_TEPA").Value);
+                var stage1 = Ctl<FCR.Stage>(form, "stage1");
+                Assert.Equal(5m, stage1.numericUpDown_STAGE_DISCHARGE.Value);
+                Assert.Equal(2500m, stage1.numericUpDown_STAGE_OFFCOUNT.Value);
+                Assert.Equal(2, stage1.GetStage_STATUS());
+                Assert.Equal(1, Ctl<FCR.Stage>(form, "stage2").GetStage_STATUS());
+            }
+        }
+
         // The write sends the edited settings in the register map of the firmware, resets the
         // device last, and hands the logging settings to the main window.
         [Fact]
