@@ -334,7 +334,7 @@ namespace GCR
       SaveFileDialog saveFileDialog = new SaveFileDialog();
       saveFileDialog.Filter = "JALVIRIA GCR config file (*.xml)|*.xml";
       saveFileDialog.RestoreDirectory = true;
-      // For example, a major version of 10 gives "<type>_v10 _config.xml".
+      // For example, a major version of 10 gives "<type>_v10_config.xml".
       saveFileDialog.FileName = this._deviceType + "_v" + (object) this.DevVersion.Major + "_config.xml";
       if (saveFileDialog.ShowDialog() != DialogResult.OK)
         return;
