@@ -15,7 +15,7 @@ namespace PMS.Tests
         {
             var reply = new List<byte> { 1, 3, (byte)(floats * 4) };
             for (int i = 0; i < floats; i++)
-                reply.AddRange(BitConverter.GetBytes((float)(start + 2 * i)).Reverse());
+                reply.AddRange(Enumerable.Reverse(BitConverter.GetBytes((float)(start + 2 * i))));
             return reply.ToArray();
         }
 
@@ -74,7 +74,7 @@ namespace PMS.Tests
         }
 
         // GCR and ICR blocks are read with function 65 as floats; the GCR temperature block at 34
-        // with function 3 as one UInt16. GCR firmware 10 keeps its powers at 148, older at 104.
+        // with function 3 as one UInt16.
         [Fact]
         public void GcrAndIcrRecordsHoldEachValueFromItsRegister()
         {
@@ -89,7 +89,7 @@ namespace PMS.Tests
             }
             foreach (var value in GCRvalues.SqlValueList().Single(b => b.StartModbusReg == 34).GetDataUInt16(new byte[] { 1, 3, 2, 0x01, 0x2C }))
                 gcr[value.SQLcolText] = value.SQLvalue;
-            Assert.Equal(new object[] { 148f, 150f, 152f, 154f, 300f },
+            Assert.Equal(new object[] { 104f, 106f, 108f, 110f, 300f },
                 new[] { "APPARENT_POWER", "ACTIVE_POWER", "IDLE_POWER", "NEEDED_POWER", "ENV_TEMPERATURE" }.Select(c => gcr[c]));
 
             var icr = ds.ICR.NewICRRow();

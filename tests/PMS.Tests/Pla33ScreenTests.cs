@@ -222,7 +222,7 @@ namespace PMS.Tests
             floats[0] = 1500f; floats[1] = 2500f; floats[2] = 250f;   // active power L1-L3 [W]
             floats[15] = 49.98f; floats[16] = 50f; floats[17] = 50.02f; // frequency [Hz]
             var reply = new List<byte> { 1, 3, 104 };
-            foreach (var f in floats) reply.AddRange(BitConverter.GetBytes(f).Reverse());
+            foreach (var f in floats) reply.AddRange(Enumerable.Reverse(BitConverter.GetBytes(f)));
 
             var srv = new Mock<AbstractRemoteServer>();
             srv.Setup(s => s.RemoteExecuteCommands("G1", 3, 100, 52)).Returns(reply.ToArray());

@@ -33,7 +33,17 @@ namespace PMS
         /// </summary>
         public static BitArray ConvertByteArrToBitArr(byte[] bytes)
         {
-            return new BitArray(bytes);
+            return new BitArray(bytes ?? new byte[0]);
+        }
+
+        /// <summary>
+        /// The inverse of ConvertByteArrToBitArr; the last byte is padded with zero bits.
+        /// </summary>
+        public static byte[] ConvertBitArrToByteArr(BitArray bits)
+        {
+            byte[] bytes = new byte[(bits.Count + 7) / 8];
+            bits.CopyTo(bytes, 0);
+            return bytes;
         }
 
         /// <summary>
