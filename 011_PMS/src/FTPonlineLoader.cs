@@ -749,6 +749,9 @@ namespace PMS
                                                             case TYPE_DEVICE.PLA34:
                                                                 IOtype1PLA34 = (PLA34Enum.TYPE_K)BitConverter.ToInt32(bytesFTP, 0);
                                                                 break;
+                                                            // A PLA404 writes its files in the PLA44 format,
+                                                            // channel types included.
+                                                            case TYPE_DEVICE.PLA404:
                                                             case TYPE_DEVICE.PLA44:
                                                                 IOtype1PLA44 = (PLA44Enum.TYPE_K)BitConverter.ToInt32(bytesFTP, 0);
                                                                 break;
@@ -786,6 +789,7 @@ namespace PMS
                                                                 case TYPE_DEVICE.PLA34:
                                                                     rowIO["TYPE"] = IOtype1PLA34;
                                                                     break;
+                                                                case TYPE_DEVICE.PLA404:
                                                                 case TYPE_DEVICE.PLA44:
                                                                     rowIO["TYPE"] = IOtype1PLA44;
                                                                     break;
@@ -807,6 +811,7 @@ namespace PMS
                                                                 case TYPE_DEVICE.PLA34:
                                                                     rowIO["TYPE"] = PLA34Enum.TYPE_K.Not_Use;
                                                                     break;
+                                                                case TYPE_DEVICE.PLA404:
                                                                 case TYPE_DEVICE.PLA44:
                                                                     rowIO["TYPE"] = PLA44Enum.TYPE_K.Not_Use;
                                                                     break;
@@ -831,6 +836,7 @@ namespace PMS
                                                             case TYPE_DEVICE.PLA34:
                                                                 IOtype1PLA34 = (PLA34Enum.TYPE_K)BitConverter.ToInt32(bytesFTP, 0);
                                                                 break;
+                                                            case TYPE_DEVICE.PLA404:
                                                             case TYPE_DEVICE.PLA44:
                                                                 IOtype1PLA44 = (PLA44Enum.TYPE_K)BitConverter.ToInt32(bytesFTP, 0);
                                                                 break;
@@ -864,6 +870,7 @@ namespace PMS
                                                                 case TYPE_DEVICE.PLA34:
                                                                     rowIO2["TYPE"] = IOtype1PLA34;
                                                                     break;
+                                                                case TYPE_DEVICE.PLA404:
                                                                 case TYPE_DEVICE.PLA44:
                                                                     rowIO2["TYPE"] = IOtype1PLA44;
                                                                     break;
@@ -885,6 +892,7 @@ namespace PMS
                                                                 case TYPE_DEVICE.PLA34:
                                                                     rowIO2["TYPE"] = PLA34Enum.TYPE_K.Not_Use;
                                                                     break;
+                                                                case TYPE_DEVICE.PLA404:
                                                                 case TYPE_DEVICE.PLA44:
                                                                     rowIO2["TYPE"] = PLA44Enum.TYPE_K.Not_Use;
                                                                     break;
