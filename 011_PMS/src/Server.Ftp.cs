@@ -35,9 +35,16 @@ namespace PMS
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The table of the page from the device's online worker, null when it has none. Every
+        /// PLA404 page shows values of the GLOBAL table (instantaneous values, harmonics, energies).
+        /// </summary>
         public override DataTable Pla404GetFtpOnlineData(string guid, PLA404Enum.ONLINE_PAGE pageName)
         {
-            throw new NotImplementedException();
+            int idx = FindOnlineWorker(guid);
+            if (idx == -1) return null;
+            DataSet ds = WorkersOnlinePla44[idx].ds;
+            return ds == null ? null : ds.Tables["GLOBAL"];
         }
 
         public override byte[] Pla404LoadFtpConfiguration(string guid, string serialNumber, int commId = -1)

@@ -133,9 +133,17 @@ namespace PMS
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The device's online worker reads its online files while IsActive is set (the SQL
+        /// worker holds its reads of the device back meanwhile); files are the client's open
+        /// online pages.
+        /// </summary>
         public override void Pla44SetOnlineStatus(string guid, bool activeOnline, List<Pla44SelectedOnlineFile> files)
         {
-            throw new NotImplementedException();
+            IDevices device = ListDevices.Find(d => d.GUID == guid);
+            if (device == null) return;
+            device.Pla44SelectedOnlineFile = files;
+            device.IsActive = activeOnline;
         }
 
         /// <summary>
@@ -163,7 +171,7 @@ namespace PMS
         /// </summary>
         private int FindOnlineWorker(string guid)
         {
-            throw new NotImplementedException();
+            return WorkersOnlinePla44.FindIndex(w => w.Device.GUID == guid);
         }
 
         /// <summary>
