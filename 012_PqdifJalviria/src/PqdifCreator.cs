@@ -86,8 +86,8 @@ namespace PqdifJalviria
                     // energies
                     if (ds.Tables["Energies"].Rows.Count > 0) // there is some data with this interval
                     {
-                        // calculate the interval
-                        int interval = (int)((DateTime)ds.Tables["Energies"].Rows[1]["RECORD_DATETIME"] - 
+                        // calculate the interval (a single row has no step: 0)
+                        int interval = ds.Tables["Energies"].Rows.Count < 2 ? 0 : (int)((DateTime)ds.Tables["Energies"].Rows[1]["RECORD_DATETIME"] - 
                             (DateTime)ds.Tables["Energies"].Rows[0]["RECORD_DATETIME"]).TotalSeconds;
 
                         // Energy rows share one table. Their step is the whole-second gap between
@@ -1290,8 +1290,8 @@ namespace PqdifJalviria
             // because there are more kinds of Save values and intervals in one table, we have to select just one profile - identical save values lead to identical timestamps
             var profs = table.AsEnumerable().Select(row => (int)row["PROFILE"]).Distinct().ToList();
             // Same whole-second step as in CreatePqdifFile, computed from the first two rows of
-            // the whole table.
-            int interval = (int)((DateTime)table.Rows[1]["RECORD_DATETIME"] - (DateTime)table.Rows[0]["RECORD_DATETIME"]).TotalSeconds;
+            // the whole table (0 for a single row).
+            int interval = table.Rows.Count < 2 ? 0 : (int)((DateTime)table.Rows[1]["RECORD_DATETIME"] - (DateTime)table.Rows[0]["RECORD_DATETIME"]).TotalSeconds;
             List<SeparatedChannels> sChs = new List<SeparatedChannels>();
 
             for (int k = 0; k < profs.Count; k++)
