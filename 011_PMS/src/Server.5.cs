@@ -764,7 +764,7 @@ namespace PMS
                 // Save last 32767 lines of text only ... other text is garbage
                 if (_listLog.Count > 32767)
                 {
-                    _listLog.Clear();
+                    _listLog.Dequeue();
                 }
             }
         }

@@ -132,7 +132,10 @@ namespace PMS
 				}
 				else
 				{
-					r = _listLog.Dequeue();
+					for (int i = 0; i < numRows && _listLog.Count > 0; i++)
+					{
+						r += _listLog.Dequeue();
+					}
 				}
 			}
 

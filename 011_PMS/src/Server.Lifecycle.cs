@@ -1,10 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
 using System.Data;
+using System.Net.Sockets;
 using System.Reflection;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace PMS
 {
@@ -52,6 +55,11 @@ namespace PMS
         /// Runs DailyCronJobsTimerElapsed once a day.
         /// </summary>
         private System.Timers.Timer _dailyCronJobsTimer;
+        /// <summary>
+        /// State of the Firebird service as TryToRunFirebird last found it; the client shows it
+        /// while it waits for IsServerReady.
+        /// </summary>
+        private RunningServiceStatus _runningServiceStatus = RunningServiceStatus.CheckingState;
 
         #endregion Server state
 
@@ -60,7 +68,50 @@ namespace PMS
         /// </summary>
         public Server(Configuration appSettings)
         {
-            throw new NotImplementedException();
+            _appSettings = appSettings;
+            _connectionString = _appSettings.AppSettings.Settings["ConnectStringSQL"].Value;
+            _sqlMinTimeout = int.Parse(_appSettings.AppSettings.Settings["SQL_MIN_TIMEOUT"].Value);
+            _firebird = true;
+            FirebirdService2 = "FirebirdServerDefaultInstance";
+
+            DevicesOnlineInfo = new ConcurrentDictionary<string, DeviceOnlineInfo>();
+            Res = Utilities.GetRes();
+            DSserver = SinksConfigure.ReadConfiguration(_appSettings);
+
+            _backgroudWorkerReadFlash = new BackgroundWorker { WorkerReportsProgress = true };
+            _backgroudWorkerReadFlash.DoWork += BackgroudWorkerReadFlashDoWork;
+            _backgroudWorkerReadFlash.ProgressChanged += BackgroudWorkerReadFlashProgressChanged;
+            _backgroudWorkerReadFlash.RunWorkerCompleted += BackgroudWorkerReadFlashRunWorkerCompleted;
+
+            // The partial download reports its progress like the full one.
+            _backgroudWorkerReadPartialFlash = new BackgroundWorker { WorkerReportsProgress = true };
+            _backgroudWorkerReadPartialFlash.DoWork += BackgroudWorkerReadPartialFlashDoWork;
+            _backgroudWorkerReadPartialFlash.ProgressChanged += BackgroudWorkerReadFlashProgressChanged;
+            _backgroudWorkerReadPartialFlash.RunWorkerCompleted += BackgroudWorkerReadPartialFlashRunWorkerCompleted;
+
+            // DownloadDirectFlash cancels its own worker when the download is cancelled.
+            _backgroudWorkerReadDirectFlash = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            _backgroudWorkerReadDirectFlash.DoWork += BackgroudWorkerReadDirectFlashDoWork;
+            _backgroudWorkerReadDirectFlash.ProgressChanged += BackgroudWorkerReadDirectFlashProgressChanged;
+            _backgroudWorkerReadDirectFlash.RunWorkerCompleted += BackgroudWorkerReadDirectFlashRunWorkerCompleted;
+
+            _bgwAnalysis = new BackgroundWorker { WorkerReportsProgress = true };
+            _bgwAnalysis.DoWork += BgwMakeAnalysis;
+            _bgwAnalysis.ProgressChanged += BgwAnalysisProgressChanged;
+            _bgwAnalysis.RunWorkerCompleted += BgwAnalysisCompleted;
+
+            _bgwDatabaseSplit = new BackgroundWorker();
+            _bgwDatabaseSplit.DoWork += BgwMakeDatabaseSplit;
+            _bgwDatabaseSplit.RunWorkerCompleted += BgwDatabaseSplitCompleted;
+
+            _dailyCronJobsTimer = new System.Timers.Timer(TimeSpan.FromDays(1).TotalMilliseconds);
+            _dailyCronJobsTimer.Elapsed += DailyCronJobsTimerElapsed;
+            _dailyCronJobsTimer.Start();
+
+            // StartSQLthread/StopSQLthread start and cancel the SQL and online workers, a flash
+            // download pauses the device's logging and the online reading while it runs.
+            StatusServerSQLthreadRunning += StatusSemaphoreStatusServerSqLsave;
+            StatusServerFLASHdownload += StatusSemaphoreStatusServerFlasHdownload;
         }
 
         public override bool IsServerRunning()
@@ -68,19 +119,30 @@ namespace PMS
             return Is_ServerSQLthreadRunning;
         }
 
+        /// <summary>
+        /// Whether the SQL worker of the device is saving a record right now.
+        /// </summary>
         public override bool GetSqlRunningStatus(string guid)
         {
-            throw new NotImplementedException();
+            int id;
+            FindModWorkersSql(guid, out id);
+            return id >= 0 && WorkersSql[id].IsRunning;
         }
 
+        /// <summary>
+        /// While a client talks to the device, its SQL worker waits with its reading.
+        /// </summary>
         public override void SetSqlClientActiveStatus(string guid, bool isActive)
         {
-            throw new NotImplementedException();
+            int id;
+            FindModWorkersSql(guid, out id);
+            if (id >= 0)
+                WorkersSql[id].IsClientActive = isActive;
         }
 
         public override RunningServiceStatus GetRunningServiceStatus()
         {
-            throw new NotImplementedException();
+            return _runningServiceStatus;
         }
 
         public override Version GetCurrentVersion()
@@ -88,49 +150,110 @@ namespace PMS
             return Assembly.GetExecutingAssembly().GetName().Version;
         }
 
+        /// <summary>
+        /// Saves the channels of ds in the configuration file and reloads DSserver from it; the
+        /// ports take them at the next start.
+        /// </summary>
         public override void SetCommConfigure(PMSdsServer ds)
         {
-            throw new NotImplementedException();
+            lock (_lockerFlash)
+            {
+                SinksConfigure.SetComConfigure(_appSettings, ds);
+                DSserver = SinksConfigure.ReadConfiguration(_appSettings);
+            }
         }
 
+        /// <summary>
+        /// Saves the devices of ds in the configuration file and reloads DSserver from it.
+        /// </summary>
         public override void SetDevConfigure(PMSdsServer ds)
         {
-            throw new NotImplementedException();
+            lock (_lockerFlash)
+            {
+                SinksConfigure.SetDevConfigure(_appSettings, ds);
+                DSserver = SinksConfigure.ReadConfiguration(_appSettings);
+            }
         }
 
         public override void RestartServer(bool isInService = false)
         {
-            throw new NotImplementedException();
+            StopServer();
+            StartServer();
         }
 
+        /// <summary>
+        /// Opens the channel of the device; false when the device is not among the open ones.
+        /// </summary>
         public override bool OpenComm(string guid)
         {
-            throw new NotImplementedException();
+            lock (_lockerCommChannels)
+            {
+                IDevices device = ListDevices.Find(d => d.GUID == guid);
+                return device != null && device.COMMinterface.OpenComm();
+            }
         }
 
         public override void CloseComm(string guid)
         {
-            throw new NotImplementedException();
+            lock (_lockerCommChannels)
+            {
+                IDevices device = ListDevices.Find(d => d.GUID == guid);
+                if (device != null)
+                    device.COMMinterface.CloseComm();
+            }
         }
 
         public override void StopServer()
         {
-            throw new NotImplementedException();
+            IsServerReady = false;
+            // Cancels the SQL and online workers (StatusSemaphoreStatusServerSqLsave).
+            StopSQLthread();
+            SemaphoreStopServer();
+            ClosePorts();
+            LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Server is stopped.");
         }
 
+        /// <summary>
+        /// Checks Firebird, opens the channels of the configuration and starts the SQL and online
+        /// workers of its devices; then the server is ready.
+        /// </summary>
         public override void StartServer()
         {
-            throw new NotImplementedException();
+            LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Server is starting ...");
+            TryToRunFirebird();
+            // >>> srvdb: the call creating the database at _connectionString when none exists goes here.
+            OpenPorts();
+            SemaphoreStartServer();
+            StartSQLthread();
+            ServerStartedAt = DateTime.Now;
+            IsServerReady = true;
         }
 
+        /// <summary>
+        /// Stops the online workers; sender tells who asks, for the log.
+        /// </summary>
         public override void PauseOnlineRead(object sender)
         {
-            throw new NotImplementedException();
+            LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Online read paused: " + sender);
+            lock (_lockerClientStatus)
+            {
+                CancelONLINEworkers();
+            }
         }
 
+        /// <summary>
+        /// Starts the online workers again when the server runs and they are stopped.
+        /// </summary>
         public override void ResumeOnlineRead(object sender)
         {
-            throw new NotImplementedException();
+            if (!Is_ServerSQLthreadRunning)
+                return;
+            LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Online read resumed: " + sender);
+            lock (_lockerClientStatus)
+            {
+                if (WorkersOnlinePla44.Count == 0)
+                    StartONLINEworkers();
+            }
         }
 
         public override void Pla44SetOnlineStatus(string guid, bool activeOnline, List<Pla44SelectedOnlineFile> files)
@@ -171,7 +294,40 @@ namespace PMS
         /// </summary>
         private void TryToRunFirebird()
         {
-            throw new NotImplementedException();
+            _runningServiceStatus = RunningServiceStatus.CheckingState;
+            try
+            {
+                if (!IsFirebirdRunning())
+                {
+                    _runningServiceStatus = RunningServiceStatus.Starting;
+                    ManageFirebirdService(false);
+                    WaitForFirebird(TimeSpan.FromSeconds(30));
+                    if (!IsFirebirdRunning())
+                    {
+                        _runningServiceStatus = RunningServiceStatus.StartingAgain;
+                        ManageFirebirdService(false);
+                        WaitForFirebird(TimeSpan.FromSeconds(30));
+                    }
+                }
+                _runningServiceStatus = IsFirebirdRunning() ? RunningServiceStatus.Running : RunningServiceStatus.FailedToStart;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service control (ServiceController): Firebird, started by the
+                // system, runs when it answers on the host and port of the connection string.
+                var cs = new FbConnectionStringBuilder(_connectionString);
+                try
+                {
+                    using (new TcpClient(cs.DataSource, cs.Port))
+                    {
+                    }
+                    _runningServiceStatus = RunningServiceStatus.Running;
+                }
+                catch (SocketException)
+                {
+                    _runningServiceStatus = RunningServiceStatus.NotRunning;
+                }
+            }
         }
     }
 }

@@ -63,9 +63,7 @@ namespace PMS
                 var appPath = getAppPath(AppSettings);
                 var localDs = readConfig(appPath);
                 localDs.WriteXml(outStream, XmlWriteMode.IgnoreSchema);
-               // GetBuffer returns the whole internal buffer, so there can be unused zero bytes
-               // after the XML. ToArray would give the exact length.
-               bytes = outStream.GetBuffer();
+               bytes = outStream.ToArray();
             }
             return bytes;
         }
@@ -74,7 +72,7 @@ namespace PMS
             using (var outStream = new MemoryStream())
             {
                 ds.WriteXml(outStream, XmlWriteMode.IgnoreSchema);
-                return outStream.GetBuffer();
+                return outStream.ToArray();
             }
         }
         /// <summary>
