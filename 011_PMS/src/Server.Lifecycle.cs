@@ -221,7 +221,7 @@ namespace PMS
         {
             LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Server is starting ...");
             TryToRunFirebird();
-            // >>> srvdb: the call creating the database at _connectionString when none exists goes here.
+            // >>> srvdb (not in main yet): SinksSQL.CreateDatabaseIfMissing(_connectionString); goes here.
             OpenPorts();
             SemaphoreStartServer();
             StartSQLthread();
