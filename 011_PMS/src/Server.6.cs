@@ -425,7 +425,7 @@ namespace PMS
 		{
 			int i = 0;
 			var lstDateTime = new List<Tuple<string, List<DateTime>>>();
-			var rowsCounts = new List<int>();
+			var rowsCounts = new Dictionary<string, int>();
 			foreach (PMSdsServer.DataTableDevicesRow dt in DSserver.DataTableDevices.Rows)
 			{
 				int rowCount = 0;
@@ -464,7 +464,7 @@ namespace PMS
 						rowCount += SinksSQL.SelectRowsCountOfTable(_connectionString, dt.TYPE_DEVICE + "_TD_" + dt.GUID);
 						break;
 				}
-				rowsCounts.Add(rowCount);
+				rowsCounts[dt.TYPE_DEVICE + "[" + dt.LOCATE + "] - " + dt.GUID] = rowCount;
 				i++;
 				_bgwAnalysis.ReportProgress(i);
 				if (_bgwAnalysis.CancellationPending) { e.Cancel = true; }
@@ -523,9 +523,10 @@ namespace PMS
             var countsTable = new DataTable("Counts");
             countsTable.Columns.Add("Guid", typeof(string));
             countsTable.Columns.Add("Count", typeof(string));
-            for (int k = 0; k < dic.Count; k++)
+            // Each device's row count goes with its own key.
+            foreach (var key in dic.Keys)
             {
-                countsTable.Rows.Add(dic.Keys.ToList()[k], rowsCounts[k]);
+                countsTable.Rows.Add(key, rowsCounts[key]);
             }
 
             result.Tables.Add(countsTable);

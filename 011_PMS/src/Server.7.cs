@@ -527,11 +527,11 @@ namespace PMS
             // Record times are stored as seconds since 2000-01-01, e.g. 2000-01-02 00:00 becomes
             // 86400.
             double maxDateSeconds = maxDateTime.Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
-            // Only PLA44 and PLA34 devices have event and transient tables.
+            // Only PLA44, PLA34 and PLA404 devices have event and transient tables.
             foreach (
                 PMSdsServer.DataTableDevicesRow row in
                     DSserver.DataTableDevices.Cast<PMSdsServer.DataTableDevicesRow>()
-                        .Where(row => row.TYPE_DEVICE == "PLA44" || row.TYPE_DEVICE == "PLA34"))
+                        .Where(row => row.TYPE_DEVICE == "PLA44" || row.TYPE_DEVICE == "PLA34" || row.TYPE_DEVICE == "PLA404"))
             {
                 if (events)
                 {
@@ -545,21 +545,21 @@ namespace PMS
                     DataTable minIdMin = SinksSQL.SelectFrom(_connectionString, "min(ID_FILEDATA)",
                         row.TYPE_DEVICE + "_E_" + row.GUID,
                         "RECORD_DATETIME >= " + maxDateSeconds.ToString(CultureInfo.InvariantCulture));
-                    // No old records in the events table means nothing to delete. The continue
-                    // also skips the transient step for this device.
-                    if (Convert.IsDBNull(maxIdMax.Rows[0][0]))
-                        continue;
-                    var id = Convert.ToInt32(maxIdMax.Rows[0][0]);
-                    // This compares boxed objects by reference, so two separately read values are
-                    // never equal, and the decrement does not run for them.
-                    if (maxIdMax.Rows[0][0] == minIdMin.Rows[0][0] && id > 0)
+                    // No old records in the events table means nothing to delete here; the
+                    // transients are still looked at.
+                    if (!Convert.IsDBNull(maxIdMax.Rows[0][0]))
                     {
-                        id--;
+                        var id = Convert.ToInt32(maxIdMax.Rows[0][0]);
+                        // A file that also holds records from the cutoff on is kept.
+                        if (Equals(maxIdMax.Rows[0][0], minIdMin.Rows[0][0]) && id > 0)
+                        {
+                            id--;
+                        }
+                        SinksSQL.ExecuteNonQuery(_connectionString,
+                            "delete from " + (row.TYPE_DEVICE + "_ED_" + row.GUID).ShortenTableName() +
+                            " where ID_FILEDATA <= " + id,
+                            out fbExc);
                     }
-                    SinksSQL.ExecuteNonQuery(_connectionString,
-                        "delete from " + row.TYPE_DEVICE + "_ED_" + row.GUID +
-                        " where ID_FILEDATA <= " + id,
-                        out fbExc);
                 }
                 if (transients)
                 {
@@ -573,12 +573,12 @@ namespace PMS
                     if (Convert.IsDBNull(maxIdMax.Rows[0][0]))
                         continue;
                     var id = Convert.ToInt32(maxIdMax.Rows[0][0]);
-                    if (maxIdMax.Rows[0][0] == minIdMin.Rows[0][0] && id > 0)
+                    if (Equals(maxIdMax.Rows[0][0], minIdMin.Rows[0][0]) && id > 0)
                     {
                         id--;
                     }
                     SinksSQL.ExecuteNonQuery(_connectionString,
-                        "delete from " + row.TYPE_DEVICE + "_TD_" + row.GUID +
+                        "delete from " + (row.TYPE_DEVICE + "_TD_" + row.GUID).ShortenTableName() +
                         " where ID_FILEDATA <= " + id, out fbExc);
                 }
             }

@@ -699,7 +699,7 @@ namespace PMS
                     break;
             }
 
-            // Each device gets ten tables and nine generators whose names are the device type, a
+            // Each device gets ten tables and ten generators whose names are the device type, a
             // suffix and the guid, e.g. type PLA44 gives PLA44_F_<guid> with generator
             // PLA44_F0_<guid>; the suffixes must stay in step with the drop list below.
             CreateTableDevice(td, td + "_" + guid, data, connectionString);
@@ -724,8 +724,10 @@ namespace PMS
             CreateTableDevice(td, td + "_W_" + guid, energy, connectionString);
             CreateGenerator(td + "_W0_" + guid, -1, connectionString);//4 daily energy
 
-            // The profile table and the ripple-control data table have no generator of their own.
-            CreateTableDevice(td, td + "_P_" + guid, profile, connectionString);//5 profile
+            // The profile generator holds the id of the last profile (SinksSQL.PlaInsertProfile);
+            // the ripple-control data table has no generator of its own.
+            CreateTableDevice(td, td + "_P_" + guid, profile, connectionString);
+            CreateGenerator(td + "_P_" + guid, -1, connectionString);//5 profile
 
             CreateTableDevice(td, td + "_R_" + guid, rp_control, connectionString);
             CreateGenerator(td + "_R0_" + guid, -1, connectionString);//6 RippleControl
@@ -763,6 +765,7 @@ namespace PMS
             DropGenerator(typeDevice + "_T1_" + guid, connectionString);
             DropGenerator(typeDevice + "_W0_" + guid, connectionString);
             DropGenerator(typeDevice + "_R0_" + guid, connectionString);
+            DropGenerator(typeDevice + "_P_" + guid, connectionString);
         }
 
         /// <summary>

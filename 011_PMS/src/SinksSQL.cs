@@ -506,12 +506,19 @@ namespace PMS
 
         /// <summary>
         /// The table of stored configurations: the server's device configuration is kept in each
-        /// database as the file pms_ds_config.xml (read by the viewer by TEXT).
+        /// database as the file pms_ds_config.xml (read by the viewer by TEXT, the newest row).
+        /// A database that has the table keeps it: the live database gets it when it is made, and
+        /// a split writes the configuration into it again when it archives it.
         /// </summary>
         public static void CreateTableConfig(string connectionString)
         {
-            Execute(connectionString, "create table CONFIG (ID INTEGER, TEXT VARCHAR(100), B_REC BLOB SUB_TYPE binary SEGMENT SIZE 4096)");
-            Execute(connectionString, "create sequence G_CONFIG");
+            using (var conn = Open(connectionString))
+            {
+                if (!RelationExists(conn, "CONFIG"))
+                    ExecuteOn(conn, "create table CONFIG (ID INTEGER, TEXT VARCHAR(100), B_REC BLOB SUB_TYPE binary SEGMENT SIZE 4096)");
+                if (!GeneratorExists(conn, "G_CONFIG"))
+                    ExecuteOn(conn, "create sequence G_CONFIG");
+            }
         }
 
         public static void Insert2TableConfig(string connectionString, string text, byte[] data)

@@ -105,11 +105,12 @@ namespace PMS
         }
 
         /// <summary>
-        /// Path of the history of databases (PmsDsHistory XML).
+        /// Path of the history of databases (PmsDsHistory XML), beside the other configuration
+        /// files.
         /// </summary>
         public static string PmsDsHistoryPath
         {
-            get { throw new NotImplementedException(); }
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\JALVIRIA_PMS\Config\" + Constants.HistoryFileName; }
         }
 
         /// <summary>

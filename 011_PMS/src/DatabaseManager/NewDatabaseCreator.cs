@@ -713,7 +713,8 @@ namespace PMS.DatabaseManager
                             retValue += typeDevice + "_TD_" + guid + ":" + PLA404class.SQLTABLECOLUMN_TRANS_DATA_DEF + "::" + blobFilter2 + Environment.NewLine;
                         retValue += typeDevice + "_W_" + guid + ":" + PLA404class.SQLTABLECOLUMN_ENERGYV1_0_10_DEF + "::" + timeCondition + Environment.NewLine;
                         retValue += typeDevice + "_P_" + guid + ":" + PLA404class.SQLTABLECOLUMN_PROFILE_DEF + "::" + timeCondition + Environment.NewLine;
-                        return retValue;
+                        // The tables are stored under the short name (ShortenTableName).
+                        return retValue.Replace(typeDevice + "_", typeDevice.ToTableString() + "_");
                     }
                 // Any other device type adds nothing to the def file, so its tables are not
                 // copied.
@@ -825,7 +826,7 @@ namespace PMS.DatabaseManager
                             L3 = l3, 
                             L4 = l4 
                         } };
-                        SinksSQL.BatchInsert(connectionString, td + "_" + guid, objValues44, "G_" + td + "_0_" + guid, tblRecordId,
+                        SinksSQL.BatchInsertV1_0_10(connectionString, td + "_" + guid, objValues44, "G_" + td + "_0_" + guid, tblRecordId,
                             "G_" + td + "_0L_" + guid, tbl0LRecordId, false);
                         break;
 
