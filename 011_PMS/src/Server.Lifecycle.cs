@@ -221,7 +221,7 @@ namespace PMS
         {
             LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Server is starting ...");
             TryToRunFirebird();
-            // >>> srvdb (not in main yet): SinksSQL.CreateDatabaseIfMissing(_connectionString); goes here.
+            SinksSQL.CreateDatabaseIfMissing(_connectionString);
             OpenPorts();
             SemaphoreStartServer();
             StartSQLthread();

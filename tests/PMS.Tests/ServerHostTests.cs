@@ -116,8 +116,7 @@ namespace PMS.Tests
             Assert.Equal("Server says : 7", messages.SomeSimpleFunction(7));
         }
 
-        // Remove Skip once srvdb's Server.CreateTableDevice/CreateGenerator are in.
-        [Fact(Skip = "Server.CreateTableDevice is written by srvdb")]
+        [Fact]
         public void HostedServerCreatesADeviceTableSet()
         {
             var srv = _host.Client<AbstractRemoteServer>("NetRemotingPortAppServer", Program.ServerUri);
