@@ -77,9 +77,9 @@ namespace PMS
         protected string _ipa;
         protected ushort _port;
         /// <summary>
-        /// Static, so setting timeout on any instance changes it for every protocol instance.
+        /// Milliseconds to wait for a reply; each channel keeps its own.
         /// </summary>
-        protected static ushort _timeout = 3000;
+        protected ushort _timeout = 3000;
         /// <summary>
         /// Volatile because the flag is read and written from different threads without a lock.
         /// </summary>

@@ -107,60 +107,9 @@ namespace PMS
             lecture.Type_device = Type_device;
             byte[] resp = new byte[0];
             CustomWriteMultipleRegistersResponse respReturn;
-            byte[] newTramaV2 = new byte[0];
             try
             {
-                // Starts from the standard frame. Only the device types and function codes below
-                // rewrite it; all others send it unchanged.
-                byte[] newTrama = lecture.MessageFrame;
-                byte[] trama = lecture.MessageFrame;
-
-                switch (Type_device)
-                {
-                    case TYPE_DEVICE.PLA33:
-                    case TYPE_DEVICE.PLA44:
-                    case TYPE_DEVICE.PLA404:
-
-                        switch (fcemodbus)
-                        {
-                            case ModbusCustomFunctionCode.WriteBMRuserFunction66:
-                                // Frame 66 drops byte 6 and forces byte 5 to 0x01. Only 10 bytes
-                                // are copied, so any further positions stay zero.
-                                newTramaV2 = new byte[trama.Length - 1];
-
-                                Array.Copy(trama, 0, newTramaV2, 0, 6);
-                                Array.Copy(trama, 7, newTramaV2, 6, 4);
-                                newTramaV2[5] = 0x01;
-
-                                newTrama = newTramaV2;
-                                break;
-
-                            case ModbusCustomFunctionCode.ReadBMRuserFunction67:
-                                newTramaV2 = new byte[4];
-                                Array.Copy(trama, 0, newTramaV2, 0, 2);
-
-                                // Frame 67 keeps the first two bytes and appends the first two
-                                // bytes of regCollection, which must hold at least two bytes.
-                                newTramaV2[2] = regCollection[0];
-                                newTramaV2[3] = regCollection[1];
-                                newTrama = newTramaV2;
-                                break;
-
-                            case ModbusCustomFunctionCode.WriteBMRuserFunction68:
-                                newTramaV2 = new byte[4];
-                                Array.Copy(trama, 0, newTramaV2, 0, 2);
-                                // Frame 68 sends a fixed 0xFF 0x00 after the first two bytes and
-                                // ignores the register data.
-                                newTramaV2[2] = (byte)0xff;
-                                newTramaV2[3] = (byte)0x00;
-                                newTrama = newTramaV2;
-                                break;
-                        }
-
-                        break;
-                }
-
-                lecture.ModbusData = newTrama;
+                lecture.ModbusData = RewriteFrame(Type_device, fcemodbus, lecture.MessageFrame, regCollection);
 
                 if (COMMinterface.IsOpen)
                 {
@@ -183,6 +132,68 @@ namespace PMS
             }
 
             return resp;
+        }
+
+        /// <summary>
+        /// The frame sent for a write: the standard frame trama, rewritten for the user functions
+        /// of the PLA devices (also used by DeviceTCP).
+        /// </summary>
+        internal static byte[] RewriteFrame(TYPE_DEVICE typeDevice, byte fcemodbus, byte[] trama, byte[] regCollection)
+        {
+            // Starts from the standard frame. Only the device types and function codes below
+            // rewrite it; all others send it unchanged.
+            byte[] newTrama = trama;
+            byte[] newTramaV2;
+
+            switch (typeDevice)
+            {
+                case TYPE_DEVICE.PLA33:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA404:
+
+                    switch (fcemodbus)
+                    {
+                        case ModbusCustomFunctionCode.WriteBMRuserFunction66:
+                            // Frame 66 drops byte 6 (the byte count) and forces byte 5 to 0x01;
+                            // all the data bytes follow.
+                            newTramaV2 = new byte[trama.Length - 1];
+
+                            Array.Copy(trama, 0, newTramaV2, 0, 6);
+                            Array.Copy(trama, 7, newTramaV2, 6, trama.Length - 7);
+                            newTramaV2[5] = 0x01;
+
+                            newTrama = newTramaV2;
+                            break;
+
+                        case ModbusCustomFunctionCode.ReadBMRuserFunction67:
+                            newTramaV2 = new byte[4];
+                            Array.Copy(trama, 0, newTramaV2, 0, 2);
+
+                            // Frame 67 keeps the first two bytes and appends the first two
+                            // bytes of regCollection, which must hold at least two bytes.
+                            newTramaV2[2] = regCollection[0];
+                            newTramaV2[3] = regCollection[1];
+                            newTrama = newTramaV2;
+                            break;
+
+                        case ModbusCustomFunctionCode.WriteBMRuserFunction68:
+                            // The set-time write (yy mm dd hh mm ss at 1) goes as the standard
+                            // frame; only the 2-byte command is rewritten.
+                            if (regCollection.Length > 2) break;
+                            newTramaV2 = new byte[4];
+                            Array.Copy(trama, 0, newTramaV2, 0, 2);
+                            // Frame 68 sends a fixed 0xFF 0x00 after the first two bytes and
+                            // ignores the register data.
+                            newTramaV2[2] = (byte)0xff;
+                            newTramaV2[3] = (byte)0x00;
+                            newTrama = newTramaV2;
+                            break;
+                    }
+
+                    break;
+            }
+
+            return newTrama;
         }
 
         #endregion Modbus over TCP
@@ -242,7 +253,9 @@ namespace PMS
                     }
                     int numBytesRead = sp.Read(buffer, 0, 124);
                     retries++;
-                    if (!Utilities.TestCRC(buffer))
+                    // The reply with its CRC: 124 bytes for 72, 8 for 73, 9 for 74 and 75.
+                    int replyLength = fcemodbus == ModbusCustomFunctionCode.ReadBMRuserFunction72 ? 124 : fcemodbus == ModbusCustomFunctionCode.ReadBMRuserFunction73 ? 8 : 9;
+                    if (!Utilities.TestCRC(buffer.Take(replyLength).ToArray()))
                     {
                         log.Warn("CRC failed: function/address: " + fcemodbus + "/" + startAddress);
                         // Allows Retries + 1 attempts in total, waiting WaitToRetryMilliseconds

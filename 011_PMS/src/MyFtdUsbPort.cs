@@ -1,3 +1,5 @@
+using FtdAdapter;
+
 namespace PMS
 {
     /// <summary>
@@ -6,6 +8,9 @@ namespace PMS
     /// </summary>
     class MyFtdUsbPort : IComm
     {
+        private static readonly log4net.ILog log =
+            log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+
         #region IComm Members
 
         public object CommInterface { get; set; }
@@ -21,24 +26,63 @@ namespace PMS
         public int ReadTimeout { get; set; }
         public int WriteTimeout { get; set; }
 
+        /// <summary>
+        /// With Use false it returns false without touching the port; with IsOpen already true it
+        /// returns true.
+        /// </summary>
         public bool OpenComm()
         {
-            throw new System.NotImplementedException();
+            if (!Use) return false;
+            if (IsOpen) return true;
+            var port = (FtdUsbPort)CommInterface;
+            try
+            {
+                if (!port.IsOpen) port.Open((string)CommIdentification);
+                IsOpen = true;
+                log.Info("USBPort opened " + CommIdentification);
+            }
+            catch (System.Exception e)
+            {
+                log.Error("USBPort not opened. " + e + " :" + CommIdentification);
+                IsOpen = false;
+            }
+            return IsOpen;
         }
 
         public void CloseComm()
         {
-            throw new System.NotImplementedException();
+            if (!Use) return;
+            try
+            {
+                var port = (FtdUsbPort)CommInterface;
+                if (port != null && port.IsOpen)
+                {
+                    port.Close();
+                    log.Info("USB port closed " + CommIdentification);
+                }
+            }
+            catch
+            {
+                log.Error("USB port has some other error " + CommIdentification);
+            }
+            finally
+            {
+                IsOpen = false;
+            }
         }
 
         public bool Restart()
         {
-            throw new System.NotImplementedException();
+            return true;
         }
 
         public void SetEnable(bool status)
         {
-            throw new System.NotImplementedException();
+            Use = status;
+            if (!status)
+            {
+                log.Error("USB port has been stoped: " + CommIdentification);
+            }
         }
 
         #endregion

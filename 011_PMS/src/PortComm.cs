@@ -111,6 +111,7 @@ namespace PMS
                             case TYPE_PROTOCOL.TCP:
                             case TYPE_PROTOCOL.FTP:
                             case TYPE_PROTOCOL.MGSLIV:
+                            case TYPE_PROTOCOL.FTP_MGSLIV:
                                 MasterTCP port2 = new MasterTCP { timeout = (ushort)tcp_port_tcp.ReadTimeout };
                                 if (tcp_port_tcp.Retries == 0)
                                     port2.InfiniteLoop = true;
@@ -156,6 +157,7 @@ namespace PMS
                             case TYPE_PROTOCOL.TCP:
                             case TYPE_PROTOCOL.FTP:
                             case TYPE_PROTOCOL.MGSLIV:
+                            case TYPE_PROTOCOL.FTP_MGSLIV:
                                 MasterTCP port2 = new MasterTCP { timeout = (ushort)tcp_port.ReadTimeout };
                                 if (tcp_port.Retries == 0)
                                     port2.InfiniteLoop = true;
@@ -447,6 +449,13 @@ namespace PMS
                                     catch { tcpDevice.FtpUser = "admin"; tcpDevice.FtpPasswd = "1234"; }
                                 }
                                 break;
+                        }
+
+                        // A protocol without a device over TCP (USB) gets no device.
+                        if (tcpDevice == null)
+                        {
+                            Log.Warn("No TCP device for protocol " + prot + ": " + GUID);
+                            break;
                         }
 
                         // These fields are set after construction because the constructor call

@@ -574,24 +574,25 @@ namespace PMS
 				throw new Exception("The table TableFlashRecentMeasurement have any problem!");
 			}
 
+			// UInt32.MaxValue is the failure value returned to callers, and only the devices with
+			// the flash block map (Pla33ReadInfoBlocks) are sent the command.
+			if (devVersion.HW != TYPE_HW.HW_PLA3_3TO5V)
+				return UInt32.MaxValue;
+
 			PauseOnlineRead("CreateFlashNewMeasurement");
 
 
 			PauseSql(guid);
 
 
-			// UInt32.MaxValue is the failure value returned to callers, and only HW_CLASSIC_V300
-			// devices are sent the command.
-			if (devVersion.HW != TYPE_HW.HW_CLASSIC_V300)
-				return UInt32.MaxValue;
-
-
 			byte[] arrData = RemoteWriteExecuteCommands(guid, 0x42, 1, configBytes, false, true);
 
-			if (arrData == null)
+			if (arrData == null || arrData.Length == 0)
+			{
+				this.ResumeSql(guid);
+				this.ResumeOnlineRead("CreateFlashNewMeasurement");
 				return UInt32.MaxValue;
-			if (arrData.Length == 0)
-				return UInt32.MaxValue;
+			}
 
 			// Index 1 holds the echoed function code, and 0x42 means the device accepted the
 			// command. Any other reply leaves flashStartAddress at 0, which is returned as is.

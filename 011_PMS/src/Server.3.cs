@@ -245,6 +245,7 @@ namespace PMS
 				{
 					var hash = new Hashtable
 					{
+						{"guid", devVersion.Guid},
 						{"dr", dataRow},
 						{"origBeginInterval", origBeginInterval},
 						{"beginInterval", beginInterval},
@@ -255,11 +256,15 @@ namespace PMS
 					};
 
 					_backgroudWorkerReadFlash.RunWorkerAsync(hash);
+					return;
 				}
 			}
 			catch
 			{
 			}
+			// No worker started: nothing resumes logging on its completion.
+			ResumeSql(devVersion.Guid);
+			ResumeOnlineRead("DownloadStartFlashRecentMeasure");
 		}
 
 		/// <summary>
@@ -289,16 +294,20 @@ namespace PMS
 				{
 					var hash = new Hashtable
 					{
+						{"guid", devVersion.Guid},
 						{"dr", dataRow},
 						{"deviceVersion", devVersion}
 					};
 
 					_backgroudWorkerReadPartialFlash.RunWorkerAsync(hash);
+					return;
 				}
 			}
 			catch
 			{
 			}
+			ResumeSql(devVersion.Guid);
+			ResumeOnlineRead("DownloadStartFlashRecentMeasure");
 		}
 		
 		/// <summary>
@@ -466,6 +475,8 @@ namespace PMS
 			}
 			
 			// Other hardware types get empty flash info.
+			ResumeSql(devVersion.Guid);
+			ResumeOnlineRead("ReadInfoBlocks");
 			return new Pla33FlashInfo();
 		}
 		#endregion

@@ -212,12 +212,13 @@ namespace PMS
 
                                             DateTime epoch = new DateTime(1999, 12, 31, 0, 0, 0);
 
-                                            // The power-cut table is 20 entries of 8 bytes each: a
-                                            // start and an end, each in seconds from the device
-                                            // epoch.
-                                            if (powerCutPLA33 != null && powerCutPLA33.Length >= 160)
+                                            // The power-cut table, after the reply's address,
+                                            // function and byte count, is 20 entries of 8 bytes
+                                            // each: a start and an end, each in seconds from the
+                                            // device epoch.
+                                            if (powerCutPLA33 != null && powerCutPLA33.Length >= 163)
                                             {
-                                                for (int shift_epoch = 0; shift_epoch < 160; shift_epoch += 8)
+                                                for (int shift_epoch = 3; shift_epoch < 163; shift_epoch += 8)
                                                 {
                                                     UInt32 startsec = Modbus.Utility.ModbusUtility.GetUInt32(powerCutPLA33[shift_epoch + 3],
                                                         powerCutPLA33[shift_epoch + 2], powerCutPLA33[shift_epoch + 1],
@@ -534,7 +535,7 @@ namespace PMS
             uint saveInterval = dr.SAVE_INTERVAL;
             // Stands in a minimum time when no last time is stored, so the time comparisons below
             // still hold.
-            DateTime lastDateTime = Convert.IsDBNull(dr.LAST_DATETIME) ? DateTime.MinValue : dr.LAST_DATETIME;
+            DateTime lastDateTime = dr.IsNull("LAST_DATETIME") ? DateTime.MinValue : dr.LAST_DATETIME;
 
             // 0 and uint.MaxValue mean no resume point was saved, so reading starts at
             // FIRST_ADDRESS.
@@ -661,9 +662,9 @@ namespace PMS
 
                                     DateTime epoch = new DateTime(1999, 12, 31, 0, 0, 0);
 
-                                    if (powerCutPLA33 != null && powerCutPLA33.Length >= 160)
+                                    if (powerCutPLA33 != null && powerCutPLA33.Length >= 163)
                                     {
-                                        for (int shift_epoch = 0; shift_epoch < 160; shift_epoch += 8)
+                                        for (int shift_epoch = 3; shift_epoch < 163; shift_epoch += 8)
                                         {
                                             UInt32 startsec = Modbus.Utility.ModbusUtility.GetUInt32(powerCutPLA33[shift_epoch + 3],
                                                 powerCutPLA33[shift_epoch + 2], powerCutPLA33[shift_epoch + 1],

@@ -1,0 +1,273 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Modbus.Utility;
+using Xunit;
+
+namespace PMS.Tests
+{
+    /// <summary>
+    /// The device stand-in (stubs/Devices, built with the solution) as a PLA33 at RS-485 address 7,
+    /// firmware 6.2, recording a flash record of 3 values every 2 s, answering RTU over TCP and
+    /// Modbus TCP on free ports of 127.0.0.1; and, when this test process runs with the pty shim
+    /// (LD_PRELOAD=…/ptyserial.so, see README "Device stand-in") and socat is there, on one end of
+    /// a socat pty pair too. A server (011 Server, on a config of its own under /tmp) holds the
+    /// devices PortComm.OpenPorts makes from one channel and one device row per line.
+    /// </summary>
+    public class Pla33StandInServer : IDisposable
+    {
+        public const byte Slave = 7;
+        public readonly string Folder = "/tmp/pms-devices-" + Guid.NewGuid().ToString("N");
+        public readonly List<string> Guids = new List<string>();
+        public readonly Server Server;
+        public readonly string SerialSkipReason;
+        private readonly List<Process> _processes = new List<Process>();
+
+        public Pla33StandInServer()
+        {
+            Directory.CreateDirectory(Folder);
+            int rtuPort = FreePort();
+            int mbapPort = FreePort();
+            string args = "--type PLA33 --slave " + Slave + " --firmware 6.2 --tcp " + rtuPort + " --mbap " + mbapPort + " --record-values 3 --record-interval 2";
+
+            string shim = Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "";
+            if (!shim.Contains("ptyserial") || !File.Exists("/usr/bin/socat"))
+                SerialSkipReason = "no pty shim in LD_PRELOAD or no socat: Mono's SerialPort cannot open a pty";
+            else
+            {
+                _processes.Add(Start("/usr/bin/socat", "pty,raw,echo=0,link=" + Folder + "/tty0 pty,raw,echo=0,link=" + Folder + "/tty1"));
+                for (int i = 0; i < 50 && !File.Exists(Folder + "/tty1"); i++) Thread.Sleep(100);
+                args += " --serial " + Folder + "/tty0";
+            }
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+            _processes.Add(Start("mono", Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe") + " " + args));
+            WaitForPort(rtuPort);
+            WaitForPort(mbapPort);
+
+            var ds = new PMSdsServer();
+            AddDevice(ds, TcpChannel(ds, 1, TYPE_PROTOCOL.RTU, rtuPort), "RTUOVERTCP");
+            AddDevice(ds, TcpChannel(ds, 2, TYPE_PROTOCOL.TCP, mbapPort), "MODBUSTCP0");
+            if (SerialSkipReason == null)
+            {
+                PMSdsServer.DataTableCommRow com = (PMSdsServer.DataTableCommRow)ds.DataTableComm.NewRow();
+                com.ID = 3; com.USE = true; com.TYPE_COMM = (int)TYPE_COMM.COM_PORT; com.PROTOCOL = (int)TYPE_PROTOCOL.RTU;
+                com.PORT_COM = Folder + "/tty1"; com.PORT_COM_BAUDRATE = 9600; com.PORT_COM_DATABITS = 8;
+                com.PORT_COM_PARITY = 0; com.PORT_COM_STOPBITS = 1; com.PORT_COM_READ_TIMEOUT = 2000;
+                com.PORT_COM_WRITE_TIMEOUT = 2000; com.PORT_COM_RETRIES = 1; com.PORT_COM_RETRIES_WAIT = 200;
+                ds.DataTableComm.Rows.Add(com);
+                AddDevice(ds, 3, "SERIALPORT");
+            }
+            ds.WriteXml(Folder + "/pms_ds_config.xml", System.Data.XmlWriteMode.WriteSchema);
+            new PMSdsWorkFlash().WriteXml(Folder + "/pms_work_flash.xml", System.Data.XmlWriteMode.WriteSchema);
+
+            Server = new Server(Config());
+            Server.ListDevices = PortComm.OpenPorts(Server.DSserver, ref Server.ListCommchannels);
+        }
+
+        private int TcpChannel(PMSdsServer ds, int id, TYPE_PROTOCOL protocol, int port)
+        {
+            PMSdsServer.DataTableCommRow row = (PMSdsServer.DataTableCommRow)ds.DataTableComm.NewRow();
+            row.ID = id; row.USE = true; row.TYPE_COMM = (int)TYPE_COMM.MODBUS_TCP; row.PROTOCOL = (int)protocol;
+            row.PORT_TCP_IP = "127.0.0.1"; row.PORT_TCP_PORT = port; row.PORT_TCP_WITH_PING = false;
+            row.PORT_TCP_READ_TIMEOUT = 2000; row.PORT_TCP_WRITE_TIMEOUT = 2000; row.PORT_TCP_RETRIES = 1; row.PORT_TCP_RETRIES_WAIT = 200;
+            ds.DataTableComm.Rows.Add(row);
+            return id;
+        }
+
+        private void AddDevice(PMSdsServer ds, int channel, string name)
+        {
+            PMSdsServer.DataTableDevicesRow row = ds.DataTableDevices.NewDataTableDevicesRow();
+            row.GUID = (name + "0000000000000000000000").Substring(0, 20);
+            row.TYPE_DEVICE = TYPE_DEVICE.PLA33.ToString();
+            row.USE_DEVICE = true;
+            row.KEYID_DTCOMM = channel;
+            row.IDRS485 = Slave;
+            row.TYPE_STORAGE = (int)TYPE_STORAGE.SQL;
+            row.DB_SCAN_INTERVAL = 60;
+            row.DB_SELECT_VALUES = new byte[8];
+            ds.DataTableDevices.AddDataTableDevicesRow(row);
+            Guids.Add(row.GUID);
+        }
+
+        /// <summary>
+        /// The server's settings; the paths are appended to the common application data folder, so
+        /// they climb out of it into Folder.
+        /// </summary>
+        private Configuration Config()
+        {
+            string up = string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
+                .Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Select(s => "/.."));
+            var settings = new Dictionary<string, string>
+            {
+                { "ConnectStringSQL", "User=SYSDBA;Password=masterkey;Database=" + Folder + "/none.fdb;DataSource=localhost" },
+                { "SQL_MIN_TIMEOUT", "10" },
+                { "ConfigPathString", up + Folder + "/pms_ds_config.xml" },
+                { "ConfigFlashPathString", up + Folder + "/pms_work_flash.xml" },
+                { "MeasurementFlashBinPathString", up + Folder + "/" },
+                { "LogPathString", up + Folder + "/log.txt" },
+                { "SleepBeforeFlashRead", "10" },
+            };
+            File.WriteAllText(Folder + "/pms_service.config", "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
+                + string.Concat(settings.Select(s => "<add key=\"" + s.Key + "\" value=\"" + SecurityElementEscape(s.Value) + "\" />"))
+                + "</appSettings></configuration>");
+            return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Folder + "/pms_service.config" }, ConfigurationUserLevel.None);
+        }
+
+        private static string SecurityElementEscape(string s)
+        {
+            return System.Security.SecurityElement.Escape(s);
+        }
+
+        private Process Start(string file, string arguments)
+        {
+            return Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+        }
+
+        private static void WaitForPort(int port)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (var client = new TcpClient())
+                    {
+                        client.Connect(IPAddress.Loopback, port);
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            foreach (IComm channel in Server.ListCommchannels)
+                channel.CloseComm();
+            foreach (Process p in _processes)
+            {
+                p.Kill();
+                p.WaitForExit();
+            }
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    [CollectionDefinition("Server devices")]
+    public class ServerDevicesCollection : ICollectionFixture<Pla33StandInServer>
+    {
+    }
+
+    /// <summary>
+    /// The server's device jobs against the stand-in, through the channels and devices
+    /// PortComm.OpenPorts makes of the configuration rows: RTU over TCP, Modbus TCP and, with the
+    /// pty shim, a serial line.
+    /// </summary>
+    [Collection("Server devices")]
+    public class ServerDeviceTests
+    {
+        private readonly Pla33StandInServer _dev;
+
+        public ServerDeviceTests(Pla33StandInServer dev)
+        {
+            _dev = dev;
+        }
+
+        // Raw registers over every line: the firmware register reads 6.2 as 602, a written
+        // register reads back, and the client's configuration read (fce 65 at 1, FrmMain's PLA33
+        // request) gives the whole packet after address, function and byte count.
+        [Fact]
+        public void RegistersAreReadAndWrittenOverEveryLine()
+        {
+            ushort value = 0x1200;
+            foreach (string guid in _dev.Guids)
+            {
+                Assert.Equal(new byte[] { Pla33StandInServer.Slave, 3, 2, 602 >> 8, 602 & 0xFF }, _dev.Server.RemoteExecuteCommands(guid, 3, 9, 1));
+
+                value++;
+                byte[] echo = _dev.Server.RemoteWriteExecuteCommands(guid, 16, 0x1BBF, new[] { (byte)(value >> 8), (byte)value }, true, false);
+                Assert.Equal(new byte[] { Pla33StandInServer.Slave, 16, 0x1B, 0xBF, 0, 1 }, echo);
+                Assert.Equal(new byte[] { Pla33StandInServer.Slave, 3, 2, (byte)(value >> 8), (byte)value }, _dev.Server.RemoteExecuteCommands(guid, 3, 0x1BBF, 1));
+
+                var request = new Hashtable { { "type_device", TYPE_DEVICE.PLA33 }, { "isServiceMode", true }, { "guid", guid }, { "fce", (byte)65 }, { "start", (ushort)1 }, { "num", (ushort)100 } };
+                byte[] config = _dev.Server.ReadDeviceConfiguration(new List<Hashtable> { request }).Single();
+                Assert.Equal(3 + 128, config.Length);
+                Assert.Equal(128, config[2]);
+            }
+            Assert.Equal(TYPE_PROTOCOL.TCP, _dev.Server.GetTypeProtocol(_dev.Guids[1]));
+            Assert.Empty(_dev.Server.RemoteExecuteCommands("NOSUCHDEVICE00000000", 3, 9, 1));
+        }
+
+        // Hour counter (firmware 6.2: register 832, minutes since the stand-in's 60000), its
+        // deletion with fce 69, the outputs register 49, and the power-cut table of fce 71 whose
+        // first entry is the stand-in's switch-on.
+        [Fact]
+        public void HourCounterOutputsAndPowerCutsAreRead()
+        {
+            string guid = _dev.Guids[0];
+            Assert.True(_dev.Server.Pla33MotoHodinyReadV62(guid).TotalMinutes >= 60000);
+            _dev.Server.Pla33MotoHodinyDelete(guid);
+            Assert.True(_dev.Server.Pla33MotoHodinyReadV62(guid).TotalMinutes < 2);
+
+            Assert.Equal(new byte[] { Pla33StandInServer.Slave, 3, 2, 0, 1 }, _dev.Server.Pla33ReadingOutputs(guid));
+
+            byte[] cuts = _dev.Server.Pla33ReadingPowerCuts(guid);
+            Assert.Equal(163, cuts.Length);
+            DateTime start = ModbusUtility.ParseDateTimeUInt32(cuts[6], cuts[5], cuts[4], cuts[3]);
+            DateTime end = ModbusUtility.ParseDateTimeUInt32(cuts[10], cuts[9], cuts[8], cuts[7]);
+            Assert.Equal(TimeSpan.FromMinutes(10), end - start);
+            Assert.InRange(end, DateTime.Now.AddMinutes(-5), DateTime.Now);
+        }
+
+        // The flash jobs of a PLA33 with the block map (HW_PLA3_3TO5V), on the Modbus TCP line:
+        // the clock is set (fce 68 at 1), the block map read (fce 72 from 0), a recording started
+        // on a cleared flash at Page3 (configuration fce 66, start fce 74) and stopped (fce 75);
+        // the work-flash file then holds the recording from its start address to its stop
+        // address, dated by its first record (fce 73), which carries the time that was set.
+        [Fact]
+        public void FlashRecordingIsStartedStoppedAndDatedByTheDeviceClock()
+        {
+            string guid = _dev.Guids[1];
+            var version = new DeviceVersion(guid, TYPE_DEVICE.PLA33, 6, 2, TYPE_HW.HW_PLA3_3TO5V);
+            var set = new DateTime(2021, 3, 4, 5, 6, 7);
+            byte[] echo = _dev.Server.RemoteWriteExecuteCommands(guid, 0x44, 1, new byte[] { 21, 3, 4, 5, 6, 7 }, true, true);
+            Assert.Equal(new byte[] { Pla33StandInServer.Slave, 0x44, 0, 1, 0, 3 }, echo);
+
+            AbstractRemoteServer.Pla33FlashInfo info = _dev.Server.Pla33ReadInfoBlocks(version);
+            Assert.Equal(new List<uint> { 0x1FFE0000 }, info.ErrorBlocks);
+            Assert.Equal(new uint[] { 0x20000, 0x40000, 0x60000 }, new[] { info.Page1, info.Page2, info.Page3 });
+
+            byte[] configBytes = new byte[128];
+            configBytes[120] = 1;
+            uint first = _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, true, "test", 2, configBytes);
+            Assert.Equal(0x60000u, first);
+            Thread.Sleep(5000);
+
+            _dev.Server.Pla33SaveLastAddressFlashActiveMeasurement(guid, version, true);
+            // A record is its time, 3 floats and "RETURN": 22 bytes.
+            System.Data.DataRow row = _dev.Server.Pla33SelectFlashActiveMeasurement(guid).Rows.Cast<System.Data.DataRow>().Single();
+            Assert.False((bool)row["IS_ACTIVE"]);
+            Assert.Equal(first, (uint)row["FIRST_ADDRESS"]);
+            Assert.InRange((uint)row["LAST_ADDRESS"], first + 2 * 22, first + 10 * 22);
+            Assert.InRange((DateTime)row["FIRST_DATETIME"], set, set.AddSeconds(10));
+        }
+    }
+}
