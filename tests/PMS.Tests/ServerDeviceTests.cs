@@ -259,6 +259,7 @@ namespace PMS.Tests
             configBytes[120] = 1;
             uint first = _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, true, "test", 2, configBytes);
             Assert.Equal(0x60000u, first);
+            Assert.Equal(1, _dev.Server.RemoteExecuteCommands(guid, 65, 1, 100)[3 + 120]);
             Thread.Sleep(5000);
 
             _dev.Server.Pla33SaveLastAddressFlashActiveMeasurement(guid, version, true);
