@@ -256,10 +256,10 @@ namespace PMS.Tests
             Assert.Equal(new uint[] { 0x20000, 0x40000, 0x60000 }, new[] { info.Page1, info.Page2, info.Page3 });
 
             byte[] configBytes = new byte[128];
-            configBytes[120] = 1;
+            configBytes[18] = 1;
             uint first = _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, true, "test", 2, configBytes);
             Assert.Equal(0x60000u, first);
-            Assert.Equal(1, _dev.Server.RemoteExecuteCommands(guid, 65, 1, 100)[3 + 120]);
+            Assert.Equal(1, _dev.Server.RemoteExecuteCommands(guid, 65, 1, 100)[3 + 18]);
             Thread.Sleep(5000);
 
             _dev.Server.Pla33SaveLastAddressFlashActiveMeasurement(guid, version, true);
