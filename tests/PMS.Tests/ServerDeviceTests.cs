@@ -27,10 +27,26 @@ namespace PMS.Tests
         public readonly string Folder = "/tmp/pms-devices-" + Guid.NewGuid().ToString("N");
         public readonly List<string> Guids = new List<string>();
         public readonly Server Server;
-        public readonly string SerialSkipReason;
+        /// <summary>
+        /// Why there is no serial line, or null.
+        /// </summary>
+        public string SerialSkipReason;
         private readonly List<Process> _processes = new List<Process>();
 
         public Pla33StandInServer()
+        {
+            try
+            {
+                Server = Open();
+            }
+            catch
+            {
+                Stop();
+                throw;
+            }
+        }
+
+        private Server Open()
         {
             Directory.CreateDirectory(Folder);
             int rtuPort = FreePort();
@@ -67,8 +83,9 @@ namespace PMS.Tests
             ds.WriteXml(Folder + "/pms_ds_config.xml", System.Data.XmlWriteMode.WriteSchema);
             new PMSdsWorkFlash().WriteXml(Folder + "/pms_work_flash.xml", System.Data.XmlWriteMode.WriteSchema);
 
-            Server = new Server(Config());
-            Server.ListDevices = PortComm.OpenPorts(Server.DSserver, ref Server.ListCommchannels);
+            var server = new Server(Config());
+            Server.ListDevices = PortComm.OpenPorts(server.DSserver, ref Server.ListCommchannels);
+            return server;
         }
 
         private int TcpChannel(PMSdsServer ds, int id, TYPE_PROTOCOL protocol, int port)
@@ -162,12 +179,17 @@ namespace PMS.Tests
         {
             foreach (IComm channel in Server.ListCommchannels)
                 channel.CloseComm();
+            Stop();
+        }
+
+        private void Stop()
+        {
             foreach (Process p in _processes)
             {
                 p.Kill();
                 p.WaitForExit();
             }
-            Directory.Delete(Folder, true);
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
         }
     }
 
