@@ -18,10 +18,10 @@ namespace PMS
             List<string> profiles = new List<string>();
             string pathDataFolder = string.Empty;
 
-            // PLA33 uses the PLA34 folder. Any type not listed leaves the path empty.
+            // Any type not listed leaves the path empty.
             switch (deviceType)
             {
-                case TYPE_DEVICE.PLA33:
+                case TYPE_DEVICE.PLA34:
                     pathDataFolder = "/PLA34/data/";
                     break;
                 case TYPE_DEVICE.PLA44:
@@ -113,7 +113,7 @@ namespace PMS
 
             switch (deviceType)
             {
-                case TYPE_DEVICE.PLA33:
+                case TYPE_DEVICE.PLA34:
                     pathDataFolder = "/PLA34/data/";
                     break;
                 case TYPE_DEVICE.PLA44:

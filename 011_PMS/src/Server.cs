@@ -238,8 +238,9 @@ namespace PMS
                 int idx;
 
                 // Unlike loading the configuration, saving has no communication-table fallback:
-                // the guid must belong to a running worker, or the property access throws.
+                // without a running worker for the guid nothing is saved.
                 IDevices dev = FindModWorkersSql(guid, out idx);
+                if (dev == null) return false;
                 Hashtable props = (Hashtable)dev.COMMinterface.CommIdentification;
                 ip = (string)props["ip"];
                 port = (int)props["port"];
@@ -266,13 +267,11 @@ namespace PMS
             }
             else
             {
-                // Connect and ChangeDir are outside the try, so a failure there throws to the
-                // caller instead of returning false, and Disconnect is then not reached.
                 WpdUsingMtpLibrary.PortableDevice pd = new WpdUsingMtpLibrary.PortableDevice(wpdId);
-                pd.Connect();
-                pd.ChangeDir("/PLA44/system/configure/");
                 try
                 {
+                    pd.Connect();
+                    pd.ChangeDir("/PLA44/system/configure/");
                     ret = pd.UploadFile("sys_config.dat", fileStream);
                 }
                 catch (Exception e)
@@ -312,6 +311,7 @@ namespace PMS
                 int idx;
 
                 IDevices dev = FindModWorkersSql(guid, out idx);
+                if (dev == null) return false;
                 Hashtable props = (Hashtable)dev.COMMinterface.CommIdentification;
                 ip = (string)props["ip"];
                 port = (int)props["port"];
@@ -340,10 +340,10 @@ namespace PMS
             else
             {
                 WpdUsingMtpLibrary.PortableDevice pd = new WpdUsingMtpLibrary.PortableDevice(wpdId);
-                pd.Connect();
-                pd.ChangeDir("/PLA44/system/configure/");
                 try
                 {
+                    pd.Connect();
+                    pd.ChangeDir("/PLA44/system/configure/");
                     ret = pd.UploadFile("immediate_changes_config.dat", fileStream);
                 }
                 catch (Exception e)
@@ -383,6 +383,7 @@ namespace PMS
                 int idx;
 
                 IDevices dev = FindModWorkersSql(guid, out idx);
+                if (dev == null) return new byte[0];
                 Hashtable props = (Hashtable)dev.COMMinterface.CommIdentification;
                 ip = (string)props["ip"];
                 port = (int)props["port"];
@@ -410,10 +411,10 @@ namespace PMS
             else
             {
                 WpdUsingMtpLibrary.PortableDevice pd = new WpdUsingMtpLibrary.PortableDevice(wpdId);
-                pd.Connect();
-                pd.ChangeDir("/PLA44/system/");
                 try
                 {
+                    pd.Connect();
+                    pd.ChangeDir("/PLA44/system/");
                     ret = pd.DownloadFile("device_info.dat");
                 }
                 catch (Exception e)
@@ -452,6 +453,7 @@ namespace PMS
                 int idx;
 
                 IDevices dev = FindModWorkersSql(guid, out idx);
+                if (dev == null) return false;
                 Hashtable props = (Hashtable)dev.COMMinterface.CommIdentification;
                 ip = (string)props["ip"];
                 port = (int)props["port"];
@@ -478,10 +480,10 @@ namespace PMS
             else
             {
                 WpdUsingMtpLibrary.PortableDevice pd = new WpdUsingMtpLibrary.PortableDevice(wpdId);
-                pd.Connect();
-                pd.ChangeDir("/PLA44/system/");
                 try
                 {
+                    pd.Connect();
+                    pd.ChangeDir("/PLA44/system/");
                     ret = pd.UploadFile("device_info.dat", fileStream);
                 }
                 catch (Exception e)
@@ -583,6 +585,7 @@ namespace PMS
                 int idx;
 
                 IDevices dev = FindModWorkersSql(guid, out idx);
+                if (dev == null) return;
                 Hashtable props = (Hashtable)dev.COMMinterface.CommIdentification;
                 ip = (string)props["ip"];
                 port = (int)props["port"];
@@ -609,9 +612,9 @@ namespace PMS
             else
             {
                 WpdUsingMtpLibrary.PortableDevice pd = new WpdUsingMtpLibrary.PortableDevice(wpdId);
-                pd.Connect();
                 try
                 {
+                    pd.Connect();
                     pd.ChangeDir("/PLA44/data/");
                     // The second argument asks for a recursive delete, so the whole profile folder
                     // with its contents is removed; any failure is only traced and the caller gets

@@ -1,7 +1,9 @@
 // Device stand-in: starts one Modbus device (FCR, GCR, ICR or PLA33) answering on a serial line
-// and/or local TCP ports until stopped. Usage:
+// and/or local TCP ports until stopped, or a PLA44, PLA34 or PLA404 on a local FTP port
+// (Ftp/FtpDevice.cs). Usage:
 //   DeviceStandIn --type PLA33 --slave 1 --firmware 6.2 [--serial /tmp/ttyPMS1] [--baud 9600]
 //                 [--tcp 5020] [--mbap 5502] [--record-values 3] [--record-interval 60]
+//   DeviceStandIn --type PLA44 --ftp 2121 --root /tmp/pla44 [--serial-number 44A00001]
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -17,6 +19,9 @@ namespace DeviceStandIn
                 options[args[i].TrimStart('-').ToLowerInvariant()] = args[i + 1];
 
             string type;
+            if (options.TryGetValue("type", out type) && FtpDevice.IsFtpType(type))
+                return FtpDevice.Run(options);
+
             string slaveText;
             string firmware;
             if (!options.TryGetValue("type", out type) || !options.TryGetValue("slave", out slaveText)

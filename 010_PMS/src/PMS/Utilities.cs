@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Modbus.Utility;
+using WpdUsingMtpLibrary;
 
 namespace PMS
 {
@@ -88,31 +90,6 @@ namespace PMS
         }
 
         /// <summary>
-        /// WPD id of the portable device (USB-MTP) with this serial number; empty when none is
-        /// plugged in.
-        /// </summary>
-        public static string GetMyDeviceWpdId(string serialNumber)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Corrects a time read from a device whose firmware counts leap years wrongly.
-        /// </summary>
-        public static void CorrectionLeapYear(ref DateTime dateTime, DeviceVersion version)
-        {
-            throw new NotImplementedException();
-        }
-
-        /// <summary>
-        /// Path of the history of databases (PmsDsHistory XML).
-        /// </summary>
-        public static string PmsDsHistoryPath
-        {
-            get { throw new NotImplementedException(); }
-        }
-
-        /// <summary>
         /// Brings values that are shown side by side to one unit prefix. With
         /// DigitsStyle.ShowValidDigits the largest magnitude decides the prefix (k, M, G for
         /// 10^3, 10^6, 10^9) and every value is divided by it; otherwise the values stay as they
@@ -151,6 +128,61 @@ namespace PMS
             int intDigits = value == 0 ? 1 : (int)System.Math.Floor(System.Math.Log10(System.Math.Abs(value))) + 1;
             int decimals = System.Math.Max(0, System.Math.Min(15, validDigits - intDigits));
             return System.Math.Round((double)value, decimals).ToString("F" + decimals, culture);
+        }
+
+        /// <summary>
+        /// WPD id of the portable device (USB-MTP) with this serial number; empty when none is
+        /// plugged in. A device's id carries the serial number it reports over USB.
+        /// </summary>
+        public static string GetMyDeviceWpdId(string serialNumber)
+        {
+            if (string.IsNullOrEmpty(serialNumber))
+                return string.Empty;
+            var devices = new PortableDeviceCollection();
+            devices.Refresh();
+            foreach (PortableDevice device in devices)
+            {
+                if (device.DeviceId.IndexOf(serialNumber, StringComparison.OrdinalIgnoreCase) >= 0)
+                    return device.DeviceId;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// PLA33 firmware before version 6 counts the seconds of its clock from 31.12.1999 with
+        /// every year 365 days long, so its times lack one day for each 29 February since then;
+        /// those days are added back. Later firmware counts the calendar, and its times stay.
+        /// </summary>
+        public static void CorrectionLeapYear(ref DateTime dateTime, DeviceVersion version)
+        {
+            if (version.Major >= 6)
+                return;
+            int added = 0;
+            int leapDays;
+            // Adding the days can pass another 29 February, so the count is taken again.
+            while ((leapDays = LeapDaysSince2000(dateTime.AddDays(added))) > added)
+                added = leapDays;
+            dateTime = dateTime.AddDays(added);
+        }
+
+        private static int LeapDaysSince2000(DateTime dateTime)
+        {
+            int days = 0;
+            for (int year = 2000; year <= dateTime.Year; year++)
+            {
+                if (DateTime.IsLeapYear(year) && new DateTime(year, 2, 29) < dateTime)
+                    days++;
+            }
+            return days;
+        }
+
+        /// <summary>
+        /// Path of the history of databases (PmsDsHistory XML), beside the server's and the
+        /// client's configuration.
+        /// </summary>
+        public static string PmsDsHistoryPath
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "JALVIRIA_PMS", "Config", Constants.HistoryFileName); }
         }
     }
 }

@@ -539,10 +539,10 @@ namespace PMS.PLA
             int generator, string ftpPath, DeviceOnlineInfo doi, int profileId = -1)
         {
             // Takes the last folder name of ftpPath and wraps it in slashes. For example,
-            // "/PLA44/data/tran_records/" gives Path.GetDirectoryName "\PLA44\data\tran_records",
-            // which yields "/tran_records/". This lets both full and short paths select the same
-            // tables.
-            string room2Find = "/" + Path.GetDirectoryName(ftpPath).Split('\\').Last() + "/";
+            // "/PLA44/data/tran_records/" gives Path.GetDirectoryName "\PLA44\data\tran_records"
+            // on Windows ("/PLA44/data/tran_records" elsewhere), which yields "/tran_records/".
+            // This lets both full and short paths select the same tables.
+            string room2Find = "/" + Path.GetDirectoryName(ftpPath).Split('\\', '/').Last() + "/";
 
             if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB && _selectedDevice == null)
             {
@@ -772,9 +772,8 @@ namespace PMS.PLA
         private static DeviceVersion GetDeviceVersion(FtpClient ftp, string guid, TYPE_DEVICE typeDevice)
         {
             byte[] versionBuffer;
-            // PLA34 devices keep their configuration under the PLA34 root, and every other type
-            // uses the PLA44 root.
-            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA34 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
+            // Each type keeps its configuration under its own root (/PLA44/, /PLA34/, /PLA404/).
+            string serverConfigPath = "/" + typeDevice + "/system/configure/";
             try
             {
                 // This logs in on the caller's client and leaves it in the configure folder.
@@ -798,7 +797,7 @@ namespace PMS.PLA
         private static DeviceVersion GetDeviceVersion(PortableDevice driveInfo, string guid, TYPE_DEVICE typeDevice)
         {
             byte[] versionBuffer;
-            string serverConfigPath = typeDevice == TYPE_DEVICE.PLA34 ? @"/PLA34/system/configure/" : @"/PLA44/system/configure/";
+            string serverConfigPath = "/" + typeDevice + "/system/configure/";
             string currentFolder = string.Empty;
             try
             {

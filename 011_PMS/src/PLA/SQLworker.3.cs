@@ -517,10 +517,10 @@ namespace PMS.PLA
         /// </summary>     
         private DeviceVersion InsertPLA34record2SQL_DataEventTrans(IDevices device, int generator, string ftpPath, DeviceOnlineInfo doi, int profileId = -1)
         {
-            // Path.GetDirectoryName converts "/" to "\" and drops the trailing slash, so splitting
-            // on '\' and taking the last part gives the final folder name. Example:
+            // Path.GetDirectoryName drops the trailing slash (and on Windows converts "/" to "\"),
+            // so splitting on both and taking the last part gives the final folder name. Example:
             // "/PLA34/data/tran_records/" becomes "/tran_records/".
-            var lastFolder = "/" + Path.GetDirectoryName(ftpPath).Split('\\').Last() + "/";
+            var lastFolder = "/" + Path.GetDirectoryName(ftpPath).Split('\\', '/').Last() + "/";
             if (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB && _selectedDevice == null)
                 return device.DevVersion;
 

@@ -398,6 +398,8 @@ namespace PMS.PLA
                     if (fd.Version >= _tableVersion1_0_20)
                     {
                         SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
+                        parseStopwatch.Stop();
+                        doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                     }
                     else
                     {
@@ -658,6 +660,8 @@ namespace PMS.PLA
                 if (fd.Version >= _tableVersion1_0_20)
                 {
                     SinksSQL.BatchInsertV1_0_20(this.ConnectionString, device.Type_device + tableid + device.GUID, record, "G_" + device.Type_device + typetable + device.GUID, file.FileId, device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB, doi);
+				    parseStopwatch.Stop();
+				    doi.Oraculum.SetInsertSpeed(parseStopwatch.Elapsed, bytes.Length);
                 }
                 else
                 {

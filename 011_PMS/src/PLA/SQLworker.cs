@@ -755,7 +755,7 @@ namespace PMS.PLA
 					// Only the data is written, without schema, so a reader of the stored record
 					// must already know the table layout.
 					dsMeasure.WriteXml(stream, XmlWriteMode.IgnoreSchema);
-					byteData = stream.GetBuffer();
+					byteData = stream.ToArray();
 				}
 
 				// Records are keyed by device type plus GUID and stamped with the planned time,

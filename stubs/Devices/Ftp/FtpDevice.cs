@@ -1,0 +1,57 @@
+// Device stand-in: a PLA44, PLA34 or PLA404 read over FTP. Lays out the device's files in a folder
+// (PlaFiles), serves it on 127.0.0.1 with Debian's pyftpdlib under the FTP account of the
+// server's channel, and adds what the device records as time passes. Two profiles: MEASURE1,
+// recorded from two hours before the start for an hour, and MEASURE2, running since.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+
+namespace DeviceStandIn
+{
+    internal static class FtpDevice
+    {
+        private static readonly Dictionary<string, string> Firmware = new Dictionary<string, string>
+        {
+            { "PLA44", "1.0.60" }, { "PLA34", "1.0.40" }, { "PLA404", "1.0.20" }
+        };
+
+        public static bool IsFtpType(string type)
+        {
+            return Firmware.ContainsKey(type.ToUpperInvariant());
+        }
+
+        public static int Run(Dictionary<string, string> options)
+        {
+            string type = options["type"].ToUpperInvariant();
+            string port, root;
+            if (!options.TryGetValue("ftp", out port) || !options.TryGetValue("root", out root))
+            {
+                Console.Error.WriteLine("Usage: DeviceStandIn --type PLA44|PLA34|PLA404 --ftp PORT --root FOLDER [--firmware " + Firmware[type] + "]");
+                Console.Error.WriteLine("         [--serial-number 8CHARS] [--user admin] [--password 1234] [--record-interval 60]");
+                return 2;
+            }
+            string text;
+            var files = new PlaFiles(root, type, new Version(options.TryGetValue("firmware", out text) ? text : Firmware[type]),
+                options.TryGetValue("serial-number", out text) ? text : type + "001",
+                options.TryGetValue("record-interval", out text) ? int.Parse(text) : 60);
+            DateTime start = DateTime.UtcNow;
+            files.AddProfile("MEASURE1", start.AddHours(-2), start.AddHours(-1).AddSeconds(-1));
+            files.AddProfile("MEASURE2", start.AddHours(-1), null);
+            files.Update(DateTime.UtcNow);
+
+            string user = options.TryGetValue("user", out text) ? text : "admin";
+            string password = options.TryGetValue("password", out text) ? text : "1234";
+            var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -d \"" + root + "\" -u " + user + " -P " + password + " -w") { UseShellExecute = false });
+            Console.CancelKeyPress += (sender, e) => server.Kill();
+            Console.WriteLine(type + " serial number " + files.SerialNumber + " on ftp://127.0.0.1:" + port + "/, files in " + root);
+            while (!server.HasExited)
+            {
+                Thread.Sleep(1000);
+                files.Update(DateTime.UtcNow);
+            }
+            return server.ExitCode;
+        }
+    }
+}
