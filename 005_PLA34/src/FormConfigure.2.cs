@@ -37,7 +37,7 @@ namespace PLA34
             dictConf.Add(ENUM_CONFIG.RemoteState.ToString(), new byte[20]);
             dictConf.Add(ENUM_CONFIG.Reserved3.ToString(), new byte[40]);
             dictConf.Add(ENUM_CONFIG.Reserved0.ToString(), new byte[68]);
-            dictConf.Add(ENUM_CONFIG.HardwareVersion.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.HARDWARE_VERSION.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.Reserved5.ToString(), new byte[8]);
 
             int confLength = _configurationPacket.Length;
@@ -58,7 +58,7 @@ namespace PLA34
                 // Each placeholder array only carries the field length. A field's offset is the
                 // sum of the lengths added before it, so this relies on Keys yielding entries in
                 // Add order. Here the six fields take 4+20+40+68+4+8 = 144 bytes, with
-                // HardwareVersion at payload offset 132.
+                // HARDWARE_VERSION at payload offset 132.
                 var len = dictConf[s].Length;
                 var ba = new byte[len];
                 // Array.Copy throws ArgumentException if offset + len passes the end of cp. The
@@ -72,8 +72,8 @@ namespace PLA34
             // ---------------------------------
             // Verifica versione hardware
             // ---------------------------------
-            byte[] fwVer = new byte[dictConf[PLA44Enum.ENUM_CONFIG.HardwareVersion.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.HardwareVersion.ToString()].CopyTo(fwVer, 0);
+            byte[] fwVer = new byte[dictConf[ENUM_CONFIG.HARDWARE_VERSION.ToString()].Length];
+            dictConf[ENUM_CONFIG.HARDWARE_VERSION.ToString()].CopyTo(fwVer, 0);
             // Reversing and then reading indices 3 down to 0 restores the packet order. Packet
             // bytes 01 00 02 03 give Version 1.0.2.3.
             Array.Reverse(fwVer);
@@ -141,23 +141,23 @@ namespace PLA34
             }
 
             // Add online informations
-            dictConf.Add(ENUM_CONFIG.DateTime.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_TYPE_CONNECTION.ToString(), new byte[4]);
             // From here on the entries are zero-filled and added after the slicing loop, so
             // nothing here reads the packet. Only their sizes and the order of the Add calls lay
             // out the rest of the configuration.
-            dictConf.Add(ENUM_CONFIG.CommunicationBaudRate.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.DTMF_2Decoding.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.DTMF_3Decoding.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.FavouriteDisplayVariable.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.VfNomPrimary.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.VfNomPrimary_x100.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.ProvaInt32.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableDHCPSet.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableDHCPGet.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.LuNomScalato.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.FDepuratoValore.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.FNominale.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.UBase.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VOLTAGE_TRANSFORMER.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_CURRENT_TRANSFORMER.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VOLTAGE_TRANSFORMER_PRIMARY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VOLTAGE_TRANSFORMER_SECUNDARY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_CURRENT_TRANSFORMER_PRIMARY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_CURRENT_TRANSFORMER_SECUNDARY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_FREQUENCY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_MEAN_TYPE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_MEAN_TIME.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_FLICKER.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_NOMINAL_VOLTAGE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_NOMINAL_CURRENT.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_ENERGY_INTERVAL.ToString(), new byte[4]);
 
             // Rogowski primary and secondary are only in the layout from firmware 1.0.20 on
             // _version20 or _version25 hardware.
@@ -165,8 +165,8 @@ namespace PLA34
             {
                 // In versioni dalla 1.0.20 e solo per versione compatta si aggiungono i parametri per Rogowski
                 // Add online informations
-                dictConf.Add(ENUM_CONFIG.NotUsed_2RogowskiPrimary.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.NotUsed_3RogowskiSecondary.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.MEASUREMENT_ROGOWSKI_PRIMARY.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.MEASUREMENT_ROGOWSKI_SECONDARY.ToString(), new byte[4]);
                 // Both branches occupy 76 bytes (4 + 4 + 68 versus 76), so every field after
                 // IDMT_A60A keeps the same offset whatever the version.
                 dictConf.Add(ENUM_CONFIG.IDMT_A60A.ToString(), new byte[68]);
@@ -177,13 +177,13 @@ namespace PLA34
                 dictConf.Add(ENUM_CONFIG.IDMT_A60A.ToString(), new byte[76]);
             }
 
-            dictConf.Add(ENUM_CONFIG.IDMT_CM1.ToString(), new byte[4 * 36]);
-            dictConf.Add(ENUM_CONFIG.IDMT_P_P2.ToString(), new byte[4 * 36]);
-            dictConf.Add(ENUM_CONFIG.IDMT_EN50160.ToString(), new byte[4 * 36]);
-            dictConf.Add(ENUM_CONFIG.IDMT_A60B.ToString(), new byte[4 * 36]);
-            dictConf.Add(ENUM_CONFIG.IDMT_CM2.ToString(), new byte[4 * 36]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_NOMINAL_VOLTAGE_MEASURED.ToString(), new byte[4 * 36]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_NOMINAL_CURRENT_MEASURED.ToString(), new byte[4 * 36]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VALUE_INTERVAL_Q_PHANTOM_3.ToString(), new byte[4 * 36]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VALUE_INTERVAL_PSF.ToString(), new byte[4 * 36]);
+            dictConf.Add(ENUM_CONFIG.MEASUREMENT_VALUE_INTERVAL_THDF.ToString(), new byte[4 * 36]);
 
-            dictConf.Add(ENUM_CONFIG.EnableCurrentEvents.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.DISPLAY_BACKLIGHT.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.SpareEep74.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.SpareEep75.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.EnableVoltageEvents.ToString(), new byte[4]);
@@ -194,56 +194,56 @@ namespace PLA34
             dictConf.Add(ENUM_CONFIG.IncomingAddressMask.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.OutgoingAddressMask.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.WanAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.AlarmAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EchoAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EmailAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.SubnetmaskAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.GatewayAddressMask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.DtmfCorrelations.ToString(), new byte[20]);
-            dictConf.Add(ENUM_CONFIG.DtmfPlaBuffer.ToString(), new byte[20]);
+            dictConf.Add(ENUM_CONFIG.DISPLAY_LANGUAGE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.DISPLAY_TIME_FOR_SHOW_VALUE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.DISPLAY_PASSWORD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_UTC_OFFSET.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_DAYLIGHT_OFFSET.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_DAYLIGHT_END.ToString(), new byte[20]);
+            dictConf.Add(ENUM_CONFIG.NTP_DAYLIGHT_START.ToString(), new byte[20]);
             dictConf.Add(ENUM_CONFIG.Fase.ToString(), new byte[80]);
-            dictConf.Add(ENUM_CONFIG.EnableInstantaneousCurrentThreshold.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.InstantaneousCurrentThreshold.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableAutomaticCaptureFirstEvent.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableAutomaticCaptureEvent.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableManualCaptureEvent.ToString(), new byte[8]);
-            dictConf.Add(ENUM_CONFIG.TimeRetriggerEvent.ToString(), new byte[8]);
-            dictConf.Add(ENUM_CONFIG.EventFilter.ToString(), new byte[8]);
-            dictConf.Add(ENUM_CONFIG.EnableMinMaxMean.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.MinMaxMeanFindRoot.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.MinMaxMeanInclude3s.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.MinMaxMeanInclude10s.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.MinMaxMeanInclude150_180to12sFrequencies.ToString(), new byte[8]);
-            dictConf.Add(ENUM_CONFIG.MinMaxMeanInclude4h.ToString(), new byte[8]);
-            dictConf.Add(ENUM_CONFIG.EnableAutoCaptureIntermediate.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.TriggerSrcEvent.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Ip.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Subnetmask.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Gateway.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.DhcpServerIP.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.TimeRetriggerAutomaticAverage.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnablePqPolicy.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableMandatoryAverage.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_ACTIVE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_IP.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_MASK.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_GATE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_MAC.ToString(), new byte[8]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_LOGIN.ToString(), new byte[8]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_PASSWORD.ToString(), new byte[8]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_WEB_SERVER.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_WEB_PORT.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_MODBUS.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_MODBUS_PORT.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_FTP_LOGIN.ToString(), new byte[8]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_FTP_PASSWORD.ToString(), new byte[8]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_FTP_SERVER.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_FTP_PORT.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_IP_SERVER_1.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_IP_SERVER_2.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_IP_SERVER_3.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.NTP_IP_SERVER_4.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_EXT_FTP_IP.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TCP_CONVERTER_ACTIVE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TCP_CONVERTER_TIMEOUT.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.PubSegment.ToString(), new byte[76]);
-            dictConf.Add(ENUM_CONFIG.Reserved70.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.ETHERNET_DHCP_ACTIVE.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.DNS.ToString(), new byte[36]);
 
             // Disponibile valore DHCP solo per versioni 1.1.1 o superiori
             this.groupBoxDhcp.Visible = (this.DevVersion.Version >= this._fwVersion1_1_1);
-            dictConf.Add(ENUM_CONFIG.EnableRecordMinMaxOfAverages.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableRecordMaxOfMaxQ15.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableRecordMinMaxOfMinQ85.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableRecordMaxOfMaxMaxQ99.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RS485_ID.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RS485_BAUD_RATE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RS485_PARITY.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RS485_STOPBIT.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.EnableLabelFilename.ToString(), new byte[80]);
 
-            dictConf.Add(ENUM_CONFIG.EnableRecordMinOfMinMinQ1.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved78.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved79.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved80.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved81.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved82.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved83.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved84.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_ABSOLUTE_YES_NO.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_DIFFERENT_YES_NO.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_PRE_TRIG.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_POST_TRIG.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_DELAY_TIME.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_INCREASE_VALUE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_REFERENCE_VALUE_ABSOLUTE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.TRANSIENT_REFERENCE_VALUE_DIFFERENT.ToString(), new byte[4]);
 
             if (this.DevVersion.Version < this._fwVersion1_0_40)
             {
@@ -258,25 +258,25 @@ namespace PLA34
             else
             {
                 // Add power indices partitionin variables
-                dictConf.Add(ENUM_CONFIG.AverageIntervalMandatory.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.AddNotMandatoryAverage.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.EnableRecordMaxOfMaxMaxQ0.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.EnableActiveEnergy.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.SaveSineWave.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.TRANSINET_CURRENT_ABSOLUTE_YES_NO.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.TRANSINET_CURRENT_DIFFERENT_YES_NO.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.TRANSIENT_CURRENT_REFERENCE_VALUE_ABSOLUTE.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.TRANSIENT_CURRENT_REFERENCE_VALUE_DIFFERENT.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.TRANSIENT_CURRENT_INCREASE_VALUE.ToString(), new byte[4]);
                 dictConf.Add(ENUM_CONFIG.LabelFilename.ToString(), new byte[60]);
             }
 
-            dictConf.Add(ENUM_CONFIG.SendAlarmEmail.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.SendAlarmSms.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.OverwriteGsmTestMachine.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableEmailAlarms.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.EnableSmsAlarms.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.ConnectionMode.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.buf_num.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.buf_len.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.TriggerDigitalOut.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.CurrentTimeTest.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Reserved101.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_REF_VALUE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_PRE_TRIG.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_POST_TRIG.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_OVER_VOLTAGE_TRESHOLD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_OVER_VOLTAGE_HYSTERESE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_UNDER_VOLTAGE_TRESHOLD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_UNDER_VOLTAGE_HYSTERESE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_INTERRUPT_TRESHOLD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_INTERRUPT_HYSTERESE.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_CURRENT_OVER_TRESHOLD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.EVENT_CURRENT_OVER_HYSTERESE.ToString(), new byte[4]);
 
             if (this.DevVersion.Version < this._fwVersion1_0_21)
             {
@@ -289,7 +289,7 @@ namespace PLA34
             else
             {
                 // Add stop capture Events
-                dictConf.Add(ENUM_CONFIG.StopCaptureEventType.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EVENT_CURRENT_MEASUREMENT_ENABLED.ToString(), new byte[4]);
 
                 // Visible option in this release
                 this.checkBoxAllowCurrentEvents.Visible = true;
@@ -301,7 +301,7 @@ namespace PLA34
                 }
                 else
                 {
-                    dictConf.Add(ENUM_CONFIG.ReservedBitFields.ToString(), new byte[8]);
+                    dictConf.Add(ENUM_CONFIG.EVENT_SAVED_WAVE.ToString(), new byte[8]);
                     dictConf.Add(ENUM_CONFIG.NRTM_e_NRTM_i.ToString(), new byte[2 * 34]);
                     // From firmware 1.1.1 the four checkBoxSaveSineWave boxes are shown. Nothing
                     // in this method hides them for older firmware.
@@ -312,8 +312,8 @@ namespace PLA34
                 }
             }
 
-            dictConf.Add(ENUM_CONFIG.ClockmRSecondTest.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.Date20s.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RVC_MASS_INDICATOR_TRESHOLD.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.RVC_MASS_INDICATOR_HYSTERESE.ToString(), new byte[4]);
 
             if (this.DevVersion.Version < this._fwVersion1_0_40)
             {
@@ -328,48 +328,48 @@ namespace PLA34
 
             if (this.DevVersion.Version < this._fwVersion1_0_40)
             {
-                dictConf.Add(ENUM_CONFIG.FilterFlickerOutMin.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_MASS_INDICATOR_TRESHOLD.ToString(), new byte[4]);
                 dictConf.Add(ENUM_CONFIG.NotUsed_7MANIn.ToString(), new byte[20]);
                 groupBoxRippleControlAnalyze.Visible = false;
             }
             else
             {
-                dictConf.Add(ENUM_CONFIG.FilterFlickerOutMax.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.FilterFlickerOutMin.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_HEADER_TOLERANCE.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_MASS_INDICATOR_TRESHOLD.ToString(), new byte[4]);
 
-                dictConf.Add(ENUM_CONFIG.TimeToAlertDistributedGeneration.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.L50StatusAnalysis.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.AlarmKstKSignalingFunction.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.AddAverageDiMedia.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.FilterFlickerInMax.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_ANALYZE_YES_NO.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_FREQUENCY.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_THRESHOLD.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_LOGIC_1_TOLERANCE.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.RIPPLE_CONTROL_PHASE.ToString(), new byte[4]);
             }
 
-            dictConf.Add(ENUM_CONFIG.ObsoleteVettPQ30_0.ToString(), new byte[44]);
-            dictConf.Add(ENUM_CONFIG.ObsoleteVett_PQ30_0.ToString(), new byte[44]);
-            dictConf.Add(ENUM_CONFIG.ConstraintLimH_0H4th.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.ConstraintLimH_5H9th.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.P_InstSlowSlow.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.P_InstSlow.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.K_filterFlickerMisc.ToString(), new byte[4]);
-            dictConf.Add(ENUM_CONFIG.ThresholdPhaseJump.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.IO_1.ToString(), new byte[44]);
+            dictConf.Add(ENUM_CONFIG.IO_2.ToString(), new byte[44]);
+            dictConf.Add(ENUM_CONFIG.SIZE_1.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.SIZE_2.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.SIZE_3.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.SIZE_4.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.SIZE_5.ToString(), new byte[4]);
+            dictConf.Add(ENUM_CONFIG.SIZE_6.ToString(), new byte[4]);
             dictConf.Add(ENUM_CONFIG.TypeVol.ToString(), new byte[80]);
-            // SizeVol and SizeCur take their length from HEADER_LENGHT, so changing that constant
+            // ALARM_RELAY_1 and ALARM_RELAY_2 take their length from HEADER_LENGHT, so changing that constant
             // also moves every field after them.
-            dictConf.Add(ENUM_CONFIG.SizeVol.ToString(), new byte[HEADER_LENGHT]);
-            dictConf.Add(ENUM_CONFIG.SizeCur.ToString(), new byte[HEADER_LENGHT]);
-            dictConf.Add(ENUM_CONFIG.Svolum.ToString(), new byte[40]);
-            dictConf.Add(ENUM_CONFIG.Fvolum.ToString(), new byte[40]);
-            dictConf.Add(ENUM_CONFIG.Ivolum.ToString(), new byte[40]);
-            dictConf.Add(ENUM_CONFIG.Slppc.ToString(), new byte[40]);
-            dictConf.Add(ENUM_CONFIG.Flppc.ToString(), new byte[40]);
-            dictConf.Add(ENUM_CONFIG.Ilppc.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_RELAY_1.ToString(), new byte[HEADER_LENGHT]);
+            dictConf.Add(ENUM_CONFIG.ALARM_RELAY_2.ToString(), new byte[HEADER_LENGHT]);
+            dictConf.Add(ENUM_CONFIG.ALARM_1_1.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_2_1.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_3_1.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_4_1.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_5_1.ToString(), new byte[40]);
+            dictConf.Add(ENUM_CONFIG.ALARM_6_1.ToString(), new byte[40]);
 
             // In modalità client broadcast (FW<1.0.10) la configurazione TCPServer non è disponibile
             if (this.DevVersion.Version < this._fwVersion1_0_10)
             {
                 this.groupBoxTcpConverter.Visible = false;
                 // Before 1.0.10 the email tab is removed and none of the email fields below are
-                // added. The layout then runs from Ilppc straight into the profile block, 592
+                // added. The layout then runs from ALARM_6_1 straight into the profile block, 592
                 // bytes shorter.
                 this.tabControlConfig.TabPages.Remove(this.tabPage_email);
             }
@@ -383,26 +383,26 @@ namespace PLA34
                 this.emailRecipientSettings3.OnVerifiedEmailChanged += this.EmailRecipientsSettings3VerifiedEmailChanged;
                 this.emailRecipientSettings4.OnVerifiedEmailChanged += this.EmailRecipientsSettings4VerifiedEmailChanged;
 
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_0.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_1.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_2.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_3.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_0_LEN.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_1_LEN.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_2_LEN.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.RECIPIENT_EMAIL_3_LEN.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_RVC.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_INT.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_IMAX.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_DIP.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_SWELL.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_DIFF.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_ABS.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_SEND_ON_ALARM.ToString(), new byte[4]);
 
                 // The email block totals 592 bytes: eight 4-byte entries, eight 60-byte strings,
                 // two 4-byte flags and 72 bytes of FilterOldbuffer.
-                dictConf.Add(ENUM_CONFIG.EMAIL_ADD_0.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.EMAIL_ADD_1.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.EMAIL_ADD_2.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.EMAIL_ADD_3.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.REMINDER_0.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.REMINDER_1.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.REMINDER_2.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.REMINDER_3.ToString(), new byte[60]);
-                dictConf.Add(ENUM_CONFIG.flag_email_pla_temp_0.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_FROM.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_TO_1.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_TO_2.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_TO_3.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.EMAIL_TO_4.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.SMTP_SERVER.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.SMTP_USERNAME.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.SMTP_PASSWORD.ToString(), new byte[60]);
+                dictConf.Add(ENUM_CONFIG.SEND_TIME_INTERVAL.ToString(), new byte[4]);
                 dictConf.Add(ENUM_CONFIG.flag_email_pla_temp_1.ToString(), new byte[4]);
                 dictConf.Add(ENUM_CONFIG.FilterOldbuffer.ToString(), new byte[72]);
             }
@@ -451,14 +451,14 @@ namespace PLA34
                 this.tabControlConfig.TabPages.Remove(this.tabPage_Profiles);
 
                 // Unused
-                dictConf.Add(PLA44Enum.ENUM_CONFIG.works.ToString(), new byte[940]);
+                dictConf.Add(ENUM_CONFIG.works.ToString(), new byte[940]);
             }
             else
             {
                 // with new plug assumption
-                dictConf.Add(ENUM_CONFIG.flag_copy_profile_type.ToString(), new byte[16]);
-                dictConf.Add(ENUM_CONFIG.NewPluggedProfile.ToString(), new byte[4]);
-                dictConf.Add(ENUM_CONFIG.clear_new_profile.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.BARLIN_PROFILE_NAME.ToString(), new byte[16]);
+                dictConf.Add(ENUM_CONFIG.BARLIN_PROFILE_STARTTIME.ToString(), new byte[4]);
+                dictConf.Add(ENUM_CONFIG.BARLIN_PROFILE_ENDTIME.ToString(), new byte[4]);
                 dictConf.Add(ENUM_CONFIG.profili_new.ToString(), new byte[916]);
             }
 

@@ -133,8 +133,8 @@ namespace PLA34
             groupBoxTransient.Text = _res.GetString("PLA44_TRANSIENT");
             check_TransientAbsoluteYesNo.Text = _res.GetString("PLA44_ABS_TRANSIENT");
             check_TransientDifferentYesNo.Text = _res.GetString("PLA44_DIF_TRANSIENT");
-            labelTransPreTrig.Text = _res.GetString("PLA44_TRANSIENT_POS_TRIG");
-            labelTransPosTrig.Text = _res.GetString("PLA44_TRANSIENT_PRE_TRIG");
+            labelTransPreTrig.Text = _res.GetString("PLA44_TRANSIENT_PRE_TRIG");
+            labelTransPosTrig.Text = _res.GetString("PLA44_TRANSIENT_POS_TRIG");
             labelTransDelayTime.Text = _res.GetString("PLA44_TRANSIENT_DELAY");
             labelTransIncrease.Text = _res.GetString("PLA44_TRANSIENT_INCREASE_VALUE");
             labelTransAbsolute.Text = _res.GetString("PLA44_TRANSIENT_ABS_TRESHOLD");
@@ -207,12 +207,12 @@ namespace PLA34
             uc_Alarm6.Res = Res;
 
 
-            uc_Alarm1.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
-            uc_Alarm2.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
-            uc_Alarm3.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
-            uc_Alarm4.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
-            uc_Alarm5.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
-            uc_Alarm6.DeviceType = TYPE_DEVICE.DEVICE_POWICH_NETANALYZER;
+            uc_Alarm1.DeviceType = TYPE_DEVICE.PLA34;
+            uc_Alarm2.DeviceType = TYPE_DEVICE.PLA34;
+            uc_Alarm3.DeviceType = TYPE_DEVICE.PLA34;
+            uc_Alarm4.DeviceType = TYPE_DEVICE.PLA34;
+            uc_Alarm5.DeviceType = TYPE_DEVICE.PLA34;
+            uc_Alarm6.DeviceType = TYPE_DEVICE.PLA34;
 
             // The version is read from DevVersion each time this method runs, so the alarm
             // controls see whatever DevVersion holds at that moment.

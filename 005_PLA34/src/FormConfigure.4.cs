@@ -8,6 +8,8 @@ using System.Globalization;
 using System.Windows.Forms;
 using PMS;
 using PMS.PLA34Enum;
+using PLA33Enum = PMS.PLA33Enum;
+using PLA44Enum = PMS.PLA44Enum;
 
 namespace PLA34
 {
@@ -300,10 +302,9 @@ namespace PLA34
             //load file NTP
             try
             {
-                dsNTP.Clear();
-                // If the file is missing or unreadable, the error is only traced, and the NTP list
-                // and pickers stay unbound.
-                dsNTP.ReadXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\JALVIRIA_PMS\\Config\\NTPservers.xml");
+                // If the file is unreadable, the error is only traced, and the NTP list and pickers
+                // stay unbound; a missing file gives an empty list.
+                PlaConfigure.ReadNtpServers(dsNTP);
                 listBoxNTP.DataSource = dsNTP.Tables[0];
                 listBoxNTP.DisplayMember = "NAME";
 

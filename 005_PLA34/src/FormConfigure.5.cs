@@ -50,8 +50,8 @@ namespace PLA34
             Trace.WriteLine("Byty načteny do Dictionary");
 
             #region Version
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.HARDWARE_VERSION.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.HARDWARE_VERSION.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.HARDWARE_VERSION.ToString()].Length];
+            dictConf[ENUM_CONFIG.HARDWARE_VERSION.ToString()].CopyTo(temp, 0);
             // The field is stored most significant byte first. Reversing it lets BitConverter read
             // it on a little-endian host. For example, stored bytes 00 00 00 05 become 05 00 00
             // 00, which reads as 5.
@@ -87,7 +87,7 @@ namespace PLA34
             }
             else
             {
-                check_MeasurementCurrentTransformerYesNo.Checked = true;
+                check_MeasurementVoltageTransformerYesNo.Checked = true;
                 check_MeasurementCurrentTransformerYesNo.Checked = true;
             }
 
@@ -115,8 +115,8 @@ namespace PLA34
             // the current transformer primary instead.
             if (HwVersion == _version20 || HwVersion == _version25)
             {
-                temp = new byte[dictConf[ENUM_CONFIG.MEASUREMENT_ROGOWSKI_RATIO.ToString()].Length];
-                dictConf[ENUM_CONFIG.MEASUREMENT_ROGOWSKI_RATIO.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.MEASUREMENT_CURRENT_TRANSFORMER_PRIMARY.ToString()].Length];
+                dictConf[ENUM_CONFIG.MEASUREMENT_CURRENT_TRANSFORMER_PRIMARY.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 // The ratio is stored starting at 1, so the combo index is the value minus 1. A
@@ -904,48 +904,48 @@ namespace PLA34
             // The memory split uses the PLA44 field names. Each size also goes to a numeric
             // control and to a field that remembers the loaded percentage. Size 6 only goes to the
             // splitter.
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_1.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_1.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_1.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_1.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size1 = i;
             numEventsHead.Value = i;
             _eHpercent = i;
 
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_2.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_2.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_2.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_2.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size2 = i;
             numEventsRecord.Value = i;
             _eRpercent = i;
 
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_3.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_3.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_3.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_3.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size3 = i;
             numTransHead.Value = i;
             _tHpercent = i;
 
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_4.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_4.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_4.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_4.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size4 = i;
             numTransRecord.Value = i;
             _tRpercent = i;
 
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_5.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_5.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_5.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_5.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size5 = i;
             numSaveValues.Value = i;
             _sVpercent = i;
 
-            temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SIZE_6.ToString()].Length];
-            dictConf[PLA44Enum.ENUM_CONFIG.SIZE_6.ToString()].CopyTo(temp, 0);
+            temp = new byte[dictConf[ENUM_CONFIG.SIZE_6.ToString()].Length];
+            dictConf[ENUM_CONFIG.SIZE_6.ToString()].CopyTo(temp, 0);
             Array.Reverse(temp);
             i = BitConverter.ToInt32(temp, 0);
             uc_splitterSelector1.Size6 = i;
@@ -1030,58 +1030,58 @@ namespace PLA34
             #region Email
             if (DevVersion.Version >= _fwVersion1_0_10)
             {
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_RVC.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_RVC.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_RVC.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_RVC.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 // Each e-mail trigger is a 4-byte word. Any non-zero value turns it on.
                 checkBoxEmailRvc.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_INT.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_INT.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_INT.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_INT.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailInt.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_IMAX.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_IMAX.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_IMAX.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_IMAX.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailImax.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_DIP.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_DIP.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_DIP.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_DIP.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailDip.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_SWELL.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_SWELL.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_SWELL.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_SWELL.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailSwell.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_DIFF.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_DIFF.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_DIFF.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_DIFF.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailDiff.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_ABS.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_ABS.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_ABS.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_ABS.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailAbs.Checked = Convert.ToBoolean(i);
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_ALARM.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_SEND_ON_ALARM.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_SEND_ON_ALARM.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_SEND_ON_ALARM.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
                 checkBoxEmailAlarm.Checked = Convert.ToBoolean(i);
 
                 textBoxSmtpEmail.Clear();
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_FROM.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_FROM.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_FROM.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_FROM.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     textBoxSmtpEmail.Text += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1091,8 +1091,8 @@ namespace PLA34
                 textBoxSmtpEmail.Text = textBoxSmtpEmail.Text.Trim('\0');
 
                 emailRecipientSettings1.VerifiedEmail = string.Empty;
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_1.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_1.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_TO_1.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_TO_1.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     emailRecipientSettings1.VerifiedEmail += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1100,8 +1100,8 @@ namespace PLA34
                 emailRecipientSettings1.VerifiedEmail = emailRecipientSettings1.VerifiedEmail.Trim('\0');
 
                 emailRecipientSettings2.VerifiedEmail = string.Empty;
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_2.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_2.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_TO_2.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_TO_2.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     emailRecipientSettings2.VerifiedEmail += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1109,8 +1109,8 @@ namespace PLA34
                 emailRecipientSettings2.VerifiedEmail = emailRecipientSettings2.VerifiedEmail.Trim('\0');
 
                 emailRecipientSettings3.VerifiedEmail = string.Empty;
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_3.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_3.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_TO_3.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_TO_3.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     emailRecipientSettings3.VerifiedEmail += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1118,8 +1118,8 @@ namespace PLA34
                 emailRecipientSettings3.VerifiedEmail = emailRecipientSettings3.VerifiedEmail.Trim('\0');
 
                 emailRecipientSettings4.VerifiedEmail = string.Empty;
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_4.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.EMAIL_TO_4.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.EMAIL_TO_4.ToString()].Length];
+                dictConf[ENUM_CONFIG.EMAIL_TO_4.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     emailRecipientSettings4.VerifiedEmail += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1127,8 +1127,8 @@ namespace PLA34
                 emailRecipientSettings4.VerifiedEmail = emailRecipientSettings4.VerifiedEmail.Trim('\0');
 
                 textBoxSmtpAddress.Clear();
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SMTP_SERVER.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.SMTP_SERVER.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.SMTP_SERVER.ToString()].Length];
+                dictConf[ENUM_CONFIG.SMTP_SERVER.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     textBoxSmtpAddress.Text += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1136,8 +1136,8 @@ namespace PLA34
                 textBoxSmtpAddress.Text = textBoxSmtpAddress.Text.Trim('\0');
 
                 textBoxSmtpUsername.Clear();
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SMTP_USERNAME.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.SMTP_USERNAME.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.SMTP_USERNAME.ToString()].Length];
+                dictConf[ENUM_CONFIG.SMTP_USERNAME.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     textBoxSmtpUsername.Text += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
@@ -1145,16 +1145,16 @@ namespace PLA34
                 textBoxSmtpUsername.Text = textBoxSmtpUsername.Text.Trim('\0');
 
                 textBoxSmtpPassword.Clear();
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SMTP_PASSWORD.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.SMTP_PASSWORD.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.SMTP_PASSWORD.ToString()].Length];
+                dictConf[ENUM_CONFIG.SMTP_PASSWORD.ToString()].CopyTo(temp, 0);
                 for (int ii = 0; ii < temp.Length; ii++)
                 {
                     textBoxSmtpPassword.Text += System.Text.Encoding.ASCII.GetString(temp, ii, 1);
                 }
                 textBoxSmtpPassword.Text = textBoxSmtpPassword.Text.Trim('\0');
 
-                temp = new byte[dictConf[PLA44Enum.ENUM_CONFIG.SEND_TIME_INTERVAL.ToString()].Length];
-                dictConf[PLA44Enum.ENUM_CONFIG.SEND_TIME_INTERVAL.ToString()].CopyTo(temp, 0);
+                temp = new byte[dictConf[ENUM_CONFIG.SEND_TIME_INTERVAL.ToString()].Length];
+                dictConf[ENUM_CONFIG.SEND_TIME_INTERVAL.ToString()].CopyTo(temp, 0);
                 Array.Reverse(temp);
                 i = BitConverter.ToInt32(temp, 0);
 

@@ -38,7 +38,7 @@ namespace PLA34
 		private string _verifiedEmail2 = String.Empty;
 		private string _verifiedEmail3 = String.Empty;
 		private string _verifiedEmail4 = String.Empty;
-		readonly PMS.ProfileState _profileState = PMS.ProfileState.ImportComplete;
+		PMS.ProfileState _profileState = PMS.ProfileState.UNKNOWN_STATE;
 		#endregion
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Globalization;
 using PMS.CustomComponents;
-using ModbusSerialClient;
 
 
 namespace PLA34
@@ -47,7 +46,6 @@ namespace PLA34
         /// give the same result.
         /// </summary>
         private const float ToMegabytes = 1048576.0f;
-        PMS.PlaWithFtp.ProfileDeleting profileDeleting;
         /// <summary>
         /// Null until assigned. The two DateTime fields below default to DateTime.MinValue, so an
         /// unset start or end compares earlier than any real date.

@@ -1,5 +1,6 @@
 using System.Linq;
 using PMS;
+using PLA404Enum = PMS.PLA404Enum;
 
 namespace PLA404
 {
@@ -126,6 +127,11 @@ namespace PLA404
             // it must run first.
             this.DevVersion = HWVersion.GetDeviceVersion(this._srv, this._guid, this._deviceType, ref this._configurationPacket);
 
+            // Everything below runs only for packets of at least 2000 bytes. A missing or shorter
+            // packet leaves the page empty, with no fields, no wait cursor and no clock.
+            if (this._configurationPacket == null || this._configurationPacket.Length < 2000)
+                return;
+
             if (this.Debug)
                 System.Windows.Forms.MessageBox.Show("PLA404 (" + this._guid + ") - FormConfigurePLA404_Load " + this.DevVersion.ToString(), "DEBUG", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 
@@ -138,7 +144,7 @@ namespace PLA404
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.LOCATION.ToString(), new byte[20]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CON_COMMENT_1_LINE.ToString(), new byte[40]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CRC_STRUCT_DEVICE.ToString(), new byte[68]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.HW_VERSION.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_HW_VERSION.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED.ToString(), new byte[8]);
 
             int l = this._configurationPacket.Length;
@@ -170,9 +176,9 @@ namespace PLA404
                 next += len;
             }
 
-            byte[] buf4 = new byte[dictConf[PLA404Enum.ENUM_CONFIG.HW_VERSION.ToString()].Length];
+            byte[] buf4 = new byte[dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_HW_VERSION.ToString()].Length];
 
-            this.dictConf[PLA404Enum.ENUM_CONFIG.HW_VERSION.ToString()].CopyTo(buf4, 0);
+            this.dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_HW_VERSION.ToString()].CopyTo(buf4, 0);
             System.Array.Reverse(buf4);
             this.HwVersion = new System.Version(buf4[3], buf4[2], buf4[1], buf4[0]);
             this.DevVersion.HwVersion = this.HwVersion.ToString(4);
@@ -197,33 +203,27 @@ namespace PLA404
             if (this.Debug)
                 System.Windows.Forms.MessageBox.Show("PLA404 (" + this._guid + ") - this.uc_ValuePLA404selector.FillValuesTree()", "DEBUG", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 
-            // Everything below runs only for packets of at least 2000 bytes. A shorter packet
-            // leaves just the six base fields and skips readConfigure, the firmware report, the
-            // email handlers, the clock and the cursor reset.
-            if (this._configurationPacket == null || this._configurationPacket.Length < 2000)
-                return;
-
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_SAVE_DISPLAY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_CONNECTION.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.GEAR.ToString(), new byte[8]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.INDUCTIVE_ISOLATION.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_VOLTAGE_MEASUREMENT_PRIMARY.ToString(), new byte[4]);
 
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CAPACITANCE_PRESELECTION.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_TRANSIENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_VOLTAGE_MEASUREMENT_SECUNDARY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSFORMER_RATIO.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_INTERRUPTION.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.THRESHOLD_INTERRUPTION.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_VOLTAGE_SWELL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.THRESHOLD_SWELL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_VOLTAGE_DIP.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.THRESHOLD_DIP.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_LONG_SWELL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.THRESHOLD_LONG_SWELL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DURATION_LONG_DIP.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.THRESHOLD_LONG_DIP.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_FREQUENCY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_AVERAGE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_AVERAGE_TIME_INTERVAL.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_FLICKER.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_VOLTAGE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_CURRENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ENERGY_INTERVAL.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_CURRENT_MEASUREMENT_PRIMARY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_CURRENT_MEASUREMENT_SECUNDARY.ToString(), new byte[4]);
             // Both branches take 68 bytes (4 + 64, or 68 alone), so every offset after
             // EN50160_STANDARD is the same for all firmware versions.
             if (this.DevVersion.Version >= this._fwVersion1_0_35)
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.USE_ROGOWSKI_VOLTAGE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RCP_WITHCLAMPS.ToString(), new byte[4]);
                 this.dictConf.Add(PLA404Enum.ENUM_CONFIG.EN50160_STANDARD.ToString(), new byte[64]);
             }
             else
@@ -232,52 +232,52 @@ namespace PLA404
                 this.labelRogowskiVsClamps.Visible = false;
                 this.comboBoxRogowskiVsClamps.Visible = false;
             }
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_INTERRUPTIONS.ToString(), new byte[144]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_SWELLS.ToString(), new byte[144]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_DIPS.ToString(), new byte[144]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_LONG_SWELLS.ToString(), new byte[144]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_LONG_DIPS.ToString(), new byte[144]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_THD_I_TOTAL.ToString(), new byte[144]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_SCV.ToString(), new byte[144]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_TDD.ToString(), new byte[144]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_UNBALANCED_VOLTAGE.ToString(), new byte[144]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_UNBALANCED_CURRENT.ToString(), new byte[144]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.VOLT_CLASS.ToString(), new byte[44]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.STATION_ID.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.ARM.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.OUTPUT.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RS485.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.ADDRESS_RS485.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.MBTCP.ToString(), new byte[20]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DNS.ToString(), new byte[20]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_GMT_TIME.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_OFFSET.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_END.ToString(), new byte[20]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_START.ToString(), new byte[20]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NTP.ToString(), new byte[80]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.IPADDR.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SUBNETMASK.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.GATEWAY.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UDP_PORT.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.WIFI.ToString(), new byte[8]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.PASSWORD.ToString(), new byte[8]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SECURITY.ToString(), new byte[8]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_ACTIVE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_IPADDRESS.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_NETWORK_MASK.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_IPGATEWAY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MACADDRESS.ToString(), new byte[8]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_ID.ToString(), new byte[8]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_PWD.ToString(), new byte[8]);
 
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.MODBUS_VERSION.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_SIM_ID_POS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_PIN_POS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_APN_POS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_SIM_ID.ToString(), new byte[8]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_PORT.ToString(), new byte[8]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DHCP_STATUS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_SERVER.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_USER.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_3G_PASSWORD.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_COMPLETE_DATA.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_EN50160_DATA.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_10MINUTES.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_ENABLED.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_PORT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MODBUS_ENABLED.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MODBUS_PORT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_ID.ToString(), new byte[8]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_PWD.ToString(), new byte[8]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_ENABLED.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_PORT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP1.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP2.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP3.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP4.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_EXT_IP.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_2HOURS.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_DAILY.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_INTERRUPTIONS_SWELLS_DIPS.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_CHANNEL.ToString(), new byte[4]);
             // This field is sized by HEADER_LENGHT, so changing that constant moves every field
             // after it. The same holds for NOT_USED_3_10_7 and NOT_USED_3_10_8.
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_START_TIME.ToString(), new byte[HEADER_LENGHT]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_DELETE_FILES.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.ACCESS_TOKEN.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.REFRESH_TOKEN.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.UPLOAD_TOKEN.ToString(), new byte[28]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DIAL_MODE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_SSID.ToString(), new byte[HEADER_LENGHT]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_SECURITY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_DHCP_VALIDITY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_DHCP_NUMBER_OF_IPS.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_WEP.ToString(), new byte[28]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_DHCP_ENABLED.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.REDIALFREQ.ToString(), new byte[36]);
             if (this.HwVersion < this._version15)
             {
@@ -291,17 +291,17 @@ namespace PLA404
             }
             // OUT version
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.OUTVER.ToString(), new byte[96]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FAULT_CURR_DURATION.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FAULT_CURR_THRESHOLD_FNDL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FAULT_CURR_THRESHOLD_GGZ.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FAULT_CURR_THRESHOLD_GZ_SNZ.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.BAUDRATE_RS485_1.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.BAUDRATE_RS485_2.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.ADDRESS_RS485_2.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FAULT_CURR_TRIGGER_ZERO.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_CONFIG_WRITE_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CONFIG_WRITE_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_PRE_TRIGGER_TIME.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_POST_TRIGGER_TIME.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DELAY.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_INCREASE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_THRESHOLD.ToString(), new byte[4]);
 
             // Both branches take 80 bytes (80, or five 4-byte fields plus 60), which keeps
-            // COUNTER_RESETS at a fixed offset.
+            // CONFIG_EVENTS_REFERENCE at a fixed offset.
             if (this.DevVersion.Version < this._fwVersion1_0_20)
             {
                 this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RIPPLE.ToString(), new byte[80]);
@@ -312,24 +312,24 @@ namespace PLA404
             }
             else
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.TRIGGER_CURRENT_TRANSIENT_INT_I_MAX.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.MIN_DURATION_CURRENT_TRANSIENT_INT.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.TRIGGER_CURRENT_TRANSIENT_INT_DURATION.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.MAX_DURATION_CURRENT_TRANSIENT_INT.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.TRIGGER_CURRENT_TRANSIENT_INT_TRESHOLD.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_CURRENT_STATE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CURRENT_STATE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_CURRENT_THRESHOLD.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CURRENT_THRESHOLD.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_CURRENT_INCREASE.ToString(), new byte[4]);
                 this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RIPPLE.ToString(), new byte[60]);
             }
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNTER_RESETS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_CAPACITOR_ENERGIZATIONS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_TRANSIENTS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MIN_DURATION_TRANSIENTS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MAX_DURATION_TRANSIENTS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MIN_TRESHOLD_TRANSIENTS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MAX_TRESHOLD_TRANSIENTS.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MIN_DURATION_RIPPLE.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MAX_DURATION_RIPPLE.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MIN_TRESHOLD_RIPPLE.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_MAX_TRESHOLD_RIPPLE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_REFERENCE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_PRE_TRIGGER_TIME.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_POST_TRIGGER_TIME.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_VOLTAGE_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_VOLTAGE_HYSTERESE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_UNDER_VOLTAGE_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_UNDER_VOLTAGE_HYSTERESE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_INTERRUPT_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_INTERRUPT_HYSTERESE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_CURRENT_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_CURRENT_HYSTERESE.ToString(), new byte[4]);
 
             // Every branch fills 80 bytes: 80 before 1.0.11, 4 + 76 up to 1.1.1, and 4 + 8 + 68
             // from 1.1.1 on.
@@ -341,7 +341,7 @@ namespace PLA404
             }
             else
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RAPID_VOLTAGE_CHANGE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALLOW_CURRENT_EVENTS.ToString(), new byte[4]);
                 this.checkBoxAllowCurrentEvents.Visible = true;
                 this.buttonStopProfile.Visible = true;
 
@@ -351,7 +351,7 @@ namespace PLA404
                 }
                 else
                 {
-                    this.dictConf.Add(PLA404Enum.ENUM_CONFIG.TRIGGERING_ENABLE_FLAG.ToString(), new byte[8]);
+                    this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SAVE_SINUSOIDAL.ToString(), new byte[8]);
                     this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_10.ToString(), new byte[68]);
 
                     this.checkBoxSaveSineWaveSwell.Visible = true;
@@ -361,8 +361,8 @@ namespace PLA404
                 }
             }
 
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DIP_INFINIT.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SWELL_INFINIT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RVC_THRESHOLD.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RVC_HYSTERESE.ToString(), new byte[4]);
 
             // The 4 bytes dropped here from 1.0.20 on are balanced by the next block. Before
             // 1.0.20 the two blocks take 20 + 4 + 20 = 44 bytes, and from 1.0.20 they take 16 + 7
@@ -378,55 +378,55 @@ namespace PLA404
 
             if (this.DevVersion.Version < this._fwVersion1_0_20)
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DHCP_CLIENT_ADDR.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_THRESHOLD.ToString(), new byte[4]);
                 this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_9.ToString(), new byte[20]);
 
                 this.groupBoxRippleControlAnalyze.Visible = false;
             }
             else
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.COUNT_RIPPLE.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.DHCP_CLIENT_ADDR.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SHORT_INTERRUPTION_THRESH.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SHORT_INTERRUPTION_DURATION.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RIPPLE_THRESH.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RIPPLE_DURATION.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RIPPLE_INTERVAL.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_HEADER_TOLERANCE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_THRESHOLD.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_AVAILABLE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_FREQUENCY.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_TRESHOLD.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_LOGIC1_TOLERANCE.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_PHASE.ToString(), new byte[4]);
             }
 
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_10_6.ToString(), new byte[88]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.FTP_TERMINATE_3G_TIMEOUT.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.INTERNET_SETTING_SEL.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.PRIMARY_IP_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.PRIMARY_IP_3G.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SECONDARY_IP_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SECONDARY_IP_3G.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_HEAD_PART_PERCENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_RECORD_PART_PERCENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_HEAD_PART_PERCENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_RECORD_PART_PERCENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SAVED_VALUE_PART_PERCENT.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_SCRATCHPAD_CONFIG.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.RESET_ON_UPLOAD_FINISHED.ToString(), new byte[80]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_10_7.ToString(), new byte[HEADER_LENGHT]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_10_8.ToString(), new byte[HEADER_LENGHT]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_SERVER_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_USER_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_PASSWORD_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_FROM_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO1_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO2_WIFI.ToString(), new byte[40]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO3_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO4_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_SUBJECT_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_SERVER_PORT_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_SERVER_PROTOCOL_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_ENABLED_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_AUTHENTICATION_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TIMEOUT_WIFI.ToString(), new byte[4]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_USER_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_PASSWORD_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_FROM_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO1_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO2_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO3_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_TO4_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.SMTP_SUBJECT_NAME_WIFI.ToString(), new byte[60]);
-            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_13.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_2.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_3.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_4.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_5.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_6.ToString(), new byte[40]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RCV_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_INT_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_IMAX_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_DIP_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SWELL_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_DIFF_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_ABS_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_ALARM_STATE.ToString(), new byte[4]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_SENDER.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER1.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER2.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER3.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER4.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_ADDRESS.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_USERNAME.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_PASSWORD.ToString(), new byte[60]);
+            this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SEND_INTERVAL.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_14.ToString(), new byte[4]);
             this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_15.ToString(), new byte[72]);
             // The email handlers are attached only for full packets.
@@ -442,13 +442,13 @@ namespace PLA404
             if (this.DevVersion.Version < this._fwVersion1_0_10)
             {
                 this.tabControlConfig.TabPages.Remove(this.tabPage_Profiles);
-                this.dictConf.Add(PLA44Enum.ENUM_CONFIG.NOT_USED_3_16.ToString(), new byte[896 + 44]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_16.ToString(), new byte[896 + 44]);
             }
             else
             {
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_16.ToString(), new byte[16]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_17.ToString(), new byte[4]);
-                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_18.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_NAME.ToString(), new byte[16]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_START.ToString(), new byte[4]);
+                this.dictConf.Add(PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_END.ToString(), new byte[4]);
                 this.dictConf.Add(PLA404Enum.ENUM_CONFIG.NOT_USED_3_19.ToString(), new byte[916]);
             }
 

@@ -117,8 +117,8 @@ namespace PLA404
             groupBoxTransient.Text = _res.GetString("PLA44_TRANSIENT");
             check_TransientAbsoluteYesNo.Text = _res.GetString("PLA44_ABS_TRANSIENT");
             check_TransientDifferentYesNo.Text = _res.GetString("PLA44_DIF_TRANSIENT");
-            labelTransPreTrig.Text = _res.GetString("PLA44_TRANSIENT_POS_TRIG");
-            labelTransPosTrig.Text = _res.GetString("PLA44_TRANSIENT_PRE_TRIG");
+            labelTransPreTrig.Text = _res.GetString("PLA44_TRANSIENT_PRE_TRIG");
+            labelTransPosTrig.Text = _res.GetString("PLA44_TRANSIENT_POS_TRIG");
             labelTransDelayTime.Text = _res.GetString("PLA44_TRANSIENT_DELAY");
             labelTransIncrease.Text = _res.GetString("PLA44_TRANSIENT_INCREASE_VALUE");
             labelTransAbsolute.Text = _res.GetString("PLA44_TRANSIENT_ABS_TRESHOLD");

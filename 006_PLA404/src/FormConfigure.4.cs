@@ -242,11 +242,9 @@ namespace PLA404
 
             try
             {
-                dsNTP.Clear();
-                // If the file is missing or unreadable, the error is only traced and the NTP lists
-                // stay empty.
-                dsNTP.ReadXml(Environment.GetFolderPath(
-                    Environment.SpecialFolder.CommonApplicationData) + "\\JALVIRIA_PMS" + "\\Config" + "\\NTPservers.xml");
+                // If the file is unreadable, the error is only traced and the NTP lists stay
+                // empty; a missing file gives an empty list.
+                PlaConfigure.ReadNtpServers(dsNTP);
                 listBoxNTP.DataSource = dsNTP.Tables[0];
                 listBoxNTP.DisplayMember = "NAME";
 

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using PMS;
+using PLA404Enum = PMS.PLA404Enum;
 
 namespace PLA404
 {
@@ -20,17 +21,17 @@ namespace PLA404
             // SelectedIndex is -1 when nothing is selected, which is sent as FF FF FF FF.
             b = BitConverter.GetBytes(combo_TypeConnectionUI.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.CONEXAOPLANTA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_CONNECTION.ToString()] = b;
 
             // Convert.ToInt32 on a decimal rounds to the nearest integer, with halves going to the
             // even value (2.5 becomes 2). It throws OverflowException outside the int range.
             b = BitConverter.GetBytes(Convert.ToInt32(num_MeasurementVoltageTransformerPrimary.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.PRIMARIORELACAOTRAFOTENSAO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_VOLTAGE_MEASUREMENT_PRIMARY.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_MeasurementVoltageTransformerSecundary.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.SECUNDARIORELACAOTRAFOTENSAO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_VOLTAGE_MEASUREMENT_SECUNDARY.ToString()] = b;
 
 
             // In clamp mode (index 1) on firmware 1.0.35 or later, combo positions 0..3 are sent
@@ -63,53 +64,53 @@ namespace PLA404
             }
 
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.PRIMARIORELACAOTRAFOCORRENTE.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSFORMER_RATIO.ToString()] = b;
 
 
-            // Older firmware gets no ROGVSALICATE key written here, so whatever value dictConf
+            // Older firmware gets no CONFIG_RCP_WITHCLAMPS key written here, so whatever value dictConf
             // already held for it stays.
             if (DevVersion.Version >= _fwVersion1_0_35)
             {
                 b = BitConverter.GetBytes(comboBoxRogowskiVsClamps.SelectedIndex);
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.ROGVSALICATE.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RCP_WITHCLAMPS.ToString()] = b;
             }
             b = BitConverter.GetBytes(Convert.ToInt32(numericUpDownRogowskiPrimary.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.PRIMARIORELACAOROGOWSKI.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_CURRENT_MEASUREMENT_PRIMARY.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(numericUpDownRogowskiSecondary.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.SECUNDARIORELACAOROGOWSKI.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_CURRENT_MEASUREMENT_SECUNDARY.ToString()] = b;
 
 
             b = BitConverter.GetBytes(combo_MeasurementFrequency.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.FREQUENCIA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_FREQUENCY.ToString()] = b;
 
             b = BitConverter.GetBytes(combo_MeasurementTypeAverage.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.TIPOMEDIA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_AVERAGE.ToString()] = b;
 
             b = BitConverter.GetBytes(combo_EnergyInterval.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.INTERVALOENERGIA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ENERGY_INTERVAL.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_MeasurementTimeAverage.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.TEMPOMEDIA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_AVERAGE_TIME_INTERVAL.ToString()] = b;
 
             b = BitConverter.GetBytes(combo_MeasurementFlicker.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.TEMPOMEDIAFLICKER.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TYPE_OF_FLICKER.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_MeasurementNominalVoltage.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.TENSAONOMINAL.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_VOLTAGE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_MeasurementNominalCurrent.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.CORRENTENOMINAL.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_CURRENT.ToString()] = b;
 
             // Each list block is laid out as the interval reversed to big-endian, then 20 zero
             // bytes, then the selector's list bytes appended unchanged. The list therefore starts
@@ -123,7 +124,7 @@ namespace PLA404
             b = (b.Concat(new byte[headerLenght])).ToArray();
             listBytes = uc_ValuePLA404selector.GetListByte(0);
             b = (b.Concat(listBytes)).ToArray();
-            dictConf[PLA404Enum.ENUM_CONFIG.LISTAČIENCIA.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_THD_I_TOTAL.ToString()] = b;
 
 
             b = new byte[0];
@@ -133,7 +134,7 @@ namespace PLA404
             b = (b.Concat(new byte[headerLenght])).ToArray();
             listBytes = uc_ValuePLA404selector.GetListByte(1);
             b = (b.Concat(listBytes)).ToArray();
-            dictConf[PLA404Enum.ENUM_CONFIG.LISTAČIENCIA2.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_SCV.ToString()] = b;
 
 
             b = new byte[0];
@@ -143,7 +144,7 @@ namespace PLA404
             b = (b.Concat(new byte[headerLenght])).ToArray();
             listBytes = uc_ValuePLA404selector.GetListByte(2);
             b = (b.Concat(listBytes)).ToArray();
-            dictConf[PLA404Enum.ENUM_CONFIG.LISTAČIENCIA3.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_TDD.ToString()] = b;
 
 
             b = new byte[0];
@@ -153,7 +154,7 @@ namespace PLA404
             b = (b.Concat(new byte[headerLenght])).ToArray();
             listBytes = uc_ValuePLA404selector.GetListByte(3);
             b = (b.Concat(listBytes)).ToArray();
-            dictConf[PLA404Enum.ENUM_CONFIG.LISTAČIENCIA4.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_UNBALANCED_VOLTAGE.ToString()] = b;
 
 
             b = new byte[0];
@@ -163,14 +164,14 @@ namespace PLA404
             b = (b.Concat(new byte[headerLenght])).ToArray();
             listBytes = uc_ValuePLA404selector.GetListByte(4);
             b = (b.Concat(listBytes)).ToArray();
-            dictConf[PLA404Enum.ENUM_CONFIG.LISTAČIENCIA5.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_NOMINAL_UNBALANCED_CURRENT.ToString()] = b;
 
 
 
             // A checkbox is sent as a 4-byte integer, 00 00 00 00 or 00 00 00 01.
             b = BitConverter.GetBytes(Convert.ToInt32(check_EthernetYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_DHCP_ENABLE.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_ACTIVE.ToString()] = b;
 
             // Each octet goes through Byte.Parse. Fewer than four parts, a non-number or a value
             // above 255 throws, and the catch then sends all four bytes as zero rather than a
@@ -186,7 +187,7 @@ namespace PLA404
                 b[3] = Byte.Parse(split1[3]);
             }
             catch { b = new byte[4]; }
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_IP.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_IPADDRESS.ToString()] = b;
 
             b = new byte[4];
             split1 = textBox_EthernetMask.Text.Split('.');
@@ -198,7 +199,7 @@ namespace PLA404
                 b[3] = Byte.Parse(split1[3]);
             }
             catch { b = new byte[4]; }
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_MASK.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_NETWORK_MASK.ToString()] = b;
 
 
             b = new byte[4];
@@ -211,7 +212,7 @@ namespace PLA404
                 b[3] = Byte.Parse(split1[3]);
             }
             catch { b = new byte[4]; }
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_GW.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_IPGATEWAY.ToString()] = b;
 
 
             // The block is eight bytes: six hex octets followed by two zero bytes. Fewer than six
@@ -235,46 +236,46 @@ namespace PLA404
 
             }
             catch { b = new byte[8]; }
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_MAC.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MACADDRESS.ToString()] = b;
 
 
             // ASCII encoding turns any non-ASCII character into '?'. Leading and trailing spaces
             // are trimmed before padding to the fixed field width.
             b = System.Text.Encoding.ASCII.GetBytes(textBox_EthernetWebLogin.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_WEB_USER.ToString()] = PMS.Utilities.PadRightBytes(0x8, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_ID.ToString()] = PMS.Utilities.PadRightBytes(0x8, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(textBox_EthernetWebPassword.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_WEB_PSK.ToString()] = PMS.Utilities.PadRightBytes(8, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_PWD.ToString()] = PMS.Utilities.PadRightBytes(8, b);
 
             b = BitConverter.GetBytes(Convert.ToInt32(check_EthernetWebServerYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_WEB_ENABLE.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_ENABLED.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EthernetWebPort.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_WEB_PORT.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_HTTP_PORT.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(check_EthernetModbusYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_MODBUS_ENABLE.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MODBUS_ENABLED.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EthernetModbusPort.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_MODBUS_PORT.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_MODBUS_PORT.ToString()] = b;
 
             b = System.Text.Encoding.ASCII.GetBytes(textBox_EthernetFtpLogin.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_FTP_USR.ToString()] = PMS.Utilities.PadRightBytes(8, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_ID.ToString()] = PMS.Utilities.PadRightBytes(8, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(textBox_EthernetFtpPassword.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_FTP_PSK.ToString()] = PMS.Utilities.PadRightBytes(8, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_PWD.ToString()] = PMS.Utilities.PadRightBytes(8, b);
 
             b = BitConverter.GetBytes(Convert.ToInt32(check_EthernetFtpServerYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_FTP_ENABLE.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_ENABLED.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EthernetFtpPort.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_FTP_PORT.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_PORT.ToString()] = b;
 
 
             b = new byte[4];
@@ -287,7 +288,7 @@ namespace PLA404
                 b[3] = Byte.Parse(split1[3]);
             }
             catch { b = new byte[4]; }
-            dictConf[PLA404Enum.ENUM_CONFIG.ETHERNET_FTP_EXTIP.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ETHERNET_FTP_EXT_IP.ToString()] = b;
 
 
             // Hardware at _version15 or later gets the full Wi-Fi set. Below that, only firmware
@@ -297,36 +298,36 @@ namespace PLA404
             {
                 b = BitConverter.GetBytes(comboBoxWifiChannel.SelectedIndex);
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_CHANNEL.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_CHANNEL.ToString()] = b;
 
 
                 b = System.Text.Encoding.ASCII.GetBytes(textBoxWifiSsid.Text.Trim());
                 // The SSID is padded to HEADER_LENGHT bytes, which is a different name from the
                 // local headerLenght used for the list blocks.
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_SSID.ToString()] = PMS.Utilities.PadRightBytes(HEADER_LENGHT, b);
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_SSID.ToString()] = PMS.Utilities.PadRightBytes(HEADER_LENGHT, b);
 
 
                 b = BitConverter.GetBytes(comboBoxWifiSecurity.SelectedIndex);
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_SECURITY.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_SECURITY.ToString()] = b;
 
 
                 b = BitConverter.GetBytes(Convert.ToInt32(numericUpDownWifiDhcpValidity.Value));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_DHCP_VALIDITY.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_DHCP_VALIDITY.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToInt32(numericUpDownWifiDhcpNumberOfIps.Value));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_DHCP_NUMBER_OF_IPS.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_DHCP_NUMBER_OF_IPS.ToString()] = b;
 
                 b = System.Text.Encoding.ASCII.GetBytes(textBoxWifiWepKey.Text.Trim());
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_WEP_KEY.ToString()] = PMS.Utilities.PadRightBytes(28, b);
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_WIFI_WEP.ToString()] = PMS.Utilities.PadRightBytes(28, b);
             }
             else if (DevVersion.Version >= _fwVersion1_1_1)
             {
                 b = BitConverter.GetBytes(Convert.ToInt32(checkBoxDhcpActive.Checked));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.WIFI_DHCP_ACTIVE.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_DHCP_ENABLED.ToString()] = b;
             }
 
 
@@ -334,14 +335,14 @@ namespace PLA404
             #region NTP
             // If reading the picker's address throws, the four NTP bytes become zero instead of
             // stopping the whole save.
-            try { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP1.ToString()] = uc_NTPpicker1.IPaddress; }
-            catch { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP1.ToString()] = new byte[4]; }
-            try { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP2.ToString()] = uc_NTPpicker2.IPaddress; }
-            catch { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP2.ToString()] = new byte[4]; }
-            try { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP3.ToString()] = uc_NTPpicker3.IPaddress; }
-            catch { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP3.ToString()] = new byte[4]; }
-            try { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP4.ToString()] = uc_NTPpicker4.IPaddress; }
-            catch { dictConf[PLA404Enum.ENUM_CONFIG.NTP_IP4.ToString()] = new byte[4]; }
+            try { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP1.ToString()] = uc_NTPpicker1.IPaddress; }
+            catch { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP1.ToString()] = new byte[4]; }
+            try { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP2.ToString()] = uc_NTPpicker2.IPaddress; }
+            catch { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP2.ToString()] = new byte[4]; }
+            try { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP3.ToString()] = uc_NTPpicker3.IPaddress; }
+            catch { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP3.ToString()] = new byte[4]; }
+            try { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP4.ToString()] = uc_NTPpicker4.IPaddress; }
+            catch { dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SNTP_IP4.ToString()] = new byte[4]; }
 
             // Hours and minutes are added with their own signs. For example, 5 h 30 min gives
             // 19800 s, sent as 00 00 4D 58, and -3 h 0 min gives -10800 s, sent as FF FF D5 D0. A
@@ -349,7 +350,7 @@ namespace PLA404
             TimeSpan utcOffset = new TimeSpan((int)num_UTC_offset_hour.Value, (int)num_UTC_offset_min.Value, 0);
             b = BitConverter.GetBytes(Convert.ToInt32(utcOffset.TotalSeconds));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.OFFSETUTC.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_GMT_TIME.ToString())] = b;
             #endregion NTP
 
 
@@ -360,7 +361,7 @@ namespace PLA404
             // Convert.ToUInt32 throws OverflowException if the control holds a negative value.
             b = BitConverter.GetBytes(Convert.ToUInt32(numericUpDownDaylightOffset.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.DAYLIGHTOFFSET.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_OFFSET.ToString())] = b;
 
 
             // The five parts are laid out as little-endian uint32 values in the order minute,
@@ -382,7 +383,7 @@ namespace PLA404
             line_frame1.CopyTo(dt, 16);
             Array.Reverse(dt);
 
-            dictConf[PLA404Enum.ENUM_CONFIG.DAYLIGHTEND.ToString()] = dt;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_END.ToString()] = dt;
 
 
             line_frame1 = BitConverter.GetBytes(Convert.ToUInt32(dateTimePicker_daylight_Start.Value.Day));
@@ -398,7 +399,7 @@ namespace PLA404
             line_frame2.CopyTo(dt, 12);
             line_frame1.CopyTo(dt, 16);
             Array.Reverse(dt);
-            dictConf[PLA404Enum.ENUM_CONFIG.DAYLIGHTSTART.ToString()] = dt;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_DAYLIGHT_START.ToString()] = dt;
 
             #endregion DAYLIGHT
 
@@ -406,37 +407,37 @@ namespace PLA404
             #region TRANSIENT
             b = BitConverter.GetBytes(Convert.ToInt32(check_TransientAbsoluteYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ACTIVATRIGGERVOLTAGES.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_CONFIG_WRITE_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(check_TransientDifferentYesNo.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.ACTIVATRIGGERPERTUBATIONDIFF.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CONFIG_WRITE_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_TransientPreTrig.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.PRETRIGGER.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_PRE_TRIGGER_TIME.ToString())] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_TransientPosTrig.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.POSTRIGGER.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_POST_TRIGGER_TIME.ToString())] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_TransientDelayTime.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.RETARDOPERTUBACAO.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DELAY.ToString())] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_TransientIncreaseValue.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.AUMENTOPERTUBACAO.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_INCREASE.ToString())] = b;
 
             // Thresholds are sent as 4-byte single-precision floats, not integers. For example,
             // 1.5 becomes 3F C0 00 00 after the reverse.
             b = BitConverter.GetBytes(Convert.ToSingle(num_TransientAbsoluteTreshold.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.LIMIARPERTABSOLUTO.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_THRESHOLD.ToString())] = b;
 
             b = BitConverter.GetBytes(Convert.ToSingle(num_TransientDifferentTreshold.Value));
             Array.Reverse(b);
-            dictConf[(PLA404Enum.ENUM_CONFIG.LIMIARPERTDIFERENC.ToString())] = b;
+            dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_THRESHOLD.ToString())] = b;
 
             // Current-trigger settings are written only for firmware 1.0.20 or later. Older
             // firmware leaves these keys as they were.
@@ -444,23 +445,23 @@ namespace PLA404
             {
                 b = BitConverter.GetBytes(Convert.ToInt32(check_TransientAbsoluteCurrentYesNo.Checked));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.ACTIVATRIGGERCURRENT.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_CURRENT_STATE.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToInt32(check_TransientDifferentCurrentYesNo.Checked));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.ACTIVATRIGGERPERTUBATIONDIFFCURRENT.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CURRENT_STATE.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToInt32(num_TransientCurrentIncreaseValue.Value));
                 Array.Reverse(b);
-                dictConf[(PLA404Enum.ENUM_CONFIG.AUMENTOPERTUBACAOCURRENT.ToString())] = b;
+                dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_CURRENT_INCREASE.ToString())] = b;
 
                 b = BitConverter.GetBytes(Convert.ToSingle(num_TransientAbsoluteCurrentTreshold.Value));
                 Array.Reverse(b);
-                dictConf[(PLA404Enum.ENUM_CONFIG.LIMIARPERTABSOLUTOCURRENT.ToString())] = b;
+                dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_ABSOLUTE_CURRENT_THRESHOLD.ToString())] = b;
 
                 b = BitConverter.GetBytes(Convert.ToSingle(num_TransientDifferentCurrentTreshold.Value));
                 Array.Reverse(b);
-                dictConf[(PLA404Enum.ENUM_CONFIG.LIMIARPERTDIFERENCCURRENT.ToString())] = b;
+                dictConf[(PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_DIFFERENT_CURRENT_THRESHOLD.ToString())] = b;
             }
 
             #endregion TRANSIENT
@@ -471,51 +472,51 @@ namespace PLA404
 
             b = BitConverter.GetBytes(combo_EventReference.SelectedIndex);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.TIPOMEDIAEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_REFERENCE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventPreTrig.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.PRETRIGEREVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_PRE_TRIGGER_TIME.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventPosTrig.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.POSTRIGEREVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_POST_TRIGGER_TIME.ToString()] = b;
 
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventOverVoltageTreshold.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.LIMIARSOBREEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_VOLTAGE_THRESHOLD.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventOverVoltageHysterese.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HISTERESESOBREEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_VOLTAGE_HYSTERESE.ToString()] = b;
 
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventUnderVoltageTreshold.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.LIMIARSUBEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_UNDER_VOLTAGE_THRESHOLD.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventUnderVoltageHysterese.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HISTERESESUBEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_UNDER_VOLTAGE_HYSTERESE.ToString()] = b;
 
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventInterruptTreshold.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.LIMIARINTEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_INTERRUPT_THRESHOLD.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventInterruptHysterese.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HISTERESEINTEVENTO.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_INTERRUPT_HYSTERESE.ToString()] = b;
 
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventOverCurrentTreshold.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.LIMIARSOBREI_IMAX.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_CURRENT_THRESHOLD.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(num_EventOverCurrentHysterese.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HISTERESESOBREI_IMAX.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_OVER_CURRENT_HYSTERESE.ToString()] = b;
 
             // The Imax capture flag needs firmware 1.0.11 or later. The sine-wave block inside
             // additionally needs 1.1.1 or later.
@@ -523,7 +524,7 @@ namespace PLA404
             {
                 b = BitConverter.GetBytes(Convert.ToInt32(checkBoxAllowCurrentEvents.Checked));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.CAPTURAR_I_MAX.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALLOW_CURRENT_EVENTS.ToString()] = b;
                 if (DevVersion.Version >= _fwVersion1_1_1)
                 {
                     // These are eight single bytes, so no reversal is needed. They hold one 0/1
@@ -535,7 +536,7 @@ namespace PLA404
                         Convert.ToByte(checkBoxSaveSineWaveInt.Checked), 
                         Convert.ToByte(checkBoxSaveSineWaveImax.Checked), 
                         0,0,0,0};
-                    dictConf[PLA404Enum.ENUM_CONFIG.CAPTURE_SINE_WAVE.ToString()] = b;
+                    dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SAVE_SINUSOIDAL.ToString()] = b;
                 }
             }
 
@@ -547,15 +548,15 @@ namespace PLA404
 
             b = BitConverter.GetBytes(Convert.ToSingle(num_RVCTreshold.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.LIMIARRVC.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RVC_THRESHOLD.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToSingle(num_RVCHysterese.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HISTERESERVC.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RVC_HYSTERESE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToSingle(num_RippleControl.Value));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROL.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_THRESHOLD.ToString()] = b;
 
             // The extended ripple-control settings are written only for firmware 1.0.20 or later.
             // The three values above are written for every version.
@@ -563,27 +564,27 @@ namespace PLA404
             {
                 b = BitConverter.GetBytes(Convert.ToInt32(numRippleControlHeaderTolerance.Value));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROL_HEADER_TIME.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_HEADER_TOLERANCE.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToInt32(checkBoxAnalyzeRippleControl.Checked));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROLSENSING_MODE.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_AVAILABLE.ToString()] = b;
 
                 b = BitConverter.GetBytes(comboBoxRippleControlFrequency.SelectedIndex);
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROLFREQUENCY.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_FREQUENCY.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToSingle(numRippleControlTreshold.Value));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROLTHRESHOLD.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_TRESHOLD.ToString()] = b;
 
                 b = BitConverter.GetBytes(Convert.ToInt32(numRippleControlLogic1Tolerance.Value));
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROLLOGIC1TIME.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_LOGIC1_TOLERANCE.ToString()] = b;
 
                 b = BitConverter.GetBytes(comboBoxRippleControlPhase.SelectedIndex);
                 Array.Reverse(b);
-                dictConf[PLA404Enum.ENUM_CONFIG.RPLCONTROLPHASE.ToString()] = b;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_RIPPLE_CONTROL_PHASE.ToString()] = b;
             }
 
             #endregion RVC
@@ -594,23 +595,23 @@ namespace PLA404
 
             b = BitConverter.GetBytes(uc_splitterSelector1.Size1);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.GUI_SIZE1.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_HEAD_PART_PERCENT.ToString()] = b;
 
             b = BitConverter.GetBytes(uc_splitterSelector1.Size2);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.GUI_SIZE2.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EVENTS_RECORD_PART_PERCENT.ToString()] = b;
 
             b = BitConverter.GetBytes(uc_splitterSelector1.Size3);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.GUI_SIZE3.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_HEAD_PART_PERCENT.ToString()] = b;
 
             b = BitConverter.GetBytes(uc_splitterSelector1.Size4);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.GUI_SIZE4.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_TRANSIENT_RECORD_PART_PERCENT.ToString()] = b;
 
             b = BitConverter.GetBytes(uc_splitterSelector1.Size5);
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.GUI_SIZE5.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_SAVED_VALUE_PART_PERCENT.ToString()] = b;
 
             #endregion GUI
 
@@ -620,12 +621,12 @@ namespace PLA404
 
             // Alarm blocks are stored exactly as each alarm control returns them, with no reversal
             // here.
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM1.ToString()] = uc_Alarm1.AlarmData;
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM2.ToString()] = uc_Alarm2.AlarmData;
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM3.ToString()] = uc_Alarm3.AlarmData;
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM4.ToString()] = uc_Alarm4.AlarmData;
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM5.ToString()] = uc_Alarm5.AlarmData;
-            dictConf[PLA404Enum.ENUM_CONFIG.ALARM6.ToString()] = uc_Alarm6.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM.ToString()] = uc_Alarm1.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_2.ToString()] = uc_Alarm2.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_3.ToString()] = uc_Alarm3.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_4.ToString()] = uc_Alarm4.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_5.ToString()] = uc_Alarm5.AlarmData;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_ALARM_6.ToString()] = uc_Alarm6.AlarmData;
 
             #endregion ALARMS
 
@@ -633,67 +634,67 @@ namespace PLA404
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailRvc.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_RVC.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RCV_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailInt.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_INT.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_INT_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailImax.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_IMAX.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_IMAX_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailDip.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_DIP.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_DIP_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailSwell.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_SWELL.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SWELL_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailDiff.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_DIFF.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_DIFF_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailAbs.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_ABS.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_ABS_STATE.ToString()] = b;
 
             b = BitConverter.GetBytes(Convert.ToInt32(checkBoxEmailAlarm.Checked));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_ALARM.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_ALARM_STATE.ToString()] = b;
 
             b = System.Text.Encoding.ASCII.GetBytes(textBoxSmtpEmail.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_1.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_SENDER.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
-            // MAIL_2 to MAIL_5 come from the stored _verifiedEmail fields, not from text boxes.
-            // Only MAIL_1 is read directly from the screen.
+            // CONFIG_EMAIL_RECEIVER1 to 4 come from the stored _verifiedEmail fields, not from text
+            // boxes. Only CONFIG_EMAIL_SMTP_SENDER is read directly from the screen.
             b = System.Text.Encoding.ASCII.GetBytes(this._verifiedEmail1.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_2.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER1.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(this._verifiedEmail2.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_3.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER2.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(this._verifiedEmail3.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_4.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER3.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(this._verifiedEmail4.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.MAIL_5.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_RECEIVER4.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(textBoxSmtpAddress.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.SMTP_SERVER.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_ADDRESS.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(textBoxSmtpUsername.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.SMTP_USERNAME.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_USERNAME.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
             b = System.Text.Encoding.ASCII.GetBytes(textBoxSmtpPassword.Text.Trim());
-            dictConf[PLA404Enum.ENUM_CONFIG.SMTP_PASSWORD.ToString()] = PMS.Utilities.PadRightBytes(60, b);
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SMTP_PASSWORD.ToString()] = PMS.Utilities.PadRightBytes(60, b);
 
 
             // The send time is sent as a count of seconds from the interval picker.
             b = BitConverter.GetBytes(Convert.ToInt32(this.uc_TimeIntervalPickerSendTime.GetIntervalSec()));
             Array.Reverse(b);
-            dictConf[PLA404Enum.ENUM_CONFIG.HORARIO_ENVIO_EMAIL.ToString()] = b;
+            dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_EMAIL_SEND_INTERVAL.ToString()] = b;
             #endregion EMAILS
 
             #region Profiles
@@ -735,7 +736,7 @@ namespace PLA404
                 }
 
                 b = System.Text.Encoding.ASCII.GetBytes(profileName);
-                dictConf[PLA404Enum.ENUM_CONFIG.PROFILE_NAME.ToString()] = PMS.Utilities.PadRightBytes(0x10, b);
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_NAME.ToString()] = PMS.Utilities.PadRightBytes(0x10, b);
 
                 byte[] profileStart;
                 // An empty profile name sends zero for both start and end.
@@ -756,7 +757,7 @@ namespace PLA404
                     // unchanged.
                     _settingProfile = _profileState == ProfileState.Create || _profileState == ProfileState.Clone;
                 }
-                dictConf[PLA404Enum.ENUM_CONFIG.PROFILE_START.ToString()] = profileStart;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_START.ToString()] = profileStart;
 
 
                 byte[] profileEnd;
@@ -779,7 +780,7 @@ namespace PLA404
                         profileEnd = b;
                     }
                 }
-                dictConf[PLA404Enum.ENUM_CONFIG.PROFILE_END.ToString()] = profileEnd;
+                dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_END.ToString()] = profileEnd;
             }
             #endregion Profiles
 

@@ -24,22 +24,8 @@ namespace PLA404
                 i++;
             }
 
-            // Only the first 30 header bytes are copied, so whatever sits at header[30..31] is
-            // replaced by the new CRC.
-            byte[] header_buffer = new byte[30];
-            Array.Copy(header, 0, header_buffer, 0, 30);
-            byte[] tmp_buffer = header_buffer.Concat(buffer).ToArray();
-
-            // Over the 30-byte header plus data. The CRC is left out of its own input, so import
-            // can recompute it the same way.
-            byte[] crc = Modbus.Utility.ModbusUtility.CalculateCrc(tmp_buffer);
-            // CalculateCrc returns the low byte first; reversing puts the high byte first in the
-            // stored CRC.
-            Array.Reverse(crc);
-            // Output layout: bytes 0–29 header, bytes 30–31 CRC, then the data. The bytes go
-            // header, CRC, data.
-            bytesOut = header_buffer.Concat(crc).ToArray();
-            bytesOut = bytesOut.Concat(buffer).ToArray(); //crc + header + data
+            // Output layout: bytes 0–29 header, bytes 30–31 CRC, then the data.
+            bytesOut = PlaConfigure.BuildFile(header, buffer);
             return bytesOut;
         }
 
@@ -50,7 +36,9 @@ namespace PLA404
 
         private void buttonSetdateTime_Click(object sender, EventArgs e)
         {
-
+            // Sends the time of the picker as the device clock.
+            SetDeviceDateTime();
+            SaveDeviceDateTime();
         }
 
         private void toolStripButton_WRITECONFIG_Click(object sender, EventArgs e)
@@ -145,29 +133,9 @@ namespace PLA404
                     int length = (int) _br.BaseStream.Length;
                     byte[] buffer = _br.ReadBytes(length);
 
-                    //get header and crc
-                    Array.Copy(buffer, 0, header, 0, HEADER_LENGHT);
-                    // The header block is HEADER_LENGHT bytes and the data starts right after it.
-                    // Because the CRC is read from bytes 30–31, HEADER_LENGHT must be at least 32.
-                    byte[] data = new byte[length - HEADER_LENGHT];
-                    Array.Copy(buffer, HEADER_LENGHT, data, 0, length - HEADER_LENGHT);
-
-                    byte[] crcCalc;
-                    byte[] crcFile = new byte[2];
-                    Array.Copy(header, 30, crcFile, 0, 2);
-
-                    byte[] header_buffer = new byte[30];
-                    Array.Copy(header, 0, header_buffer, 0, 30);
-
-                    // Rebuilds the CRC input exactly as parseWriteConfig does: the 30 header
-                    // bytes, then the data.
-                    crcCalc = header_buffer.Concat(data).ToArray();
-                    crcCalc = Modbus.Utility.ModbusUtility.CalculateCrc(crcCalc);
-                    Array.Reverse(crcCalc);
-
-                    // Both sides went through the same reversal, so comparing them as UInt16
-                    // compares like with like.
-                    if (BitConverter.ToUInt16(crcFile, 0) != BitConverter.ToUInt16(crcCalc, 0))
+                    //get header and crc; the CRC is rebuilt exactly as parseWriteConfig builds it
+                    byte[] data = PlaConfigure.ReadFile(buffer, header);
+                    if (data == null)
                     {
                         MessageBox.Show(_res.GetString("PLA33_FormConfigure_ERROR1"), _res.GetString("APP_CAPTION"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -244,7 +212,7 @@ namespace PLA404
                 dsNTP.Tables[0].Rows.Add(newrow);
                 // The whole NTP list is rewritten to the file after every add. Empty text adds
                 // nothing.
-                dsNTP.WriteXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\JALVIRIA_PMS\Config\NTPservers.xml");
+                PlaConfigure.WriteNtpServers(dsNTP);
                 textBoxNtpAdd.Text = String.Empty;
             }
         }
@@ -255,7 +223,7 @@ namespace PLA404
             // Rows 0 and 1 can never be deleted, because the check needs an index of 2 or more.
             if (listBoxNTP.SelectedIndex > 1) {
                 dsNTP.Tables[0].Rows[listBoxNTP.SelectedIndex].Delete();
-                dsNTP.WriteXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\JALVIRIA_PMS\Config\NTPservers.xml");
+                PlaConfigure.WriteNtpServers(dsNTP);
             }
         }
 
@@ -399,7 +367,7 @@ namespace PLA404
         /// 124..699 exactly once each, so the mapping is one-to-one and PrepareToRead undoes what
         /// PrepareToSend does. For example, 124 goes to 252, 188 to 444, 380 to 124 and 572 to 188.
         /// </summary>
-        private int ConvertFromConstListToBitArray(int index)
+        internal static int ConvertFromConstListToBitArray(int index)
         {
             if (
                 (index >= 124 && index <= 187) ||
@@ -423,26 +391,26 @@ namespace PLA404
             // Keeps pre plus post at or below 8000 transient samples. Each control limits the
             // other's Maximum.
             num_TransientPosTrig.Maximum = 8000 - num_TransientPreTrig.Value;
-            labelTpretValue.Text = GetSecondsTran((int)num_TransientPreTrig.Value);
+            labelTpretValue.Text = PlaConfigure.GetSecondsTran((int)num_TransientPreTrig.Value);
         }
 
         private void num_TransientPosTrig_ValueChanged(object sender, EventArgs e)
         {
             num_TransientPreTrig.Maximum = 8000 - num_TransientPosTrig.Value;
-            labelTpostValue.Text = GetSecondsTran((int)num_TransientPosTrig.Value);
+            labelTpostValue.Text = PlaConfigure.GetSecondsTran((int)num_TransientPosTrig.Value);
         }
 
         private void num_EventPreTrig_ValueChanged(object sender, EventArgs e)
         {
             // Same rule for events, with a limit of 4000 samples.
             num_EventPosTrig.Maximum = 4000 - num_EventPreTrig.Value;
-            labelEpretValue.Text = GetSecondsEvent((int)num_EventPreTrig.Value);
+            labelEpretValue.Text = PlaConfigure.GetSecondsEvent((int)num_EventPreTrig.Value);
         }
 
         private void num_EventPosTrig_ValueChanged(object sender, EventArgs e)
         {
             num_EventPreTrig.Maximum = 4000 - num_EventPosTrig.Value;
-            labelEpostValue.Text = GetSecondsEvent((int)num_EventPosTrig.Value);
+            labelEpostValue.Text = PlaConfigure.GetSecondsEvent((int)num_EventPosTrig.Value);
         }
 
         private void num_EventOverVoltageTreshold_ValueChanged(object sender, EventArgs e)
@@ -511,123 +479,63 @@ namespace PLA404
 
         private void num_MeasurementNominalCurrent_ValueChanged(object sender, EventArgs e)
         {
-            // Only the over-current threshold and hysteresis labels are refreshed from the nominal
-            // current here.
+            // Every current-based label depends on the nominal current, so all of them are
+            // refreshed.
             ChangeEoctValue();
             ChangeEochValue();
+            ChangeCurrentTatValue();
+            ChangeCurrentTdtValue();
         }
 
         private void ChangeEovtValue() {
             // The threshold is a percentage of nominal. For example, 230 V at 110 % shows 253 V.
-            labelEovtValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventOverVoltageTreshold.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEovtValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventOverVoltageTreshold.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeEuvtValue()
         {
-            labelEuvtValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventUnderVoltageTreshold.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEuvtValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventUnderVoltageTreshold.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeEovhValue()
         {
-            labelEovhValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventOverVoltageHysterese.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEovhValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventOverVoltageHysterese.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeEuvhValue()
         {
-            labelEuvhValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventUnderVoltageHysterese.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEuvhValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventUnderVoltageHysterese.Value, Res.GetString("UNIT_V"));
         }
         private void ChangeEoctValue()
         {
-            labelEoctValue.Text = "(" + (num_MeasurementNominalCurrent.Value * num_EventOverCurrentTreshold.Value / 100) + " " + Res.GetString("UNIT_A") + ")";
+            labelEoctValue.Text = PlaConfigure.PercentText(num_MeasurementNominalCurrent.Value, num_EventOverCurrentTreshold.Value, Res.GetString("UNIT_A"));
         }
 
         private void ChangeEochValue()
         {
-            labelEochValue.Text = "(" + (num_MeasurementNominalCurrent.Value * num_EventOverCurrentHysterese.Value / 100) + " " + Res.GetString("UNIT_A") + ")";
+            labelEochValue.Text = PlaConfigure.PercentText(num_MeasurementNominalCurrent.Value, num_EventOverCurrentHysterese.Value, Res.GetString("UNIT_A"));
         }
 
         private void ChangeEitValue()
         {
-            labelEitValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventInterruptTreshold.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEitValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventInterruptTreshold.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeEihValue()
         {
-            labelEihValue.Text = "(" + (num_MeasurementNominalVoltage.Value * num_EventInterruptHysterese.Value / 100) + " " + Res.GetString("UNIT_V") + ")";
+            labelEihValue.Text = PlaConfigure.PercentText(num_MeasurementNominalVoltage.Value, num_EventInterruptHysterese.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeTatValue()
         {
             // Scaled by √2, the peak-to-RMS ratio of a sine, and rounded to 2 decimals. For
             // example, 230 V at 10 % gives 32.53 V.
-            labelTatValue.Text = "(" + Math.Round((decimal)Math.Sqrt(2) * num_MeasurementNominalVoltage.Value * num_TransientAbsoluteTreshold.Value / 100, 2) + " " + Res.GetString("UNIT_V") + ")";
+            labelTatValue.Text = PlaConfigure.PeakText(num_MeasurementNominalVoltage.Value, num_TransientAbsoluteTreshold.Value, Res.GetString("UNIT_V"));
         }
 
         private void ChangeTdtValue()
         {
-            labelTdtValue.Text = "(" + Math.Round((decimal)Math.Sqrt(2) * num_MeasurementNominalVoltage.Value * num_TransientDifferentTreshold.Value / 100, 2) + " " + Res.GetString("UNIT_V") + ")";
-        }
-
-        private string GetSecondsEvent(int samples)
-        {
-            // 0.01 s per sample. For example, 50 samples give 0.5 s, shown as "500 ms".
-            return SamplesToSeconds(samples * 0.01);
-        }
-
-        private string GetSecondsTran(int samples)
-        {
-            // 1/40960 s per sample, about 24.4 µs. For example, 1024 samples are roughly 25 ms.
-            return SamplesToSeconds(samples * (1.0/40960.0));
-        }
-
-        private string SamplesToSeconds(double seconds)
-        {
-            int c = 0;
-            // Only values in (0, 1) are scaled. Each ×1000 step moves to the next smaller SI
-            // prefix; values of 1 or more stay in plain seconds.
-            while (seconds > 0 && seconds < 1)
-            {
-                seconds = seconds * 1000;
-                c++;
-            }
-            string prefix = "s";
-            switch (c)
-            {
-                case 1:
-                    prefix = "m" + prefix;
-                    break;
-                case 2:
-                    prefix = "µ" + prefix;
-                    break;
-                case 3:
-                    prefix = "n" + prefix;
-                    break;
-                case 4:
-                    prefix = "p" + prefix;
-                    break;
-                case 5:
-                    prefix = "f" + prefix;
-                    break;
-                case 6:
-                    prefix = "a" + prefix;
-                    break;
-                case 7:
-                    prefix = "z" + prefix;
-                    break;
-                case 8:
-                    prefix = "y" + prefix;
-                    break;
-            }
-
-            // Zero skips the loop and is reported directly.
-            if (seconds == 0)
-                return "0 s";
-
-            // The text is cut, not rounded, to 5 characters. For example, 0.123456 becomes "123.4
-            // ms". The invariant culture always uses '.' as the separator.
-            return seconds.ToString(CultureInfo.InvariantCulture).Length < 5 ? 
-                seconds.ToString(CultureInfo.InvariantCulture) + " " + prefix : 
-                seconds.ToString(CultureInfo.InvariantCulture).Substring(0, 5) + " " + prefix;
+            labelTdtValue.Text = PlaConfigure.PeakText(num_MeasurementNominalVoltage.Value, num_TransientDifferentTreshold.Value, Res.GetString("UNIT_V"));
         }
 
         private void num_TransientDelayTime_ValueChanged(object sender, EventArgs e)
@@ -648,12 +556,12 @@ namespace PLA404
 
         private void ChangeCurrentTatValue()
         {
-            labelCurrentTatValue.Text = "(" + Math.Round((decimal)Math.Sqrt(2) * num_MeasurementNominalCurrent.Value * num_TransientAbsoluteCurrentTreshold.Value / 100, 2) + " " + Res.GetString("UNIT_A") + ")";
+            labelCurrentTatValue.Text = PlaConfigure.PeakText(num_MeasurementNominalCurrent.Value, num_TransientAbsoluteCurrentTreshold.Value, Res.GetString("UNIT_A"));
         }
 
         private void ChangeCurrentTdtValue()
         {
-            labelCurrentTdtValue.Text = "(" + Math.Round((decimal)Math.Sqrt(2) * num_MeasurementNominalCurrent.Value * num_TransientDifferentCurrentTreshold.Value / 100, 2) + " " + Res.GetString("UNIT_A") + ")";
+            labelCurrentTdtValue.Text = PlaConfigure.PeakText(num_MeasurementNominalCurrent.Value, num_TransientDifferentCurrentTreshold.Value, Res.GetString("UNIT_A"));
         }
 
         private void combo_TypeConnectionUI_SelectedIndexChanged(object sender, EventArgs e)
@@ -719,41 +627,11 @@ namespace PLA404
 
         private byte[] PrepareEraseFoldersFile()
         {
-            List<byte> byteData = new List<byte>();
-            uint[] uintArray = new uint[9];
-            // Flag order is fixed; slot 1 is reserved and always 0.
-            uintArray[0] = Convert.ToUInt32(checkBoxEraseMinMax.Checked);
-            uintArray[1] = 0;   //Reserved
-            uintArray[2] = Convert.ToUInt32(checkBoxEraseEvents.Checked);
-            uintArray[3] = Convert.ToUInt32(checkBoxEraseFlags.Checked);
-            uintArray[4] = Convert.ToUInt32(checkBoxEraseEnergy.Checked);
-            uintArray[5] = Convert.ToUInt32(checkBoxEraseValues.Checked);
-            uintArray[6] = Convert.ToUInt32(checkBoxEraseTransients.Checked);
-            uintArray[7] = Convert.ToUInt32(checkBoxErasePowerCuts.Checked);
-            uintArray[8] = Convert.ToUInt32(checkBoxEraseElectricityMeter.Checked);
-            foreach (uint i in uintArray)
-            {
-                var tmp = BitConverter.GetBytes(i);
-                // Reversing gives big-endian on a little-endian machine. For example, a checked
-                // box becomes 00 00 00 01.
-                Array.Reverse(tmp);
-                byteData.AddRange(tmp);
-            }
-            var bytesFolders = byteData.ToArray();
-            // Data is 9 × 4 = 36 flag bytes plus 96 reserved zero bytes, 132 in all. With the
-            // header and CRC the block is 164 bytes.
-            bytesFolders = bytesFolders.Concat(new byte[96]).ToArray(); //Reserved
-
-            // Same header and CRC layout as parseWriteConfig.
-            byte[] header_buffer = new byte[30];
-            Array.Copy(header, 0, header_buffer, 0, 30);
-            byte[] tmp_buffer = header_buffer.Concat(bytesFolders).ToArray();
-
-            byte[] crc = Modbus.Utility.ModbusUtility.CalculateCrc(tmp_buffer);
-            Array.Reverse(crc);
-            byte[] bytesOut = header_buffer.Concat(crc).ToArray();
-            bytesOut = bytesOut.Concat(bytesFolders).ToArray(); //crc + header + data
-            return bytesOut;
+            // Flag order is fixed; slot 1 is reserved and always 0. Same header and CRC layout as
+            // parseWriteConfig.
+            return PlaConfigure.EraseRequest(header, checkBoxEraseMinMax.Checked, checkBoxEraseEvents.Checked,
+                checkBoxEraseFlags.Checked, checkBoxEraseEnergy.Checked, checkBoxEraseValues.Checked,
+                checkBoxEraseTransients.Checked, checkBoxErasePowerCuts.Checked, checkBoxEraseElectricityMeter.Checked);
         }
 
 

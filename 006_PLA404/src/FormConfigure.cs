@@ -1,7 +1,6 @@
 namespace PLA404 {
     using PMS;
     using PMS.CustomComponents;
-    using PMS.PlaWithFtp;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -38,7 +37,6 @@ namespace PLA404 {
         /// dividing by the int 1048576 would give 1. 5242880 / ToMegabytes gives 5.0.
         /// </summary>
         private const float ToMegabytes = 1048576f;
-        private ProfileDeleting profileDeleting = null;
         private string _loadedProfileName;
         private DateTime _loadedProfileStart;
         private DateTime _loadedProfileEnd;

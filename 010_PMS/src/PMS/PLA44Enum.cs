@@ -20,4 +20,13 @@ namespace PMS.PLA44Enum
         PLA44_FREQ, PLA44_FREQDEV, PLA44_LOOP, PLA44_BINARY, PLA44_ANALOG, PLA44_CCBRW, PLA44_IECBRW,
         PLA44_RIO
     }
+
+    /// <summary>
+    /// How a digital output channel switches: held at a level or as a pulse.
+    /// </summary>
+    public enum DO_K
+    {
+        Level,
+        Pulse
+    }
 }
