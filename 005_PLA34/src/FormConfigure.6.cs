@@ -844,11 +844,11 @@ namespace PLA34
                         // This throws after every entry above has already been written to
                         // dictConf. The caller therefore sees a half-updated dictionary unless it
                         // discards it.
-                        throw new ArgumentOutOfRangeException((this.Res as ResourceManager).GetString("ProfileHasSameName"));
+                        throw new ArgumentOutOfRangeException(null, (this.Res as ResourceManager).GetString("ProfileHasSameName"));
                     }
                     else if (_profileState != ProfileState.View && dateTimePickerProfileStart.Value < DateTime.Now && !checkBoxProfileStartImmediatelly.Checked)
                     {
-                        throw new ArgumentOutOfRangeException((this.Res as ResourceManager).GetString("ProfileHasWrongStart"));
+                        throw new ArgumentOutOfRangeException(null, (this.Res as ResourceManager).GetString("ProfileHasWrongStart"));
                     }
                 }
 
@@ -861,7 +861,7 @@ namespace PLA34
                     // limit.
                     if (listBoxProfiles.Items.Count == 15)
                     {
-                        throw new ArgumentOutOfRangeException((this.Res as ResourceManager).GetString("DeviceHasTooManyProfiles"));
+                        throw new ArgumentOutOfRangeException(null, (this.Res as ResourceManager).GetString("DeviceHasTooManyProfiles"));
                     }
                 }                
 

@@ -714,14 +714,14 @@ namespace PLA404
                         _profileState != ProfileState.Update &&
                         _profileState != ProfileState.View)
                     {
-                        throw new ArgumentOutOfRangeException(Res.GetString("ProfileHasSameName"));
+                        throw new ArgumentOutOfRangeException(null, Res.GetString("ProfileHasSameName"));
                     }
 
                     // A start time already in the past is refused unless the profile starts
                     // immediately or the screen is in View state.
                     if (_profileState != ProfileState.View && dateTimePickerProfileStart.Value < DateTime.Now && !checkBoxProfileStartImmediatelly.Checked)
                     {
-                        throw new ArgumentOutOfRangeException(Res.GetString("ProfileHasWrongStart"));
+                        throw new ArgumentOutOfRangeException(null, Res.GetString("ProfileHasWrongStart"));
                     }
                 }
 
@@ -731,7 +731,7 @@ namespace PLA404
                 {
                     if(listBoxProfiles.Items.Count == 15)
                     {
-                        throw new ArgumentOutOfRangeException(Res.GetString("DeviceHasTooManyProfiles"));
+                        throw new ArgumentOutOfRangeException(null, Res.GetString("DeviceHasTooManyProfiles"));
                     }
                 }
 
