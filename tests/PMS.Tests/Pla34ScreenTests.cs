@@ -514,6 +514,56 @@ namespace PMS.Tests
             finally { form.Close(); }
         }
 
+        // Verify: a recipient counts only after a test mail to it went through the SMTP server
+        // of the page; then it is the address written to the device.
+        [Fact]
+        public void RecipientIsVerifiedByATestMail()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var dialogue = new List<string>();
+            var server = new System.Threading.Thread(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                using (var reader = new StreamReader(stream, Encoding.ASCII))
+                using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                {
+                    writer.WriteLine("220 test");
+                    for (string line; (line = reader.ReadLine()) != null;)
+                    {
+                        dialogue.Add(line);
+                        if (line.StartsWith("DATA")) { writer.WriteLine("354 go"); while (reader.ReadLine() != ".") { } writer.WriteLine("250 queued"); }
+                        else if (line.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
+                        else writer.WriteLine("250 ok");
+                    }
+                }
+            });
+            server.Start();
+            var form = Open(Server());
+            try
+            {
+                Find<TextBox>(form, "textBoxSmtpAddress").Text = "127.0.0.1";
+                Find<NumericUpDown>(form, "numericUpDownSmtpPort").Value = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+                var recipient = Find<EmailRecipientSettings>(form, "emailRecipientSettings3");
+                recipient.Controls.Find("textBoxAddress", true).Single().Text = "night@example.com";
+                Find<TabControl>(form, "tabControlConfig").SelectedTab = Find<TabPage>(form, "tabPage_email");
+                ((Button)recipient.Controls.Find("buttonVerify", true).Single()).PerformClick();
+                server.Join(5000);
+
+                Assert.Contains("RCPT TO:<night@example.com>", dialogue);
+                Assert.Contains("MAIL FROM:<pla@example.com>", dialogue);
+                Assert.Equal("night@example.com", recipient.VerifiedEmail);
+                var file = (byte[])PlaPage.Call(form, "parseWriteConfig");
+                Assert.Equal("night@example.com", Encoding.ASCII.GetString(file, PlaPage.HEADER + 2496, 60).TrimEnd('\0'));
+            }
+            finally
+            {
+                form.Close();
+                listener.Stop();
+            }
+        }
+
         // Captions and lists: texts from the resources (pre- and post-trigger each under their
         // own caption), lists from the enums of the device.
         [Fact]

@@ -18,7 +18,7 @@ namespace PMS
         /// <summary>
         /// Length of the header of the device files; its last two bytes hold the CRC.
         /// </summary>
-        public const int HEADER_LENGTH = 32;
+        private const int HEADER_LENGTH = 32;
         private const int CRC_OFFSET = 30;
         private static readonly DateTime Epoch = new DateTime(2000, 1, 1);
 

@@ -14,8 +14,8 @@ namespace PMS.CustomComponents
     /// </summary>
     public partial class uc_ValueSelector : UserControl
     {
-        public const int LISTS = 5;
-        public const int LIST_BYTES = 120;
+        private const int LISTS = 5;
+        private const int LIST_BYTES = 120;
 
         private readonly int[] _intervals = new int[LISTS];
         private readonly byte[][] _lists = Enumerable.Range(0, LISTS).Select(i => new byte[LIST_BYTES]).ToArray();
