@@ -11,7 +11,4 @@ namespace PMS.PLA44Enum
     public enum TYPE_K { Not_Use = 0 }
 }
 
-namespace PMS.PLA34Enum
-{
-    public enum TYPE_K { Not_Use = 0 }
-}
+
