@@ -157,7 +157,7 @@ namespace PMS.Tests
         }
 
         // A double-click on a row opens its graph, which from then on gets the row's values: a
-        // value per phase, or the harmonic rows as a table.
+        // value per phase, or for the voltage harmonics the online table.
         [Fact]
         public void DoubleClickOnARowOpensItsGraphAndFeedsIt()
         {
@@ -194,8 +194,7 @@ namespace PMS.Tests
                 Assert.Equal(new[] { 1, 2, 3, 4 }, values.Take(4).Select(v => v.Item2).ToArray());
                 Assert.All(values, v => Assert.Equal(GRAPH_TYPE.UNI, v.Item1));
                 Assert.Equal((float)(double)table.Rows.Find("VOLT_L2")["VALUE"], values[1].Item3);
-                Assert.Equal(64, harmonics.Rows.Count);
-                Assert.Equal((float)(double)table.Rows.Find("HARM_U3_L2")["VALUE"], harmonics.Rows[2]["L2"]);
+                Assert.Equal(table.Rows.Find("HARM_U3_L2")["VALUE"], harmonics.Rows.Find("HARM_U3_L2")["VALUE"]);
             }
         }
 

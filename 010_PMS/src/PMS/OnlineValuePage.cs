@@ -58,7 +58,7 @@ namespace PMS
 
         /// <summary>
         /// The graph of a row, by its folder (phase rows) or by its value's name (single rows).
-        /// The rows of the harmonic folders go to the harmonic graph, as a table.
+        /// The voltage harmonics go to the harmonic graph, which takes the online table.
         /// </summary>
         private static readonly Dictionary<string, GRAPH_TYPE> Graphs = new Dictionary<string, GRAPH_TYPE>
         {
@@ -159,8 +159,7 @@ namespace PMS
         public event Action<string, GRAPH_TYPE, int, float> OnGraphAddValue;
 
         /// <summary>
-        /// The harmonic rows of the page for the harmonic graph: a row per harmonic (NAME) with
-        /// the float columns L1-L4 (NaN where a phase has no value).
+        /// The online table read (NAME, VALUE), for the harmonic graph.
         /// </summary>
         public event Action<string, GRAPH_TYPE, DataTable> OnGraphAddHarmValue;
 
@@ -242,7 +241,7 @@ namespace PMS
         private static GRAPH_TYPE? GraphOf(string key)
         {
             GRAPH_TYPE graph;
-            if (key.Contains("Harmonic no."))
+            if (key.StartsWith(@"Harmonic\Voltage\"))
                 return GRAPH_TYPE.UNIHARM;
             return Graphs.TryGetValue(key, out graph) ? graph : (GRAPH_TYPE?)null;
         }
@@ -297,15 +296,6 @@ namespace PMS
             foreach (DataRow r in table.Rows)
                 values[(string)r["NAME"]] = Convert.ToSingle(r["VALUE"]);
 
-            DataTable harmonics = null;
-            if (_graphs.Contains(GRAPH_TYPE.UNIHARM))
-            {
-                harmonics = new DataTable("HARMONICS");
-                harmonics.Columns.Add("NAME", typeof(string));
-                for (int c = 0; c < 4; c++)
-                    harmonics.Columns.Add(Columns[c], typeof(float));
-            }
-
             for (int i = 0; i < _rows.Count; i++)
             {
                 Row row = _rows[i];
@@ -315,18 +305,15 @@ namespace PMS
                     _grid.Rows[i].Cells[c + 1].Value = float.IsNaN(v[c]) ? string.Empty : Utilities.FormatNumber(shown.Values[c], _digitsStyle, _validDigits, CultureInfo.CurrentCulture);
                 _grid.Rows[i].Cells[6].Value = shown.Multiplier + UnitText(row.UnitKey);
 
-                if (row.Graph == null || !_graphs.Contains(row.Graph.Value))
+                if (row.Graph == null || row.Graph == GRAPH_TYPE.UNIHARM || !_graphs.Contains(row.Graph.Value) || OnGraphAddValue == null)
                     continue;
-                if (row.Graph == GRAPH_TYPE.UNIHARM)
-                    harmonics.Rows.Add(row.Text, v[0], v[1], v[2], v[3]);
-                else if (OnGraphAddValue != null)
-                    for (int c = 0; c < v.Length; c++)
-                        if (!float.IsNaN(v[c]))
-                            OnGraphAddValue(GUID, row.Graph.Value, c + 1, v[c]);
+                for (int c = 0; c < v.Length; c++)
+                    if (!float.IsNaN(v[c]))
+                        OnGraphAddValue(GUID, row.Graph.Value, c + 1, v[c]);
             }
 
-            if (harmonics != null && OnGraphAddHarmValue != null)
-                OnGraphAddHarmValue(GUID, GRAPH_TYPE.UNIHARM, harmonics);
+            if (_graphs.Contains(GRAPH_TYPE.UNIHARM) && OnGraphAddHarmValue != null)
+                OnGraphAddHarmValue(GUID, GRAPH_TYPE.UNIHARM, table);
         }
 
         /// <summary>
@@ -344,8 +331,8 @@ namespace PMS
                 Type_device = DeviceType,
                 Locate = DeviceLocate,
                 GraphType = row.Graph.Value,
-                Title = DeviceLocate + ": " + row.Text,
-                YAxisText = unit,
+                Title = row.Text,
+                YAxisText = row.Text,
                 Unit = unit,
                 ShowLegend = row.Names[4] == null,
                 RoundDecimal = 2,
