@@ -27,7 +27,7 @@ namespace PLA34
                 // Tries up to three times. An empty array means that attempt returned nothing.
                 for (int i = 0; i < 3; i++)
                 {
-                    _deviceInfoFile = _srv.Pla34LoadDateTime(_guid, DevVersion.SerialNumber);
+                    _deviceInfoFile = DeviceType == TYPE_DEVICE.PLA44 ? _srv.Pla44LoadDateTime(_guid, DevVersion.SerialNumber) : _srv.Pla34LoadDateTime(_guid, DevVersion.SerialNumber);
                     if (_deviceInfoFile.Length != 0)
                         break;
                 }

@@ -110,7 +110,7 @@ namespace PLA34
             toolStripStatusLabelConfigure.Text = _res.GetString("PLA33_FormConfigure_MSGBOX_CONFIGWRITING");
             statusStripConfigure.Refresh();
 
-            bool result = _srv.Pla34EraseSelectedFolders(Guid, DevVersion.SerialNumber, PrepareEraseFoldersFile());
+            bool result = DeviceType == TYPE_DEVICE.PLA44 ? _srv.Pla44EraseSelectedFolders(Guid, DevVersion.SerialNumber, PrepareEraseFoldersFile()) : _srv.Pla34EraseSelectedFolders(Guid, DevVersion.SerialNumber, PrepareEraseFoldersFile());
 
             toolStripStatusLabelConfigure.Font = new Font(Font, result ? FontStyle.Regular : FontStyle.Bold);
             toolStripStatusLabelConfigure.Text = _res.GetString(result ? "PLA33_FormConfigure_MSGBOX_CONFIGSAVED" : "PLA33_FormConfigure_DISCONNECTED");
@@ -453,7 +453,7 @@ namespace PLA34
         #region Profiles
         private void FillExistingProfiles()
         {
-            PlaConfigure.FillProfiles(listBoxProfiles, _srv.Pla34LoadProfilesOnFtpAndSize(Guid, DevVersion.SerialNumber));
+            PlaConfigure.FillProfiles(listBoxProfiles, DeviceType == TYPE_DEVICE.PLA44 ? _srv.Pla44LoadProfilesOnFtpAndSize(Guid, DevVersion.SerialNumber) : _srv.Pla34LoadProfilesOnFtpAndSize(Guid, DevVersion.SerialNumber));
             buttonProfileDelete.Enabled = false;
         }
 
@@ -520,7 +520,7 @@ namespace PLA34
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             Cursor = Cursors.WaitCursor;
-            _srv.Pla34DeleteProfileFromFtp(Guid, DevVersion.SerialNumber, profile);
+            if (DeviceType == TYPE_DEVICE.PLA44) _srv.Pla44DeleteProfileFromFtp(Guid, DevVersion.SerialNumber, profile); else _srv.Pla34DeleteProfileFromFtp(Guid, DevVersion.SerialNumber, profile);
             FillExistingProfiles();
             Cursor = Cursors.Default;
         }
@@ -548,7 +548,7 @@ namespace PLA34
         /// </summary>
         private void SaveDeviceDateTime()
         {
-            bool saved = _srv.Pla34SaveDateTime(Guid, DevVersion.SerialNumber, _deviceInfoFile);
+            bool saved = DeviceType == TYPE_DEVICE.PLA44 ? _srv.Pla44SaveDateTime(Guid, DevVersion.SerialNumber, _deviceInfoFile) : _srv.Pla34SaveDateTime(Guid, DevVersion.SerialNumber, _deviceInfoFile);
             toolStripStatusLabelConfigure.Font = new Font(Font, saved ? FontStyle.Regular : FontStyle.Bold);
             toolStripStatusLabelConfigure.Text = _res.GetString(saved ? "PLA33_FormConfigure_MSGBOX_CONFIGSAVED" : "PLA33_FormConfigure_DISCONNECTED");
             statusStripConfigure.Refresh();

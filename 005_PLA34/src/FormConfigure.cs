@@ -108,7 +108,7 @@ namespace PLA34
 			// Runs on the worker thread. The argument must be the configuration bytes, and the
 			// Boolean result is read back in RunWorkerCompleted.
 			var data = (Byte[]) e.Argument;
-			var b = _srv.Pla34SaveFtpConfiguration(this.Guid, DevVersion.SerialNumber, data);
+			var b = DeviceType == TYPE_DEVICE.PLA44 ? _srv.Pla44SaveFtpConfiguration(this.Guid, DevVersion.SerialNumber, data) : _srv.Pla34SaveFtpConfiguration(this.Guid, DevVersion.SerialNumber, data);
 			e.Result = b;
 		}
 		void _bgwWriteConfig_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
