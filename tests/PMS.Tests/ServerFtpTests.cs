@@ -288,7 +288,7 @@ namespace PMS.Tests
                 Workers().Clear();
                 byte[] config = server.Pla404LoadFtpConfiguration(pla404.Guid, pla404.Files.SerialNumber, 1);
                 Assert.Equal(File.ReadAllBytes(pla404.Path_("system", "configure", "sys_config.dat")), config);
-                Assert.Equal(Encoding.ASCII.GetBytes("PLA404"), config.Take(6));
+                Assert.Equal(new byte[] { 1, 0, 20 }, config.Take(3));
                 Assert.False(server.Pla404SaveFtpConfiguration(pla404.Guid, pla404.Files.SerialNumber, config));
 
                 Workers().AddRange(running);

@@ -1,9 +1,11 @@
 // Device stand-in: the files of a PLA44, PLA34 or PLA404 analyser, laid out in a folder the way
 // the server reads them over FTP (and, as the same folder, over USB-MTP). All numbers are
 // big-endian, times are seconds since 1.1.2000 (UTC). Under the root:
-//   /PLAxx/system/configure/sys_config.dat  32-byte header (device header below, zeros, CRC-16/
-//       Modbus high byte first at 30-31 over bytes 0-29 and the payload) + 2016 zero bytes;
-//       written once, then kept as uploaded.
+//   /PLAxx/system/configure/sys_config.dat  32-byte header (firmware major, minor, build, 0,
+//       serial number in 8 bytes, zeros, CRC-16/Modbus high byte first at 30-31 over bytes 0-29
+//       and the payload) + the 3816-byte payload the configuration screens read (3256 bytes for
+//       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.5 at payload
+//       offset 132; written once, then kept as uploaded.
 //   /PLAxx/system/device_info.dat  68 bytes: header (device header, zeros to 32), 32 device clock,
 //       36-59 bytes used by events heads, events records, transient heads, transient records and
 //       values and the memory size, 60 free memory, 64 free memory for values. The clock runs
@@ -84,8 +86,11 @@ namespace DeviceStandIn
             if (!File.Exists(config))
             {
                 byte[] header = new byte[30];
-                _header.CopyTo(header, 0);
-                byte[] payload = new byte[2016];
+                Array.Copy(_header, 6, header, 0, 3);
+                Array.Copy(_header, 10, header, 4, 8);
+                byte[] payload = new byte[type == "PLA34" && firmware < new Version(1, 0, 10) ? 3256 : 3816];
+                payload[134] = 2;
+                payload[135] = 5;
                 byte[] crc = ModbusUtility.CalculateCrc(header.Concat(payload).ToArray());
                 File.WriteAllBytes(config, header.Concat(new[] { crc[1], crc[0] }).Concat(payload).ToArray());
             }
