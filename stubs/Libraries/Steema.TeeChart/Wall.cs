@@ -7,5 +7,10 @@ namespace Steema.TeeChart
     public class Wall
     {
         public ChartBrush Brush { get; } = new ChartBrush();
+
+        /// <summary>When true the wall is not filled.</summary>
+        public bool Transparent { get; set; }
+
+        public bool Visible { get; set; } = true;
     }
 }

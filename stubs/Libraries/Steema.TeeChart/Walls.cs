@@ -6,5 +6,8 @@ namespace Steema.TeeChart
     {
         /// <summary>The wall behind the series.</summary>
         public Wall Back { get; } = new Wall();
+
+        /// <summary>When false no wall is drawn.</summary>
+        public bool Visible { get; set; } = true;
     }
 }
