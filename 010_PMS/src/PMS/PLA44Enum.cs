@@ -29,4 +29,18 @@ namespace PMS.PLA44Enum
         Level,
         Pulse
     }
+
+    /// <summary>
+    /// Function of an input/output channel, as the device's online I/O file gives it (the same
+    /// channel functions as the PLA34's).
+    /// </summary>
+    public enum TYPE_K
+    {
+        Not_Use,
+        Pulse_Input,
+        State_Input,
+        Pulse_Output,
+        Alarm_Output,
+        Remote_Output
+    }
 }
