@@ -250,7 +250,7 @@ namespace cs_torviTo {
         /// </summary>
         /// <param name="value">Member to analize</param>
         /// <returns>true if <paramref name="value"/> is an energie. False if not</returns>
-        public static bool IsEnergiesTable(StructValues value) {
+        public static bool IsEnergiesTable(this StructValues value) {
             // Only entries built with "W" are energies. Entries with an empty table id are not.
             return value.TableId == "W";
         }
@@ -359,19 +359,19 @@ namespace cs_torviTo {
                     // when no row has that Id, because indexing [0] on an empty result raises
                     // IndexOutOfRangeException and not ArgumentException.
                     switch(device) {
-                        case TYPE_DEVICE.FCR12:
+                        case TYPE_DEVICE.FCR:
                             outValue += (Fcr12SqlColumn)value;
                             break;
-                        case TYPE_DEVICE.GCR12:
+                        case TYPE_DEVICE.GCR:
                             outValue += (Gcr12SqlColumn)value;
                             break;
-                        case TYPE_DEVICE.ICR12:
+                        case TYPE_DEVICE.ICR:
                             outValue += (Icr12SqlColumn)value;
                             break;
-                        case TYPE_DEVICE.LOCAL_PLA33:
+                        case TYPE_DEVICE.PLA33:
                             outValue += (Pla33SqlColumn)value;
                             break;
-                        case TYPE_DEVICE.LOCAL_PLA34:
+                        case TYPE_DEVICE.PLA34:
                             // Indexes of 10000 and above are the energy entries. Each one renders
                             // as the single column "ENERGIES", so several energy indexes produce
                             // "ENERGIES" several times. Smaller indexes are looked up in the table
@@ -379,9 +379,9 @@ namespace cs_torviTo {
                             outValue += value >= 10000 ? "ENERGIES" : MeasuredValues.MeasuredValues34Table.Select("Id=" + value)[0][1];
                             break;
                         case TYPE_DEVICE.PLA44:
-                        case TYPE_DEVICE.LOCAL_PLA56:
-                            // PLA44 and LOCAL_PLA56 share the PLA44 table. Energies follow the
-                            // same 10000 rule as LOCAL_PLA34.
+                        case TYPE_DEVICE.PLA404:
+                            // PLA44 and PLA404 share the PLA44 table. Energies follow the
+                            // same 10000 rule as PLA34.
                             outValue += value >= 10000 ? "ENERGIES" : MeasuredValues.MeasuredValues44Table.Select("Id=" + value)[0][1];
                             break;
                         default:
@@ -414,15 +414,15 @@ namespace cs_torviTo {
             // PLA devices fall to the default branch.
             try {
                 switch(device) {
-                    case TYPE_DEVICE.FCR12:
+                    case TYPE_DEVICE.FCR:
                         // The column names must be the exact enum member names, case-sensitive, as
                         // returned by the matching cast in FromDeviceIndexesToSql.
                         return (int)Enum.Parse(typeof(Fcr12SqlColumn), sqlPart);
-                    case TYPE_DEVICE.GCR12:
+                    case TYPE_DEVICE.GCR:
                         return (int)Enum.Parse(typeof(Gcr12SqlColumn), sqlPart);
-                    case TYPE_DEVICE.ICR12:
+                    case TYPE_DEVICE.ICR:
                         return (int)Enum.Parse(typeof(Icr12SqlColumn), sqlPart);
-                    case TYPE_DEVICE.LOCAL_PLA33:
+                    case TYPE_DEVICE.PLA33:
                         return (int)Enum.Parse(typeof(Pla33SqlColumn), sqlPart);
                     default:
                         throw new ArgumentException("NOT_IMPLEMENTED_DEVICE", "device");
@@ -442,22 +442,22 @@ namespace cs_torviTo {
         /// <returns>StructValues with the best fitting values for convert.</returns>
         /// <exception cref="ArgumentException">Thrown when the device <paramref name="device"/> has not implemented yet.</exception>
         private static StructValues GetStructValues(TYPE_DEVICE device, int deviceIndex) {
-            // The table-backed and fixed devices share one lookup. PLA44 and LOCAL_PLA56 read the
+            // The table-backed and fixed devices share one lookup. PLA44 and PLA404 read the
             // same dictionary.
             try {
                 switch(device) {
-                    case TYPE_DEVICE.FCR12:
+                    case TYPE_DEVICE.FCR:
                         return Fcr12Values[deviceIndex];
-                    case TYPE_DEVICE.GCR12:
+                    case TYPE_DEVICE.GCR:
                         return Gcr12Values[deviceIndex];
-                    case TYPE_DEVICE.ICR12:
+                    case TYPE_DEVICE.ICR:
                         return Icr12Values[deviceIndex];
-                    case TYPE_DEVICE.LOCAL_PLA33:
+                    case TYPE_DEVICE.PLA33:
                         return Pla33Values[deviceIndex];
-                    case TYPE_DEVICE.LOCAL_PLA34:
+                    case TYPE_DEVICE.PLA34:
                         return Pla34Values[deviceIndex];
                     case TYPE_DEVICE.PLA44:
-                    case TYPE_DEVICE.LOCAL_PLA56:
+                    case TYPE_DEVICE.PLA404:
                         return Pla44Values[deviceIndex];
                     default:
                         throw new ArgumentException("NOT_IMPLEMENTED_DEVICE", "device");
@@ -480,19 +480,19 @@ namespace cs_torviTo {
         private static IEnumerable<int> GetDeviceIndex(TYPE_DEVICE device, StructValues myIndex) {
             try {
                 switch(device) {
-                    case TYPE_DEVICE.FCR12:
+                    case TYPE_DEVICE.FCR:
                         // For the fixed-table devices, a value must equal a stored StructValues
                         // exactly. A source value can map to several keys, and each matching key
                         // is returned.
                         return Fcr12Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value == myIndex).Select(pair => pair.Key);
-                    case TYPE_DEVICE.GCR12:
+                    case TYPE_DEVICE.GCR:
                         return Gcr12Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value == myIndex).Select(pair => pair.Key);
-                    case TYPE_DEVICE.ICR12:
+                    case TYPE_DEVICE.ICR:
                         return Icr12Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value == myIndex).Select(pair => pair.Key);
-                    case TYPE_DEVICE.LOCAL_PLA33:
+                    case TYPE_DEVICE.PLA33:
                         return Pla33Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value == myIndex).Select(pair => pair.Key);
-                    case TYPE_DEVICE.LOCAL_PLA34:
-                        // LOCAL_PLA34 ignores SubNode when matching; it compares only RootNode and
+                    case TYPE_DEVICE.PLA34:
+                        // PLA34 ignores SubNode when matching; it compares only RootNode and
                         // TableId. For entries without a table id, the SubNode must also be less
                         // than column 2 of the MeasuredValues34Table row at position RootNode. For
                         // example, SubNode 2 matches only if that row holds 3 or more. Note that
@@ -500,8 +500,8 @@ namespace cs_torviTo {
                         // id pass on RootNode and TableId alone.
                         return Pla34Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value.RootNode == myIndex.RootNode && pair.Value.TableId == myIndex.TableId && (myIndex.TableId == String.Empty ? myIndex.SubNode < (int)MeasuredValues.MeasuredValues34Table.Rows[myIndex.RootNode][2] : myIndex.TableId != String.Empty)).Select(pair => pair.Key);
                     case TYPE_DEVICE.PLA44:
-                    case TYPE_DEVICE.LOCAL_PLA56:
-                        // PLA44 and LOCAL_PLA56 match on RootNode and TableId only. Any SubNode
+                    case TYPE_DEVICE.PLA404:
+                        // PLA44 and PLA404 match on RootNode and TableId only. Any SubNode
                         // maps to the same key, so a PLA33 value with SubNode 0, 1 or 2 all
                         // resolve to one PLA44 index.
                         return Pla44Values.Cast<KeyValuePair<int, StructValues>>().Where(pair => pair.Value.RootNode == myIndex.RootNode && pair.Value.TableId == myIndex.TableId).Select(pair => pair.Key);

@@ -45,11 +45,11 @@ namespace cs_torviTo
         /// mega or giga prefix taken from the settings. Percentages, Hz, degrees, temperature and
         /// energy never do.
         /// </summary>
-        public static string GetUnitForVariable(string variable, System.Resources.ResourceManager res, bool withPrefix = true)
+        public static string GetUnitForVariable(this string variable, System.Resources.ResourceManager res, bool withPrefix = true)
         {
-            // The unit strings come from a separate assembly, which is loaded by file name on
-            // every call. That file must be findable from the working directory.
-            System.Resources.ResourceManager resourcePMS = new MyResourceManager("PMS.Locale", Assembly.LoadFrom("PMS_remoteObject.dll"));
+            // The unit strings are the shared texts ("PMS.Locale"), in this assembly, which holds
+            // the shared library's code too.
+            System.Resources.ResourceManager resourcePMS = new MyResourceManager("PMS.Locale", Assembly.GetExecutingAssembly());
 
             string unit;
             switch (variable)
@@ -405,7 +405,7 @@ namespace cs_torviTo
         /// 1000000000. Any other value, a missing entry or a value that cannot be parsed gives 1,
         /// so an unscaled value is the fallback.
         /// </summary>
-        public static int GetUnitMultiplier(string unit)
+        public static int GetUnitMultiplier(this string unit)
         {
             // The file sits under the machine-wide application data folder, not beside the
             // executable. It is reopened on every call.
@@ -460,7 +460,7 @@ namespace cs_torviTo
             
             switch (deviceType)
             {
-                case TYPE_DEVICE.Linktype33:
+                case TYPE_DEVICE.PLA33:
                     switch (variable)
                     {
                         case "VOLT_L": node = "PLA33VOLT"; break;
@@ -508,7 +508,7 @@ namespace cs_torviTo
                         case "ENERGY_REACTIVE_SUPPLY_C": node = "PLA33ENERGY_REACTIVE_SUPPLY_C"; break;
                     }
                     break;
-                case TYPE_DEVICE.Linktype12C:
+                case TYPE_DEVICE.FCR:
                     switch (variable)
                     {
                         case "ACTUAL_EFFECT": node = "FCR12_ACTUAL_EFFECT"; break;
@@ -544,7 +544,7 @@ namespace cs_torviTo
                         case "TEMPERATURE": node = "FCR12TEMPERATURE"; break;   
                     }
                     break;
-                case TYPE_DEVICE.Clampadapter12C:
+                case TYPE_DEVICE.GCR:
                     switch (variable)
                     {
                         case "ACTUAL_EFFECT": node = "GCR12_ACTUAL_EFFECT"; break;
@@ -582,7 +582,7 @@ namespace cs_torviTo
                     break;
                 // This device type only offers effect and power values. Harmonic, voltage and
                 // temperature names get no key here.
-                case TYPE_DEVICE.LinktypeI12C:
+                case TYPE_DEVICE.ICR:
                     switch (variable)
                     {
                         case "ACTUAL_EFFECT": node = "ICR12_ACTUAL_EFFECT"; break;

@@ -593,7 +593,7 @@ namespace cs_torviTo
                     _bgwDeleteProfile = new BackgroundWorker();
                     _bgwDeleteProfile.DoWork += BgwDeleteProfileDoWork;
                     _bgwDeleteProfile.RunWorkerCompleted += BgwDeleteProfileRunWorkerCompleted;
-                    _pbar = new FormProgressBar { Text = _res.GetString("DeletingProfile"), Marquee = true, CancelIsVisible = false, LabelIsVisible = true };
+                    _pbar = new FormProgressBar { Text = _res.GetString("DeletingProfile"), Marquee = true, SupportsCancellation = false, HasOwnText = true };
                     _bgwDeleteProfile.RunWorkerAsync(new Tuple<IdentifyDevice, Profile>(_frmDevices.SelectedDevice, _frmDevices.SelectedProfile));
                     _pbar.ShowDialog();
                 }

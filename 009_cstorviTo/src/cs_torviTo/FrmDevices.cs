@@ -155,7 +155,7 @@ namespace cs_torviTo
                     {
                         var name = nodeDevice.Text.Split(' ')[0];
                         TYPE_DEVICE deviceType = (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), name);
-                        if (deviceType != TYPE_DEVICE.DEVICE_PLA44V21)
+                        if (deviceType != TYPE_DEVICE.PLA404)
                         {
                             var dtrw = (from devi in DtDevices.Rows.Cast<DataTableDevicesRow>()
                                         where (string)devi["GUID"] == guid
@@ -168,9 +168,9 @@ namespace cs_torviTo
                                     var ms = new MemoryStream(m);
                                     var formatter = new BinaryFormatter();
                                     var deviceVers = (DeviceVersion)formatter.Deserialize(ms);
-                                    if (deviceType == TYPE_DEVICE.DEVICE_PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
+                                    if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                                         continue;
-                                    else if (deviceType == TYPE_DEVICE.DEVICE_PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 5))
+                                    else if (deviceType == TYPE_DEVICE.PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 5))
                                         continue;
                                 }
                             }
@@ -229,7 +229,7 @@ namespace cs_torviTo
             {
                 var name = nodeDevice.Text.Split(' ')[0];
                 var deviceType = (TYPE_DEVICE) Enum.Parse(typeof (TYPE_DEVICE), name);
-                if (deviceType != TYPE_DEVICE.DEVICE_PLA44V21)
+                if (deviceType != TYPE_DEVICE.PLA404)
                 {
                     var dtrw = (from devi in DtDevices.Rows.Cast<DataTableDevicesRow>()
                                 where (string) devi["GUID"] == guid
@@ -240,9 +240,9 @@ namespace cs_torviTo
                         var ms = new MemoryStream(m);
                         var formatter = new BinaryFormatter();
                         var deviceVers = (DeviceVersion) formatter.Deserialize(ms);
-                        if (deviceType == TYPE_DEVICE.DEVICE_PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
+                        if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                             return;
-                        else if (deviceType == TYPE_DEVICE.DEVICE_PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 5))
+                        else if (deviceType == TYPE_DEVICE.PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 5))
                             return;
                     }
                     catch (Exception ex)
@@ -294,7 +294,7 @@ namespace cs_torviTo
         public void EnableGui(bool enable)
         {
             toolStripButtonTable.Enabled = enable;
-            toolStripButtonChart.Enabled = (enable && PlaG2GetIndex() <= 0 || PlaG2GetIndex()==3);
+            toolStripButtonChart.Enabled = enable && (PlaG2GetIndex() <= 0 || PlaG2GetIndex() == 3);
             toolStripButtonReports.Enabled = enable;
             toolStripButtonExport.Enabled = enable;
             toolStripButtonPue.Enabled = enable;
@@ -371,9 +371,9 @@ namespace cs_torviTo
                         var ms = new MemoryStream(m);
                         var formatter = new BinaryFormatter();
                         var deviceVers = (DeviceVersion) formatter.Deserialize(ms);
-                        if (deviceType == TYPE_DEVICE.DEVICE_PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
+                        if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                             supportProfiles = false;
-                        else if (deviceType == TYPE_DEVICE.DEVICE_PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0,0,2,5))
+                        else if (deviceType == TYPE_DEVICE.PLA34 && Version.Parse(deviceVers.HwVersion) < new Version(0,0,2,5))
                             supportProfiles = false;
                     }
                     catch (Exception ex)
@@ -402,7 +402,7 @@ namespace cs_torviTo
             TreeViewValueOnNodesCheckedChanged(0);
             switch (_identifyDevice.DeviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA33:                    
+                case TYPE_DEVICE.PLA33:                    
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                     treeValue.Dock = DockStyle.Fill;
                     treeValue.AfterCheck += Pla33ValueChecked;
@@ -414,7 +414,7 @@ namespace cs_torviTo
                     toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                     toolStripComboBoxSelectDatabase.Visible = true;
                     break;
-                case TYPE_DEVICE.DEVICE_FCR:
+                case TYPE_DEVICE.FCR:
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                         tabPageMain = new TabPage(Res.GetString("DATAMAIN")) { Name = "tabPageMain" };
                     tabPageMain.Controls.Add(treeValue);
@@ -422,7 +422,7 @@ namespace cs_torviTo
                     toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                     toolStripComboBoxSelectDatabase.Visible = false;
                     break;
-                case TYPE_DEVICE.DEVICE_GCR:
+                case TYPE_DEVICE.GCR:
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                     tabPageMain = new TabPage(Res.GetString("DATAMAIN")) { Name = "tabPageMain" };
                     tabPageMain.Controls.Add(treeValue);
@@ -430,7 +430,7 @@ namespace cs_torviTo
                     toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                     toolStripComboBoxSelectDatabase.Visible = false;
                     break;
-                case TYPE_DEVICE.DEVICE_ICR:
+                case TYPE_DEVICE.ICR:
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                     tabPageMain= new TabPage(Res.GetString("DATAMAIN")) { Name = "tabPageMain" };
                     tabPageMain.Controls.Add(treeValue);
@@ -438,8 +438,8 @@ namespace cs_torviTo
                     toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                     toolStripComboBoxSelectDatabase.Visible = false;
                     break;
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA404:
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                     var treeEvents = FillTreeViewEvents(_identifyDevice.DeviceType, Res);
                     var treeTransients = FillTreeViewTransients(_identifyDevice.DeviceType, Res);
@@ -480,7 +480,7 @@ namespace cs_torviTo
                     toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                     toolStripComboBoxSelectDatabase.Visible = false;
                     break;
-                case TYPE_DEVICE.DEVICE_PLA34:
+                case TYPE_DEVICE.PLA34:
                     treeValue = FillTreeViewValue(_identifyDevice.DeviceType, Res);
                     treeEvents = FillTreeViewEvents(_identifyDevice.DeviceType, Res);
                     treeTransients = FillTreeViewTransients(_identifyDevice.DeviceType, Res);
@@ -550,7 +550,7 @@ namespace cs_torviTo
 
             var treeView = (TreeView)sender;
             var node = e.Node;
-            var index = SelectedDevice.DeviceType == TYPE_DEVICE.DEVICE_PLA34
+            var index = SelectedDevice.DeviceType == TYPE_DEVICE.PLA34
                             ? HarmIndexPla34
                             : HarmIndexPla44;
             if (node.Parent == null && node.Index >= index)
@@ -581,7 +581,7 @@ namespace cs_torviTo
             treeView.BeginUpdate();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA33:
+                case TYPE_DEVICE.PLA33:
                     var _3FnodesTree = new[,] {{Pla33SqlColumn.VOLT_L1.ToString(), res.GetString("PLA33VOLT_L1")}, {Pla33SqlColumn.VOLT_L2.ToString(), res.GetString("PLA33VOLT_L2")}, {Pla33SqlColumn.VOLT_L3.ToString(), res.GetString("PLA33VOLT_L3")}};
                     var localNode = new TreeNode(res.GetString("PLA33VOLT"), Get3Fnodes(_3FnodesTree, ExtensionMethods.GetVariableWithUnit(res, "PLA33VOLT", true))) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "VOLT_L", ExtensionMethods.GetVariableWithUnit(res, "PLA33VOLT", true), ChartTypes.LineGraph, res.GetString("PLA33VOLT"))};
                     treeView.Nodes.Add(localNode);
@@ -748,7 +748,7 @@ namespace cs_torviTo
                     treeView.Nodes.Add(localNode);
                     break;
 
-                case TYPE_DEVICE.DEVICE_FCR:
+                case TYPE_DEVICE.FCR:
                     localNode = new TreeNode(res.GetString("FCR12_ACTUAL_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ACTUAL_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "FCR12_ACTUAL_EFFECT", true), ChartTypes.LineGraph, res.GetString("FCR12_ACTUAL_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
@@ -851,7 +851,7 @@ namespace cs_torviTo
                     treeView.Nodes.Add(localNode);
 
                     break;
-                case TYPE_DEVICE.DEVICE_GCR:
+                case TYPE_DEVICE.GCR:
                     localNode = new TreeNode(res.GetString("GCR12_ACTUAL_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ACTUAL_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_ACTUAL_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_ACTUAL_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
@@ -953,7 +953,7 @@ namespace cs_torviTo
                     localNode = new TreeNode(res.GetString("GCR12TEMPERATURE")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ENV_TEMPERATURE.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12TEMPERATURE", true), ChartTypes.LineGraph, res.GetString("GCR12TEMPERATURE")) };
                     treeView.Nodes.Add(localNode);
                     break;
-                case TYPE_DEVICE.DEVICE_ICR:
+                case TYPE_DEVICE.ICR:
                     localNode = new TreeNode(res.GetString("ICR12_ACTUAL_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Icr12SqlColumn.ACTUAL_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "ICR12_ACTUAL_EFFECT", true), ChartTypes.LineGraph, res.GetString("ICR12_ACTUAL_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
@@ -978,11 +978,11 @@ namespace cs_torviTo
                     localNode = new TreeNode(res.GetString("ICR12ALLOWED_REACTIVE_POWER")) { Tag = new SeriesSetting(NODE_TYPE.Root, Icr12SqlColumn.ALLOWED_REACTIVE_POWER.ToString(), ExtensionMethods.GetVariableWithUnit(res, "ICR12ALLOWED_REACTIVE_POWER", true), ChartTypes.LineGraph, res.GetString("ICR12ALLOWED_REACTIVE_POWER")) };
                     treeView.Nodes.Add(localNode);
                     break;
-                case TYPE_DEVICE.DEVICE_PLA34:
+                case TYPE_DEVICE.PLA34:
                     FrmDevicesFillTreeView.Pla34(res, ref treeView);
                     break;
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA404:
                     FrmDevicesFillTreeView.Pla44(res, ref treeView);
                     break;
             }
@@ -996,9 +996,9 @@ namespace cs_torviTo
             var node = new TreeNode();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     var events = new List<string> { "RVC", "INT", "DIP", "SWELL", "IMAX" };
                     node = new TreeNode(res.GetString("EVENTS"), GetFnodes(events.ToArray(), "EVENTS", string.Empty)) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "EVENTS", "EVENTS", ChartTypes.LineGraph, "EVENTS") };
                     break;
@@ -1013,9 +1013,9 @@ namespace cs_torviTo
             var node = new TreeNode();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     var events = new List<string> {"ABS-U", "DIF-U", "ABS-I", "DIF-I", "GEN"};
                     node = new TreeNode(res.GetString("TRANSIENTS"), GetFnodes(events.ToArray(), "TRANSIENTS", string.Empty)) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "TRANSIENTS", "TRANSIENTS", ChartTypes.LineGraph, "TRANSIENTS") };
                         break;
@@ -1030,9 +1030,9 @@ namespace cs_torviTo
             var node = new TreeNode();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     var l = new List<string>() { res.GetString("ACTIVE_CONSUMPTION"), res.GetString("IND_CONSUMPTION"), res.GetString("CAP_CONSUMPTION"), res.GetString("ACTIVE_DISTRIBUTION"), res.GetString("IND_DISTRIBUTION"), res.GetString("CAP_DISTRIBUTION") };
                     node = new TreeNode(res.GetString("PLA44_ENERGIES"), GetFnodes(l.ToArray(), "ENERGIES", "ENERGIES")) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "ENERGIES", "ENERGIES", ChartTypes.LineGraph, "ENERGIES") };
                         break;
@@ -1047,9 +1047,9 @@ namespace cs_torviTo
             var treeView = new TriStateTreeView { Name = "treeViewFlags", Dock = DockStyle.Fill };
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     treeView.Nodes.Add(GetDeviceMeasuresNode(res));
                     treeView.Nodes.Add(GetDeviceSettingsNode(res));
                     break;
@@ -1063,9 +1063,9 @@ namespace cs_torviTo
             var node = new TreeNode();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     var events = new List<string> { "ABS-U", "DIF-U", "ABS-I", "DIF-I" };
                     node = new TreeNode(Res.GetString("TRANSIENTS"), GetFnodes(events.ToArray(), "TRANSIENTS", string.Empty)) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "TRANSIENTS", "TRANSIENTS", ChartTypes.LineGraph, "TRANSIENTS") };
                     break;
@@ -1079,9 +1079,9 @@ namespace cs_torviTo
             var node = new TreeNode();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     var l = new List<string>() { Res.GetString("ACTIVE_CONSUMPTION"), Res.GetString("IND_CONSUMPTION"), Res.GetString("CAP_CONSUMPTION"), Res.GetString("ACTIVE_DISTRIBUTION"), Res.GetString("IND_DISTRIBUTION"), Res.GetString("CAP_DISTRIBUTION") };
                     node = new TreeNode(Res.GetString("PLA44_ENERGIES"), GetFnodes(l.ToArray(), "ENERGIES", string.Empty)) { Tag = new SeriesSetting(NODE_TYPE.WithSubnodes, "ENERGIES", "ENERGIES", ChartTypes.LineGraph, "ENERGIES") };
                     break;                
@@ -1095,9 +1095,9 @@ namespace cs_torviTo
             var tn = new List<TreeNode>();
             switch (deviceType)
             {
-                case TYPE_DEVICE.DEVICE_PLA44:
-                case TYPE_DEVICE.DEVICE_PLA34:
-                case TYPE_DEVICE.DEVICE_PLA44V21:
+                case TYPE_DEVICE.PLA44:
+                case TYPE_DEVICE.PLA34:
+                case TYPE_DEVICE.PLA404:
                     tn.Add(GetDeviceMeasuresNode(res));
                     tn.Add(GetDeviceSettingsNode(res));
                     break;
@@ -1136,7 +1136,7 @@ namespace cs_torviTo
                     var parentNode = e.Node;
                     while (parentNode.Parent != null)
                         parentNode = parentNode.Parent;
-                    var index = SelectedDevice.DeviceType == TYPE_DEVICE.DEVICE_PLA34
+                    var index = SelectedDevice.DeviceType == TYPE_DEVICE.PLA34
                                 ? HarmIndexPla34
                                 : HarmIndexPla44;
                     if (parentNode.Index >= index || GetHighestSelectedIndex(parentNode.TreeView) >= index)
@@ -1370,7 +1370,7 @@ namespace cs_torviTo
                 {
                     case 0:
                         local = _identifyDevice.DeviceType + "_" + _identifyDevice.Guid;
-                        if (_identifyDevice.DeviceType==TYPE_DEVICE.DEVICE_PLA33)
+                        if (_identifyDevice.DeviceType==TYPE_DEVICE.PLA33)
                         {
                             var yAxe2 = _values.Any(value => value.RootNode >= 92 && value.RootNode <= 97);
                             if (yAxe2)
@@ -1746,8 +1746,8 @@ namespace cs_torviTo
                             {
                                 switch (_identifyDevice.DeviceType)
                                 {
-                                    case TYPE_DEVICE.DEVICE_PLA44:
-                                    case TYPE_DEVICE.DEVICE_PLA44V21:
+                                    case TYPE_DEVICE.PLA44:
+                                    case TYPE_DEVICE.PLA404:
                                         if (parentNode.Parent != null)
                                         {
                                             _values.Add(
@@ -1760,7 +1760,7 @@ namespace cs_torviTo
                                                 new StructValues((int)MeasuredValues.MeasuredValues44Table.Rows[parentNode.Index][0], node.Index, ""));
                                         }
                                         break;
-                                    case TYPE_DEVICE.DEVICE_PLA34:
+                                    case TYPE_DEVICE.PLA34:
                                         if (parentNode.Parent != null)
                                         {
                                             _values.Add(
@@ -1787,16 +1787,16 @@ namespace cs_torviTo
                             {
                                 switch (_identifyDevice.DeviceType)
                                 {
-                                    case TYPE_DEVICE.DEVICE_FCR:
+                                    case TYPE_DEVICE.FCR:
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                         break;
-                                    case TYPE_DEVICE.DEVICE_GCR:
+                                    case TYPE_DEVICE.GCR:
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Gcr12SqlColumn), ss.DataMember), -1, ""));
                                         break;
-                                    case TYPE_DEVICE.DEVICE_ICR:
+                                    case TYPE_DEVICE.ICR:
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Icr12SqlColumn), ss.DataMember), -1, ""));
                                         break;
-                                    case TYPE_DEVICE.DEVICE_PLA33:
+                                    case TYPE_DEVICE.PLA33:
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Pla33SqlColumn), ss.DataMember), -1, ""));
                                         break;
                                 }
@@ -1823,23 +1823,23 @@ namespace cs_torviTo
                         default:
                             switch (_identifyDevice.DeviceType)
                             {
-                                case TYPE_DEVICE.DEVICE_PLA44:
-                                case TYPE_DEVICE.DEVICE_PLA44V21:                                
+                                case TYPE_DEVICE.PLA44:
+                                case TYPE_DEVICE.PLA404:                                
                                     _values.Add(new StructValues((int)MeasuredValues.MeasuredValues44Table.Rows[node.Index][0],-1,""));
                                     break;
-                                case TYPE_DEVICE.DEVICE_PLA34:
+                                case TYPE_DEVICE.PLA34:
                                     _values.Add(new StructValues((int)MeasuredValues.MeasuredValues34Table.Rows[node.Index][0], -1, ""));
                                     break;
-                                case TYPE_DEVICE.DEVICE_FCR:
+                                case TYPE_DEVICE.FCR:
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                     break;
-                                case TYPE_DEVICE.DEVICE_GCR:
+                                case TYPE_DEVICE.GCR:
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Gcr12SqlColumn), ss.DataMember), -1, ""));
                                     break;
-                                case TYPE_DEVICE.DEVICE_ICR:
+                                case TYPE_DEVICE.ICR:
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Icr12SqlColumn), ss.DataMember), -1, ""));
                                     break;
-                                case TYPE_DEVICE.DEVICE_PLA33:
+                                case TYPE_DEVICE.PLA33:
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Pla33SqlColumn), ss.DataMember), -1, ""));
                                     break;
                             }
@@ -1866,15 +1866,15 @@ namespace cs_torviTo
                             {
                                 switch (_identifyDevice.DeviceType)
                                 {
-                                    case TYPE_DEVICE.DEVICE_PLA44:
-                                    case TYPE_DEVICE.DEVICE_PLA44V21:
+                                    case TYPE_DEVICE.PLA44:
+                                    case TYPE_DEVICE.PLA404:
                                         var index = node.Parent != null
                                             ? node.Index + HarmIndexPla44 + node.Parent.Index % HarmIndexPla44 * 64
                                             : node.Index;
                                         _values.Add(new StructValues((int)MeasuredValues.MeasuredValues44Table.Rows[index][0], -1, ""));
                                         _yAxis.Add(ss.YAxisName);
                                         return;
-                                    case TYPE_DEVICE.DEVICE_PLA34:
+                                    case TYPE_DEVICE.PLA34:
                                         index = node.Parent != null
                                             ? node.Index + HarmIndexPla34 + node.Parent.Index % HarmIndexPla34 * 64
                                             : node.Index;

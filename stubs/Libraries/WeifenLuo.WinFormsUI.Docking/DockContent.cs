@@ -88,6 +88,15 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
+        /// Shows the content as a floating window with these bounds (screen coordinates).
+        /// </summary>
+        public void Show(DockPanel dockPanel, System.Drawing.Rectangle floatWindowBounds)
+        {
+            dockPanel.ShowContent(this, DockState.Float);
+            Bounds = floatWindowBounds;
+        }
+
+        /// <summary>
         /// Shows a content hidden by closing again where it was; a form not on a panel shows as usual.
         /// </summary>
         public new void Show()

@@ -337,10 +337,10 @@ namespace PmsReport.ItemProperties
 						switch (id.DeviceType)
 						{
 							// Adds no label; device types not listed here add none either.
-							case TYPE_DEVICE.GROUP_2:
+							case TYPE_DEVICE.PLA34:
 								break;
-							case TYPE_DEVICE.GROUP_1:
-							case TYPE_DEVICE.GROUP_3:
+							case TYPE_DEVICE.PLA44:
+							case TYPE_DEVICE.PLA404:
 								string name = MeasuredValues.MeasuredValues44Table.Rows[sv.RootNode]["Name"].ToString();
 								string param = Res.GetString(name);
 								// A negative SubNode adds no phase suffix.

@@ -49,7 +49,7 @@ namespace cs_torviTo.Charts
         private bool _annotationsChecked = true;
         private bool _statisticsChecked = false;
         private BackgroundWorker _loadBgw;
-        private FormProgressBar _progressBar;
+        private PMS.FormProgressBar _progressBar;
         
         /// <summary>
         /// Pixel width reserved beside a power-factor axis for the cap/ind picture.
@@ -345,10 +345,10 @@ namespace cs_torviTo.Charts
             // closes it.
             _loadBgw.RunWorkerAsync();
 
-            _progressBar = new FormProgressBar
+            _progressBar = new PMS.FormProgressBar
             {
                 Marquee = true,
-                CancelIsVisible = false,
+                SupportsCancellation = false,
                 Text = @"Preparing data"
             };
             _progressBar.ShowDialog();

@@ -31,6 +31,6 @@ namespace cs_torviTo.PqdifExport {
         /// </summary>
         private static readonly string _path = 
             Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + 
-            @"\ENTES_PMS\Config\pqdif_devices.xml";
+            @"\JALVIRIA_PMS\Config\pqdif_devices.xml";
     }
 }

@@ -195,10 +195,10 @@ namespace cs_torviTo.Reporter.ItemProperties
                 {
                     string text = nodeDevice.Text.Split(' ')[0];
                     // The node text must start with a TYPE_DEVICE member name followed by a space.
-                    // Enum.Parse is outside the try and throws on anything else. PLA44D skips the
+                    // Enum.Parse is outside the try and throws on anything else. PLA404 skips the
                     // version check.
                     TYPE_DEVICE deviceType = (TYPE_DEVICE) Enum.Parse(typeof (TYPE_DEVICE), text);
-                    if (deviceType != TYPE_DEVICE.PLA44D)
+                    if (deviceType != TYPE_DEVICE.PLA404)
                     {
                         PMSdsServer.DataTableDevicesRow result = DtDevices.Rows.Cast<PMSdsServer.DataTableDevicesRow>().Where(devi => (string) devi["GUID"] == guid).FirstOrDefault();
                         // Any failure here is logged, and the device still gets its profiles. That
@@ -222,7 +222,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                         continue;
                                     }
                                 }
-                                else if (deviceType == TYPE_DEVICE.PLA45)
+                                else if (deviceType == TYPE_DEVICE.PLA34)
                                 {
                                     if (Version.Parse(deviceVersion.HwVersion) < new Version(0, 0, 2, 5))
                                     {
@@ -305,7 +305,7 @@ namespace cs_torviTo.Reporter.ItemProperties
             {
                 string text = nodeDevice.Text.Split(' ')[0];
                 TYPE_DEVICE deviceType = (TYPE_DEVICE) Enum.Parse(typeof (TYPE_DEVICE), text);
-                if (deviceType != TYPE_DEVICE.PLA44D)
+                if (deviceType != TYPE_DEVICE.PLA404)
                 {
                     PMSdsServer.DataTableDevicesRow result = DtDevices.Rows.Cast<PMSdsServer.DataTableDevicesRow>().Where(devi => (string) devi["GUID"] == guid).FirstOrDefault();
                     // There is no null test on VERSION_DEVICE here. Reading a null column throws
@@ -326,7 +326,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                 return;
                             }
                         }
-                        else if (deviceType == TYPE_DEVICE.PLA45)
+                        else if (deviceType == TYPE_DEVICE.PLA34)
                         {
                             if (Version.Parse(deviceVersion.HwVersion) < new Version(0, 0, 2, 5))
                             {
@@ -512,7 +512,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                     supportsProfiles = false;
                                 }
                             }
-                            else if (typeDevice == TYPE_DEVICE.PLA45)
+                            else if (typeDevice == TYPE_DEVICE.PLA34)
                             {
                                 if (Version.Parse(deviceVersion.HwVersion) < new Version(0, 0, 2, 5))
                                 {
@@ -556,7 +556,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                         toolStripComboBoxSelectDatabase.Visible = true;
                         break;
-                    case TYPE_DEVICE.FCR12:
+                    case TYPE_DEVICE.FCR:
                         treeView = FillTreeViewValue(_identifyDevice.DeviceType);
                         TabPage tabPage1 = new TabPage(Res.GetString("DATAMAIN"))
                         {Name = "tabPageMain"};
@@ -565,7 +565,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                         toolStripComboBoxSelectDatabase.Visible = false;
                         break;
-                    case TYPE_DEVICE.GCR12:
+                    case TYPE_DEVICE.GCR:
                         treeView = FillTreeViewValue(_identifyDevice.DeviceType);
                         TabPage tabPage2 = new TabPage(Res.GetString("DATAMAIN"))
                         {Name = "tabPageMain"};
@@ -574,7 +574,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                         toolStripComboBoxSelectDatabase.Visible = false;
                         break;
-                    case TYPE_DEVICE.ICR12:
+                    case TYPE_DEVICE.ICR:
                         treeView = FillTreeViewValue(_identifyDevice.DeviceType);
                         TabPage tabPage3 = new TabPage(Res.GetString("DATAMAIN"))
                         {Name = "tabPageMain"};
@@ -584,7 +584,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         toolStripComboBoxSelectDatabase.Visible = false;
                         break;
                     case TYPE_DEVICE.PLA44:
-                    case TYPE_DEVICE.PLA44D:
+                    case TYPE_DEVICE.PLA404:
                         treeView = FillTreeViewValue(_identifyDevice.DeviceType);
                         TriStateTreeView treeViewEvents = FillTreeViewEvents(_identifyDevice.DeviceType);
                         TriStateTreeView treeViewTransients = FillTreeViewTransients(_identifyDevice.DeviceType);
@@ -630,7 +630,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         toolStripComboBoxSelectDatabase.SelectedIndex = 0;
                         toolStripComboBoxSelectDatabase.Visible = false;
                         break;
-                    case TYPE_DEVICE.PLA45:
+                    case TYPE_DEVICE.PLA34:
                         treeView = FillTreeViewValue(_identifyDevice.DeviceType);
                         TriStateTreeView treeViewEvents34 = FillTreeViewEvents(_identifyDevice.DeviceType);
                         TriStateTreeView treeViewTransients34 = FillTreeViewTransients(_identifyDevice.DeviceType);
@@ -642,7 +642,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                         treeViewEnergies.Dock = DockStyle.Fill;
                         treeViewFlags34.Dock = DockStyle.Fill;
 
-                        // PLA45 uses the same five-tab order as PLA44, which the index-based code
+                        // PLA34 uses the same five-tab order as PLA44, which the index-based code
                         // relies on.
                         TabPage page = new TabPage(Res.GetString("DATAMAIN"))
                         {Name = "tabPageMain"};
@@ -1170,7 +1170,7 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                 #region FCR12
 
-                case TYPE_DEVICE.FCR12:
+                case TYPE_DEVICE.FCR:
 
                     #region FCR12ACTUAL_EFFECT
 
@@ -1361,7 +1361,7 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                 #region GCR12
 
-                case TYPE_DEVICE.GCR12:
+                case TYPE_DEVICE.GCR:
 
                     #region GCR12ACTUAL_EFFECT
 
@@ -1552,7 +1552,7 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                 #region ICR12
 
-                case TYPE_DEVICE.ICR12:
+                case TYPE_DEVICE.ICR:
 
                     #region ICR12ACTUAL_EFFECT
 
@@ -1606,10 +1606,10 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                 #region PLA34
 
-                // PLA45 values come from the Pla34 builder. GetNodeRecursive looks their rows up
+                // PLA34 values come from the Pla34 builder. GetNodeRecursive looks their rows up
                 // in MeasuredValues34Table by position, so that builder's node order must follow
                 // the table.
-                case TYPE_DEVICE.PLA45:
+                case TYPE_DEVICE.PLA34:
                     FrmDevicesFillTreeView.Pla34(Res, ref tree);
                     break;
 
@@ -1617,10 +1617,10 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                 #region PLA44
 
-                // PLA44 and PLA44D share one tree, and its node positions index
+                // PLA44 and PLA404 share one tree, and its node positions index
                 // MeasuredValues44Table.
                 case TYPE_DEVICE.PLA44:
-                case TYPE_DEVICE.PLA44D:
+                case TYPE_DEVICE.PLA404:
                     FrmDevicesFillTreeView.Pla44(Res, ref tree);
                     break;
 
@@ -1645,14 +1645,14 @@ namespace cs_torviTo.Reporter.ItemProperties
                 Dock = DockStyle.Fill
             };
             // Starts as an empty node, so a type outside the cases still gets one blank root.
-            // TreeViewDeviceAfterSelect builds this tab only for PLA44, PLA44D and PLA45.
+            // TreeViewDeviceAfterSelect builds this tab only for PLA44, PLA404 and PLA34.
             TreeNode treeNode = new TreeNode();
 
             switch (deviceType)
             {
                 case TYPE_DEVICE.PLA44:
-                case TYPE_DEVICE.PLA44D:
-                case TYPE_DEVICE.PLA45:
+                case TYPE_DEVICE.PLA404:
+                case TYPE_DEVICE.PLA34:
                     // The list order fixes the value index. GetNodeRecursive sends each ticked
                     // event as its position with the letter E, so RVC is 0 and IMAX is 4. The
                     // names are shown untranslated.
@@ -1693,8 +1693,8 @@ namespace cs_torviTo.Reporter.ItemProperties
             switch (deviceType)
             {
                 case TYPE_DEVICE.PLA44:
-                case TYPE_DEVICE.PLA44D:
-                case TYPE_DEVICE.PLA45:
+                case TYPE_DEVICE.PLA404:
+                case TYPE_DEVICE.PLA34:
                     // Same scheme with the letter T: ABS-U is sent as 0 and DIF-I as 3.
                     List<string> eventTypes = new List<string>
                     {
@@ -1730,8 +1730,8 @@ namespace cs_torviTo.Reporter.ItemProperties
             switch (deviceType)
             {
                 case TYPE_DEVICE.PLA44:
-                case TYPE_DEVICE.PLA44D:
-                case TYPE_DEVICE.PLA45:
+                case TYPE_DEVICE.PLA404:
+                case TYPE_DEVICE.PLA34:
                     // The captions are translated, but the value index is still the position, sent
                     // with W. Active consumption is 0 and capacitive distribution is 5.
                     List<string> energyTypes = new List<string>
@@ -1766,8 +1766,8 @@ namespace cs_torviTo.Reporter.ItemProperties
             switch (deviceType)
             {
                 case TYPE_DEVICE.PLA44:
-                case TYPE_DEVICE.PLA44D:
-                case TYPE_DEVICE.PLA45:
+                case TYPE_DEVICE.PLA404:
+                case TYPE_DEVICE.PLA34:
                     // Measures must stay first and settings second, because GetNodeRecursive adds
                     // 1100 to a flag's index only under the parent at index 1.
                     tree.Nodes.Add(GetDeviceMeasuresNode());
@@ -1881,7 +1881,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                 UncheckValues(false, treeView);
                 if (ValueTabIndexChanged != null)
                 {
-                    // Reports 3, the index the energies tab has in the PLA44 and PLA45 layout,
+                    // Reports 3, the index the energies tab has in the PLA44 and PLA34 layout,
                     // although the PLA33 view has a single tab.
                     ValueTabIndexChanged(3);
                 }
@@ -2122,7 +2122,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                             _values.Add(new StructValues(parentNode.Index, index, "F"));
                             break;
                         default: //Main values
-                            // When the parent group is ticked on PLA44 or PLA45, the group sends
+                            // When the parent group is ticked on PLA44 or PLA34, the group sends
                             // itself and its subnodes add no value. The FCR12, GCR12, ICR12 and
                             // PLA33 subnodes still send their columns by name.
                             if (!parentNode.Checked)
@@ -2130,14 +2130,14 @@ namespace cs_torviTo.Reporter.ItemProperties
                                 switch (_identifyDevice.DeviceType)
                                 {
                                     case TYPE_DEVICE.PLA44:
-                                    case TYPE_DEVICE.PLA44D:
+                                    case TYPE_DEVICE.PLA404:
                                         // The value id is column 0 of the MeasuredValues44Table
                                         // row at the parent's position among its siblings. The
                                         // sub-index is the subnode's own position.
                                         _values.Add(new StructValues((int) MeasuredValues.MeasuredValues44Table.Rows[parentNode.Index][0],
                                             node.Index, ""));
                                         break;
-                                    case TYPE_DEVICE.PLA45:
+                                    case TYPE_DEVICE.PLA34:
                                         _values.Add(new StructValues((int) MeasuredValues.MeasuredValues34Table.Rows[parentNode.Index][0],
                                             node.Index, ""));
                                         break;
@@ -2154,17 +2154,17 @@ namespace cs_torviTo.Reporter.ItemProperties
                             {
                                 switch (_identifyDevice.DeviceType)
                                 {
-                                    case TYPE_DEVICE.FCR12:
+                                    case TYPE_DEVICE.FCR:
                                         // Enum.Parse throws when DataMember is not a member of the
                                         // type's column enum. The enum value is sent with -1 as
                                         // sub-index.
                                         _values.Add(new StructValues((int) Enum.Parse(typeof (Fcr12SqlColumn), deviceValue.DataMember), -1, ""));
                                         break;
-                                    case TYPE_DEVICE.GCR12:
+                                    case TYPE_DEVICE.GCR:
                                         _values.Add(new StructValues((int) Enum.Parse(typeof (Gcr12SqlColumn), deviceValue.DataMember),
                                             -1, ""));
                                         break;
-                                    case TYPE_DEVICE.ICR12:
+                                    case TYPE_DEVICE.ICR:
                                         _values.Add(new StructValues((int) Enum.Parse(typeof (Icr12SqlColumn), deviceValue.DataMember),
                                             -1, ""));
                                         break;
@@ -2193,23 +2193,23 @@ namespace cs_torviTo.Reporter.ItemProperties
                             switch (_identifyDevice.DeviceType)
                             {
                                 case TYPE_DEVICE.PLA44:
-                                case TYPE_DEVICE.PLA44D:
+                                case TYPE_DEVICE.PLA404:
                                     _values.Add(new StructValues((int) MeasuredValues.MeasuredValues44Table.Rows[node.Index][0], -1,
                                         ""));
                                     break;
-                                case TYPE_DEVICE.PLA45:
+                                case TYPE_DEVICE.PLA34:
                                     _values.Add(new StructValues((int) MeasuredValues.MeasuredValues34Table.Rows[node.Index][0], -1,
                                         ""));
                                     break;
-                                case TYPE_DEVICE.FCR12:
+                                case TYPE_DEVICE.FCR:
                                     _values.Add(new StructValues((int) Enum.Parse(typeof (Fcr12SqlColumn), deviceValue.DataMember), -1,
                                         ""));
                                     break;
-                                case TYPE_DEVICE.GCR12:
+                                case TYPE_DEVICE.GCR:
                                     _values.Add(new StructValues((int) Enum.Parse(typeof (Gcr12SqlColumn), deviceValue.DataMember), -1,
                                         ""));
                                     break;
-                                case TYPE_DEVICE.ICR12:
+                                case TYPE_DEVICE.ICR:
                                     _values.Add(new StructValues((int) Enum.Parse(typeof (Icr12SqlColumn), deviceValue.DataMember), -1,
                                         ""));
                                     break;
@@ -2246,7 +2246,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                             switch (_identifyDevice.DeviceType)
                             {
                                 case TYPE_DEVICE.PLA44:
-                                case TYPE_DEVICE.PLA44D:
+                                case TYPE_DEVICE.PLA404:
                                     //64 -  measures in each Subnode
                                     //"+ node.Parent.Index % 40 * 64" -it means group by 40
                                     int ind44;
@@ -2271,7 +2271,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                     _values.Add(new StructValues((int) MeasuredValues.MeasuredValues44Table.Rows[ind44][0], -1, ""));
                                     _yAxis.Add(deviceValue.YAxisName);
                                     break;
-                                case TYPE_DEVICE.PLA45:
+                                case TYPE_DEVICE.PLA34:
                                     int ind45;
                                     if (node.Parent != null)
                                     {

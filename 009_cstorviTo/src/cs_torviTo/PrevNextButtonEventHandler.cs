@@ -1,0 +1,4 @@
+namespace cs_torviTo
+{
+    public delegate void PrevNextButtonEventHandler(PrevNextButtonEventArgs e);
+}
