@@ -222,6 +222,8 @@ namespace PMS
             LogWrite(LoggingService.ELogLevel.logCONTINUE, "SERVER", DateTime.Now + " Server is starting ...");
             TryToRunFirebird();
             SinksSQL.CreateDatabaseIfMissing(_connectionString);
+            // The viewer finds the devices in the database's CONFIG table, as a split leaves them.
+            DatabaseManager.NewDatabaseCreator.WriteConfigDataSet(_connectionString, DSserver, false);
             OpenPorts();
             SemaphoreStartServer();
             StartSQLthread();
