@@ -150,8 +150,9 @@ namespace PMS
 		/// <param name="addrFlashFirstDefault">First flash address</param>
 		/// <param name="offset">Name offset</param>
 		/// <param name="dateTime">Time of updating</param>
+		/// <param name="interval">Interval of the profile's records [min]</param>
 		/// <param name="path">Full path to folder</param>
-		void InsertGuidToDataSetWorkFlash(string guid, uint addrFlashFirstDefault, uint offset, DateTime dateTime, string path)
+		void InsertGuidToDataSetWorkFlash(string guid, uint addrFlashFirstDefault, uint offset, DateTime dateTime, ushort interval, string path)
 		{
 			var newRow = _dsWorkFlash.TableLastProfileRecentAddress.NewTableLastProfileRecentAddressRow();
 
@@ -159,6 +160,7 @@ namespace PMS
 			newRow["LAST_ADDRESS"] = addrFlashFirstDefault;
 			newRow["LAST_OFFSET"] = offset;
 			newRow["LAST_DATETIME"] = dateTime;
+			newRow["INTERVAL"] = interval;
 
 			_dsWorkFlash.TableLastProfileRecentAddress.AddTableLastProfileRecentAddressRow(newRow);
 

@@ -5,6 +5,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using Modbus.Utility;
 
 namespace PMS
 {
@@ -126,19 +128,128 @@ namespace PMS
             return new DateTime(2000 + reply[3], reply[4], reply[5], reply[6], reply[7], reply[8]);
         }
 
+        /// <summary>
+        /// Energy counters of a load profile record, in the order the device stores them and the
+        /// columns of its table (CreateTableLastProfile).
+        /// </summary>
+        private static readonly string[] LoadProfileColumns =
+        {
+            "ENERGY_ACTIVE_CONSUMPT", "ENERGY_REACTIVE_CONSUMPT_L", "ENERGY_REACTIVE_CONSUMPT_C",
+            "ENERGY_ACTIVE_SUPPLY", "ENERGY_REACTIVE_SUPPLY_L", "ENERGY_REACTIVE_SUPPLY_C"
+        };
+
+        /// <summary>
+        /// A load profile record in the device's flash: its time, the six energy counters and
+        /// "RETURN" (the firmware 6 record layout, Server.4), one after the other.
+        /// </summary>
+        private const int LoadProfileRecordLength = 4 + 4 * 6 + 6;
+
+        /// <summary>
+        /// The records of the device's load profile taken since the last time (from LAST_ADDRESS
+        /// of its row in the work-flash file, up to the first place that holds no record),
+        /// turned into quarter hours (ConvertLoadProfile45 for a profile of 45 minutes,
+        /// ConvertLoadProfile30 otherwise) and added to TD_P_GUID. LAST_ADDRESS and LAST_DATETIME
+        /// then follow the last record taken; too few records for a quarter hour are left for the
+        /// next time. Throws when the device has no load profile.
+        /// </summary>
         public override void Pla33LoadProfileGetData(string guid, DeviceVersion version)
         {
-            throw new NotImplementedException();
+            _dsWorkFlash.Clear();
+            _dsWorkFlash.ReadXml(GetConfigFlashPathString());
+            DtLastProfileRecentAddress profile = GetRecordLastProfileFromDataSetWorkFlash(guid).Single();
+
+            var records = new DataTable();
+            records.Columns.Add("RECORD_DATETIME", typeof(DateTime));
+            foreach (string column in LoadProfileColumns)
+                records.Columns.Add(column, typeof(float));
+
+            uint address = profile.LastAddress;
+            PauseSql(guid);
+            try
+            {
+                byte[] buffer = new byte[0];
+                uint bufferAddress = address;
+                while (true)
+                {
+                    if (address + LoadProfileRecordLength > bufferAddress + buffer.Length)
+                    {
+                        byte[] reply = ReadFlash(3000, 3, guid, 0x48, address);
+                        if (reply.Length < 124)
+                            break;
+                        buffer = reply.Skip(2).Take(120).ToArray();
+                        bufferAddress = address;
+                    }
+                    int at = (int)(address - bufferAddress);
+                    if (Encoding.ASCII.GetString(buffer, at + LoadProfileRecordLength - 6, 6) != "RETURN")
+                        break;
+
+                    DataRow row = records.NewRow();
+                    row["RECORD_DATETIME"] = ModbusUtility.ParseDateTimeUInt32(buffer[at + 3], buffer[at + 2], buffer[at + 1], buffer[at]);
+                    for (int i = 0; i < LoadProfileColumns.Length; i++)
+                    {
+                        int value = at + 4 + 4 * i;
+                        row[LoadProfileColumns[i]] = ModbusUtility.GetSingle(buffer[value + 3], buffer[value + 2], buffer[value + 1], buffer[value]);
+                    }
+                    records.Rows.Add(row);
+                    address += LoadProfileRecordLength;
+                }
+            }
+            finally
+            {
+                ResumeSql(guid);
+            }
+
+            DataTable quarterHours = profile.Interval == 45 ? ConvertLoadProfile45(records) : ConvertLoadProfile30(records);
+            if (quarterHours.Rows.Count == 0)
+                return;
+            SinksSQL.BatchInsert(_connectionString, TYPE_DEVICE.PLA33 + "_P_" + guid, quarterHours);
+
+            foreach (PMSdsWorkFlash.TableLastProfileRecentAddressRow row in _dsWorkFlash.TableLastProfileRecentAddress.Where(o => o.GUID == guid))
+            {
+                row.LAST_ADDRESS = address;
+                row.LAST_DATETIME = (DateTime)records.Rows[records.Rows.Count - 1]["RECORD_DATETIME"];
+            }
+            _dsWorkFlash.AcceptChanges();
+            _dsWorkFlash.WriteXml(GetConfigFlashPathString(), XmlWriteMode.WriteSchema);
         }
 
+        /// <summary>
+        /// Books the device's load profile in the work-flash file: it starts at Page1 of the
+        /// device's flash block map (read when it is not known yet; HW_PLA3_3TO5V) and has a
+        /// record every interval minutes. A profile booked before is replaced. Throws when the
+        /// device has no block map.
+        /// </summary>
         public override void Pla33LoadProfileCreate(string guid, UInt16 interval, DeviceVersion version)
         {
-            throw new NotImplementedException();
+            Pla33FlashInfo info;
+            lock (_locker)
+            {
+                info = _deviceFlashInfoBlock.FirstOrDefault(o => o.Guid == guid);
+            }
+            if (info == null || info.Page1 == 0)
+                info = Pla33ReadInfoBlocks(version);
+            if (info.Page1 == 0)
+                throw new IOException("The device " + guid + " has no flash block map for a load profile.");
+
+            _dsWorkFlash.Clear();
+            _dsWorkFlash.ReadXml(GetConfigFlashPathString());
+            foreach (DataRow row in _dsWorkFlash.TableLastProfileRecentAddress.Where(o => o.GUID == guid).ToList())
+                row.Delete();
+            InsertGuidToDataSetWorkFlash(guid, info.Page1, 0, DateTime.Now, interval, GetConfigFlashPathString());
         }
 
+        /// <summary>
+        /// Drops the device's load profile from the work-flash file; its table keeps what was
+        /// taken.
+        /// </summary>
         public override void Pla33LoadProfileDelete(string guid)
         {
-            throw new NotImplementedException();
+            _dsWorkFlash.Clear();
+            _dsWorkFlash.ReadXml(GetConfigFlashPathString());
+            foreach (DataRow row in _dsWorkFlash.TableLastProfileRecentAddress.Where(o => o.GUID == guid).ToList())
+                row.Delete();
+            _dsWorkFlash.AcceptChanges();
+            _dsWorkFlash.WriteXml(GetConfigFlashPathString(), XmlWriteMode.WriteSchema);
         }
 
         /// <summary>

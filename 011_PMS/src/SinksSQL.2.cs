@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
+using System.Linq;
 
 namespace PMS
 {
@@ -20,6 +23,26 @@ namespace PMS
                 new[] { new object[] { id, name, profile.Start, profile.End } },
                 "G_" + tableName, id, false, null);
             return id;
+        }
+
+        /// <summary>
+        /// Adds the rows of a table whose columns are those of the device's table (a PLA33 load
+        /// profile as Server's conversion gives it), numbering ID on from the generator (G_ +
+        /// table), which then holds the last one.
+        /// </summary>
+        public static void BatchInsert(string connectionString, string tableName, DataTable rows)
+        {
+            var id = GetGeneratorValue(connectionString, "G_" + tableName);
+            var idColumn = rows.Columns.IndexOf("ID");
+            var values = new List<object[]>();
+            foreach (DataRow row in rows.Rows)
+            {
+                var items = row.ItemArray;
+                items[idColumn] = ++id;
+                values.Add(items);
+            }
+            Insert(connectionString, tableName, string.Join(",", rows.Columns.Cast<DataColumn>().Select(c => c.ColumnName)),
+                values, "G_" + tableName, id, false, null);
         }
     }
 }

@@ -18,14 +18,16 @@ namespace PMS.Tests
     /// firmware 6.2, recording a flash record of 3 values every 2 s, answering RTU over TCP and
     /// Modbus TCP on free ports of 127.0.0.1; and, when this test process runs with the pty shim
     /// (LD_PRELOAD=…/ptyserial.so, see README "Device stand-in") and socat is there, on one end of
-    /// a socat pty pair too. A server (011 Server, on a config of its own under /tmp) holds the
-    /// devices PortComm.OpenPorts makes from one channel and one device row per line.
+    /// a socat pty pair too. A server (011 Server, on a config of its own under /tmp and a database
+    /// of its own) holds the devices PortComm.OpenPorts makes from one channel and one device row
+    /// per line.
     /// </summary>
     public class Pla33StandInServer : IDisposable
     {
         public const byte Slave = 7;
         public readonly string Folder = "/tmp/pms-devices-" + Guid.NewGuid().ToString("N");
         public readonly List<string> Guids = new List<string>();
+        public readonly FirebirdDatabase Db = new FirebirdDatabase();
         public readonly Server Server;
         /// <summary>
         /// Why there is no serial line, or null.
@@ -123,7 +125,7 @@ namespace PMS.Tests
                 .Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Select(s => "/.."));
             var settings = new Dictionary<string, string>
             {
-                { "ConnectStringSQL", "User=SYSDBA;Password=masterkey;Database=" + Folder + "/none.fdb;DataSource=localhost" },
+                { "ConnectStringSQL", Db.ConnectionString },
                 { "SQL_MIN_TIMEOUT", "10" },
                 { "ConfigPathString", up + Folder + "/pms_ds_config.xml" },
                 { "ConfigFlashPathString", up + Folder + "/pms_work_flash.xml" },
@@ -190,6 +192,7 @@ namespace PMS.Tests
                 p.WaitForExit();
             }
             if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Db.Dispose();
         }
     }
 
@@ -215,7 +218,8 @@ namespace PMS.Tests
 
         // Raw registers over every line: the firmware register reads 6.2 as 602, a written
         // register reads back, and the client's configuration read (fce 65 at 1, FrmMain's PLA33
-        // request) gives the whole packet after address, function and byte count.
+        // request) gives the whole packet after address, function and byte count, whose first
+        // bytes HWVersion reads as firmware and hardware.
         [Fact]
         public void RegistersAreReadAndWrittenOverEveryLine()
         {
@@ -234,6 +238,9 @@ namespace PMS.Tests
                 Assert.Equal(3 + 128, config.Length);
                 Assert.Equal(128, config[2]);
             }
+            byte[] none = new byte[0];
+            DeviceVersion version = HWVersion.GetDeviceVersion(_dev.Server, _dev.Guids[0], TYPE_DEVICE.PLA33, ref none);
+            Assert.Equal(new object[] { 6, 2, TYPE_HW.HW_PLA3_3TO5V }, new object[] { version.Major, version.Minor, version.HW });
             Assert.Equal(TYPE_PROTOCOL.TCP, _dev.Server.GetTypeProtocol(_dev.Guids[1]));
             Assert.Empty(_dev.Server.RemoteExecuteCommands("NOSUCHDEVICE00000000", 3, 9, 1));
         }
@@ -260,7 +267,7 @@ namespace PMS.Tests
         }
 
         // The flash jobs of a PLA33 with the block map (HW_PLA3_3TO5V), on the Modbus TCP line:
-        // the clock is set (fce 68 at 1), the block map read (fce 72 from 0), a recording started
+        // the clock is set (fce 68 at 1) and read back (fce 67), the block map read (fce 72 from 0), a recording started
         // on a cleared flash at Page3 (configuration fce 66, start fce 74) and stopped (fce 75);
         // the work-flash file then holds the recording from its start address to its stop
         // address, dated by its first record (fce 73), which carries the time that was set.
@@ -272,6 +279,7 @@ namespace PMS.Tests
             var set = new DateTime(2021, 3, 4, 5, 6, 7);
             byte[] echo = _dev.Server.RemoteWriteExecuteCommands(guid, 0x44, 1, new byte[] { 21, 3, 4, 5, 6, 7 }, true, true);
             Assert.Equal(new byte[] { Pla33StandInServer.Slave, 0x44, 0, 1, 0, 3 }, echo);
+            Assert.InRange(_dev.Server.Pla33GetDeviceDateTime(guid, version), set, set.AddSeconds(5));
 
             AbstractRemoteServer.Pla33FlashInfo info = _dev.Server.Pla33ReadInfoBlocks(version);
             Assert.Equal(new List<uint> { 0x1FFE0000 }, info.ErrorBlocks);
@@ -291,6 +299,32 @@ namespace PMS.Tests
             Assert.Equal(first, (uint)row["FIRST_ADDRESS"]);
             Assert.InRange((uint)row["LAST_ADDRESS"], first + 2 * 22, first + 10 * 22);
             Assert.InRange((DateTime)row["FIRST_DATETIME"], set, set.AddSeconds(10));
+        }
+
+        // The load profile of the device (the records of its energy counters every 30 minutes
+        // from Page1, 49 of them when the stand-in starts): booked, taken into PLA33_P_ as
+        // quarter hours (the first as read, then the increments: 11.3 kWh of active energy in 30
+        // minutes), taken again without new records, and dropped.
+        [Fact]
+        public void LoadProfileIsTakenIntoTheProfileTable()
+        {
+            string guid = _dev.Guids[1];
+            var version = new DeviceVersion(guid, TYPE_DEVICE.PLA33, 6, 2, TYPE_HW.HW_PLA3_3TO5V);
+            _dev.Server.Pla33CreateTables(TYPE_DEVICE.PLA33, guid);
+            Func<System.Data.DataTable> stored = () => _dev.Server.Pla33LastProfileSelectFromSqlV6("PLA33_P_" + guid, new DateTime(2000, 1, 1), DateTime.Now.AddYears(1));
+
+            _dev.Server.Pla33LoadProfileCreate(guid, 30, version);
+            _dev.Server.Pla33LoadProfileGetData(guid, version);
+            System.Data.DataTable rows = stored();
+            Assert.Equal(1 + 15 * 2 + 15 * 2, rows.Rows.Count);
+            Assert.InRange((float)rows.Rows[1]["ENERGY_ACTIVE_CONSUMPT"], 11.2f, 11.4f);
+            Assert.Equal(61, rows.Rows[60]["ID"]);
+
+            _dev.Server.Pla33LoadProfileGetData(guid, version);
+            Assert.Equal(61, stored().Rows.Count);
+
+            _dev.Server.Pla33LoadProfileDelete(guid);
+            Assert.Throws<InvalidOperationException>(() => _dev.Server.Pla33LoadProfileGetData(guid, version));
         }
     }
 }

@@ -16,6 +16,8 @@ namespace PMS
     /// with data logging, TYPE_HW.HW_1 on an FCR and TYPE_HW.V2 on a GCR). A GCR of the 1.x
     /// generation has no such registers; it keeps the same four bytes in the read-only slot 208 of
     /// its settings block (function 0x41), which its write map skips.</para>
+    /// <para>PLA33 (Modbus): bytes 0-2 of its configuration block (function 0x41 at 1): firmware
+    /// major, minor and the hardware as a TYPE_HW number (003 FormConfigure.2.cs).</para>
     /// </summary>
     public static class HWVersion
     {
@@ -24,11 +26,14 @@ namespace PMS
 
         private const ushort REG_FIRMWARE = 36;
         private const ushort REG_SETTINGS_VERSION = 208;
+        private const ushort PLA33_CONFIG_ADDRESS = 1;
+        private const ushort PLA33_CONFIG_READ = 100;
 
         /// <summary>
         /// Version of a device. For the analysers config is their sys_config.dat (srv may be null);
         /// for a GCR the version slot of the settings block is read through srv and
-        /// config receives the reply.
+        /// config receives the reply; for a PLA33 config is the reply to the configuration read
+        /// (as FrmMain hands it to the PLA33 screen), read through srv when it is empty.
         /// </summary>
         public static DeviceVersion GetDeviceVersion(AbstractRemoteServer srv, string guid, TYPE_DEVICE typeDevice, ref byte[] config)
         {
@@ -51,6 +56,12 @@ namespace PMS
                         }
                     }
                     return FromVersionReply(guid, typeDevice, config);
+                case TYPE_DEVICE.PLA33:
+                    if (srv != null && (config == null || config.Length == 0))
+                        config = srv.RemoteExecuteCommands(guid, 0x41, PLA33_CONFIG_ADDRESS, PLA33_CONFIG_READ);
+                    if (config == null || config.Length < 6)
+                        return new DeviceVersion(guid, typeDevice, 0, 0, TYPE_HW.STANDARD);
+                    return new DeviceVersion(guid, typeDevice, config[3], config[4], (TYPE_HW)config[5]);
                 default:
                     return new DeviceVersion(guid, typeDevice, 0, 0, TYPE_HW.STANDARD);
             }

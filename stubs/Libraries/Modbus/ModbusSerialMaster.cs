@@ -18,7 +18,9 @@
 //        PLA33 (DeviceCOM rewrite): [slave, 66, start, 0x00, 0x01, data] without byte count; start 1
 //                            = the configuration packet (011 Pla33CreateFlashNewMeasurement)
 //                            -> echo [slave, 66, start, 0x00, 0x01]; byte 1 = 0x42 means accepted.
-//   67   PLA33 (DeviceCOM rewrite): [slave, 67, b0, b1]; no caller sends it -> echo of the 4 bytes.
+//   67   PLA33 read of the clock (011 Pla33GetDeviceDateTime): [slave, 67, 1, 3]
+//                            -> [slave, 67, 6, yy (from 2000), month, day, hour, minute, second].
+//        PLA33 (DeviceCOM rewrite): [slave, 67, b0, b1]; no caller sends it -> echo of the 4 bytes.
 //   68   reset (controllers): as 16 with data FF 00 at 0 (001 writeReset, 002 writeReset) -> echo
 //                            of the first six bytes.
 //        PLA33 (DeviceCOM rewrite): [slave, 68, 0xFF, 0x00] -> echo of the 4 bytes. Sent unrewritten
