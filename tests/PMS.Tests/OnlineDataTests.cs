@@ -8,7 +8,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -123,7 +122,7 @@ namespace PMS.Tests
             device.Type_device = TYPE_DEVICE.PLA44;
             device.DevVersion = new DeviceVersion(device.GUID, TYPE_DEVICE.PLA44, 1, 0, TYPE_HW.STANDARD);
 
-            var server = (Server)FormatterServices.GetUninitializedObject(typeof(Server));
+            var server = new Server(new ServerConfig("Database=/tmp/none.fdb").Open());
             Server.ListDevices.Add(device);
             Invoke(server, "StartONLINEworkers");
             try

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Win32;
 using Xunit;
@@ -13,10 +10,9 @@ using Xunit;
 namespace PMS.Tests
 {
     /// <summary>
-    /// The server's database jobs on a real Firebird database. The server is made without its
-    /// constructor (FormatterServices.GetUninitializedObject; the constructor in
-    /// Server.Lifecycle.cs is filled by the server's start) and given what these jobs use: the
-    /// connection string (_connectionString) and the device configuration (DSserver).
+    /// The server's database jobs on a real Firebird database: the server as its host creates it,
+    /// on a config of its own (ServerConfig) naming the database, with the devices these jobs
+    /// look at in its device configuration (DSserver).
     /// </summary>
     public class ServerDatabaseTests : IClassFixture<FirebirdDatabase>
     {
@@ -38,9 +34,7 @@ namespace PMS.Tests
 
         private static Server NewServer(string connectionString, params (TYPE_DEVICE type, string guid)[] devices)
         {
-            var server = (Server)FormatterServices.GetUninitializedObject(typeof(Server));
-            typeof(Server).GetField("_connectionString", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(server, connectionString);
-            server.DSserver = new PMSdsServer();
+            var server = new Server(new ServerConfig(connectionString).Open());
             foreach (var device in devices)
             {
                 var row = server.DSserver.DataTableDevices.NewDataTableDevicesRow();
@@ -132,12 +126,6 @@ namespace PMS.Tests
                 cmd.Parameters.Add("@t", Day3);
                 cmd.ExecuteNonQuery();
             }
-
-            // The worker as the server wires it.
-            var worker = new BackgroundWorker { WorkerReportsProgress = true };
-            worker.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), server, "BgwMakeAnalysis");
-            worker.RunWorkerCompleted += (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), server, "BgwAnalysisCompleted");
-            typeof(Server).GetField("_bgwAnalysis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(server, worker);
 
             server.GetDateTimesForDatabaseAnalysis();
             for (var i = 0; i < 300 && !server.AnalysisFinished; i++)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Threading;
@@ -116,7 +114,7 @@ namespace PMS.Tests
 
         // The server as it runs the devices of its configuration: FTP channels (Modbus TCP channel
         // rows with protocol FTP and the device's account), PortComm's devices and one SQL worker
-        // per channel. The server's constructor belongs to its host; its state is set here.
+        // per channel; the server as its host creates it, on a config of its own.
         private Server NewServer(params PlaDevice[] devices)
         {
             var ds = new PMSdsServer();
@@ -150,10 +148,9 @@ namespace PMS.Tests
                 CreateTables(devices[i]);
             }
 
-            var server = (Server)FormatterServices.GetUninitializedObject(typeof(Server));
-            server.DSserver = ds;
-            server.DevicesOnlineInfo = new ConcurrentDictionary<string, DeviceOnlineInfo>();
-            typeof(Server).GetField("_connectionString", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(server, _cs);
+            var config = new ServerConfig(_cs);
+            ds.WriteXml(Path.Combine(config.Folder, "pms_ds_config.xml"), System.Data.XmlWriteMode.WriteSchema);
+            var server = new Server(config.Open());
             var channels = new List<IComm>();
             Server.ListDevices = PortComm.OpenPorts(ds, ref channels);
             var workers = (List<SQLworker>)typeof(Server).GetField("WorkersSql", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
