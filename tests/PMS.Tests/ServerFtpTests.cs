@@ -285,7 +285,7 @@ namespace PMS.Tests
                 Workers().Clear();
                 byte[] config = server.Pla404LoadFtpConfiguration(pla404.Guid, pla404.Files.SerialNumber, 1);
                 Assert.Equal(File.ReadAllBytes(pla404.Path_("system", "configure", "sys_config.dat")), config);
-                Assert.Equal(Encoding.ASCII.GetBytes("PLA404"), config.Take(6));
+                Assert.Equal(pla404.Files.SerialNumber, HWVersion.GetDeviceVersion(null, pla404.Guid, TYPE_DEVICE.PLA404, ref config).SerialNumber);
                 Assert.False(server.Pla404SaveFtpConfiguration(pla404.Guid, pla404.Files.SerialNumber, config));
 
                 Workers().AddRange(running);

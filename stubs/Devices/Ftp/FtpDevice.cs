@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace DeviceStandIn
 {
@@ -44,7 +46,22 @@ namespace DeviceStandIn
             string password = options.TryGetValue("password", out text) ? text : "1234";
             var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
                 "-m pyftpdlib -i 127.0.0.1 -p " + port + " -d \"" + root + "\" -u " + user + " -P " + password + " -w") { UseShellExecute = false });
-            Console.CancelKeyPress += (sender, e) => server.Kill();
+            // Ctrl+C or SIGTERM stops the FTP server, and with it the stand-in (a signal to the
+            // shell's job may have stopped the server already).
+            new Thread(() =>
+            {
+                UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) });
+                try
+                {
+                    server.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
             Console.WriteLine(type + " serial number " + files.SerialNumber + " on ftp://127.0.0.1:" + port + "/, files in " + root);
             while (!server.HasExited)
             {

@@ -1,9 +1,10 @@
 // Device stand-in: the files of a PLA44, PLA34 or PLA404 analyser, laid out in a folder the way
 // the server reads them over FTP (and, as the same folder, over USB-MTP). All numbers are
 // big-endian, times are seconds since 1.1.2000 (UTC). Under the root:
-//   /PLAxx/system/configure/sys_config.dat  32-byte header (device header below, zeros, CRC-16/
-//       Modbus high byte first at 30-31 over bytes 0-29 and the payload) + 2016 zero bytes;
-//       written once, then kept as uploaded.
+//   /PLAxx/system/configure/sys_config.dat  32-byte header (as 010 HWVersion reads it: firmware
+//       major, minor, build, 0, the serial number in 8 bytes, zeros, CRC-16/Modbus high byte
+//       first at 30-31 over bytes 0-29 and the payload) + 2016 zero bytes; written once, then
+//       kept as uploaded.
 //   /PLAxx/system/device_info.dat  68 bytes: header (device header, zeros to 32), 32 device clock,
 //       36-59 bytes used by events heads, events records, transient heads, transient records and
 //       values and the memory size, 60 free memory, 64 free memory for values. The clock runs
@@ -84,7 +85,8 @@ namespace DeviceStandIn
             if (!File.Exists(config))
             {
                 byte[] header = new byte[30];
-                _header.CopyTo(header, 0);
+                Array.Copy(_header, 6, header, 0, 3);
+                Array.Copy(_header, 10, header, 4, 8);
                 byte[] payload = new byte[2016];
                 byte[] crc = ModbusUtility.CalculateCrc(header.Concat(payload).ToArray());
                 File.WriteAllBytes(config, header.Concat(new[] { crc[1], crc[0] }).Concat(payload).ToArray());
