@@ -1,4 +1,4 @@
-using PMS.PMSdsServer;
+using static PMS.PMSdsServer;
 using System.Windows.Forms;
 using System;
 using System.Drawing;
@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using LightCustomReports;
 using LightCustomReports.Objects;
 using System.Resources;
-using PMS.PmsDsHistory;
+using static PMS.PmsDsHistory;
 using cs_torviTo;
 
 namespace PmsReport
@@ -150,6 +150,9 @@ namespace PmsReport
         {
             PrinterSettings settings = new PrinterSettings(); // settings of default print device (not selectable by user)
             RectangleF printArea = settings.DefaultPageSettings.PrintableArea;
+            // Mono leaves the printable area empty (its hard margins are 0): take the whole paper.
+            if (printArea.IsEmpty)
+                printArea = new RectangleF(0, 0, settings.DefaultPageSettings.PaperSize.Width, settings.DefaultPageSettings.PaperSize.Height);
             // Used only when OriginAtMargins is set: a 1 inch margin on each side of A4, 827 − 200
             // = 627 by 1169 − 200 = 969.
             RectangleF marginArea = new RectangleF(100, 100, 627, 969);

@@ -3,11 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using PMS.PMSdsServer;
-using PmsReport.Commons;
+using static PMS.PMSdsServer;
 using LightCustomReports.Objects;
 using System.Resources;
-using PMS.PmsDsHistory;
+using static PMS.PmsDsHistory;
 using cs_torviTo;
 using System.Linq;
 

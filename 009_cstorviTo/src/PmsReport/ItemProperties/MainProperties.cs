@@ -318,7 +318,7 @@ namespace PmsReport.ItemProperties
 				#region create ReportMark property
 				// Sql is a comma list of value names; each resource key is the device type plus
 				// the trimmed name, so "a, b" looks up DeviceType+"a" and DeviceType+"b".
-				if (Common.DeviceTypeIsNotG2(id.DeviceType))
+				if (cs_torviTo.Common.DeviceTypeIsNotG2(id.DeviceType))
 				{
 					string[] sqlSplit = id.Sql.Split(',');
 					List<string> parameters = new List<string>(sqlSplit.Length);
