@@ -406,6 +406,7 @@ namespace cs_torviTo
                     case ChartTypes.PDC_short:
                         ShowReport((IdentifyDevice)e.Result);
                         break;
+                    case ChartTypes.BarGraph:
                     case ChartTypes.TwoBarGraphs:
                     case ChartTypes.PueBarGraph:
                         ShowTwoBarGraphs((IdentifyDevice)e.Result);

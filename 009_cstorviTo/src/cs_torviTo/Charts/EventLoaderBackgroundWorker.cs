@@ -151,11 +151,11 @@ namespace cs_torviTo.Charts
 
                 if (blob == null)
                 {
-                    // Only the transient path falls back to metadata; the event path shows a
+                    // Only the event path falls back to metadata; the transient path shows a
                     // message and returns null.
-                    if (scopeStopExists)//ovde kod transients
+                    if (scopeStopExists)//ovde kod events
                     {
-                        // When the blob is missing, the transient path still returns the row
+                        // When the blob is missing, the event path still returns the row
                         // metadata with null waveform and scope so the summary can be shown. The
                         // same eight-item shape is reused by every failure exit below.
                         result.Add(null); result.Add(null); result.Add(row["RECORD_DATETIME"]); result.Add(row["RECORD_TYPE"]); result.Add(row["PHASE"]); result.Add(row["RECORD_DATETIMESTOP"]); result.Add(row["VALUE_MAX"]); result.Add(row["VALUE_MIN"]);
@@ -179,7 +179,7 @@ namespace cs_torviTo.Charts
                     headerId = ByteArrayToString(blob[10], blob[11], blob[12], blob[13], blob[14], blob[15], blob[16], blob[17]);
                 }
 
-                if (scopeStopExists)//ovde kod transients
+                if (scopeStopExists)//ovde kod events
                 {
                     #region Get data
 
@@ -214,9 +214,9 @@ namespace cs_torviTo.Charts
                     Array.Reverse(checkNum);
                     var checkValue = BitConverter.ToUInt16(checkNum, 0);
 
-                    // The check number is compared with column 13 by position, unlike the event
+                    // The check number is compared with column 13 by position, unlike the transient
                     // branch, which reads CHECK_NUM by name; a change to the column order of the
-                    // transient query changes what is compared here.
+                    // event query changes what is compared here.
                     if (checkValue != (int)row[13])
                     {
                         result.Add(null); result.Add(null); result.Add(row["RECORD_DATETIME"]); result.Add(row["RECORD_TYPE"]); result.Add(row["PHASE"]); result.Add(row["RECORD_DATETIMESTOP"]); result.Add(row["VALUE_MAX"]); result.Add(row["VALUE_MIN"]);
@@ -253,7 +253,7 @@ namespace cs_torviTo.Charts
 
                     #endregion
                 }
-                else//ovde za events
+                else//ovde za transients
                 {
                     #region Get data
 
@@ -289,10 +289,11 @@ namespace cs_torviTo.Charts
                     }
 
                     // CRATIO is read through its string form so any numeric column type converts.
-                    // Zero means no current channels are stored.
-                    if (Convert.ToDouble(row["CRATIO"].ToString()) != 0)
+                    // Zero, or no CRATIO column (older transient tables), means no current channels
+                    // are stored.
+                    if (row.Table.Columns.Contains("CRATIO") && Convert.ToDouble(row["CRATIO"].ToString()) != 0)
                     {
-                        // Same layout as transients but with 2-byte samples, so each channel gets
+                        // Same layout as events but with 2-byte samples, so each channel gets
                         // (length - 14) / 16 samples.
                         int numberOfBytes = (extractedData.Length - 14) / (2 * 8);
 
@@ -366,8 +367,8 @@ namespace cs_torviTo.Charts
 
             #endregion
 
-            // The list shape selects the chart: 2 items is ripple control, 8 items is a transient,
-            // and 5 items is an event.
+            // The list shape selects the chart: 2 items is ripple control, 8 items is an event,
+            // and 5 items is a transient.
             if (list.Count == 2)
             {
                 // The group starts at 100, 333, 632, and each loop pass appends the entry two back
@@ -392,7 +393,7 @@ namespace cs_torviTo.Charts
                 phase = (int)list[4];
 
                 // More than five items means the row had a SCOPE_STOP column, which the loader
-                // handles on its transient path.
+                // handles on its event path.
                 if (list.Count > 5)     //events
                 {
                     switch ((int)list[3])

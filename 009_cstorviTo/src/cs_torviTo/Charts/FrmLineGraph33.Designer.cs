@@ -338,11 +338,11 @@ namespace cs_torviTo.Charts
             this.PerformLayout();
         }
 
-        private Steema.TeeChart.TChart tChart1;
+        protected Steema.TeeChart.TChart tChart1;
         private Steema.TeeChart.ChartController chartController1;
         private System.Windows.Forms.ToolStripButton toolStripButtonEditor;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private System.Windows.Forms.ToolStrip toolStrip1;
+        protected System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton toolBtn_Preview;
         private System.Windows.Forms.ToolStripButton toolBtn_Export;
         private System.Windows.Forms.ToolStripButton toolBtn_Copy;

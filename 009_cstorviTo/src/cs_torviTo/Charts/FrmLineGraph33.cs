@@ -18,20 +18,13 @@ namespace cs_torviTo.Charts
 {
     public partial class FrmLineGraph33 : FrmParentChart
     {
-        /// <summary>
-        /// Raised by the info-table button with one row per measured column.
-        /// </summary>
-        public delegate void DelegateShowInfoTable(List<InfoTable> infoTable, IdentifyDevice identifyDevice,
-            bool isEnergy);
-
-        public event DelegateShowInfoTable OnShowInfoTable;
         public event PrevNextButtonEventHandler ButtonClicked;
         public event RefreshResultsEventHandler RefreshClicked;
 
         private Rotate rotate1;
         private ScrollPager tool;
         private Annotation _annotation;
-        private const string CosTable = "COS";
+        protected const string CosTable = "COS";
         /// <summary>
         /// Refilled by ShowLimits whenever it is empty.
         /// </summary>
@@ -385,11 +378,10 @@ namespace cs_torviTo.Charts
         }
 
         /// <summary>
-        /// Runs on the background worker started by InitializeChart. It builds the series tree, one
-        /// FastLine per setting, the nearest-point tools and the hover annotation. When there is
-        /// data, it also builds the two statistics markers.
+        /// Runs on the background worker started by InitializeChart, through PrepareChart. It
+        /// builds the series tree and one FastLine per setting.
         /// </summary>
-        private void PrepareChart()
+        protected virtual void AddSeries()
         {
             Tree.Clear();
             List<SeriesSetting> serieSettings = new List<SeriesSetting>();
@@ -632,7 +624,17 @@ namespace cs_torviTo.Charts
                     }
                 }
             }
-            
+        }
+
+        /// <summary>
+        /// Runs on the background worker started by InitializeChart. It builds the series
+        /// (AddSeries), the nearest-point tools and the hover annotation. When there is data, it
+        /// also builds the two statistics markers.
+        /// </summary>
+        private void PrepareChart()
+        {
+            AddSeries();
+
             // One NearestPoint is created per series, in series order. _nearestPoints, _wasShown
             // and _intervalsForSeries are all indexed by series index.
             for (int i = 0; i < tChart1.Series.Count; i++)
@@ -886,7 +888,7 @@ namespace cs_torviTo.Charts
         /// Clips drawing to the series' own axis rectangle, so lines on stacked custom axes stay
         /// inside their band. SerieAfterDrawValues removes the clip again.
         /// </summary>
-        private void SerieBeforeDrawValues(object sender, Graphics3D g)
+        protected void SerieBeforeDrawValues(object sender, Graphics3D g)
         {
             var series = sender as Series;
             var horizAxis = series.GetHorizAxis;
@@ -898,7 +900,7 @@ namespace cs_torviTo.Charts
             tChart1.Graphics3D.ClipRectangle(horizStartPos, vertStartPos, horizEndPos, vertEndPos);
         }
 
-        private void SerieAfterDrawValues(object sender, Graphics3D g)
+        protected void SerieAfterDrawValues(object sender, Graphics3D g)
         {
             tChart1.Graphics3D.ClearClipRegions();
         }
@@ -907,7 +909,7 @@ namespace cs_torviTo.Charts
         /// Returns the index of the first custom axis whose Tag equals s, or Custom.Count when none
         /// does. On the first layout, an axis without a caption takes its tag as its title.
         /// </summary>
-        private int GetCustomAxis(string s)
+        protected int GetCustomAxis(string s)
         {
             var id = 0;
 
@@ -1021,208 +1023,9 @@ namespace cs_torviTo.Charts
             return activeSeries;
         }
 
-        /// <summary>
-        /// Builds min, max, average and count rows for the info table. A missing table makes
-        /// IndexOf return −1, the indexer throws, and the handler returns; it also returns when
-        /// both tables are empty.
-        /// </summary>
         private void ToolStripButtonInfoTableClick(object sender, EventArgs e)
         {
-            try
-            {
-                if (IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Rows.Count == 0
-                    && IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("Energies")].Rows.Count == 0)
-                    return;
-            }
-            catch
-            {
-                return;
-            }
-            List<InfoTable> allTable = new List<InfoTable>();
-
-            DataView dataView = null;
-            bool isEnergy = false;
-            Cursor = Cursors.WaitCursor;
-            // There are three data layouts: a per-column table, energy values taken from the grid,
-            // and measured rows split by TYPE_VALUE.
-            if (PMS.Utilities.DeviceTypeIsNotG2(IdentifyDevice.DeviceType))
-            {
-                foreach (var col in
-                    IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Columns
-                        .Cast<DataColumn>().Where(dc => dc.ColumnName != "RECORD_DATETIME"))
-                {
-                    double avg;
-
-                    try
-                    {
-                        // A failing Avg, such as on a non-numeric column, gives 0.
-                        avg = Math.Round(
-                            (double)(float)IdentifyDevice.Dataset
-                                .Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Compute("Avg(" + col.ColumnName + ")",
-                                    ""), 2);
-                    }
-                    catch
-                    {
-                        avg = 0;
-                    }
-
-                    // Sorting the view by the column puts the minimum first and the maximum last.
-                    // Their times are read from column 0, which must be RECORD_DATETIME.
-                    dataView = IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].DefaultView;
-                    dataView.Sort = col.ColumnName;
-                    DataTable tmpDataTable = dataView.ToTable();
-
-                    try
-                    {
-                        var min = tmpDataTable.Rows[0].Field<float>(col.ColumnName);
-                        var max = tmpDataTable.Rows[tmpDataTable.Rows.Count - 1].Field<float>(col.ColumnName);
-                        int count = tmpDataTable.Rows.Count;
-                        allTable.Add(
-                            new InfoTable(
-                                Res.GetString(IdentifyDevice.DeviceType + col.ColumnName),
-                                (DateTime)tmpDataTable.Rows[0].ItemArray[0],
-                                (DateTime)tmpDataTable.Rows[tmpDataTable.Rows.Count - 1].ItemArray[0],
-                                min, max, Convert.ToSingle(avg), count));
-                    }
-                    catch (Exception ex)
-                    {
-                        Console.WriteLine(ex.Message);
-                    }
-                }
-            }
-            else
-            {
-                if (IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Rows.Count == 0)
-                {
-                    // Energy statistics come from the "dgvTable" grid inside the panel and add a
-                    // sum.
-                    DataGridView dgvTable =
-                        panelChart.Controls.Find("dgvTable", true).FirstOrDefault() as DataGridView;
-                    if (dgvTable != null && dgvTable.Columns.Count != 0)
-                    {
-                        isEnergy = true;
-                        DataTable dt = (DataTable)dgvTable.DataSource;
-                        foreach (var col in
-                            dt.Columns.Cast<DataColumn>()
-                                .Where(dc => dc.ColumnName != "RECORD_DATETIME" && dc.ColumnName != "ID"))
-                        {
-                            decimal avg;
-                            decimal sum;
-                            
-                            try
-                            {
-                                avg = Math.Round(
-                                    (decimal) dt.Compute("Avg(" + col.ColumnName + ")",
-                                        ""), 2);
-                            }
-                            catch
-                            {
-                                avg = 0;
-                            }
-                            
-                            try
-                            {
-                                sum = Math.Round(
-                                    (decimal) dt.Compute("Sum(" + col.ColumnName + ")",
-                                        ""), 2);
-                            }
-                            catch
-                            {
-                                sum = 0;
-                            }
-
-                            dataView = dt.DefaultView;
-                            dataView.Sort = col.ColumnName;
-                            DataTable tmpDataTable = dataView.ToTable();
-
-                            try
-                            {
-                                var min = tmpDataTable.Rows[0].Field<decimal>(col.ColumnName);
-                                var max = tmpDataTable.Rows[tmpDataTable.Rows.Count - 1].Field<decimal>(col.ColumnName);
-                                int count = tmpDataTable.Rows.Count;
-                                allTable.Add(
-                                    new InfoTable(
-                                        Res.GetString(col.ColumnName),
-                                        Convert.ToDateTime(tmpDataTable.Rows[0].ItemArray[0]),
-                                        Convert.ToDateTime(
-                                            tmpDataTable.Rows[tmpDataTable.Rows.Count - 1].ItemArray[0]),
-                                        min, max, avg, sum, count));
-                            }
-                            catch (Exception ex)
-                            {
-                                Console.WriteLine(ex.Message);
-                            }
-                        }
-                    }
-                }
-                else
-                {
-                    // Each distinct TYPE_VALUE gets its own copy of the matching rows. Its name
-                    // comes from column 1 of the MeasuredValues44Table row whose Id equals that
-                    // value.
-                    DataTable source = IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].AsDataView().ToTable(true, "TYPE_VALUE");
-                    foreach (DataRow t in source.Rows)
-                    {
-                        DataRow[] rows =
-                            IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Select("TYPE_VALUE='" +
-                                                                                                  t[0] + "'");
-                        DataTable tmpDt = IdentifyDevice.Dataset.Tables[IdentifyDevice.Dataset.Tables.IndexOf("MeasuredData")].Clone();
-                        foreach (DataRow row in rows)
-                        {
-                            tmpDt.Rows.Add(row.ItemArray);
-                        }
-
-                        foreach (var col in
-                            tmpDt.Columns.Cast<DataColumn>()
-                                .Where(dc =>
-                                    dc.ColumnName != "RECORD_DATETIME" && dc.ColumnName != "ID" &&
-                                    dc.ColumnName != "TYPE_VALUE"))
-                        {
-                            double avg;
-
-                            try
-                            {
-                                avg = Math.Round(
-                                    (double)(float)tmpDt.Compute("Avg(" + col.ColumnName + ")",
-                                        ""), 2);
-                            }
-                            catch
-                            {
-                                avg = 0;
-                            }
-
-                            dataView = tmpDt.DefaultView;
-                            dataView.Sort = col.ColumnName;
-                            DataTable tmpDataTable = dataView.ToTable();
-
-                            try
-                            {
-                                var min = Convert.ToSingle(tmpDataTable.Rows[0][col.ColumnName]);
-                                var max = Convert.ToSingle(tmpDataTable.Rows[tmpDataTable.Rows.Count - 1][
-                                    col.ColumnName]);
-                                int count = tmpDataTable.Rows.Count;
-                                allTable.Add(
-                                    new InfoTable(
-                                        Res.GetString(
-                                            MeasuredValues.MeasuredValues44Table.Select("Id=" + t[0])[0][1]
-                                                .ToString()) + " " + col.ColumnName,
-                                        (DateTime)tmpDataTable.Rows[0]["RECORD_DATETIME"],
-                                        (DateTime)tmpDataTable.Rows[tmpDataTable.Rows.Count - 1][
-                                            "RECORD_DATETIME"], min, max, Convert.ToSingle(avg), count));
-                            }
-                            catch (Exception ex)
-                            {
-                                Console.WriteLine(ex.Message);
-                            }
-                        }
-                    }
-                }
-            }
-
-            // A DefaultView sort stays on the table, so it is set back to time order.
-            if (dataView != null) dataView.Sort = "RECORD_DATETIME";
-            Cursor = Cursors.Default;
-            OnShowInfoTable?.Invoke(allTable, IdentifyDevice, false);
+            ShowInfoTable();
         }
 
         /// <summary>
