@@ -110,7 +110,7 @@ namespace PMS
                 {
                     GUID = pmSdsServerDataTableDevicesRow.GUID,
                     USE_DEVICE = pmSdsServerDataTableDevicesRow.USE_DEVICE,
-                    LOCATE = pmSdsServerDataTableDevicesRow.LOCATE,
+                    LOCATE = pmSdsServerDataTableDevicesRow.IsNull("LOCATE") ? string.Empty : pmSdsServerDataTableDevicesRow.LOCATE,
                     TYPE_DEVICE =
                     (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), pmSdsServerDataTableDevicesRow.TYPE_DEVICE)
                 };

@@ -49,7 +49,8 @@ namespace PMS
 				}
 				catch
 				{
-					frmConfig.checkBoxSQL.Checked = false;
+					// Without the service list (Mono) the box shows the mode in use.
+					frmConfig.checkBoxSQL.Checked = _firebird;
 				}
 				frmConfig.RefreshOnlineInterval = _onlineRefreshInterval;
 				frmConfig.checkBoxStartupOnline.Checked = Boolean.Parse(_configurationApp.GetAppSetting("StartupOnline"));
@@ -343,7 +344,7 @@ namespace PMS
 					_configurationApp.UpdateAppSettings("TotalOnlinePoints", frmConfig.numericUpDownOnlinePoints.Value.ToString(CultureInfo.InvariantCulture));
 
 					_debug = frmConfig.checkBoxDebug.Checked;
-					_firebird = !frmConfig.checkBoxSQL.Checked;
+					_firebird = frmConfig.checkBoxSQL.Checked;
 					try
 					{
 						if (_srv != null) _srv.FirebirdEnable(_firebird);
@@ -435,7 +436,8 @@ namespace PMS
 					_configurationApp.UpdateAppSettings("ChartTheme", frmConfig.listBoxChartThemes.SelectedIndex.ToString());
                     _configurationApp.UpdateAppSettings("MTPSupport", frmConfig.checkBoxMtpSupport.Checked.ToString());
 					this._mtpSupport = frmConfig.checkBoxMtpSupport.Checked;
-					this._frmDevices.MtpSupport = this._mtpSupport;
+					if (this._frmDevices != null)
+						this._frmDevices.MtpSupport = this._mtpSupport;
 					ChartTheme.Theme = frmConfig.GetTheme;
 				}
 			}
@@ -583,7 +585,7 @@ namespace PMS
 									_resetEventErrorSql.WaitOne(20000);
 								}
 								break;
-							case TYPE_DEVICE.FCR10A:
+							case TYPE_DEVICE.FCR:
 								try
 								{
 									if (_firebird)
@@ -604,7 +606,7 @@ namespace PMS
 									_resetEventErrorSql.WaitOne(20000);
 								}
 								break;
-							case TYPE_DEVICE.GCR8:
+							case TYPE_DEVICE.GCR:
 								try
 								{
 									if (_firebird)
@@ -625,7 +627,7 @@ namespace PMS
 									_resetEventErrorSql.WaitOne(20000);
 								}
 								break;
-							case TYPE_DEVICE.ICR8:
+							case TYPE_DEVICE.ICR:
 								try
 								{
 									if (_firebird)
@@ -882,6 +884,37 @@ namespace PMS
 				ChangeServiceMode(false, false);
 			}
 
+		}
+
+		/// <summary>
+		/// Service mode: the device panel offers configuration instead of monitoring, the device
+		/// list and the communication can be edited, and the server pauses its online reading
+		/// meanwhile. With reconnect the mode is applied again to a new link to the server.
+		/// </summary>
+		private void ChangeServiceMode(bool on, bool reconnect)
+		{
+			_isServiceMode = on;
+			servisToolStripMenuItem.Checked = on;
+			if (!reconnect)
+			{
+				CloseDocuments(true);
+			}
+			if (_frmDevices != null)
+			{
+				_frmDevices.SetServiceMode(on);
+				_frmDevices.ReloadDataGrid(_srv.DSserver);
+			}
+			communicationToolStripMenuItem.Enabled = on;
+			restartServerToolStripMenuItem.Enabled = on;
+			if (on)
+			{
+				_srv.PauseOnlineRead(Environment.MachineName);
+			}
+			else
+			{
+				_srv.ResumeOnlineRead(Environment.MachineName);
+				CreateWaitHandles();
+			}
 		}
 		private void ExitToolStripMenuItemClick(object sender, EventArgs e)
 		{

@@ -155,12 +155,12 @@ namespace PMS
                 // not start, so the main form closes.
                 if( !_srv.IsServerReady )
                     {
+                    _pleaseWaitServerDlg = new PleaseWaitServerDlg();
                     var thr = new Thread( ThreadTestWaitOnlineServerDevice );
                     // Background so the check thread cannot keep the process alive after the main
                     // form closes.
                     thr.IsBackground = true;
                     thr.Start();
-                    _pleaseWaitServerDlg = new PleaseWaitServerDlg();
                     if( _pleaseWaitServerDlg.ShowDialog() == DialogResult.Abort )
                         {
                         MessageBox.Show( _res.GetString( "FirebirdFailedToStart" ),
@@ -225,6 +225,45 @@ namespace PMS
         #endregion
 
         /// <summary>
+        /// Monitoring of a device (button or double click in the device panel): for a PLA44,
+        /// PLA34 or PLA404 the tree of its online pages, one window per device; a page chosen in
+        /// the tree opens its value window. The other types have no online pages.
+        /// </summary>
+        private void frmDevices_OnShowOnline( TYPE_DEVICE typeDevice, string guid, string locate, DeviceVersion devVersion )
+            {
+            DockContent tree = FindDocument( typeDevice + "?TREE" + guid ) as DockContent;
+            if( tree == null )
+                {
+                switch( typeDevice )
+                    {
+                    case TYPE_DEVICE.PLA44:
+                        _formPla44TreeValues = new PLA44.FormPLA44TreeValues { DeviceType = typeDevice, DeviceLocate = locate, GUID = guid, DevVersion = devVersion, RES = _res };
+                        _formPla44TreeValues.OnShowPla44Form += formTreeValues_OnShowPLA44forms;
+                        _formPla44TreeValues.FormClosed += FormPla44TreeValuesFormClosed;
+                        tree = _formPla44TreeValues;
+                        break;
+                    case TYPE_DEVICE.PLA34:
+                        _formPla34TreeValues = new PLA34.FormPLA34TreeValues { DeviceType = typeDevice, DeviceLocate = locate, GUID = guid, DevVersion = devVersion, RES = _res };
+                        _formPla34TreeValues.OnShowPLA34form += formTreeValues_OnShowPLA34forms;
+                        _formPla34TreeValues.FormClosed += FormPla34TreeValuesFormClosed;
+                        tree = _formPla34TreeValues;
+                        break;
+                    case TYPE_DEVICE.PLA404:
+                        _formPla404TreeValues = new PLA404.FormPLA404TreeValues { DeviceType = typeDevice, DeviceLocate = locate, GUID = guid, DevVersion = devVersion, RES = _res };
+                        _formPla404TreeValues.OnShowPla404Form += formTreeValues_OnShowPLA404forms;
+                        _formPla404TreeValues.FormClosed += FormPla404TreeValuesFormClosed;
+                        tree = _formPla404TreeValues;
+                        break;
+                    default:
+                        return;
+                    }
+                tree.Tag = typeDevice + "?TREE" + guid;
+                tree.TabText = typeDevice + ": " + locate;
+                }
+            tree.Show( dockPanelMain, DockState.DockRight );
+            }
+
+        /// <summary>
         /// Event od formTreeValues zobrazit on-line o PLA44
         /// </summary>
         /// <param name="ht"></param>
@@ -242,7 +281,7 @@ namespace PMS
 
             switch( typeDevice )
                 {
-                case TYPE_DEVICE.ePLA44:
+                case TYPE_DEVICE.PLA44:
                     // The lookup key must match the Tag set on a new window below,
                     // "type|guid|page", so one window exists per meter and page and a repeat
                     // request only brings it forward.
@@ -353,7 +392,7 @@ namespace PMS
 
             switch( typeDevice )
                 {
-                case TYPE_DEVICE.ePLA34:
+                case TYPE_DEVICE.PLA34:
                     // Key format must match the Tag assigned to a new PLA34 window below.
                     findedPlaForm = FindDocument( typeDevice + "|" + guid + "|" + nodeTag ) as PLA34.FormPLA34Value;
                     break;
@@ -458,7 +497,7 @@ namespace PMS
 
             switch( typeDevice )
                 {
-                case TYPE_DEVICE.ePLA404:
+                case TYPE_DEVICE.PLA404:
                     // Key format must match the Tag assigned to a new PLA404 window below.
                     findedPlaForm = FindDocument( typeDevice + "|" + guid + "|" + nodeTag ) as PLA404.FormPLA404Value;
                     break;

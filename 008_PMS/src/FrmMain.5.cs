@@ -100,7 +100,9 @@ namespace PMS
           {
             // In this branch the list is replaced by whatever the server returns. If the server
             // returns null, e.Result becomes null. If it returns an empty list, _config will have
-            // no element 0.
+            // no element 0. The server proxy in the tables stays here: Mono's remoting cannot
+            // send a proxy back to the server it stands for.
+            argHelper.ForEach(ht => ht.Remove("srv"));
             configs = srv.ReadDeviceConfiguration(argHelper);
           }
           catch (Exception ex)

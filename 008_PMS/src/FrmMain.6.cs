@@ -30,19 +30,19 @@ namespace PMS
 
             switch (typeGraph)
             {
-                case GRAPH_TYPE.VOLTAGE_TYPE1:
+                case GRAPH_TYPE.UNI:
                     // The pattern check also skips the value when no window with this tag is open
-                    // or when the window has a different class. Note that VOLTAGE_TYPE1 maps to
-                    // FrmGraphUNI and VOLTAGE_TYPE2 maps to FrmGraphVoltageType1, so the enum name
-                    // and the class name do not line up.
+                    // or when the window has a different class. Note that VOLT1 maps to
+                    // FrmGraphVoltageType1 and VOLT2 to FrmGraphVoltageType2, the windows
+                    // formOnline_OnShowGraph opens for these types.
                     if (FindDocument(key) is FrmGraphUNI f0)
                         f0.AddValue(phase, val);
                     break;
-                case GRAPH_TYPE.VOLTAGE_TYPE2:
+                case GRAPH_TYPE.VOLT1:
                     if (FindDocument(key) is FrmGraphVoltageType1 f1)
                         f1.AddValue(phase, val);
                     break;
-                case GRAPH_TYPE.VOLTAGE_TYPE3:
+                case GRAPH_TYPE.VOLT2:
                     if (FindDocument(key) is FrmGraphVoltageType2 f2)
                         f2.AddValue(phase, val);
                     break;
@@ -50,7 +50,7 @@ namespace PMS
                     if (FindDocument(key) is FrmGraphTHDU f4)
                         f4.AddValue(phase, val);
                     break;
-                case GRAPH_TYPE.COS_FI:
+                case GRAPH_TYPE.COSFI:
                     if (FindDocument(key) is FrmGraphCosFi f5)
                         f5.AddValue(phase, val);
                     break;
@@ -62,13 +62,13 @@ namespace PMS
                         f6.AddValue(val);
                     }
                     break;
-                case GRAPH_TYPE.POWER_FACTOR:
+                case GRAPH_TYPE.POWERFACTOR:
                     if (FindDocument(key) is FrmGraphPowerFactor f7)
                     {
                         f7.AddValue(val);
                     }
                     break;
-                case GRAPH_TYPE.CURRENT_TYPE1:
+                case GRAPH_TYPE.THDU3:
                     if (FindDocument(key) is FrmGraphCurrentType1 f8)
                     {
                         f8.AddValue(phase, val);
@@ -80,31 +80,31 @@ namespace PMS
                         f10.AddValue(phase, val);
                     }
                     break;
-                case GRAPH_TYPE.CURR_NULL:
+                case GRAPH_TYPE.CURRNULL:
                     if (FindDocument(key) is FrmGraphCURRNULL fCurrNull)
                     {
                         fCurrNull.AddValue(val);
                     }
                     break;
-                case GRAPH_TYPE.APPARENT_POWER:
+                case GRAPH_TYPE.APPPOWER:
                     if (FindDocument(key) is FrmGraphApparentPower fApPow)
                     {
                         fApPow.AddValue(phase, val);
                     }
                     break;
-                case GRAPH_TYPE.MAIN_CONSUMPTION:
+                case GRAPH_TYPE.ACTPOWERCON:
                     if (FindDocument(key) is FrmGraphMainConsumption fMainConsumption)
                     {
                         fMainConsumption.AddValue(phase, val);
                     }
                     break;
-                case GRAPH_TYPE.REACTIVE_CONSUMPTION:
+                case GRAPH_TYPE.REACTPOWERCON:
                     if (FindDocument(key) is FrmGraphReactiveConsumption fReactiveConsumption)
                     {
                         fReactiveConsumption.AddValue(phase, val);
                     }
                     break;
-                case GRAPH_TYPE.REACTIVE_SUPPLY:
+                case GRAPH_TYPE.REACTPOWERSUP:
                     if (FindDocument(key) is FrmGraphReactiveSupply fReactiveSupply)
                     {
                         fReactiveSupply.AddValue(phase, val);
@@ -120,39 +120,39 @@ namespace PMS
 
             switch (typeGraph)
             {
-                case GRAPH_TYPE.APPARENT_POWER_SUM:
+                case GRAPH_TYPE.APPPOWERSUM:
                     if (FindDocument(key) is FrmGraphApparentPowerSum f18)
                         f18.AddValue(val);
                     break;
-                case GRAPH_TYPE.ACTIVE_POWER_SUM:
+                case GRAPH_TYPE.ACTPOWERSUM:
                     if (FindDocument(key) is FrmGraphActivePowerSum f19)
                         f19.AddValue(val);
                     break;
-                case GRAPH_TYPE.REACTIVE_POWER_SUM:
+                case GRAPH_TYPE.REACTPOWERSUM:
                     if (FindDocument(key) is FrmGraphReactivePowerSum f20)
                         f20.AddValue(val);
                     break;
-                case GRAPH_TYPE.COS_FI_SUM:
+                case GRAPH_TYPE.COSFISUM:
                     if (FindDocument(key) is FrmGraphCosFiSum f21)
                         f21.AddValue(val);
                     break;
-                case GRAPH_TYPE.APPARENT_CURR_SUM:
+                case GRAPH_TYPE.APPCURRSUM:
                     if (FindDocument(key) is FrmGraphApparentCurrSum f22)
                         f22.AddValue(val);
                     break;
-                case GRAPH_TYPE.THDI_SUM:
+                case GRAPH_TYPE.THDISUM:
                     if (FindDocument(key) is FrmGraphTHDISum f23)
                         f23.AddValue(val);
                     break;
-                case GRAPH_TYPE.EFFECTIVE_VOLTAGE_SUM:
+                case GRAPH_TYPE.VOLTSUM:
                     if (FindDocument(key) is FrmGraphEffectiveVoltageSum f24)
                         f24.AddValue(val);
                     break;
-                case GRAPH_TYPE.THDU_SUM:
+                case GRAPH_TYPE.THDUSUM:
                     if (FindDocument(key) is FrmGraphTHDUSum f25)
                         f25.AddValue(val);
                     break;
-                case GRAPH_TYPE.VOLTAGE_HARM:
+                case GRAPH_TYPE.VOLTHARM:
                     // Coming through this handler, a harmonic value always goes to row 0. The
                     // handler that takes an explicit row is used for the other rows.
                     if (FindDocument(key) is FrmGraphVoltageHarm f15)
@@ -160,7 +160,7 @@ namespace PMS
                         f15.AddValue(0, phase, val);
                     }
                     break;
-                case GRAPH_TYPE.CURRENT_HARM:
+                case GRAPH_TYPE.CURRHARM:
                     if (FindDocument(key) is FrmGraphCurrentHarm f17)
                     {
                         f17.AddValue(0, phase, val);
@@ -170,7 +170,7 @@ namespace PMS
         } //formOnline_OnGraphAddValue
 
         /// <summary>
-        /// Only UNI_HARM is handled here. The whole table is passed to the 64-harmonic graph
+        /// Only UNIHARM is handled here. The whole table is passed to the 64-harmonic graph
         /// window.
         /// </summary>
         private void formOnline_OnGraphAddHarmValue(string guid, GRAPH_TYPE typeGraph, DataTable dt)
@@ -178,7 +178,7 @@ namespace PMS
             string key = "GRAPH?" + typeGraph + guid;
             switch (typeGraph)
             {
-                case GRAPH_TYPE.UNI_HARM:
+                case GRAPH_TYPE.UNIHARM:
                     if (FindDocument(key) is FrmGraphUNIharm64 f15)
                     {
                         f15.AddValue(dt);
@@ -200,13 +200,13 @@ namespace PMS
             string key = "GRAPH?" + typeGraph + guid;
             switch (typeGraph)
             {
-                case GRAPH_TYPE.VOLTAGE_HARM:
+                case GRAPH_TYPE.VOLTHARM:
                     if (FindDocument(key) is FrmGraphVoltageHarm f15)
                     {
                         f15.AddValue(row, phase, val1);
                     }
                     break;
-                case GRAPH_TYPE.CURRENT_HARM:
+                case GRAPH_TYPE.CURRHARM:
                     if (FindDocument(key) is FrmGraphCurrentHarm f17)
                     {
                         f17.AddValue(row, phase, val1);
@@ -265,7 +265,9 @@ namespace PMS
             // at least one online file is still listed for this GUID.
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            // The server keeps reading the device online while another of its windows is open
+            // (cnt counts this one too).
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -326,7 +328,7 @@ namespace PMS
 
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -378,7 +380,7 @@ namespace PMS
 
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -395,7 +397,7 @@ namespace PMS
                 case CloseReason.UserClosing:
                     frm.OnShowGraph -= formOnline_OnShowGraph;
                     frm.OnGraphAddValue -= formOnline_OnGraphAddValue;
-                    frm.FormClosed -= FormClosedFormPla44Value;
+                    frm.FormClosed -= FormClosedFormPla404Value;
                     break;
                 default:
                     Trace.WriteLine("CloseReason.MdiFormClosing");
@@ -469,7 +471,18 @@ namespace PMS
             {
                 var sc = new ServiceController("JALVIRIA PMS server");
 
-                if (sc.Status != ServiceControllerStatus.Running)
+                ServiceControllerStatus status;
+                try
+                {
+                    status = sc.Status;
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no service control manager: the server runs while this client is
+                    // connected to it.
+                    status = _statusSemaphoreClient.IsConnectedServer ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+                }
+                if (status != ServiceControllerStatus.Running)
                     return;
             }
 

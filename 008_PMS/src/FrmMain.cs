@@ -11,6 +11,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Collections;
+using System.Net.NetworkInformation;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.ServiceProcess;
 using System.Threading;
@@ -27,6 +32,18 @@ namespace PMS
 {
     public partial class FrmMain : Form
     {
+        private static readonly ILog Log = LogManager.GetLogger(typeof(FrmMain));
+
+        /// <summary>
+        /// Set when the portable-device (MTP) drivers failed.
+        /// </summary>
+        public static bool ErrorHappend;
+
+        /// <summary>
+        /// The named Ready/Work event pairs of the devices' read forms (CreateWaitHandles).
+        /// </summary>
+        private readonly List<MyEventHandle> WaitHandle = new List<MyEventHandle>();
+
         private readonly BackgroundWorker _bgwReadConfig;
         private readonly BackgroundWorker _bgwCreateSqlTables;
         private bool _mtpSupport;        
@@ -40,7 +57,6 @@ namespace PMS
 
         private PleaseWaitServerDlg _waitDlg;
         private FrmDevices _frmDevices;
-        private Device _formRead;
         private DockContent _formConfigure;
         private PLA44.FormPLA44TreeValues _formPla44TreeValues;
         private PLA44.FormPLA44Value _formPla44Value;
@@ -268,9 +284,9 @@ namespace PMS
                 #endregion
 
                 _res = new MyResourceManager("PMS.Locale", Assembly.GetExecutingAssembly());
-                // Shared texts come from the PMS_remoteObject library, loaded by relative path, so
-                // it is resolved against the current directory rather than startPath.
-                _resCommon = new MyResourceManager("PMS.Locale", Assembly.LoadFrom("PMS_remoteObject.dll"));
+                // The shared texts (units and the like) are in the same resource of this assembly,
+                // which holds the shared library's code too.
+                _resCommon = new MyResourceManager("PMS.Locale", Assembly.GetExecutingAssembly());
 
                 // A bad or missing Locale leaves the thread culture unchanged and _cultureInfo
                 // null; the warning text is then looked up through _res in that unchanged culture.
@@ -422,6 +438,9 @@ namespace PMS
                     _servicePassword = Utilities.PredefinedPassword;
                     _isPasswordRemoved = true;
                 }
+
+                // The folder the update checks read the published version files from.
+                UpdatesChecker.UpdatesUrl = _configurationApp.AppSettings.Settings["UpdatesUrl"]?.Value;
             }
             else
             {
@@ -431,7 +450,16 @@ namespace PMS
             // Firebird is treated as available only when its default-instance server service is
             // registered on this machine, whether running or not; the guardian service name is not
             // checked here.
-            _firebird = ServiceController.GetServices().Any(s => s.ServiceName == FirebirdService1);
+            try
+            {
+                _firebird = ServiceController.GetServices().Any(s => s.ServiceName == FirebirdService1);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service control manager: the SQLmode setting tells whether the
+                // Firebird database is there.
+                _firebird = _isExistsConfig && bool.TryParse(_configurationApp.AppSettings.Settings["SQLmode"]?.Value, out var sqlMode) && sqlMode;
+            }
 
             _frmProgressBar = new FormProgressBar();
             _frmProgressBar.OnCancel += frmProgressBar_OnCancel;
@@ -503,12 +531,12 @@ namespace PMS
         }
 
         /// <summary>
-        /// A reply with major version 0 is treated as no version information; only a strictly newer
+        /// A reply with major version 0 or none is treated as no version information; only a strictly newer
         /// version opens the update form.
         /// </summary>
         private void OnVersionArrived(UpdateInfo updateInfo)
         {
-            if (updateInfo.Version.Major > 0)
+            if (updateInfo.Version?.Major > 0)
             {
                 Version currentVersion = _updatesChecker.GetCurrentVersion();
                 if (updateInfo.Version > currentVersion)
@@ -711,6 +739,112 @@ namespace PMS
             } 
         }
 
+        /// <summary>
+        /// File > Connect: connects to the server, or disconnects when connected.
+        /// </summary>
+        private void ConnectToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            if (_statusSemaphoreClient.IsConnectedServer)
+                _statusSemaphoreClient.DisconnectServer();
+            else
+                _statusSemaphoreClient.ConnectServer();
+        }
+
         #endregion
+
+        /// <summary>
+        /// Builds the link to the server at NetRemotingAppServerIPaddress: the server object
+        /// (tcp://IP:NetRemotingAppServerPort/Server), its message object
+        /// (tcp://IP:NetRemotingAppServerPortEvents/ClientMessages), and this client's callback
+        /// channel on NetRemotingAppServerPortListen, through which the server's messages reach
+        /// the windows. With reconnect an existing link is dropped first. False, with the error
+        /// logged, when the server does not answer.
+        /// </summary>
+        private bool ConnectAppServer(bool reconnect)
+        {
+            if (reconnect)
+                DisconnectAppServer();
+            try
+            {
+                string ip = Utilities.GetAppSetting(_configurationApp, "NetRemotingAppServerIPaddress");
+                int port = Convert.ToInt32(Utilities.GetAppSetting(_configurationApp, "NetRemotingAppServerPort"));
+                int portEvents = Convert.ToInt32(Utilities.GetAppSetting(_configurationApp, "NetRemotingAppServerPortEvents"));
+                _portListenEvent = Convert.ToInt32(Utilities.GetAppSetting(_configurationApp, "NetRemotingAppServerPortListen"));
+
+                if (_tcpChannelServer == null)
+                {
+                    _tcpChannelServer = new TcpClientChannel(new Hashtable { { "name", "PmsClient" }, { "priority", 2 } }, new BinaryClientFormatterSinkProvider());
+                    ChannelServices.RegisterChannel(_tcpChannelServer, false);
+                }
+                if (_tcpChannelEvents == null)
+                {
+                    // The server's messages bring this client's sink with them, so the channel
+                    // deserializes any type.
+                    var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
+                    _tcpChannelEvents = new TcpChannel(new Hashtable { { "name", "PmsClientEvents" }, { "port", _portListenEvent } }, new BinaryClientFormatterSinkProvider(), serverProvider);
+                    ChannelServices.RegisterChannel(_tcpChannelEvents, false);
+                }
+
+                _srv = (AbstractRemoteServer)Activator.GetObject(typeof(AbstractRemoteServer), "tcp://" + ip + ":" + port + "/Server");
+                _mRemoteObject = (ICallsToServer)Activator.GetObject(typeof(ICallsToServer), "tcp://" + ip + ":" + portEvents + "/ClientMessages");
+
+                // The first call tells whether the server answers.
+                Log.Info("Server: " + _srv.GetCurrentVersion() + ", " + _mRemoteObject.SomeSimpleFunction(0));
+
+                _notifySink = new NotifySink(s => _sayFromServer?.Invoke(s), (b, s) => _sayFromServerException?.Invoke(b, s));
+                _mRemoteObject.Notify += _notifySink.FireNotifyCallback;
+                _mRemoteObject.NotifyException += _notifySink.FireNotifyCallbackException;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Cannot connect to the server: " + ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Drops the link to the server; nothing happens when there is none.
+        /// </summary>
+        private void DisconnectAppServer()
+        {
+            if (_mRemoteObject != null && _notifySink != null)
+            {
+                try
+                {
+                    _mRemoteObject.Notify -= _notifySink.FireNotifyCallback;
+                    _mRemoteObject.NotifyException -= _notifySink.FireNotifyCallbackException;
+                }
+                catch (Exception ex)
+                {
+                    Log.Info("Server messages not unsubscribed: " + ex.Message);
+                }
+            }
+            if (_notifySink != null)
+                RemotingServices.Disconnect(_notifySink);
+            _notifySink = null;
+            _mRemoteObject = null;
+            _srv = null;
+
+            if (_tcpChannelEvents != null)
+            {
+                _tcpChannelEvents.StopListening(null);
+                ChannelServices.UnregisterChannel(_tcpChannelEvents);
+                _tcpChannelEvents = null;
+            }
+            if (_tcpChannelServer != null)
+            {
+                ChannelServices.UnregisterChannel(_tcpChannelServer);
+                _tcpChannelServer = null;
+            }
+        }
+
+        /// <summary>
+        /// True when a network interface is up (the update check needs one).
+        /// </summary>
+        private static bool IsAvailableNetworkActive()
+        {
+            return NetworkInterface.GetIsNetworkAvailable();
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace PMS
@@ -14,7 +15,7 @@ namespace PMS
         private static readonly Dictionary<string, int[]> _devices = new Dictionary<string, int[]>();
 
         /// <summary>
-        /// Registers a device with twenty zeroed counters, one per window kind. Calling it again
+        /// Registers a device with zeroed counters, one per window kind. Calling it again
         /// for a known device keeps its existing counts rather than resetting them. A null key
         /// makes the dictionary throw ArgumentNullException.
         /// </summary>
@@ -25,7 +26,7 @@ namespace PMS
             if (_devices.ContainsKey(guid)) return;
 
             //Add window
-            _devices.Add(guid, new int[20]);
+            _devices.Add(guid, new int[Enum.GetValues(typeof(Pla44SelectedOnlineFile)).Length]);
         }
 
 
@@ -319,8 +320,7 @@ namespace PMS
             List<Pla44SelectedOnlineFile> top = new List<Pla44SelectedOnlineFile>();
 
             // Counts are indexed by the numeric value of the selected-file enum, so every index
-            // stored in a case must stay below 20, the length given to each device's array; a
-            // larger value would throw IndexOutOfRangeException when incremented.
+            // stored in a case has its counter in each device's array, one per enum value.
             for (int i = 0; i < _devices[guid].Length; i++)
             {
                 // Only a count above zero marks a window kind as open; a zero count, or one that
@@ -352,14 +352,14 @@ namespace PMS
 
         /// <summary>
         /// Same rule as the first family: an existing device keeps its counts and only a new key
-        /// gets twenty zeroed counters.
+        /// gets zeroed counters.
         /// </summary>
         public static void AddDevice(string guid)
         {
             if (_devices.ContainsKey(guid)) return;
 
             //Add window
-            _devices.Add(guid, new int[20]);
+            _devices.Add(guid, new int[Enum.GetValues(typeof(Pla44SelectedOnlineFile)).Length]);
         }
 
 
@@ -672,21 +672,21 @@ namespace PMS
         private static readonly Dictionary<string, int[]> _devices = new Dictionary<string, int[]>();
 
         /// <summary>
-        /// A device already present keeps its counts; a new one gets twenty zeroed counters.
+        /// A device already present keeps its counts; a new one gets zeroed counters.
         /// </summary>
         public static void AddDevice(string guid)
         {
             if (_devices.ContainsKey(guid)) return;
 
             //Add window
-            _devices.Add(guid, new int[20]);
+            _devices.Add(guid, new int[Enum.GetValues(typeof(Pla404SelectedOnlineFile)).Length]);
         }
 
 
 
         /// <summary>
         /// Counts by this family's own slot enum, so slot positions follow that enum's numeric
-        /// values and must stay below 20.
+        /// values.
         /// </summary>
         public static List<Pla44SelectedOnlineFile> SetListOfOnlineFiles(string guid, PLA404Enum.ONLINE_PAGE page, bool add)
         {

@@ -10,10 +10,16 @@ namespace PMS
     {
         private BackgroundWorker bgw;
 
-        public const string PmsVersion = "http://updates.example/update/pms_client_version.xml";
-        public const string Pla34Version = "http://updates.example/update/pla34_version.xml";
-        public const string Pla44Version = "http://updates.example/update/pla44_version.xml";
-        public const string Pla404Version = "http://updates.example/update/pla404_version.xml";
+        /// <summary>
+        /// The folder the version files are published in (setting UpdatesUrl of PMS.exe.config);
+        /// with none, every check ends with version 0.
+        /// </summary>
+        public static string UpdatesUrl;
+
+        public const string PmsVersion = "pms_client_version.xml";
+        public const string Pla34Version = "pla34_version.xml";
+        public const string Pla44Version = "pla44_version.xml";
+        public const string Pla404Version = "pla404_version.xml";
 
         public event VersionArrivedHandler OnVersionArrived;
 
@@ -84,7 +90,7 @@ namespace PMS
             }
             try
             {
-                reader = new XmlTextReader(url);
+                reader = new XmlTextReader(new Uri(new Uri(UpdatesUrl), url).AbsoluteUri);
                 reader.DtdProcessing = DtdProcessing.Ignore;
                 reader.MoveToContent();
                 string elementName = string.Empty;

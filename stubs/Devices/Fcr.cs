@@ -2,7 +2,8 @@
 // (OnlineValueList_V5/V6/V7/V8, SQLvalueList_V6/V7/V8), 011 SQLworker and 008 FrmMain (fce 3 at
 // 20: byte 4 of the reply is the stage count):
 //   20 stage count, 21-32 stage flags (1 = switched on), 33 decompensation latency, 34
-//   temperature (°C), 36 firmware version (major * 100 + minor) - one register each;
+//   temperature (°C), 36 firmware version (major in the high byte, minor in the low byte, as
+//   010 HWVersion reads it) - one register each;
 //   from 50 two-register floats, high byte first:
 //   firmware 5, 6 and 8: 50 power factor, 52-58 averaged power factors, 60 current, 62 current
 //     distortion, 64-80 current harmonics 3rd-19th, 82 voltage, 84 voltage distortion, 86-102
@@ -31,7 +32,7 @@ namespace DeviceStandIn
         {
             Registers[20] = StageCount;
             Registers[33] = 30;
-            Registers[36] = (ushort)(major * 100 + minor);
+            Registers[36] = (ushort)(major << 8 | minor);
         }
 
         /// <summary>

@@ -1,0 +1,4 @@
+namespace PMS
+{
+    public delegate void CompletedHandler(bool success);
+}

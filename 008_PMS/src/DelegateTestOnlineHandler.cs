@@ -1,0 +1,4 @@
+namespace PMS
+{
+    public delegate void DelegateTestOnlineHandler(MyDevice device);
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace PMS
+{
+    /// <summary>
+    /// Helpers of the client's and the viewer's device lists and of the service password.
+    /// </summary>
+    public static partial class Utilities
+    {
+        /// <summary>
+        /// The service password of a new installation: none.
+        /// </summary>
+        public static readonly byte[] PredefinedPassword = new byte[0];
+
+        /// <summary>
+        /// Text colour of a device that is not in use.
+        /// </summary>
+        public static readonly Color DisabledDeviceForeColor = SystemColors.GrayText;
+
+        /// <summary>
+        /// The service mode asks for the password unless it was removed or none is set.
+        /// </summary>
+        public static bool CheckIfPasswordIsRequired(bool isPasswordRemoved, byte[] password)
+        {
+            return !isPasswordRemoved && password != null && password.Length > 0;
+        }
+
+        /// <summary>
+        /// True for the devices of the first generation (PLA33, FCR, GCR, ICR, read over Modbus);
+        /// false for the PLA44, PLA34 and PLA404 (files over FTP or USB).
+        /// </summary>
+        public static bool DeviceTypeIsNotG2(TYPE_DEVICE typeDevice)
+        {
+            return typeDevice != TYPE_DEVICE.PLA44 && typeDevice != TYPE_DEVICE.PLA34 && typeDevice != TYPE_DEVICE.PLA404;
+        }
+
+        /// <summary>
+        /// A node per device row: text "TYPE LOCATE", Tag the GUID, grey when the device is not in
+        /// use. With onlyUsedDevices the devices not in use are left out. A device of
+        /// historyDevices (GUID, end of its data) gets "(intervalTo date)" after its text.
+        /// </summary>
+        public static List<TreeNode> GetNodes(DataRowCollection rows, bool onlyUsedDevices, string intervalTo, Dictionary<string, DateTime> historyDevices)
+        {
+            var nodes = new List<TreeNode>();
+            foreach (DataRow row in rows)
+            {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
+                bool used = row["USE_DEVICE"] is bool && (bool)row["USE_DEVICE"];
+                if (onlyUsedDevices && !used)
+                    continue;
+                string guid = (string)row["GUID"];
+                string text = row["TYPE_DEVICE"] + " " + (row["LOCATE"] as string ?? string.Empty);
+                DateTime to;
+                if (historyDevices != null && historyDevices.TryGetValue(guid, out to))
+                    text += " (" + intervalTo + " " + to.ToShortDateString() + ")";
+                var node = new TreeNode(text) { Tag = guid };
+                if (!used)
+                    node.ForeColor = DisabledDeviceForeColor;
+                nodes.Add(node);
+            }
+            return nodes;
+        }
+
+        /// <summary>
+        /// True when the device is plugged in over USB as a portable (MTP) device.
+        /// </summary>
+        public static bool CheckIfUsbIsConnected(MyDevice device)
+        {
+            return !string.IsNullOrEmpty(GetMyDeviceWpdId(device));
+        }
+
+        /// <summary>
+        /// WPD id of the device by the serial number of its version; empty when it is not plugged
+        /// in or its version is not known yet.
+        /// </summary>
+        public static string GetMyDeviceWpdId(MyDevice device)
+        {
+            return device == null || device.VERSION_DEVICE == null ? string.Empty : GetMyDeviceWpdId(device.VERSION_DEVICE.SerialNumber);
+        }
+    }
+}

@@ -1,0 +1,599 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using Xunit;
+using static PMS.Tests.ScreenHelpers;
+
+namespace PMS.Tests
+{
+    /// <summary>
+    /// The hosted server (HostedServer: channels and objects as the host publishes them) in an
+    /// application domain of its own within the test process, so its Remoting channels and URIs
+    /// stand beside those of the other tests' servers.
+    /// </summary>
+    public class ServerInDomain : MarshalByRefObject
+    {
+        private HostedServer _host;
+
+        public void Start()
+        {
+            _host = new HostedServer();
+        }
+
+        public string Setting(string key)
+        {
+            return _host.Config.Setting(key);
+        }
+
+        public string ConnectionString
+        {
+            get { return _host.Db.ConnectionString; }
+        }
+
+        public string Folder
+        {
+            get { return _host.Config.Folder; }
+        }
+
+        /// <summary>The server's download state of a device, as its SQL worker sets it.</summary>
+        public void SetOnlineInfo(string guid, int foldersCompleted, string profileName)
+        {
+            _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName };
+        }
+
+        public void Stop()
+        {
+            _host.Dispose();
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// The server in its domain, and the client's PMS.exe.config (the shipped one) pointing at it.
+    /// The client reads its settings from the fixed %ProgramData% path first, so a copy of the
+    /// shipped file is put there when none is.
+    /// </summary>
+    public class ClientServer : IDisposable
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+        public readonly ServerInDomain Host;
+        public readonly string ClientConfig = "/tmp/pms-client-" + Guid.NewGuid().ToString("N") + ".config";
+        private readonly AppDomain _domain;
+
+        public ClientServer()
+        {
+            string shipped = Path.Combine(Root, "008_PMS/PMS.exe.config");
+            string installed = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/JALVIRIA_PMS/Config/PMS.exe.config";
+            if (!File.Exists(installed))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(installed));
+                File.Copy(shipped, installed);
+            }
+
+            _domain = AppDomain.CreateDomain("PMS server", null, AppDomain.CurrentDomain.SetupInformation);
+            Host = (ServerInDomain)_domain.CreateInstanceAndUnwrap(typeof(ServerInDomain).Assembly.FullName, typeof(ServerInDomain).FullName);
+            Host.Start();
+
+            File.Copy(shipped, ClientConfig);
+            WriteSettings(Host.Setting("NetRemotingPortAppServer"), Host.Setting("NetRemotingPortAppEvents"));
+        }
+
+        public void WriteSettings(string port, string portEvents)
+        {
+            Configuration config = Open();
+            config.AppSettings.Settings["NetRemotingAppServerPort"].Value = port;
+            config.AppSettings.Settings["NetRemotingAppServerPortEvents"].Value = portEvents;
+            config.AppSettings.Settings["NetRemotingAppServerPortListen"].Value = FreePort().ToString();
+            config.Save();
+        }
+
+        public Configuration Open()
+        {
+            return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ClientConfig }, ConfigurationUserLevel.None);
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            Host.Stop();
+            AppDomain.Unload(_domain);
+            File.Delete(ClientConfig);
+        }
+    }
+
+    [Collection("Screens")]
+    public class ClientTests : IClassFixture<ClientServer>
+    {
+        private readonly ClientServer _fx;
+        private readonly MyResourceManager _res = Utilities.GetRes();
+
+        public ClientTests(ClientServer fx)
+        {
+            _fx = fx;
+        }
+
+        // The main window as the program opens it, reading its settings from the fixture's file.
+        private FrmMain Open()
+        {
+            var main = new FrmMain();
+            Ctl<ExeConfigurationFileMap>(main, "_configFile").ExeConfigFilename = _fx.ClientConfig;
+            typeof(FrmMain).GetField("_configurationApp", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, _fx.Open());
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        private static void Click(FrmMain main, string handler)
+        {
+            Call(main, handler, null, EventArgs.Empty);
+        }
+
+        private static void Close(FrmMain main)
+        {
+            if (Ctl<StatusSemaphoreClient>(main, "_statusSemaphoreClient").IsConnectedServer)
+                Click(main, "ConnectToolStripMenuItemClick");
+            main.Close();
+            main.Dispose();
+        }
+
+        private static T Menu<T>(FrmMain main, string name) where T : ToolStripItem
+        {
+            return Ctl<T>(main, name);
+        }
+
+        /// <summary>
+        /// Runs action while a timer hands each modal window to answer, once, until answer takes
+        /// it (returns true); gives the captions and texts of the windows taken.
+        /// </summary>
+        private static List<string> Answer(Action action, Func<Form, bool> answer)
+        {
+            var taken = new List<string>();
+            var done = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!f.Modal || done.Contains(f))
+                            continue;
+                        string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
+                        bool take = answer(f);
+                        if (!take && IsMessageBox(f))
+                        {
+                            // A message box the test did not take is closed too, and listed.
+                            f.DialogResult = DialogResult.OK;
+                            take = true;
+                        }
+                        if (take)
+                        {
+                            done.Add(f);
+                            taken.Add(text);
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return taken;
+        }
+
+        private static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        // File > Connect: the link to the server's published objects, the device panel with the
+        // server's devices; again: the link is dropped, and it can be made once more.
+        [Fact]
+        public void ConnectShowsTheServersDevicesAndDisconnects()
+        {
+            FrmMain main = Open();
+            try
+            {
+                Click(main, "ConnectToolStripMenuItemClick");
+
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                var tree = Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1");
+                Assert.Equal(srv.DSserver.DataTableDevices.Select(r => r.TYPE_DEVICE + " " + (r.IsNull("LOCATE") ? "" : r.LOCATE)),
+                    tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Contains("HOSTTEST000000000001", tree.Nodes.Cast<TreeNode>().Select(n => n.Tag));
+                Assert.True(Menu<ToolStripMenuItem>(main, "connectToolStripMenuItem").Checked);
+                Assert.True(Menu<ToolStripMenuItem>(main, "servisToolStripMenuItem").Enabled);
+                Assert.Equal(_res.GetString("FormMain_MENUCONNECT"), Menu<ToolStripStatusLabel>(main, "toolStripStatusLabelConnect").Text);
+
+                Click(main, "ConnectToolStripMenuItemClick");
+                Assert.Null(Ctl<AbstractRemoteServer>(main, "_srv"));
+                Assert.Null(ChannelServices.GetChannel("PmsClientEvents"));
+                Assert.False(Menu<ToolStripMenuItem>(main, "servisToolStripMenuItem").Enabled);
+                Assert.Equal(_res.GetString("FormMain_STATUSLABEL_COMMUNICATINGOFFLINE"), Menu<ToolStripStatusLabel>(main, "toolStripStatusLabelConnect").Text);
+
+                Click(main, "ConnectToolStripMenuItemClick");
+                Assert.True(Ctl<AbstractRemoteServer>(main, "_srv").IsServerReady);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // A server that does not answer: the message, the client goes offline and keeps no
+        // channel open.
+        [Fact]
+        public void ConnectToNoServerGoesOffline()
+        {
+            _fx.WriteSettings(ClientServer.FreePort().ToString(), ClientServer.FreePort().ToString());
+            FrmMain main = Open();
+            try
+            {
+                List<string> boxes = Answer(() => Click(main, "ConnectToolStripMenuItemClick"), f => { f.DialogResult = DialogResult.OK; return true; });
+
+                Assert.Equal(new[] { _res.GetString("APP_CAPTION") + "|Server not responding!" }, boxes);
+                var status = Ctl<StatusSemaphoreClient>(main, "_statusSemaphoreClient");
+                Assert.False(status.IsConnectedServer);
+                Assert.True(status.IsOfflineClient);
+                Assert.Null(ChannelServices.GetChannel("PmsClientEvents"));
+                Assert.Null(ChannelServices.GetChannel("PmsClient"));
+            }
+            finally
+            {
+                Close(main);
+                _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
+            }
+        }
+
+        // File > Service mode (confirmed): configuration instead of monitoring, communication and
+        // restart on, the server's online reading paused; off again: all back.
+        [Fact]
+        public void ServiceModeSwitchesOnAndOff()
+        {
+            FrmMain main = Open();
+            try
+            {
+                Click(main, "ConnectToolStripMenuItemClick");
+                var servis = Menu<ToolStripMenuItem>(main, "servisToolStripMenuItem");
+                var frmDevices = Ctl<FrmDevices>(main, "_frmDevices");
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                srv.GetLog(0);
+
+                servis.Checked = true;
+                List<string> boxes = Answer(() => Click(main, "ServisToolStripMenuItemClick"), f => { f.DialogResult = DialogResult.Yes; return true; });
+
+                Assert.Equal(new[] { _res.GetString("APP_CAPTION") + "|" + _res.GetString("CONFIRMSERVICEMODE") }, boxes);
+                Assert.True(Ctl<bool>(main, "_isServiceMode"));
+                Assert.True(Menu<ToolStripMenuItem>(main, "communicationToolStripMenuItem").Enabled);
+                Assert.True(Menu<ToolStripMenuItem>(main, "restartServerToolStripMenuItem").Enabled);
+                Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
+                Assert.True(Ctl<ToolStripButton>(frmDevices, "toolStripButton_CONFIGDEVICE").Visible);
+                Assert.Contains("Online read paused: " + Environment.MachineName, srv.GetLog(0));
+
+                servis.Checked = false;
+                Click(main, "ServisToolStripMenuItemClick");
+
+                Assert.False(Ctl<bool>(main, "_isServiceMode"));
+                Assert.False(Menu<ToolStripMenuItem>(main, "communicationToolStripMenuItem").Enabled);
+                Assert.False(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
+                Assert.False(Ctl<ToolStripButton>(frmDevices, "toolStripButton_CONFIGDEVICE").Visible);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        private static void ServiceMode(FrmMain main)
+        {
+            Click(main, "ConnectToolStripMenuItemClick");
+            Call(main, "ChangeServiceMode", true, false);
+        }
+
+        // Device > Edit devices: a new FCR gets its tables in the server's database and is saved
+        // in the server's configuration; removed again, its tables go.
+        [Fact]
+        public void EditDeviceListCreatesTablesAndSavesTheDevices()
+        {
+            FrmMain main = Open();
+            try
+            {
+                typeof(FrmMain).GetField("_firebird", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+                ServiceMode(main);
+                int devices = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableDevices.Count;
+                string guid = null;
+                Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), f =>
+                {
+                    var edit = f as frmEditDevice;
+                    if (edit == null)
+                        return false;
+                    PMSdsServer ds = Ctl<PMSdsServer>(edit, "_ds");
+                    DataRow row = ds.DataTableDevices.NewRow();
+                    row["TYPE_DEVICE"] = "FCR";
+                    row["LOCATE"] = "Hall B";
+                    row["USE_DEVICE"] = false;
+                    ds.DataTableDevices.Rows.Add(row);
+                    Ctl<Button>(edit, "buttonOK").PerformClick();
+                    guid = (string)row["GUID"];
+                    return true;
+                });
+
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                Func<int> tables = () => SinksSQL.GetTableNames(_fx.Host.ConnectionString).Rows.Cast<DataRow>().Count(r => ((string)r[0]).Trim().EndsWith(guid));
+                Assert.Equal(devices + 1, srv.DSserver.DataTableDevices.Count);
+                Assert.Equal(20, guid.Length);
+                Assert.True(tables() > 0);
+                Assert.Equal("Hall B", srv.DSserver.DataTableDevices.Single(r => r.GUID == guid).LOCATE);
+                Assert.Contains(guid, File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
+                Assert.Contains("FCR Hall B", Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), f =>
+                {
+                    var edit = f as frmEditDevice;
+                    if (edit == null)
+                        return false;
+                    Ctl<PMSdsServer>(edit, "_ds").DataTableDevices.Single(r => r.GUID == guid).Delete();
+                    Ctl<Button>(edit, "buttonOK").PerformClick();
+                    return true;
+                });
+
+                Assert.Equal(0, tables());
+                Assert.DoesNotContain(srv.DSserver.DataTableDevices, r => r.GUID == guid);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // Device > Communication: a new channel (the next ID) goes to the server, which restarts
+        // with it; device editing is open once a channel exists.
+        [Fact]
+        public void CommunicationSetupIsSavedToTheServer()
+        {
+            FrmMain main = Open();
+            try
+            {
+                ServiceMode(main);
+                int port = ClientServer.FreePort();
+                Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
+                {
+                    var edit = f as frmEditComm;
+                    if (edit == null)
+                        return false;
+                    DataRow row = edit.DataSetServer.DataTableComm.NewRow();
+                    row["TYPE_COMM"] = (int)TYPE_COMM.MODBUS_TCP;
+                    row["PORT_TCP_IP"] = "127.0.0.1";
+                    row["PORT_TCP_PORT"] = port;
+                    row["PORT_TCP_WITH_PING"] = false;
+                    edit.DataSetServer.DataTableComm.Rows.Add(row);
+                    Ctl<Button>(edit, "buttonOK").PerformClick();
+                    return true;
+                });
+
+                var comm = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Last();
+                Assert.Equal(port, comm.PORT_TCP_PORT);
+                Assert.Equal(comm.ID, Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Max(r => r.ID));
+                Assert.Equal((int)TYPE_PROTOCOL.RTU, comm.PROTOCOL);
+                Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
+                Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // Configure (service mode): the FCR's first registers read through the server from the
+        // device stand-in, and its page opened with the version they hold.
+        [Fact]
+        public void ConfigureOpensTheDevicesPage()
+        {
+            int port = ClientServer.FreePort();
+            var standIn = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                Path.Combine(ClientServer.Root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe") + " --type FCR --slave 1 --firmware 6.40 --tcp " + port)
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            standIn.StandardOutput.ReadLine();
+            standIn.StandardOutput.ReadLine();
+            FrmMain main = Open();
+            try
+            {
+                ServiceMode(main);
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                var ds = (PMSdsServer)srv.DSserver.Copy();
+                var comm = (PMSdsServer.DataTableCommRow)ds.DataTableComm.NewRow();
+                comm.ID = ds.DataTableComm.Select(r => r.ID).DefaultIfEmpty(0).Max() + 1;
+                comm.USE = true; comm.TYPE_COMM = (int)TYPE_COMM.MODBUS_TCP; comm.PROTOCOL = (int)TYPE_PROTOCOL.RTU;
+                comm.PORT_TCP_IP = "127.0.0.1"; comm.PORT_TCP_PORT = port; comm.PORT_TCP_WITH_PING = false;
+                comm.PORT_TCP_READ_TIMEOUT = 2000; comm.PORT_TCP_WRITE_TIMEOUT = 2000; comm.PORT_TCP_RETRIES = 1; comm.PORT_TCP_RETRIES_WAIT = 200;
+                ds.DataTableComm.Rows.Add(comm);
+                PMSdsServer.DataTableDevicesRow device = ds.DataTableDevices.NewDataTableDevicesRow();
+                device.GUID = Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper();
+                device.TYPE_DEVICE = "FCR"; device.LOCATE = "Hall D"; device.USE_DEVICE = true; device.KEYID_DTCOMM = comm.ID; device.IDRS485 = 1;
+                ds.DataTableDevices.AddDataTableDevicesRow(device);
+                srv.SetDevConfigure(ds);
+                srv.SetCommConfigure(ds);
+                srv.StopServer();
+                srv.StartServer();
+                Call(main, "ChangeServiceMode", true, true);
+
+                var frmDevices = Ctl<FrmDevices>(main, "_frmDevices");
+                var tree = Ctl<TreeView>(frmDevices, "treeView1");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == device.GUID);
+                List<string> boxes = Answer(() => Ctl<ToolStripButton>(frmDevices, "toolStripButton_CONFIGDEVICE").PerformClick(), f => false);
+
+                var page = Ctl<object>(main, "_formConfigure") as FCR.FormConfigure;
+                Assert.Empty(boxes);
+                Assert.NotNull(page);
+                Assert.Equal("FCR?CONFIG" + device.GUID, page.Tag);
+                Assert.Equal(new Version(6, 40, 0), page.DevVersion.Version);
+            }
+            finally
+            {
+                Close(main);
+                standIn.Kill();
+            }
+        }
+
+        // File > Settings while offline: the settings go to PMS.exe.config (password as its
+        // hash, mail account as its blob).
+        [Fact]
+        public void SettingsAreWrittenToTheConfiguration()
+        {
+            FrmMain main = Open();
+            try
+            {
+                List<string> boxes = Answer(() => Click(main, "SettingToolStripMenuItemClick"), f =>
+                {
+                    var settings = f as frmProgramSetting;
+                    if (settings == null)
+                    {
+                        f.DialogResult = DialogResult.OK;
+                        return true;
+                    }
+                    settings.checkBoxStartupOnline.Checked = true;
+                    settings.numericUpDownValidDigits.Value = 6;
+                    settings.comboBoxLanguages.SelectedIndex = 1;
+                    settings.SmtpAddress = "smtp.test";
+                    settings.VerifiedEmail1 = "a@test";
+                    Ctl<CheckBox>(settings, "checkBoxPasswordRemoved").Checked = false;
+                    Ctl<TextBox>(settings, "textBoxNewPassword").Text = "secret";
+                    Ctl<TextBox>(settings, "textBoxConfirmPassword").Text = "secret";
+                    Ctl<Button>(settings, "buttonOK").PerformClick();
+                    return true;
+                });
+
+                Assert.Contains("PMS client|" + _res.GetString("LanguageChanged"), boxes);
+                var saved = _fx.Open().AppSettings.Settings;
+                Assert.Equal("True", saved["StartupOnline"].Value);
+                Assert.Equal("6", saved["OnlineValidDigits"].Value);
+                Assert.Equal("cs-CZ", saved["Locale"].Value);
+                Assert.Equal("False", saved["IsServicePasswordRemoved"].Value);
+                Assert.Equal(Convert.ToBase64String(System.Security.Cryptography.SHA256.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes("secret"))), saved["ServicePassword"].Value);
+                var mail = (Pla33EmailSettings)new BinaryFormatter().Deserialize(new MemoryStream(Convert.FromBase64String(saved["EmailSettings"].Value)));
+                Assert.Equal("smtp.test", mail.Host);
+                Assert.Equal(new[] { "a@test" }, mail.Recipients);
+                Assert.True(Utilities.CheckIfPasswordIsRequired(bool.Parse(saved["IsServicePasswordRemoved"].Value), Convert.FromBase64String(saved["ServicePassword"].Value)));
+            }
+            finally
+            {
+                Close(main);
+                File.Copy(Path.Combine(ClientServer.Root, "008_PMS/PMS.exe.config"), _fx.ClientConfig, true);
+                _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
+            }
+        }
+
+        // A click on a device: its download state from the server, refreshed every second.
+        [Fact]
+        public void OnlineDeviceInfoFollowsTheServersDownloadState()
+        {
+            FrmMain main = Open();
+            try
+            {
+                Click(main, "ConnectToolStripMenuItemClick");
+                string guid = Guid.NewGuid().ToString("N").Substring(0, 20);
+                _fx.Host.SetOnlineInfo(guid, 3, "MEASURE1");
+
+                Call(main, "FrmDevices_OnShowOnlineDeviceInfo", new MyDevice { GUID = guid, TYPE_DEVICE = TYPE_DEVICE.PLA44, USE_DEVICE = true, LOCATE = "Hall C" });
+
+                var info = Ctl<FrmOnlineDeviceInfo>(main, "_onlineDeviceInfo");
+                Assert.Equal("PLA44: Hall C", info.TabText);
+                Assert.Equal(_res.GetString("Folders") + " (3/8)", Ctl<Label>(info, "labelFolders").Text);
+                Assert.Equal("MEASURE1", Ctl<Label>(info, "labelCurrentProfileValue").Text);
+
+                _fx.Host.SetOnlineInfo(guid, 8, "MEASURE1");
+                Label information = Ctl<Label>(info, "labelInformation1");
+                Pump(() => information.Text == _res.GetString("DownloadCompleted"));
+                Assert.Equal(_res.GetString("DownloadCompleted"), information.Text);
+                Assert.False(Ctl<ProgressBar>(info, "progressBar2").Visible);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // Counts of open online windows per device and page: a page stays listed while one of its
+        // windows is open; every page kind has its counter (the last ones too).
+        [Fact]
+        public void OpenWindowsAreCountedPerPage()
+        {
+            string guid = Guid.NewGuid().ToString("N");
+            Func<IEnumerable<Pla44SelectedOnlineFile>, string> names = files => string.Join(" ", files);
+            Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_METER, true);
+            Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_METER, true);
+            Assert.Equal("PLA44_METER PLA44_RIO", names(Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_RIO, true)));
+            Assert.Equal("PLA44_METER PLA44_RIO", names(Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_METER, false)));
+            Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_METER, false);
+            Assert.Empty(Pla44OnlineWindows.SetListOfOnlineFiles(guid, PLA44Enum.ONLINE_PAGE.PLA44_RIO, false));
+
+            Assert.Equal("PLA44_IECBRW", names(Pla34OnlineWindows.SetListOfOnlineFiles(guid, PLA34Enum.ONLINE_PAGE.PLA44_IECBRW, true)));
+            Assert.Equal((int)Pla404SelectedOnlineFile.PLA404_IECBRW, (int)Pla404OnlineWindows.SetListOfOnlineFiles(guid, PLA404Enum.ONLINE_PAGE.PLA44_IECBRW, true).Single());
+        }
+
+        // The update check reads the version file from the UpdatesUrl setting; without one it
+        // ends quietly with version 0, which opens no window.
+        [Fact]
+        public void UpdateCheckReadsTheSettingsAddressAndFailsQuietly()
+        {
+            Type checkerType = typeof(FrmMain).Assembly.GetType("PMS.UpdatesChecker");
+            FieldInfo url = checkerType.GetField("UpdatesUrl");
+            string folder = "/tmp/pms-updates-" + Guid.NewGuid().ToString("N") + "/";
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(folder + checkerType.GetField("PmsVersion").GetRawConstantValue(), "<pms><title>PMS</title><version>2.3.4</version><url>http://updates.test/pms</url></pms>");
+            FrmMain main = Open();
+            try
+            {
+                var arrived = new List<UpdateInfo>();
+                object checker = Activator.CreateInstance(checkerType, true);
+                checkerType.GetEvent("OnVersionArrived").AddEventHandler(checker, new VersionArrivedHandler(arrived.Add));
+                url.SetValue(null, new Uri(folder).AbsoluteUri);
+                checkerType.GetMethod("GetVersionAsync").Invoke(checker, new object[] { VersionFor.PMS });
+                Pump(() => arrived.Count == 1);
+                url.SetValue(null, null);
+                checkerType.GetMethod("GetVersionAsync").Invoke(checker, new object[] { VersionFor.PMS });
+                Pump(() => arrived.Count == 2);
+
+                Assert.Equal(new Version(2, 3, 4), arrived[0].Version);
+                Assert.Equal("http://updates.test/pms", arrived[0].URL);
+                Assert.Equal(new Version(0, 0, 0, 0), arrived[1].Version);
+                Assert.Empty(Answer(() => Call(main, "OnVersionArrived", arrived[1]), f => true));
+                Assert.Empty(Answer(() => Call(main, "OnVersionArrived", new UpdateInfo()), f => true));
+            }
+            finally
+            {
+                Close(main);
+                url.SetValue(null, null);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
