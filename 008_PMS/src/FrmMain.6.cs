@@ -32,9 +32,7 @@ namespace PMS
             {
                 case GRAPH_TYPE.UNI:
                     // The pattern check also skips the value when no window with this tag is open
-                    // or when the window has a different class. Note that VOLT1 maps to
-                    // FrmGraphVoltageType1 and VOLT2 to FrmGraphVoltageType2, the windows
-                    // formOnline_OnShowGraph opens for these types.
+                    // or when the window has a different class.
                     if (FindDocument(key) is FrmGraphUNI f0)
                         f0.AddValue(phase, val);
                     break;

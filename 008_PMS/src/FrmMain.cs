@@ -531,8 +531,8 @@ namespace PMS
         }
 
         /// <summary>
-        /// A reply with major version 0 or none is treated as no version information; only a strictly newer
-        /// version opens the update form.
+        /// A reply without a version or with major version 0 is treated as no version information;
+        /// only a strictly newer version opens the update form.
         /// </summary>
         private void OnVersionArrived(UpdateInfo updateInfo)
         {

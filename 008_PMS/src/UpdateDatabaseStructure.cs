@@ -108,8 +108,9 @@ namespace PMS
                             {
                                 // Errors for a single device are caught so the loop goes on with
                                 // the remaining devices; any DataException is swallowed, and only
-                                // those mentioning -204 are logged.
-                                if (ex.InnerException.Message.Contains("-204"))
+                                // those mentioning -204 (in the database's inner error, if any) are
+                                // logged.
+                                if ((ex.InnerException ?? ex).Message.Contains("-204"))
                                     Console.WriteLine(ex);
                             }
                         }

@@ -50,6 +50,12 @@ namespace PMS.Tests
             _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName };
         }
 
+        /// <summary>A message of the server to its clients.</summary>
+        public void Broadcast(string message)
+        {
+            ClientMessages.FireNewBroadcastedMessageEvent(message);
+        }
+
         public void Stop()
         {
             _host.Dispose();
@@ -215,7 +221,8 @@ namespace PMS.Tests
         }
 
         // File > Connect: the link to the server's published objects, the device panel with the
-        // server's devices; again: the link is dropped, and it can be made once more.
+        // server's devices, the server's messages to the windows; again: the link is dropped, and
+        // it can be made once more.
         [Fact]
         public void ConnectShowsTheServersDevicesAndDisconnects()
         {
@@ -232,6 +239,10 @@ namespace PMS.Tests
                 Assert.True(Menu<ToolStripMenuItem>(main, "connectToolStripMenuItem").Checked);
                 Assert.True(Menu<ToolStripMenuItem>(main, "servisToolStripMenuItem").Enabled);
                 Assert.Equal(_res.GetString("FormMain_MENUCONNECT"), Menu<ToolStripStatusLabel>(main, "toolStripStatusLabelConnect").Text);
+                var heard = new List<string>();
+                typeof(FrmMain).GetField("_sayFromServer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, (DelegateSayFromServer)heard.Add);
+                _fx.Host.Broadcast("configuration written");
+                Assert.Equal(new[] { "configuration written" }, heard);
 
                 Click(main, "ConnectToolStripMenuItemClick");
                 Assert.Null(Ctl<AbstractRemoteServer>(main, "_srv"));
