@@ -263,7 +263,9 @@ namespace PMS
             // at least one online file is still listed for this GUID.
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            // The server keeps reading the device online while another of its windows is open
+            // (cnt counts this one too).
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -324,7 +326,7 @@ namespace PMS
 
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -376,7 +378,7 @@ namespace PMS
 
             _frmDevices.OnlineWindows[frm.GUID] = listFiles.Count > 0;
 
-            if (listFiles.Count > 0)
+            if (listFiles.Count > 0 || cnt > 1)
             {
                 _srv.Pla44SetOnlineStatus(frm.GUID, true, listFiles);
             }
@@ -393,7 +395,7 @@ namespace PMS
                 case CloseReason.UserClosing:
                     frm.OnShowGraph -= formOnline_OnShowGraph;
                     frm.OnGraphAddValue -= formOnline_OnGraphAddValue;
-                    frm.FormClosed -= FormClosedFormPla44Value;
+                    frm.FormClosed -= FormClosedFormPla404Value;
                     break;
                 default:
                     Trace.WriteLine("CloseReason.MdiFormClosing");
@@ -467,7 +469,18 @@ namespace PMS
             {
                 var sc = new ServiceController("JALVIRIA PMS server");
 
-                if (sc.Status != ServiceControllerStatus.Running)
+                ServiceControllerStatus status;
+                try
+                {
+                    status = sc.Status;
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no service control manager: the server runs while this client is
+                    // connected to it.
+                    status = _statusSemaphoreClient.IsConnectedServer ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+                }
+                if (status != ServiceControllerStatus.Running)
                     return;
             }
 

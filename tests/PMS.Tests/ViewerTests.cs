@@ -126,7 +126,7 @@ namespace PMS.Tests
     public class ViewerDatabaseTests : IClassFixture<ViewerDatabases>
     {
         private readonly ViewerDatabases _db;
-        private readonly ResourceManager _res = new ResourceManager("cs_torviTo.Locale", typeof(FrmDevices).Assembly);
+        private readonly ResourceManager _res = new ResourceManager("cs_torviTo.Locale", typeof(cs_torviTo.FrmDevices).Assembly);
 
         public ViewerDatabaseTests(ViewerDatabases db)
         {
@@ -149,19 +149,19 @@ namespace PMS.Tests
         /// The device panel as Form1.ShowFrmDevices fills it: the devices of the current
         /// configuration and of the history, with the profiles of each that are not deleted.
         /// </summary>
-        private FrmDevices DevicePanel()
+        private cs_torviTo.FrmDevices DevicePanel()
         {
             PMSdsServer current = ConfigOf(_db.Current.ConnectionString);
             var tables = new List<PMSdsServer.DataTableDevicesDataTable> { current.DataTableDevices, ConfigOf(_db.History.ConnectionString).DataTableDevices };
             var profiles = current.DataTableDevices.Select(row => ProfilesOf(_db.Current.ConnectionString, row.GUID, (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), row.TYPE_DEVICE))).ToList();
             profiles.AddRange(_db.HistoryList.Devices.Select(row => ProfilesOf(row.ConnectionString, row.Guid, (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), row.Type))));
             profiles.ForEach(device => device.Profiles = device.Profiles.Where(p => !p.Deleted).ToList());
-            var panel = new FrmDevices { Res = _res, Tag = "FRM_DEVICES" };
+            var panel = new cs_torviTo.FrmDevices { Res = _res, Tag = "FRM_DEVICES" };
             panel.ReloadDevice(current.DataTableDevices, tables, _db.HistoryList.Devices, profiles, AutomaticFoldersIntervals.AutomaticFolderNever);
             return panel;
         }
 
-        private static TreeView DeviceTree(FrmDevices panel)
+        private static TreeView DeviceTree(cs_torviTo.FrmDevices panel)
         {
             return ScreenHelpers.Ctl<TreeView>(panel, "treeViewDevice");
         }
@@ -171,7 +171,7 @@ namespace PMS.Tests
         [Fact]
         public void DeviceTreeShowsConfiguredAndHistoryDevicesWithProfiles()
         {
-            using (FrmDevices panel = DevicePanel())
+            using (cs_torviTo.FrmDevices panel = DevicePanel())
             {
                 TreeNodeCollection nodes = DeviceTree(panel).Nodes;
                 TreeNode pla44 = nodes.Cast<TreeNode>().Single(n => (string)n.Tag == _db.Pla44.Guid);
@@ -193,7 +193,7 @@ namespace PMS.Tests
                 var dockPanel = new DockPanel { Dock = DockStyle.Fill };
                 main.Controls.Add(dockPanel);
                 main.Show();
-                FrmDevices panel = DevicePanel();
+                cs_torviTo.FrmDevices panel = DevicePanel();
                 var dates = new FrmDateTime(_res) { Tag = "FRM_DATETIME" };
                 panel.SetDateTime += dates.SetValuesDateTime;
                 IdentifyDevice request = null;

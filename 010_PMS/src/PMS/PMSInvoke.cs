@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace PMS
@@ -14,6 +15,21 @@ namespace PMS
                 control.Invoke(new MethodInvoker(() => control.Cursor = cursor));
             else
                 control.Cursor = cursor;
+        }
+
+        /// <summary>
+        /// Text and colour of the status strip's item of this name.
+        /// </summary>
+        public static void InvokeSetStatusLabel(StatusStrip statusStrip, string itemName, string text, Color color)
+        {
+            if (statusStrip.InvokeRequired)
+            {
+                statusStrip.Invoke(new MethodInvoker(() => InvokeSetStatusLabel(statusStrip, itemName, text, color)));
+                return;
+            }
+            ToolStripItem item = statusStrip.Items[itemName];
+            item.Text = text;
+            item.ForeColor = color;
         }
     }
 }
