@@ -49,11 +49,11 @@ namespace PqdifExportService
         private void SetLog4Net()
         {
             var logPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            var logFileLocation = logPath + @"\ZENRATOR_PMS\Logs\PqdifExportServiceLog.txt";
+            var logFileLocation = Path.Combine(logPath, "JALVIRIA_PMS", "Logs", "PqdifExportServiceLog.txt");
             // Set before configuring so the log4net configuration can use the LogName property.
             GlobalContext.Properties["LogName"] = logFileLocation;
 
-            var serviceAssemblyPath = logPath + @"\ZENRATOR_PMS\Config\PqdifExportService.exe.config";
+            var serviceAssemblyPath = Path.Combine(logPath, "JALVIRIA_PMS", "Config", "PqdifExportService.exe.config");
             var log4NetConfigFile = new FileInfo(serviceAssemblyPath);
 
             // The configuration is reloaded whenever this file changes.

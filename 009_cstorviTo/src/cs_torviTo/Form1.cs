@@ -43,7 +43,7 @@ namespace cs_torviTo
         /// Static because the static GetConnectionStrings reads it, so every Form1 instance shares
         /// it. It is set at startup and again after the settings dialog.
         /// </summary>
-        private static string _connectionString;
+        internal static string _connectionString;
 
         private readonly BackgroundWorker _bgwSelectSql;
         /// <summary>
@@ -437,28 +437,29 @@ namespace cs_torviTo
             IdentifyDevice device = (IdentifyDevice)arguments[3];
 
             Devices deviceType;
-            // Only the three listed device types get their own PQDIF device kind. Every other type
-            // is written as G2.
+            // Each analyser is written as its own PQDIF device kind; only the analysers export, so
+            // every other type is written as the PLA44.
             switch (device.DeviceType)
             {
-                case TYPE_DEVICE.COUNTIS_E608V2:
-                    deviceType = Devices.Countis;
+                case TYPE_DEVICE.PLA33:
+                    deviceType = Devices.PLA33;
                     break;
-                case TYPE_DEVICE.COUNTIS_E567:
-                    deviceType = Devices.CountisE567;
+                case TYPE_DEVICE.PLA34:
+                    deviceType = Devices.PLA34;
                     break;
-                case TYPE_DEVICE.QWARD_G2:
-                    deviceType = Devices.Qward;
+                case TYPE_DEVICE.PLA404:
+                    deviceType = Devices.PLA404;
                     break;
                 default:
-                    deviceType = Devices.G2;
+                    deviceType = Devices.PLA44;
                     break;
             }
             
 
             List<EventTransientData> eventData = new List<EventTransientData>();
             // For each selected event ("E") or transient ("T") value, the Events or Transients
-            // rows whose RECORD_TYPE equals the value's RootNode are loaded one by one. A missing
+            // rows whose RECORD_TYPE is one above the value's RootNode (the transient RootNode 4
+            // stands for the record types 5 to 8) are loaded one by one. A missing
             // table or a failed load drops the rest of that value, and the loop moves on.
             for (int i = 0; i < device.Values.Count; i++)
             {
@@ -468,7 +469,7 @@ namespace cs_torviTo
                     {
                         case "E":
                             // ToList runs the filter at once, while i still points at this value.
-                            List<DataRow> devicesEvent = device.Dataset.Tables["Events"].Rows.Cast<DataRow>().Where(r => (int)r["RECORD_TYPE"] == device.Values[i].RootNode).ToList();
+                            List<DataRow> devicesEvent = device.Dataset.Tables["Events"].Rows.Cast<DataRow>().Where(r => (int)r["RECORD_TYPE"] == device.Values[i].RootNode + 1).ToList();
                             for (int j = 0; j < devicesEvent.Count; j++)
                             {
                                 eventData.Add(EventLoaderBackgroundWorker.LoadAndGetData(device.DeviceType + "_ED_" + device.Guid, _res, device, devicesEvent[j]));
@@ -476,7 +477,7 @@ namespace cs_torviTo
                             break;
 
                         case "T":
-                            List<DataRow> devicesTransient = device.Dataset.Tables["Transients"].Rows.Cast<DataRow>().Where(r => (int)r["RECORD_TYPE"] == device.Values[i].RootNode).ToList();
+                            List<DataRow> devicesTransient = device.Dataset.Tables["Transients"].Rows.Cast<DataRow>().Where(r => Math.Min((int)r["RECORD_TYPE"], 5) == device.Values[i].RootNode + 1).ToList();
                             for (int j = 0; j < devicesTransient.Count; j++)
                             {
                                 eventData.Add(EventLoaderBackgroundWorker.LoadAndGetData(device.DeviceType + "_TD_" + device.Guid, _res, device, devicesTransient[j]));
@@ -490,8 +491,8 @@ namespace cs_torviTo
                 }
             }
             
-            // The observation type here is always Single.
-            PqdifJalviria.ObservationTypes observationType = ObservationTypes.Single;
+            // The observation type here is always SeparateTimes, the one the file is written for.
+            PqdifJalviria.ObservationTypes observationType = ObservationTypes.SeparateTimes;
             PqdifCreator.CreatePqdifFile(_frmDevices.PqdifFile, device.Dataset, table, titles, saveInterval, deviceType, observationType, eventData);
         }
 

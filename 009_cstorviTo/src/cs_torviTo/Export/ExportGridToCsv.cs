@@ -519,8 +519,6 @@ namespace cs_torviTo.Export
                             ws.Cells[i + 2, addCol + 1].Value = dgv.Rows[i].Cells[j].Value.ToString();
                         }
                     }
-                    ws.Cells[i + 2, addCol + 1].Value = dgv.Rows[i].Cells[j].Value.ToString();
-
                     addCol++;
                 }
             }

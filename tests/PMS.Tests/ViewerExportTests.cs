@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using cs_torviTo;
+using cs_torviTo.Export;
+using cs_torviTo.PqdifExport;
+using OfficeOpenXml;
+using Pqdif;
+using Xunit;
+
+namespace PMS.Tests
+{
+    /// <summary>
+    /// The viewer's exports: a table to CSV or XLSX, a compliance report, and the PQDIF export
+    /// service's export of the listed devices.
+    /// </summary>
+    public class ViewerExportTests : IClassFixture<ViewerDatabases>
+    {
+        private readonly ViewerDatabases _db;
+        private readonly ResourceManager _res = new ResourceManager("cs_torviTo.Locale", typeof(FrmDevices).Assembly);
+
+        public ViewerExportTests(ViewerDatabases db)
+        {
+            _db = db;
+        }
+
+        /// <summary>
+        /// Runs the grid export, answering its dialogs (their default buttons): the file format, the
+        /// comma as delimiter, the file (the default name the export gives, with the format's
+        /// extension) and, when it is finished, the progress.
+        /// </summary>
+        private string ExportGrid(DataGridView grid, bool xlsx)
+        {
+            string name = Path.Combine(Path.GetTempPath(), "pms-grid-" + Guid.NewGuid().ToString("N"));
+            bool done = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (f is ExportGridChooseFileFormat)
+                            ScreenHelpers.Ctl<RadioButton>(f, xlsx ? "radioButtonXlsx" : "radioButtonCsv").Checked = true;
+                        else if (f is ExportTableData)
+                            ScreenHelpers.Ctl<RadioButton>(f, "radioButtonComma").Checked = true;
+                        else if (f is ExportGridProgress && !(done = ScreenHelpers.Ctl<Button>(f, "buttonClose").Enabled))
+                            continue;
+                        f.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                ExportGridToCsv.ExportGrid(grid, name, _res);
+                for (int i = 0; i < 600 && !(done && Application.OpenForms.OfType<ExportGridProgress>().Count() == 0); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            }
+            return name + "_" + DateTime.Now.ToString("ddMMyy") + (xlsx ? ".xlsx" : ".csv");
+        }
+
+        // Job 20: the visible columns but the internal ones (ID) go out; CSV with the chosen
+        // delimiter, XLSX with numbers as numbers and times as formatted dates.
+        [Fact]
+        public void GridIsExportedToCsvWithTheChosenDelimiterAndToXlsxWithTypedCells()
+        {
+            var time = new DateTime(2024, 3, 5, 10, 0, 0);
+            using (var form = new Form())
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false, Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Columns.Add("ID", "ID");
+                grid.Columns.Add("RECORD_DATETIME", "Time");
+                grid.Columns.Add("L1", "L1");
+                grid.Rows.Add(1, time, 230.5f);
+                grid.Rows.Add(2, time.AddMinutes(10), 231.25f);
+
+                string csv = ExportGrid(grid, false);
+                Assert.Equal(new[] { "Time,L1", time + ",230.5", time.AddMinutes(10) + ",231.25" }, File.ReadAllLines(csv));
+
+                string xlsx = ExportGrid(grid, true);
+                using (var package = new ExcelPackage(new FileInfo(xlsx)))
+                {
+                    ExcelWorksheet sheet = package.Workbook.Worksheets["Data"];
+                    Assert.Equal("Time", sheet.Cells[1, 1].Value);
+                    Assert.Equal(time.AddMinutes(10), sheet.Cells[3, 1].GetValue<DateTime>());
+                    Assert.Equal("dd.mm.yyyy hh:mm:ss.000", sheet.Cells[3, 1].Style.Numberformat.Format);
+                    Assert.Equal(231.25, sheet.Cells[3, 2].Value);
+                }
+                File.Delete(csv);
+                File.Delete(xlsx);
+            }
+        }
+
+        // Job 9: each quantity is judged by the share of its values within the standard's limit:
+        // EN 50160 voltage 230 V ±10 % for 95 % of the values passes; frequency 50 Hz ±1 % for
+        // 99.5 % fails with one of ten values at 51 Hz, which is still within +4 % for all values.
+        [Fact]
+        public void ComplianceReportJudgesEachQuantityByItsShareWithinTheLimit()
+        {
+            var voltages = MeasuredTable("Voltages");
+            var frequency = MeasuredTable("Frequency");
+            var time = new DateTime(2024, 3, 5);
+            for (int i = 0; i < 10; i++)
+            {
+                voltages.Rows.Add(time.AddMinutes(10 * i), 0, 230f + i, 225f, 240f - i, 1f);
+                frequency.Rows.Add(time.AddSeconds(10 * i), 10, i == 5 ? 51f : 50f, null, null, null);
+            }
+            var ds = new DataSet("DataSet");
+            ds.Tables.AddRange(new[] { voltages, frequency });
+
+            DataForReporter.MakeReport(ds, "PLA44 - Hall", _res, time, time.AddDays(7), ChartTypes.En50160);
+            using (FrmReport report = Application.OpenForms.OfType<FrmReport>().Single())
+            {
+                var criteria = (DataTable)ScreenHelpers.Ctl<DataGridView>(report, "dataGridViewCriteria").DataSource;
+                Assert.Equal(new[] { "Voltage L-N", "Voltage L-N", "Frequency", "Frequency" }, criteria.Rows.Cast<DataRow>().Select(r => r["Criterion"]));
+                Assert.Equal(new[] { "Passed", "Passed", "Failed", "Passed" }, criteria.Rows.Cast<DataRow>().Select(r => r["Result"]));
+                Assert.Equal(90.0, criteria.Rows[2]["Within"]);
+                Assert.Equal(30, criteria.Rows[0]["Values"]);
+            }
+        }
+
+        private static DataTable MeasuredTable(string name)
+        {
+            var table = new DataTable(name);
+            table.Columns.Add("RECORD_DATETIME", typeof(DateTime));
+            table.Columns.Add("TYPE_VALUE", typeof(int));
+            foreach (string phase in new[] { "L1", "L2", "L3", "L4" })
+                table.Columns.Add(phase, typeof(float));
+            return table;
+        }
+
+        // Jobs 10, 23 and J3: the service's export writes a PQDIF file of the listed device's
+        // values of the last interval (from the database the server filled) into the export
+        // folder, and raises its finished event once.
+        [Fact]
+        public void PqdifExporterWritesAFileForTheListedDeviceAndFinishesOnce()
+        {
+            string config = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "JALVIRIA_PMS", "Config");
+            string settings = Path.Combine(config, "PqdifExportService.exe.config");
+            string list = Path.Combine(config, "pqdif_devices.xml");
+            string folder = Path.Combine(Path.GetTempPath(), "pms-pqdif-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(config);
+            var kept = new[] { settings, list }.Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
+            try
+            {
+                File.WriteAllText(settings, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
+                    + "<add key=\"ConnectStringSQL\" value=\"" + _db.Current.ConnectionString + "\" />"
+                    + "<add key=\"PqdifExportInterval\" value=\"" + 3 * 3600 * 1000 + "\" />"
+                    + "<add key=\"PqdifExportFolder\" value=\"" + folder + "\" /></appSettings></configuration>");
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    SupportsProfiles = false,
+                    Values = new List<StructValues> { new StructValues(0, -1, ""), new StructValues(12, -1, "") }
+                };
+                SerializedIdentifyDevices.Save(new List<IdentifyDevice> { device });
+
+                var exporter = new PqdifExporter();
+                Assert.Equal(3 * 3600 * 1000, exporter.GetExportInterval());
+                var finished = new List<string>();
+                exporter.PqdifExportFinished += (ok, error) => finished.Add(ok + " " + error);
+                exporter.Export();
+                for (int i = 0; i < 1200 && finished.Count == 0; i++)
+                    Thread.Sleep(50);
+                Thread.Sleep(500);
+
+                Assert.Equal(new[] { "True " }, finished);
+                string file = Directory.GetFiles(folder).Single();
+                Assert.StartsWith("PLA44_" + _db.Pla44.Guid + "_", Path.GetFileName(file));
+                // The records' tags, following the links of their headers: the container, the data
+                // source and a "Measurement" observation of the voltage and of the active power of
+                // each of the two profiles.
+                byte[] bytes = File.ReadAllBytes(file);
+                var tags = new List<Guid>();
+                for (int pos = 0; ; pos = BitConverter.ToInt32(bytes, pos + 40))
+                {
+                    tags.Add(new Guid(bytes.Skip(pos + 16).Take(16).ToArray()));
+                    if (BitConverter.ToInt32(bytes, pos + 40) == 0)
+                        break;
+                }
+                Assert.Equal(new[] { PqdifConstantsLogical.tagContainer, PqdifConstantsLogical.tagRecDataSource }, tags.Take(2));
+                Assert.Equal(Enumerable.Repeat(PqdifConstantsLogical.tagRecObservation, 4), tags.Skip(2));
+            }
+            finally
+            {
+                File.Delete(settings);
+                File.Delete(list);
+                foreach (var file in kept)
+                    File.WriteAllBytes(file.Key, file.Value);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+    }
+}
