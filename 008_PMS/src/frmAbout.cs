@@ -13,7 +13,7 @@ namespace PMS
             InitializeComponent();
         }
 
-        public MyResourceManager Res { get; set; }
+        public System.Resources.ResourceManager Res { get; set; }
 
         private void frmAbout_Load(object sender, EventArgs e)
         {
