@@ -13,9 +13,15 @@
 //   firmware 7: 50-58 as above, 60-124 current, distortion and harmonics per phase (L1 at 60, L2
 //     82, L3 104), 126 voltage, 128-146 voltage distortion and harmonics, 148-154 powers, 156-178
 //     contact counts, 180-202 operating hours, 204 frequency.
-// Every other register (the settings from 300 on that 001's screens write with fce 0x42 and 0x10)
-// keeps what was written. Fce 65 reads `count` two-register values, 66 writes them, 68 is the
-// reset command (settings are kept).
+// Every other register (the settings that 001's screens read with fce 65 and write with fce 0x42
+// and 0x10) keeps what was written. The settings of firmware 6 to 8 start with factory values:
+// 32-bit values from the power factor setpoint COS1 (200 on 6.0-6.20 and 8, 300 on 6.21-6.39 and
+// 7.0-7.1, 320 on later 7) in the order of 001 FCRregisterMap: setpoints 0.95 inductive and 0.90
+// capacitive (hundredths, negative capacitive), current transformer 500, voltage transformer 1,
+// switch-off 30 s, each stage 25 kvar (in tenths) discharged in 60 s, contactor cycle 90, the
+// power factor averaging on, the eight alarms (at +144, +146 where the map has M_CU) off.
+// Fce 65 reads `count` two-register values, 66 writes them, 68 is the reset command (settings
+// are kept).
 using System;
 using Modbus.CustomMessages;
 
@@ -25,6 +31,7 @@ namespace DeviceStandIn
     {
         private const int StageCount = 12;
         private const double StagePower = 4000;
+        private const int On = 10002, Off = 10001;
         private static readonly int[] HarmonicOrders = { 1, 3, 5, 7, 9, 11, 13, 15, 17, 19 };
 
         public Fcr(byte slave, int major, int minor)
@@ -34,6 +41,54 @@ namespace DeviceStandIn
             Registers[33] = 30;
             Registers[36] = (ushort)(major << 8 | minor);
             Registers[37] = 1;
+
+            int cos1 = SettingsStart;
+            if (cos1 == 0) return;
+            SetInt32(cos1, 95);
+            SetInt32(cos1 + 2, -90);
+            SetInt32(cos1 + 4, 500);
+            SetInt32(cos1 + 6, 1);
+            SetInt32(cos1 + 10, 30);
+            for (int stage = 0; stage < StageCount; stage++)
+            {
+                SetInt32(cos1 + 12 + 2 * stage, 250);
+                SetInt32(cos1 + 36 + 2 * stage, 60);
+            }
+            SetInt32(cos1 + 132, 90);
+            SetInt32(cos1 + 136, On);
+            for (int alarm = 0; alarm < 8; alarm++)
+                SetInt32(cos1 + (HasMinimumCurrent ? 146 : 144) + 8 * alarm, Off);
+        }
+
+        /// <summary>
+        /// Register of COS1, the first setting; 0 for a firmware without factory settings here.
+        /// </summary>
+        protected virtual int SettingsStart
+        {
+            get
+            {
+                switch (Major)
+                {
+                    case 6: return Minor == 21 || Minor >= 30 ? 300 : 200;
+                    case 7: return Minor < 2 ? 300 : 320;
+                    case 8: return 200;
+                    default: return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The map has the minimum current M_CU after E_IC (6.40, 7.6 and 8.91 on).
+        /// </summary>
+        protected virtual bool HasMinimumCurrent
+        {
+            get { return (Major == 6 && Minor >= 40) || (Major == 7 && Minor >= 6) || (Major == 8 && Minor >= 91); }
+        }
+
+        private void SetInt32(int address, int value)
+        {
+            Registers[address] = (ushort)(value >> 16);
+            Registers[address + 1] = (ushort)value;
         }
 
         /// <summary>

@@ -17,7 +17,8 @@
 // User functions (frames in Modbus/ModbusSerialMaster.cs of stubs/Libraries): 65 reads and 66 at 1
 // writes the configuration packet (128 bytes from firmware 3, or 1.x above 1.0; 100 before),
 // whose bytes 0-2 are the firmware major, minor and the hardware (TYPE_HW HW_PLA3_3TO5V = 4,
-// the flash block map) and stay as they are on a write (003 FormConfigure.2.cs); 67 at 1 reads
+// the flash block map) and stay as they are on a write, bytes 3-13 the measurement settings
+// (003 FormConfigure.2.cs; factory values below), the rest zero until written; 67 at 1 reads
 // the clock (yy from 2000, month, day, hour, minute, second) that 68 sets (or, in its 4-byte
 // form, only acknowledges); 69 clears the hour counter, 71 reads the power cuts, 72-75 read
 // the flash, start and stop recording.
@@ -97,6 +98,9 @@ namespace DeviceStandIn
             _configuration[0] = (byte)major;
             _configuration[1] = (byte)minor;
             _configuration[2] = HwPla3To5V;
+            // Factory settings: star connection, current transformer 100/5 A, voltage
+            // transformer 400/400 V, 50 Hz, averaging 15 minutes.
+            new byte[] { 0, 0, 100, 0, 5, 0x01, 0x90, 0x01, 0x90, 50, 15 }.CopyTo(_configuration, 3);
 
             // The last power cut ended when the device was switched on.
             _powerCuts.Add(new[] { Started.AddMinutes(-10), Started });

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace PMS.Tests
 {
+    [Collection("Screens")]
     public class ChartThemeTests
     {
         // The index saved in the "ChartTheme" setting picks the theme that every chart opened

@@ -9,6 +9,7 @@ namespace PMS.Tests
     /// The online graph windows the client opens per device and graph kind, fed as FrmMain's
     /// feeders feed them.
     /// </summary>
+    [Collection("Screens")]
     public class OnlineGraphTests
     {
         private static GraphSettings Setting(int points, bool isCosFi = false)

@@ -15,6 +15,7 @@ namespace PMS.Tests
     /// The PLA33 configuration page, opened as FrmMain opens it, against a server that answers as
     /// a PLA33 would; and the PLA33 live reader.
     /// </summary>
+    [Collection("Screens")]
     public class Pla33ScreenTests
     {
         // A first-generation block (firmware 2.0): star/delta 1, CT 500/5 A, VT 22000/100 V,

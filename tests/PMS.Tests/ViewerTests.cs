@@ -123,6 +123,7 @@ namespace PMS.Tests
     /// The viewer's jobs on the databases the server filled: the device tree, loading the chosen
     /// values, renaming and deleting a profile.
     /// </summary>
+    [Collection("Screens")]
     public class ViewerDatabaseTests : IClassFixture<ViewerDatabases>
     {
         private readonly ViewerDatabases _db;
@@ -243,6 +244,7 @@ namespace PMS.Tests
     /// <summary>
     /// The viewer's own rules its jobs rest on.
     /// </summary>
+    [Collection("Screens")]
     public class ViewerTests
     {
         // Values are equal by their three parts, so a value of one device finds the same

@@ -5,7 +5,7 @@
 //       serial number in 8 bytes, zeros, CRC-16/Modbus high byte first at 30-31 over bytes 0-29
 //       and the payload) + the 3816-byte payload the configuration screens read (3256 bytes for
 //       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.5 at payload
-//       offset 132; written once, then kept as uploaded.
+//       offset 132 and the factory settings below; written once, then kept as uploaded.
 //   /PLAxx/system/device_info.dat  68 bytes: header (device header, zeros to 32), 32 device clock,
 //       36-59 bytes used by events heads, events records, transient heads, transient records and
 //       values and the memory size, 60 free memory, 64 free memory for values. The clock runs
@@ -91,6 +91,13 @@ namespace DeviceStandIn
                 byte[] payload = new byte[type == "PLA34" && firmware < new Version(1, 0, 10) ? 3256 : 3816];
                 payload[134] = 2;
                 payload[135] = 5;
+                // Factory settings: voltage and current transformers on (1), nominal voltage
+                // 230 V, daylight saving time ending 27.10.2024 03:00 and starting 31.3.2024 02:00
+                // (day, month, year, hour, minute), TCP converter timeout 1000 ms.
+                Be(1, 1).CopyTo(payload, 148);
+                Be(230).CopyTo(payload, 188);
+                Be(27, 10, 2024, 3, 0, 31, 3, 2024, 2, 0).CopyTo(payload, 1060);
+                Be(1000).CopyTo(payload, 1284);
                 byte[] crc = ModbusUtility.CalculateCrc(header.Concat(payload).ToArray());
                 File.WriteAllBytes(config, header.Concat(new[] { crc[1], crc[0] }).Concat(payload).ToArray());
             }
