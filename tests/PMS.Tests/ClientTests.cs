@@ -102,22 +102,13 @@ namespace PMS.Tests
             Configuration config = Open();
             config.AppSettings.Settings["NetRemotingAppServerPort"].Value = port;
             config.AppSettings.Settings["NetRemotingAppServerPortEvents"].Value = portEvents;
-            config.AppSettings.Settings["NetRemotingAppServerPortListen"].Value = FreePort().ToString();
+            config.AppSettings.Settings["NetRemotingAppServerPortListen"].Value = ServerConfig.FreePort().ToString();
             config.Save();
         }
 
         public Configuration Open()
         {
             return ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = ClientConfig }, ConfigurationUserLevel.None);
-        }
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()
@@ -182,7 +173,7 @@ namespace PMS.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (!f.Modal || done.Contains(f))
+                        if (!f.Modal || done.Contains(f) || !ScreenHelpers.Settled(f))
                             continue;
                         string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
                         bool take = answer(f);
@@ -264,7 +255,7 @@ namespace PMS.Tests
         [Fact]
         public void ConnectToNoServerGoesOffline()
         {
-            _fx.WriteSettings(ClientServer.FreePort().ToString(), ClientServer.FreePort().ToString());
+            _fx.WriteSettings(ServerConfig.FreePort().ToString(), ServerConfig.FreePort().ToString());
             FrmMain main = Open();
             try
             {
@@ -394,7 +385,7 @@ namespace PMS.Tests
             try
             {
                 ServiceMode(main);
-                int port = ClientServer.FreePort();
+                int port = ServerConfig.FreePort();
                 Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
                 {
                     var edit = f as frmEditComm;
@@ -428,7 +419,7 @@ namespace PMS.Tests
         [Fact]
         public void ConfigureOpensTheDevicesPage()
         {
-            int port = ClientServer.FreePort();
+            int port = ServerConfig.FreePort();
             var standIn = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
                 Path.Combine(ClientServer.Root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe") + " --type FCR --slave 1 --firmware 6.40 --tcp " + port)
                 { UseShellExecute = false, RedirectStandardOutput = true });

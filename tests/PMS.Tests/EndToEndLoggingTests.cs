@@ -38,7 +38,7 @@ namespace PMS.Tests
                 {
                     string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
                     string standIn = Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe");
-                    int fcrPort = FreePort(), ftpPort = FreePort(), pla33Port = FreePort();
+                    int fcrPort = ServerConfig.FreePort(), ftpPort = ServerConfig.FreePort(), pla33Port = ServerConfig.FreePort();
                     bool serial = (Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("ptyserial") && File.Exists("/usr/bin/socat");
                     if (serial)
                     {
@@ -64,7 +64,7 @@ namespace PMS.Tests
 
                     var ready = new ManualResetEventSlim();
                     foreach (int port in serial ? new[] { fcrPort, ftpPort } : new[] { fcrPort, ftpPort, pla33Port })
-                        WaitForPort(port);
+                        ServerConfig.WaitForPort(port);
                     Start("mono", Path.Combine(root, "011_PMS/Host/bin/Debug/net48/PmsServer.exe") + " " + config.Path,
                         line => { if (line.StartsWith("PMS server ready")) ready.Set(); });
                     Assert.True(ready.Wait(TimeSpan.FromSeconds(60)));
@@ -152,30 +152,6 @@ namespace PMS.Tests
             process.BeginErrorReadLine();
             _processes.Add(process);
             return process;
-        }
-
-        private static void WaitForPort(int port)
-        {
-            for (int i = 0; i < 100; i++, Thread.Sleep(100))
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port))
-                        return;
-                }
-                catch (SocketException)
-                {
-                }
-            }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

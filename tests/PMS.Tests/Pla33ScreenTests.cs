@@ -84,6 +84,7 @@ namespace PMS.Tests
                         var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (owner != null && owner.GetValue(f) is FileDialog dialog)
                         {
+                            if (!ScreenHelpers.Settled(f)) continue;
                             handled.Add(f);
                             Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
                             Field<Button>(dialog, "openSaveButton").PerformClick();

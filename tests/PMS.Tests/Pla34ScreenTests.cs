@@ -159,6 +159,7 @@ namespace PMS.Tests
                         var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (owner != null && owner.GetValue(f) is FileDialog dialog)
                         {
+                            if (!ScreenHelpers.Settled(f)) continue;
                             handled.Add(f);
                             DialogField<ComboBox>(dialog, "fileNameComboBox").Text = path;
                             DialogField<Button>(dialog, "openSaveButton").PerformClick();

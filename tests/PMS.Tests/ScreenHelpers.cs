@@ -25,6 +25,22 @@ namespace PMS.Tests
             return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
+        private static readonly Dictionary<Form, DateTime> FirstSeen = new Dictionary<Form, DateTime>();
+
+        /// <summary>
+        /// Whether a modal window may be answered: Mono's file dialog lists its folder on a thread
+        /// of its own and hands the list to its window, which must still be there, so a file
+        /// dialog is answered once it has been open for a second; any other window at once.
+        /// </summary>
+        public static bool Settled(Form f)
+        {
+            if (!(f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) is FileDialog))
+                return true;
+            if (!FirstSeen.TryGetValue(f, out DateTime first))
+                FirstSeen[f] = first = DateTime.Now;
+            return DateTime.Now - first > TimeSpan.FromSeconds(1);
+        }
+
         /// <summary>
         /// Runs action while a timer types code into the unlock dialog and presses OK, and closes
         /// any other modal window but the progress bar; returns the captions of those it closed.
@@ -47,7 +63,7 @@ namespace PMS.Tests
                             unlock.numericUpDown1.Value = code;
                             unlock.DialogResult = DialogResult.OK;
                         }
-                        else if (f.Modal && !(f is FormProgressBar))
+                        else if (f.Modal && !(f is FormProgressBar) && Settled(f))
                         {
                             closed.Add(f.Text);
                             f.DialogResult = DialogResult.OK;

@@ -40,7 +40,7 @@ namespace PMS.Tests
             {
                 string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
                 string standIn = Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe");
-                int[] ports = { FreePort(), FreePort(), FreePort(), FreePort(), FreePort() };
+                int[] ports = { ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort() };
                 Start("mono", standIn + " --type FCR --slave 1 --firmware 6.2 --tcp " + ports[0]);
                 Start("mono", standIn + " --type GCR --slave 2 --firmware 10.1 --tcp " + ports[1]);
                 Start("mono", standIn + " --type PLA33 --slave 3 --firmware 6.2 --tcp " + ports[2]);
@@ -76,7 +76,7 @@ namespace PMS.Tests
                 ds.WriteXml(Path.Combine(Config.Folder, "pms_ds_config.xml"), XmlWriteMode.WriteSchema);
 
                 foreach (int port in ports)
-                    WaitForPort(port);
+                    ServerConfig.WaitForPort(port);
                 var ready = new ManualResetEventSlim();
                 var output = new StringBuilder();
                 Start("mono", Path.Combine(root, "011_PMS/Host/bin/Debug/net48/PmsServer.exe") + " " + Config.Path,
@@ -113,30 +113,6 @@ namespace PMS.Tests
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
             _processes.Add(process);
-        }
-
-        private static void WaitForPort(int port)
-        {
-            for (int i = 0; i < 100; i++, Thread.Sleep(100))
-            {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port))
-                        return;
-                }
-                catch (SocketException)
-                {
-                }
-            }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()

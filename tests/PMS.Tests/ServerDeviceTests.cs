@@ -51,8 +51,8 @@ namespace PMS.Tests
         private Server Open()
         {
             Directory.CreateDirectory(Folder);
-            int rtuPort = FreePort();
-            int mbapPort = FreePort();
+            int rtuPort = ServerConfig.FreePort();
+            int mbapPort = ServerConfig.FreePort();
             string args = "--type PLA33 --slave " + Slave + " --firmware 6.2 --tcp " + rtuPort + " --mbap " + mbapPort + " --record-values 3 --record-interval 2";
 
             string shim = Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "";
@@ -66,8 +66,8 @@ namespace PMS.Tests
             }
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
             _processes.Add(Start("mono", Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe") + " " + args));
-            WaitForPort(rtuPort);
-            WaitForPort(mbapPort);
+            ServerConfig.WaitForPort(rtuPort);
+            ServerConfig.WaitForPort(mbapPort);
 
             var ds = new PMSdsServer();
             AddDevice(ds, TcpChannel(ds, 1, TYPE_PROTOCOL.RTU, rtuPort), "RTUOVERTCP");
@@ -147,34 +147,6 @@ namespace PMS.Tests
         private Process Start(string file, string arguments)
         {
             return Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
-        }
-
-        private static void WaitForPort(int port)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (var client = new TcpClient())
-                    {
-                        client.Connect(IPAddress.Loopback, port);
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()

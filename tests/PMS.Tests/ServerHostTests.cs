@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Reflection;
 using Xunit;
 
@@ -46,13 +47,28 @@ namespace PMS.Tests
             return Open().AppSettings.Settings[key].Value;
         }
 
-        private static int FreePort()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        public static void WaitForPort(int port)
+        {
+            for (int i = 0; i < 100; i++, Thread.Sleep(100))
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                        return;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
     }
 

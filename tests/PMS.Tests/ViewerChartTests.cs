@@ -17,6 +17,7 @@ namespace PMS.Tests
     /// <summary>
     /// The viewer's chart and table windows (jobs 4 to 8 and 19) on loaded data.
     /// </summary>
+    [Collection("Screens")]
     public class ViewerChartTests
     {
         private static readonly ResourceManager Res = new ResourceManager("cs_torviTo.Locale", typeof(FrmDevices).Assembly);
@@ -235,6 +236,7 @@ namespace PMS.Tests
     /// <summary>
     /// The G2 windows on the values the server stored from the stand-in PLA44 (ViewerDatabases).
     /// </summary>
+    [Collection("Screens")]
     public class ViewerG2ChartTests : IClassFixture<ViewerDatabases>
     {
         private static readonly ResourceManager Res = new ResourceManager("cs_torviTo.Locale", typeof(FrmDevices).Assembly);

@@ -19,6 +19,7 @@ namespace PMS.Tests
     /// The viewer's exports: a table to CSV or XLSX, a compliance report, and the PQDIF export
     /// service's export of the listed devices.
     /// </summary>
+    [Collection("Screens")]
     public class ViewerExportTests : IClassFixture<ViewerDatabases>
     {
         private readonly ViewerDatabases _db;
@@ -42,7 +43,7 @@ namespace PMS.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && ScreenHelpers.Settled(f)).ToList())
                     {
                         if (f is ExportGridChooseFileFormat)
                             ScreenHelpers.Ctl<RadioButton>(f, xlsx ? "radioButtonXlsx" : "radioButtonCsv").Checked = true;
@@ -166,9 +167,12 @@ namespace PMS.Tests
                 var finished = new List<string>();
                 exporter.PqdifExportFinished += (ok, error) => finished.Add(ok + " " + error);
                 exporter.Export();
-                for (int i = 0; i < 1200 && finished.Count == 0; i++)
+                // The run ends on this thread's message loop; then half a second for a second end.
+                for (int i = 0, after = 0; i < 1200 && after < 10; i++, after += finished.Count)
+                {
+                    Application.DoEvents();
                     Thread.Sleep(50);
-                Thread.Sleep(500);
+                }
 
                 Assert.Equal(new[] { "True " }, finished);
                 string file = Directory.GetFiles(folder).Single();

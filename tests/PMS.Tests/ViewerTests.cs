@@ -68,7 +68,7 @@ namespace PMS.Tests
             comm["FTP_USER"] = "pla";
             comm["FTP_PASSWD"] = "secret";
             config.DataTableComm.Rows.Add(comm);
-            var version = new DeviceVersion(device.Guid, device.Type, 1, 0, TYPE_HW.STANDARD) { Version = new Version("1.0.60"), SerialNumber = device.Files.SerialNumber };
+            var version = new DeviceVersion(device.Guid, device.Type, 1, 0, TYPE_HW.STANDARD) { Version = new Version("1.0.60"), HwVersion = "0.0.2.5", SerialNumber = device.Files.SerialNumber };
             var stream = new MemoryStream();
             new BinaryFormatter().Serialize(stream, version);
             config.DataTableDevices.Rows.Add(device.Guid, device.Type.ToString(), locate, true, id, (byte)1, stream.ToArray());
@@ -106,8 +106,12 @@ namespace PMS.Tests
             for (int i = 0; i < 1200 && !(server.DevicesOnlineInfo.Count == 2 && server.DevicesOnlineInfo.Values.All(info => info.DownloadingPlanned > DateTime.Now)); i++)
                 Thread.Sleep(100);
             workers.ForEach(w => w.CancelAsync());
+            // A worker is done when its end has run on this thread's message loop.
             for (int i = 0; i < 1200 && workers.Any(w => w.IsBusy); i++)
+            {
+                Application.DoEvents();
                 Thread.Sleep(100);
+            }
         }
 
         public void Dispose()
