@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Moq;
@@ -81,13 +80,12 @@ namespace PMS.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
-                        var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (owner != null && owner.GetValue(f) is FileDialog dialog)
+                        FileDialog dialog = ScreenHelpers.FileDialogOf(f);
+                        if (dialog != null)
                         {
                             if (!ScreenHelpers.Settled(f)) continue;
                             handled.Add(f);
-                            Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                            Field<Button>(dialog, "openSaveButton").PerformClick();
+                            ScreenHelpers.Choose(dialog, path);
                         }
                         else if (f.GetType().Name == "MessageBoxForm")
                         {
@@ -102,9 +100,6 @@ namespace PMS.Tests
             }
             return seen;
         }
-
-        private static T Field<T>(object o, string name) =>
-            (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         // Open: the page shows the block of the configuration read and the device's version.
         [Fact]

@@ -156,13 +156,12 @@ namespace PMS.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
-                        var owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (owner != null && owner.GetValue(f) is FileDialog dialog)
+                        FileDialog dialog = ScreenHelpers.FileDialogOf(f);
+                        if (dialog != null)
                         {
                             if (!ScreenHelpers.Settled(f)) continue;
                             handled.Add(f);
-                            DialogField<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                            DialogField<Button>(dialog, "openSaveButton").PerformClick();
+                            ScreenHelpers.Choose(dialog, path);
                         }
                         else if (f.GetType().Name == "MessageBoxForm")
                         {
@@ -178,9 +177,6 @@ namespace PMS.Tests
             }
             return seen;
         }
-
-        private static T DialogField<T>(object o, string name) =>
-            (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
     /// <summary>

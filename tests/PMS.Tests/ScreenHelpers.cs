@@ -34,11 +34,28 @@ namespace PMS.Tests
         /// </summary>
         public static bool Settled(Form f)
         {
-            if (!(f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) is FileDialog))
+            if (FileDialogOf(f) == null)
                 return true;
             if (!FirstSeen.TryGetValue(f, out DateTime first))
                 FirstSeen[f] = first = DateTime.Now;
             return DateTime.Now - first > TimeSpan.FromSeconds(1);
+        }
+
+        /// <summary>
+        /// The file dialog whose window f is (Mono's), or null.
+        /// </summary>
+        public static FileDialog FileDialogOf(Form f)
+        {
+            return f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) as FileDialog;
+        }
+
+        /// <summary>
+        /// Types path into the file name box of Mono's file dialog and presses its open/save button.
+        /// </summary>
+        public static void Choose(FileDialog dialog, string path)
+        {
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
         }
 
         /// <summary>

@@ -32,26 +32,45 @@ namespace PMS.Tests
 
         /// <summary>
         /// Runs the grid export, answering its dialogs (their default buttons): the file format, the
-        /// comma as delimiter, the file (the default name the export gives, with the format's
+        /// comma as delimiter, the file (the default name the export offers, given with the format's
         /// extension) and, when it is finished, the progress.
         /// </summary>
         private string ExportGrid(DataGridView grid, bool xlsx)
         {
             string name = Path.Combine(Path.GetTempPath(), "pms-grid-" + Guid.NewGuid().ToString("N"));
+            string file = name + "_" + DateTime.Now.ToString("ddMMyy") + (xlsx ? ".xlsx" : ".csv");
+            string offered = null;
+            var errors = new List<Exception>();
             bool done = false;
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && ScreenHelpers.Settled(f)).ToList())
+                    try
                     {
-                        if (f is ExportGridChooseFileFormat)
-                            ScreenHelpers.Ctl<RadioButton>(f, xlsx ? "radioButtonXlsx" : "radioButtonCsv").Checked = true;
-                        else if (f is ExportTableData)
-                            ScreenHelpers.Ctl<RadioButton>(f, "radioButtonComma").Checked = true;
-                        else if (f is ExportGridProgress && !(done = ScreenHelpers.Ctl<Button>(f, "buttonClose").Enabled))
-                            continue;
-                        f.AcceptButton.PerformClick();
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && ScreenHelpers.Settled(f)).ToList())
+                        {
+                            if (f is ExportGridChooseFileFormat)
+                                ScreenHelpers.Ctl<RadioButton>(f, xlsx ? "radioButtonXlsx" : "radioButtonCsv").Checked = true;
+                            else if (f is ExportTableData)
+                                ScreenHelpers.Ctl<RadioButton>(f, "radioButtonComma").Checked = true;
+                            else if (f is ExportGridProgress && !(done = ScreenHelpers.Ctl<Button>(f, "buttonClose").Enabled))
+                                continue;
+                            else if (ScreenHelpers.FileDialogOf(f) != null)
+                            {
+                                if (offered == null)
+                                {
+                                    offered = ScreenHelpers.FileDialogOf(f).FileName;
+                                    ScreenHelpers.Choose(ScreenHelpers.FileDialogOf(f), file);
+                                }
+                                continue;
+                            }
+                            f.AcceptButton.PerformClick();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        errors.Add(ex);
                     }
                 };
                 timer.Start();
@@ -62,7 +81,9 @@ namespace PMS.Tests
                     Thread.Sleep(50);
                 }
             }
-            return name + "_" + DateTime.Now.ToString("ddMMyy") + (xlsx ? ".xlsx" : ".csv");
+            Assert.Empty(errors);
+            Assert.Equal(name + "_" + DateTime.Now.ToString("ddMMyy"), offered);
+            return file;
         }
 
         // Job 20: the visible columns but the internal ones (ID) go out; CSV with the chosen
