@@ -37,7 +37,9 @@ namespace PMS.Tests
         /// </summary>
         private string ExportGrid(DataGridView grid, bool xlsx)
         {
-            string name = Path.Combine(Path.GetTempPath(), "pms-grid-" + Guid.NewGuid().ToString("N"));
+            // A folder of its own, which the file dialog lists at once.
+            string name = Path.Combine(Path.GetTempPath(), "pms-grid-" + Guid.NewGuid().ToString("N"), "grid");
+            Directory.CreateDirectory(Path.GetDirectoryName(name));
             string file = name + "_" + DateTime.Now.ToString("ddMMyy") + (xlsx ? ".xlsx" : ".csv");
             string offered = null;
             var errors = new List<Exception>();
@@ -115,8 +117,8 @@ namespace PMS.Tests
                     Assert.Equal("dd.mm.yyyy hh:mm:ss.000", sheet.Cells[3, 1].Style.Numberformat.Format);
                     Assert.Equal(231.25, sheet.Cells[3, 2].Value);
                 }
-                File.Delete(csv);
-                File.Delete(xlsx);
+                Directory.Delete(Path.GetDirectoryName(csv), true);
+                Directory.Delete(Path.GetDirectoryName(xlsx), true);
             }
         }
 
