@@ -571,7 +571,8 @@ namespace PMS.Tests
             string folder = "/tmp/pms-updates-" + Guid.NewGuid().ToString("N") + "/";
             Directory.CreateDirectory(folder);
             File.WriteAllText(folder + checkerType.GetField("PmsVersion").GetRawConstantValue(), "<pms><title>PMS</title><version>2.3.4</version><url>http://updates.test/pms</url></pms>");
-            FrmMain main = Open();
+            // The main window checks too when it opens, so it opens once the address is unset again.
+            FrmMain main = null;
             try
             {
                 var arrived = new List<UpdateInfo>();
@@ -587,12 +588,13 @@ namespace PMS.Tests
                 Assert.Equal(new Version(2, 3, 4), arrived[0].Version);
                 Assert.Equal("http://updates.test/pms", arrived[0].URL);
                 Assert.Equal(new Version(0, 0, 0, 0), arrived[1].Version);
+                main = Open();
                 Assert.Empty(Answer(() => Call(main, "OnVersionArrived", arrived[1]), f => true));
                 Assert.Empty(Answer(() => Call(main, "OnVersionArrived", new UpdateInfo()), f => true));
             }
             finally
             {
-                Close(main);
+                if (main != null) Close(main);
                 url.SetValue(null, null);
                 Directory.Delete(folder, true);
             }
