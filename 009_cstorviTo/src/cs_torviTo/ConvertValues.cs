@@ -363,7 +363,7 @@ namespace cs_torviTo {
                             outValue += (Fcr12SqlColumn)value;
                             break;
                         case TYPE_DEVICE.GCR:
-                            outValue += (Gcr12SqlColumn)value;
+                            outValue += (Fcr12SqlColumn)value;
                             break;
                         case TYPE_DEVICE.ICR:
                             outValue += (Icr12SqlColumn)value;
@@ -419,7 +419,7 @@ namespace cs_torviTo {
                         // returned by the matching cast in FromDeviceIndexesToSql.
                         return (int)Enum.Parse(typeof(Fcr12SqlColumn), sqlPart);
                     case TYPE_DEVICE.GCR:
-                        return (int)Enum.Parse(typeof(Gcr12SqlColumn), sqlPart);
+                        return (int)Enum.Parse(typeof(Fcr12SqlColumn), sqlPart);
                     case TYPE_DEVICE.ICR:
                         return (int)Enum.Parse(typeof(Icr12SqlColumn), sqlPart);
                     case TYPE_DEVICE.PLA33:

@@ -852,105 +852,105 @@ namespace cs_torviTo
 
                     break;
                 case TYPE_DEVICE.GCR:
-                    localNode = new TreeNode(res.GetString("GCR12_ACTUAL_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ACTUAL_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_ACTUAL_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_ACTUAL_EFFECT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_ACTUAL_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ACTUAL_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_ACTUAL_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_ACTUAL_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_IND_CONSUMP_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_IND_CONSUMP_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_CAP_CONSUMP_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_CAP_CONSUMP_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_IND_SUPPLY_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_IND_SUPPLY_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_CAP_SUPPLY_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_AVG_CAP_SUPPLY_EFFECT", true), ChartTypes.LineGraph, res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12_APPARENT_CURRENT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.APPARENT_CURRENT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_APPARENT_CURRENT", true), ChartTypes.LineGraph, res.GetString("GCR12_APPARENT_CURRENT")) };
+                    localNode = new TreeNode(res.GetString("GCR12_APPARENT_CURRENT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.APPARENT_CURRENT.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12_APPARENT_CURRENT", true), ChartTypes.LineGraph, res.GetString("GCR12_APPARENT_CURRENT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12CUR_THDI")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12CUR_THDI", true), ChartTypes.LineGraph, res.GetString("GCR12CUR_THDI")) };
+                    localNode = new TreeNode(res.GetString("GCR12CUR_THDI")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12CUR_THDI", true), ChartTypes.LineGraph, res.GetString("GCR12CUR_THDI")) };
                     treeView.Nodes.Add(localNode);
 
                     localNodes = new List<TreeNode>();
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A3")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_3RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A3", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A3")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A3")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_3RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A3", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A3")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A5")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_5RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A5", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A5")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A5")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_5RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A5", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A5")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A7")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_7RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A7", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A7")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A7")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_7RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A7", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A7")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A9")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_9RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A9", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A9")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A9")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_9RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A9", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A9")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A11")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_11RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A11", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A11")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A11")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_11RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A11", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A11")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A13")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_13RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A13", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A13")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A13")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_13RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A13", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A13")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A15")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_15RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A15", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A15")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A15")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_15RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A15", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A15")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A17")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_17RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A17", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A17")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A17")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_17RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A17", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A17")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_A19")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_19RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A19", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A19")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_A19")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_19RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_A19", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_A19")) };
                     localNodes.Add(localNode);
 
                     localNode = new TreeNode(res.GetString("PLA44HARM_I_LN_W"), localNodes.ToArray());
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12VOLT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12VOLT", true), ChartTypes.LineGraph, res.GetString("GCR12VOLT")) };
+                    localNode = new TreeNode(res.GetString("GCR12VOLT")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12VOLT", true), ChartTypes.LineGraph, res.GetString("GCR12VOLT")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12VOLT_THDU")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12VOLT_THDU", true), ChartTypes.LineGraph, res.GetString("GCR12VOLT_THDU")) };
+                    localNode = new TreeNode(res.GetString("GCR12VOLT_THDU")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12VOLT_THDU", true), ChartTypes.LineGraph, res.GetString("GCR12VOLT_THDU")) };
                     treeView.Nodes.Add(localNode);
 
                     localNodes.Clear();
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U3")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U3", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U3")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U3")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U3", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U3")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U5")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U5", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U5")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U5")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U5", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U5")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U7")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U7", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U7")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U7")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U7", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U7")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U9")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U9", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U9")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U9")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U9", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U9")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U11")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U11", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U11")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U11")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U11", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U11")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U13")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U13", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U13")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U13")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U13", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U13")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U15")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U15", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U15")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U15")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U15", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U15")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U17")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U17", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U17")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U17")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U17", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U17")) };
                     localNodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12HARM_U19")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U19", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U19")) };
+                    localNode = new TreeNode(res.GetString("GCR12HARM_U19")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12HARM_U19", true), ChartTypes.LineGraph, res.GetString("GCR12HARM_U19")) };
                     localNodes.Add(localNode);
 
                     localNode = new TreeNode(res.GetString("PLA44HARM_U_LN_W"), localNodes.ToArray());
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12APPARENT_POWER")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.APPARENT_POWER.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12APPARENT_POWER", true), ChartTypes.LineGraph, res.GetString("GCR12APPARENT_POWER")) };
+                    localNode = new TreeNode(res.GetString("GCR12APPARENT_POWER")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.APPARENT_POWER.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12APPARENT_POWER", true), ChartTypes.LineGraph, res.GetString("GCR12APPARENT_POWER")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12ACTIVE_POWER")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ACTIVE_POWER.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12ACTIVE_POWER", true), ChartTypes.LineGraph, res.GetString("GCR12ACTIVE_POWER")) };
+                    localNode = new TreeNode(res.GetString("GCR12ACTIVE_POWER")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ACTIVE_POWER.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12ACTIVE_POWER", true), ChartTypes.LineGraph, res.GetString("GCR12ACTIVE_POWER")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12FREQUENCY")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12FREQUENCY", true), ChartTypes.LineGraph, res.GetString("GCR12FREQUENCY")) };
+                    localNode = new TreeNode(res.GetString("GCR12FREQUENCY")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12FREQUENCY", true), ChartTypes.LineGraph, res.GetString("GCR12FREQUENCY")) };
                     treeView.Nodes.Add(localNode);
 
-                    localNode = new TreeNode(res.GetString("GCR12TEMPERATURE")) { Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ENV_TEMPERATURE.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12TEMPERATURE", true), ChartTypes.LineGraph, res.GetString("GCR12TEMPERATURE")) };
+                    localNode = new TreeNode(res.GetString("GCR12TEMPERATURE")) { Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ENV_TEMPERATURE.ToString(), ExtensionMethods.GetVariableWithUnit(res, "GCR12TEMPERATURE", true), ChartTypes.LineGraph, res.GetString("GCR12TEMPERATURE")) };
                     treeView.Nodes.Add(localNode);
                     break;
                 case TYPE_DEVICE.ICR:
@@ -1791,7 +1791,7 @@ namespace cs_torviTo
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                         break;
                                     case TYPE_DEVICE.GCR:
-                                        _values.Add(new StructValues((int)Enum.Parse(typeof(Gcr12SqlColumn), ss.DataMember), -1, ""));
+                                        _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                         break;
                                     case TYPE_DEVICE.ICR:
                                         _values.Add(new StructValues((int)Enum.Parse(typeof(Icr12SqlColumn), ss.DataMember), -1, ""));
@@ -1834,7 +1834,7 @@ namespace cs_torviTo
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                     break;
                                 case TYPE_DEVICE.GCR:
-                                    _values.Add(new StructValues((int)Enum.Parse(typeof(Gcr12SqlColumn), ss.DataMember), -1, ""));
+                                    _values.Add(new StructValues((int)Enum.Parse(typeof(Fcr12SqlColumn), ss.DataMember), -1, ""));
                                     break;
                                 case TYPE_DEVICE.ICR:
                                     _values.Add(new StructValues((int)Enum.Parse(typeof(Icr12SqlColumn), ss.DataMember), -1, ""));

@@ -1369,37 +1369,37 @@ namespace cs_torviTo.Reporter.ItemProperties
                     // translated caption.
                     treeNode = new TreeNode(Res.GetString("GCR12_ACTUAL_EFFECT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ACTUAL_EFFECT.ToString(), Gcr12SqlColumn.ACTUAL_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_ACTUAL_EFFECT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ACTUAL_EFFECT.ToString(), Fcr12SqlColumn.ACTUAL_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_ACTUAL_EFFECT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), Gcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), Fcr12SqlColumn.AVG_IND_CONSUMP_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_IND_CONSUMP_EFFECT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), Gcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), Fcr12SqlColumn.AVG_CAP_CONSUMP_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_CAP_CONSUMP_EFFECT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), Gcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), Fcr12SqlColumn.AVG_IND_SUPPLY_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_IND_SUPPLY_EFFECT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), Gcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), Fcr12SqlColumn.AVG_CAP_SUPPLY_EFFECT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_AVG_CAP_SUPPLY_EFFECT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12_APPARENT_CURRENT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.APPARENT_CURRENT.ToString(), Gcr12SqlColumn.APPARENT_CURRENT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_APPARENT_CURRENT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.APPARENT_CURRENT.ToString(), Fcr12SqlColumn.APPARENT_CURRENT.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12_APPARENT_CURRENT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12CUR_THDI"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), Gcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12CUR_THDI"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), Fcr12SqlColumn.HARM_CURRENT_DISTORTION.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12CUR_THDI"))
                     };
                     tree.Nodes.Add(treeNode);
 
@@ -1410,47 +1410,47 @@ namespace cs_torviTo.Reporter.ItemProperties
                     nodes = new List<TreeNode>();
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A3"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_3RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_3RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A3"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_3RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_3RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A3"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A5"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_5RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_5RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A5"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_5RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_5RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A5"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A7"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_7RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_7RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A7"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_7RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_7RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A7"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A9"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_9RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_9RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A9"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_9RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_9RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A9"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A11"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_11RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_11RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A11"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_11RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_11RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A11"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A13"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_13RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_13RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A13"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_13RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_13RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A13"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A15"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_15RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_15RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A15"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_15RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_15RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A15"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A17"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_17RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_17RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A17"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_17RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_17RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A17"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_A19"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_CURRENT_19RD.ToString(), Gcr12SqlColumn.HARM_CURRENT_19RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A19"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_CURRENT_19RD.ToString(), Fcr12SqlColumn.HARM_CURRENT_19RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_A19"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("PLA44HARM_I_LN_W"), nodes.ToArray());
@@ -1462,58 +1462,58 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                     treeNode = new TreeNode(Res.GetString("GCR12VOLT"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), Gcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12VOLT"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), Fcr12SqlColumn.EFFECTIVE_VOLTAGE.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12VOLT"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12VOLT_THDU"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12VOLT_THDU"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_DISTORTION.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12VOLT_THDU"))
                     };
                     tree.Nodes.Add(treeNode);
                     nodes.Clear();
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U3"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U3"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_3RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U3"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U5"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U5"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_5RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U5"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U7"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U7"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_7RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U7"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U9"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U9"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_9RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U9"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U11"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U11"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_11RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U11"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U13"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U13"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_13RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U13"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U15"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U15"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_15RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U15"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U17"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U17"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_17RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U17"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12HARM_U19"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), Gcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U19"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), Fcr12SqlColumn.HARM_VOLTAGE_19RD.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12HARM_U19"))
                     };
                     nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("PLA44HARM_U_LN_W"), nodes.ToArray());
@@ -1525,22 +1525,22 @@ namespace cs_torviTo.Reporter.ItemProperties
 
                     treeNode = new TreeNode(Res.GetString("GCR12APPARENT_POWER"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.APPARENT_POWER.ToString(), Gcr12SqlColumn.APPARENT_POWER.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12APPARENT_POWER"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.APPARENT_POWER.ToString(), Fcr12SqlColumn.APPARENT_POWER.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12APPARENT_POWER"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12ACTIVE_POWER"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ACTIVE_POWER.ToString(), Gcr12SqlColumn.ACTIVE_POWER.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12ACTIVE_POWER"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ACTIVE_POWER.ToString(), Fcr12SqlColumn.ACTIVE_POWER.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12ACTIVE_POWER"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12FREQUENCY"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), Gcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12FREQUENCY"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), Fcr12SqlColumn.VOLTAGE_FREQUENCY.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12FREQUENCY"))
                     };
                     tree.Nodes.Add(treeNode);
                     treeNode = new TreeNode(Res.GetString("GCR12TEMPERATURE"))
                     {
-                        Tag = new SeriesSetting(NODE_TYPE.Root, Gcr12SqlColumn.ENV_TEMPERATURE.ToString(), Gcr12SqlColumn.ENV_TEMPERATURE.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12TEMPERATURE"))
+                        Tag = new SeriesSetting(NODE_TYPE.Root, Fcr12SqlColumn.ENV_TEMPERATURE.ToString(), Fcr12SqlColumn.ENV_TEMPERATURE.ToString(), ChartTypes.LineGraph, Res.GetString("GCR12TEMPERATURE"))
                     };
                     tree.Nodes.Add(treeNode);
 
@@ -2161,7 +2161,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                         _values.Add(new StructValues((int) Enum.Parse(typeof (Fcr12SqlColumn), deviceValue.DataMember), -1, ""));
                                         break;
                                     case TYPE_DEVICE.GCR:
-                                        _values.Add(new StructValues((int) Enum.Parse(typeof (Gcr12SqlColumn), deviceValue.DataMember),
+                                        _values.Add(new StructValues((int) Enum.Parse(typeof (Fcr12SqlColumn), deviceValue.DataMember),
                                             -1, ""));
                                         break;
                                     case TYPE_DEVICE.ICR:
@@ -2206,7 +2206,7 @@ namespace cs_torviTo.Reporter.ItemProperties
                                         ""));
                                     break;
                                 case TYPE_DEVICE.GCR:
-                                    _values.Add(new StructValues((int) Enum.Parse(typeof (Gcr12SqlColumn), deviceValue.DataMember), -1,
+                                    _values.Add(new StructValues((int) Enum.Parse(typeof (Fcr12SqlColumn), deviceValue.DataMember), -1,
                                         ""));
                                     break;
                                 case TYPE_DEVICE.ICR:
