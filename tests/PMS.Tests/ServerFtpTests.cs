@@ -241,7 +241,8 @@ namespace PMS.Tests
 
         // USB: the device plugged in as a portable device (the stand-in's folder under
         // PMS_WPD_ROOT, its id carrying the serial number) is downloaded once, with the FTP device
-        // out of reach.
+        // out of reach, before the server has read its version (0.0, as PortComm gives a device
+        // row without VERSION_DEVICE): the version is read from the device first.
         [Fact]
         public void UsbDownloadStoresThePlaFilesOnce()
         {
@@ -255,6 +256,7 @@ namespace PMS.Tests
                 using (var pla34 = new PlaDevice(TYPE_DEVICE.PLA34, "1.0.40", "34U00001", DateTime.UtcNow, Path.Combine(wpdRoot, id), false))
                 {
                     Server server = NewServer(pla34);
+                    Server.ListDevices.Single().DevVersion = new DeviceVersion(pla34.Guid, TYPE_DEVICE.PLA34, 0, 0, TYPE_HW.STANDARD);
                     Assert.Equal(id, server.GetWpdId(pla34.Files.SerialNumber));
 
                     server.StartDownloadingDataFromPlaUsb(TYPE_DEVICE.PLA34, pla34.Guid, "Substation", id);

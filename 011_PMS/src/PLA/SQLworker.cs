@@ -177,6 +177,10 @@ namespace PMS.PLA
 							if (_selectedDevice != null || DateTime.Now > device.DB_next_datetime_save)
 							{
 								Trace.WriteLine("FTP SQL TICK " + DateTime.Now);
+								// The version chooses the layout of the device's folders below; a
+								// device plugged in over USB before it was read gets it from there.
+								if (_selectedDevice != null && device.DevVersion.Version == new Version(0, 0, 0))
+									device.DevVersion = GetDeviceVersion(_selectedDevice, device.GUID, device.Type_device);
 
 								switch (device.Type_device)
 								{
