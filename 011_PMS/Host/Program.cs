@@ -27,8 +27,8 @@ namespace PMS
         public const string ClientMessagesUri = "ClientMessages";
 
         /// <summary>
-        /// The config is the first argument, else the code's own path (as NewDatabaseCreator reads
-        /// it); a missing one is copied there from the one beside the program.
+        /// The config is the first argument, else the code's own path; a missing one is copied
+        /// there from the one beside the program.
         /// </summary>
         public static void Main(string[] args)
         {

@@ -22,6 +22,11 @@ namespace PMS
         /// The server's settings (pms_service.config); see ReadConfiguration/WriteConfiguration.
         /// </summary>
         private Configuration _appSettings;
+        /// <summary>
+        /// The file of the settings the server was created with (the host's config), which the
+        /// alarm mails (Pla33AlarmEmailSender) and the split (NewDatabaseCreator) read.
+        /// </summary>
+        internal static string ConfigPath { get; private set; }
         private string _connectionString;
         /// <summary>
         /// Whether the database is in use; without it nothing is logged or written.
@@ -69,6 +74,7 @@ namespace PMS
         public Server(Configuration appSettings)
         {
             _appSettings = appSettings;
+            ConfigPath = appSettings.FilePath;
             _connectionString = _appSettings.AppSettings.Settings["ConnectStringSQL"].Value;
             _sqlMinTimeout = int.Parse(_appSettings.AppSettings.Settings["SQL_MIN_TIMEOUT"].Value);
             _firebird = true;

@@ -18,7 +18,8 @@ namespace PMS.Tests
     /// the device stand-ins (a PLA33 on a socat pty pair, or, without the pty shim in LD_PRELOAD,
     /// over RTU over TCP; an FCR over RTU over TCP; a PLA44 over FTP), the server host process with
     /// the three devices and their channels in its configuration and a database of its own, and a
-    /// client that creates the devices' tables and restarts the server over Remoting.
+    /// client that creates the devices' tables and restarts the server over Remoting; the mail
+    /// server of the host's config is a listener of the test.
     /// </summary>
     public class EndToEndLoggingTests
     {
@@ -27,15 +28,23 @@ namespace PMS.Tests
 
         // Within a few scan intervals each device's table holds records of the stand-ins' model:
         // the PLA33's phase voltages (230 V +-3) and its energy counter, the FCR's line voltage,
-        // the PLA44's voltage L1 (230 V +-5); the FCR answers its version as FrmMain reads it.
+        // the PLA44's voltage L1 (230 V +-5); the FCR answers its version as FrmMain reads it; the
+        // PLA33's alarm (VOLT_L1 above 100 V) is mailed to the MAIL_TO of the host's config.
         [Fact]
         public void StandInMeasurementsAreLoggedIntoTheServersDatabase()
         {
             using (var db = new FirebirdDatabase())
             {
                 var config = new ServerConfig(db.ConnectionString);
+                var smtp = new TcpListener(IPAddress.Loopback, 0);
                 try
                 {
+                    smtp.Start();
+                    var mail = System.Threading.Tasks.Task.Run(() => Receive(smtp));
+                    System.Configuration.Configuration settings = config.Open();
+                    settings.AppSettings.Settings["MAIL_SMTP_PORT"].Value = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString();
+                    settings.AppSettings.Settings["MAIL_TO"].Value = "host-config@pms.example";
+                    settings.Save();
                     string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
                     string standIn = Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe");
                     int fcrPort = ServerConfig.FreePort(), ftpPort = ServerConfig.FreePort(), pla33Port = ServerConfig.FreePort();
@@ -60,6 +69,10 @@ namespace PMS.Tests
                     Device(ds, Pla33, TYPE_DEVICE.PLA33, 1, 1, new byte[] { 0x60 });
                     Device(ds, Fcr, TYPE_DEVICE.FCR, 2, 2, new byte[] { 0x09 });
                     Device(ds, Pla44, TYPE_DEVICE.PLA44, 3, 1, null);
+                    var alarms = new MemoryStream();
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(alarms, new List<ClassPla33EmailAlarm>
+                        { new ClassPla33EmailAlarm { SqlValue = new ClassPla33EmailAlarm.AlarmValue { Name = "VOLT_L1" }, Limit = 100 } });
+                    ds.DataTableDevices.Rows[0]["LIST_OF_ALARMS"] = alarms.ToArray();
                     ds.WriteXml(Path.Combine(config.Folder, "pms_ds_config.xml"), XmlWriteMode.WriteSchema);
 
                     var ready = new ManualResetEventSlim();
@@ -94,9 +107,13 @@ namespace PMS.Tests
                     Assert.InRange(Convert.ToDouble(Measured(cs, tables[1]).FCR.Rows[0]["EFFECTIVE_VOLTAGE"]), 393, 404);
                     Assert.All(SinksSQL.SelectFrom(cs, "L1", tables[2], "TYPE_VALUE = 0").Rows.Cast<DataRow>(),
                         r => Assert.InRange(Convert.ToDouble(r["L1"]), 224, 236));
+                    Assert.True(mail.Wait(TimeSpan.FromSeconds(30)));
+                    Assert.Contains("RCPT TO:<host-config@pms.example>", mail.Result);
+                    Assert.Contains("VOLT_L1 > 100", mail.Result);
                 }
                 finally
                 {
+                    smtp.Stop();
                     // The host first, so that its connections to the database are closed.
                     foreach (Process p in Enumerable.Reverse(_processes))
                     {
@@ -105,6 +122,28 @@ namespace PMS.Tests
                     }
                     Directory.Delete(config.Folder, true);
                 }
+            }
+        }
+
+        // One SMTP session: every line the client sends, answered as a mail server would.
+        private static string Receive(TcpListener smtp)
+        {
+            using (TcpClient client = smtp.AcceptTcpClient())
+            using (var reader = new StreamReader(client.GetStream()))
+            using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                var lines = new System.Text.StringBuilder();
+                bool data = false;
+                writer.WriteLine("220 pms.example");
+                for (string line; (line = reader.ReadLine()) != null && line != "QUIT"; lines.AppendLine(line))
+                {
+                    if (data && line != ".")
+                        continue;
+                    data = line == "DATA";
+                    writer.WriteLine(data ? "354 go on" : "250 ok");
+                }
+                writer.WriteLine("221 bye");
+                return lines.ToString();
             }
         }
 

@@ -63,8 +63,7 @@ namespace PMS.DatabaseManager
         public static String GetCurrentDatabasePath()
         {
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
-                + @"\JALVIRIA_PMS\Config\pms_service.config";
+            map.ExeConfigFilename = Server.ConfigPath;
 
             System.Configuration.Configuration configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
@@ -81,8 +80,7 @@ namespace PMS.DatabaseManager
         private static String GetConnStringForSpecifiedPath(String path)
         {
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
-                + @"\JALVIRIA_PMS\Config\pms_service.config";
+            map.ExeConfigFilename = Server.ConfigPath;
 
             System.Configuration.Configuration configuration = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
