@@ -574,9 +574,9 @@ namespace PMS
 				throw new Exception("The table TableFlashRecentMeasurement have any problem!");
 			}
 
-			// UInt32.MaxValue is the failure value returned to callers, and only the devices with
-			// the flash block map (Pla33ReadInfoBlocks) are sent the command.
-			if (devVersion.HW != TYPE_HW.HW_PLA3_3TO5V)
+			// UInt32.MaxValue is the failure value returned to callers, and only HW_CLASSIC_V300
+			// devices are sent the command.
+			if (devVersion.HW != TYPE_HW.HW_CLASSIC_V300)
 				return UInt32.MaxValue;
 
 			PauseOnlineRead("CreateFlashNewMeasurement");

@@ -143,6 +143,7 @@ namespace PMS
             }
 
             LogWrite(PMS.LoggingService.ELogLevel.logCONTINUE, "SERVER FLASH", string.Concat(System.DateTime.Now, " End of reading flash memory and send message to clients."));
+            SendInvokeMessage("End of reading flash memory.");
             System.Collections.Hashtable hashTable = (System.Collections.Hashtable)e.Result;
             System.Data.DataRow dr = (System.Data.DataRow)hashTable["dr"];
             try
@@ -189,6 +190,7 @@ namespace PMS
             }
 
             LogWrite(PMS.LoggingService.ELogLevel.logCONTINUE, "SERVER FLASH", string.Concat(System.DateTime.Now, " End of reading flash memory and send message to clients."));
+            SendInvokeMessage("End of reading flash memory.");
             System.Collections.Hashtable hashTable = (System.Collections.Hashtable)e.Result;
             System.Data.DataRow dr = (System.Data.DataRow)hashTable["dr"];
             try
@@ -346,6 +348,7 @@ namespace PMS
             }
 
             this.LogWrite(PMS.LoggingService.ELogLevel.logCONTINUE, "SERVER FLASH", string.Concat(System.DateTime.Now, " End of direct reading flash memory and send message to clients."));
+            this.SendInvokeMessage("End of direct reading flash memory.");
 
             var hashTable = (System.Collections.Hashtable)e.Result;
 
@@ -920,10 +923,13 @@ namespace PMS
             return null;
         }
 
-        // path of the flash configuration file in common application data
+        // path of the flash configuration file in common application data; where there is none
+        // yet (a fresh installation), an empty work-flash data set is written there first
         private string GetConfigFlashPathString()
         {
             var xx = (System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + this._appSettings.AppSettings.Settings["ConfigFlashPathString"].Value);
+            if (!System.IO.File.Exists(xx))
+                new PMSdsWorkFlash().WriteXml(xx, System.Data.XmlWriteMode.WriteSchema);
             return xx;
         }
 

@@ -16,9 +16,10 @@
 //     reads blocks there whose layout the code does not give).
 // User functions (frames in Modbus/ModbusSerialMaster.cs of stubs/Libraries): 65 reads and 66 at 1
 // writes the configuration packet (128 bytes from firmware 3, or 1.x above 1.0; 100 before),
-// whose bytes 0-2 are the firmware major, minor and the hardware (TYPE_HW HW_PLA3_3TO5V = 4,
-// the flash block map) and stay as they are on a write, bytes 3-13 the measurement settings
-// (003 FormConfigure.2.cs; factory values below), the rest zero until written; 67 at 1 reads
+// whose bytes 0-2 are the firmware major, minor and the hardware (TYPE_HW, `--hardware`: by
+// default HW_PLA3_3TO5V = 4, the flash block map; HW_CLASSIC_V300 = 3, the flash start) and stay
+// as they are on a write, bytes 3-13 the measurement settings (003 FormConfigure.2.cs; factory
+// values below), the rest zero until written; 67 at 1 reads
 // the clock (yy from 2000, month, day, hour, minute, second) that 68 sets (or, in its 4-byte
 // form, only acknowledges); 69 clears the hour counter, 71 reads the power cuts, 72-75 read
 // the flash, start and stop recording.
@@ -47,7 +48,6 @@ namespace DeviceStandIn
         private const uint ProfileStart = BlockSize;
         private const uint ProfileEnd = 2 * BlockSize;
         private const int ProfileHistory = 48;
-        private const byte HwPla3To5V = 4;
         private static readonly uint[] ErrorBlocks = { 0x1FFE0000 };
         private static readonly DateTime Epoch = new DateTime(1999, 12, 31);
 
@@ -72,7 +72,7 @@ namespace DeviceStandIn
         private uint _profilePage = uint.MaxValue;
         private DateTime _nextProfileRecord;
 
-        public Pla33(byte slave, int major, int minor, int recordValues, int recordIntervalSeconds, int profileIntervalSeconds)
+        public Pla33(byte slave, int major, int minor, byte hardware, int recordValues, int recordIntervalSeconds, int profileIntervalSeconds)
             : base(slave, major, minor)
         {
             _recordValues = recordValues;
@@ -97,7 +97,7 @@ namespace DeviceStandIn
             _configuration = new byte[major >= 3 || (major == 1 && minor > 0) ? 128 : 100];
             _configuration[0] = (byte)major;
             _configuration[1] = (byte)minor;
-            _configuration[2] = HwPla3To5V;
+            _configuration[2] = hardware;
             // Factory settings: star connection, current transformer 100/5 A, voltage
             // transformer 400/400 V, 50 Hz, averaging 15 minutes.
             new byte[] { 0, 0, 100, 0, 5, 0x01, 0x90, 0x01, 0x90, 50, 15 }.CopyTo(_configuration, 3);

@@ -3,7 +3,7 @@
 // (Ftp/FtpDevice.cs). Usage:
 //   DeviceStandIn --type PLA33 --slave 1 --firmware 6.2 [--serial /tmp/ttyPMS1] [--baud 9600]
 //                 [--tcp 5020] [--mbap 5502] [--record-values 3] [--record-interval 60]
-//                 [--profile-interval 1800]
+//                 [--profile-interval 1800] [--hardware 4]
 //   DeviceStandIn --type PLA44 --ftp 2121 --root /tmp/pla44 [--serial-number 44A00001]
 using System;
 using System.Collections.Generic;
@@ -33,6 +33,7 @@ namespace DeviceStandIn
                 Console.Error.WriteLine("         [--serial PORT] [--baud 9600] [--tcp PORT] [--mbap PORT]");
                 Console.Error.WriteLine("         [--record-values 3] [--record-interval 60]   (PLA33 flash records)");
                 Console.Error.WriteLine("         [--profile-interval 1800]                    (PLA33 load profile records)");
+                Console.Error.WriteLine("         [--hardware 4]                               (PLA33 hardware, TYPE_HW)");
                 return 2;
             }
 
@@ -54,7 +55,7 @@ namespace DeviceStandIn
                     device = new Icr(slave, major, minor);
                     break;
                 case "PLA33":
-                    device = new Pla33(slave, major, minor, Option(options, "record-values", 3), Option(options, "record-interval", 60),
+                    device = new Pla33(slave, major, minor, (byte)Option(options, "hardware", 4), Option(options, "record-values", 3), Option(options, "record-interval", 60),
                         Option(options, "profile-interval", 1800));
                     break;
                 default:

@@ -18,15 +18,18 @@ namespace PMS.Tests
     /// firmware 6.2, recording a flash record of 3 values every 2 s, answering RTU over TCP and
     /// Modbus TCP on free ports of 127.0.0.1; and, when this test process runs with the pty shim
     /// (LD_PRELOAD=…/ptyserial.so, see README "Device stand-in") and socat is there, on one end of
-    /// a socat pty pair too. A server (011 Server, on a config of its own under /tmp and a database
-    /// of its own) holds the devices PortComm.OpenPorts makes from one channel and one device row
-    /// per line.
+    /// a socat pty pair too; and a second one reporting the classic V3.00 hardware (--hardware 3)
+    /// over RTU over TCP. A server (011 Server, on a config of its own under /tmp and a database
+    /// of its own, without a work-flash file: a fresh installation) holds the devices
+    /// PortComm.OpenPorts makes from one channel and one device row per line.
     /// </summary>
     public class Pla33StandInServer : IDisposable
     {
         public const byte Slave = 7;
         public readonly string Folder = "/tmp/pms-devices-" + Guid.NewGuid().ToString("N");
         public readonly List<string> Guids = new List<string>();
+        /// <summary>The classic V3.00 stand-in's device (the last of Guids).</summary>
+        public string Classic;
         public readonly FirebirdDatabase Db = new FirebirdDatabase();
         public readonly Server Server;
         /// <summary>
@@ -53,6 +56,7 @@ namespace PMS.Tests
             Directory.CreateDirectory(Folder);
             int rtuPort = ServerConfig.FreePort();
             int mbapPort = ServerConfig.FreePort();
+            int classicPort = ServerConfig.FreePort();
             string args = "--type PLA33 --slave " + Slave + " --firmware 6.2 --tcp " + rtuPort + " --mbap " + mbapPort + " --record-values 3 --record-interval 2";
 
             string shim = Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "";
@@ -66,8 +70,11 @@ namespace PMS.Tests
             }
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
             _processes.Add(Start("mono", Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe") + " " + args));
+            _processes.Add(Start("mono", Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe")
+                + " --type PLA33 --slave " + Slave + " --firmware 6.2 --hardware 3 --tcp " + classicPort + " --record-values 3 --record-interval 2"));
             ServerConfig.WaitForPort(rtuPort);
             ServerConfig.WaitForPort(mbapPort);
+            ServerConfig.WaitForPort(classicPort);
 
             var ds = new PMSdsServer();
             AddDevice(ds, TcpChannel(ds, 1, TYPE_PROTOCOL.RTU, rtuPort), "RTUOVERTCP");
@@ -82,8 +89,9 @@ namespace PMS.Tests
                 ds.DataTableComm.Rows.Add(com);
                 AddDevice(ds, 3, "SERIALPORT");
             }
+            AddDevice(ds, TcpChannel(ds, 4, TYPE_PROTOCOL.RTU, classicPort), "CLASSICV300");
+            Classic = Guids.Last();
             ds.WriteXml(Folder + "/pms_ds_config.xml", System.Data.XmlWriteMode.WriteSchema);
-            new PMSdsWorkFlash().WriteXml(Folder + "/pms_work_flash.xml", System.Data.XmlWriteMode.WriteSchema);
 
             var server = new Server(Config());
             Server.ListDevices = PortComm.OpenPorts(server.DSserver, ref Server.ListCommchannels);
@@ -238,29 +246,36 @@ namespace PMS.Tests
             Assert.InRange(end, DateTime.Now.AddMinutes(-5), DateTime.Now);
         }
 
-        // The flash jobs of a PLA33 with the block map (HW_PLA3_3TO5V), on the Modbus TCP line:
-        // the clock is set (fce 68 at 1) and read back (fce 67), the block map read (fce 72 from 0), a recording started
-        // on a cleared flash at Page3 (configuration fce 66, start fce 74) and stopped (fce 75);
-        // the work-flash file then holds the recording from its start address to its stop
-        // address, dated by its first record (fce 73), which carries the time that was set.
+        // The flash jobs of a PLA33 on the work-flash file the server writes itself: the block map
+        // read (fce 72 from 0) on the 3-to-5 V hardware, where the start of a recording is refused
+        // (nothing written); on the classic V3.00 hardware the clock is set (fce 68 at 1) and read
+        // back (fce 67), a recording started after the last one (configuration fce 66, start fce 74)
+        // and stopped (fce 75); the work-flash file then holds the recording from its start address
+        // to its stop address, dated by its first record (fce 73), which carries the time that was set.
         [Fact]
-        public void FlashRecordingIsStartedStoppedAndDatedByTheDeviceClock()
+        public void FlashRecordingStartsOnClassicHardwareOnlyAndIsDatedByTheDeviceClock()
         {
-            string guid = _dev.Guids[1];
-            var version = new DeviceVersion(guid, TYPE_DEVICE.PLA33, 6, 2, TYPE_HW.HW_PLA3_3TO5V);
+            byte[] none = new byte[0], noneClassic = new byte[0];
+            DeviceVersion standard = HWVersion.GetDeviceVersion(_dev.Server, _dev.Guids[1], TYPE_DEVICE.PLA33, ref none);
+            DeviceVersion version = HWVersion.GetDeviceVersion(_dev.Server, _dev.Classic, TYPE_DEVICE.PLA33, ref noneClassic);
+            Assert.Equal(TYPE_HW.HW_CLASSIC_V300, version.HW);
+
+            AbstractRemoteServer.Pla33FlashInfo info = _dev.Server.Pla33ReadInfoBlocks(standard);
+            Assert.Equal(new List<uint> { 0x1FFE0000 }, info.ErrorBlocks);
+            Assert.Equal(new uint[] { 0x20000, 0x40000, 0x60000 }, new[] { info.Page1, info.Page2, info.Page3 });
+            byte[] configBytes = new byte[128];
+            configBytes[18] = 1;
+            Assert.Equal(uint.MaxValue, _dev.Server.Pla33CreateFlashNewMeasurement(standard, _dev.Guids[1], true, "test", 2, configBytes));
+            Assert.Equal(0, _dev.Server.RemoteExecuteCommands(_dev.Guids[1], 65, 1, 100)[3 + 18]);
+
+            string guid = _dev.Classic;
             var set = new DateTime(2021, 3, 4, 5, 6, 7);
             byte[] echo = _dev.Server.RemoteWriteExecuteCommands(guid, 0x44, 1, new byte[] { 21, 3, 4, 5, 6, 7 }, true, true);
             Assert.Equal(new byte[] { Pla33StandInServer.Slave, 0x44, 0, 1, 0, 3 }, echo);
             Assert.InRange(_dev.Server.Pla33GetDeviceDateTime(guid, version), set, set.AddSeconds(5));
 
-            AbstractRemoteServer.Pla33FlashInfo info = _dev.Server.Pla33ReadInfoBlocks(version);
-            Assert.Equal(new List<uint> { 0x1FFE0000 }, info.ErrorBlocks);
-            Assert.Equal(new uint[] { 0x20000, 0x40000, 0x60000 }, new[] { info.Page1, info.Page2, info.Page3 });
-
-            byte[] configBytes = new byte[128];
-            configBytes[18] = 1;
-            uint first = _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, true, "test", 2, configBytes);
-            Assert.Equal(0x60000u, first);
+            uint first = _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, false, "test", 2, configBytes);
+            Assert.InRange(first, 0x60000u, 0x1FFFFFFFu);
             Assert.Equal(1, _dev.Server.RemoteExecuteCommands(guid, 65, 1, 100)[3 + 18]);
             Thread.Sleep(5000);
 
@@ -271,6 +286,42 @@ namespace PMS.Tests
             Assert.Equal(first, (uint)row["FIRST_ADDRESS"]);
             Assert.InRange((uint)row["LAST_ADDRESS"], first + 2 * 22, first + 10 * 22);
             Assert.InRange((DateTime)row["FIRST_DATETIME"], set, set.AddSeconds(10));
+        }
+
+        // The download of the running recording of the classic V3.00 device (partial, by GUID)
+        // stores its records in PLA33_F_ and, at its end, the server's message reaches the client's
+        // sink (NotifySink, subscribed to ClientMessages as FrmMain subscribes it). The download
+        // takes the error blocks of the device's block map, which the server reads for 3-to-5 V
+        // hardware only, so it is read as for that hardware.
+        [Fact]
+        public void FlashDownloadStoresTheRecordsAndTellsTheClients()
+        {
+            string guid = _dev.Classic;
+            byte[] none = new byte[0];
+            DeviceVersion version = HWVersion.GetDeviceVersion(_dev.Server, guid, TYPE_DEVICE.PLA33, ref none);
+            _dev.Server.Pla33ReadInfoBlocks(new DeviceVersion(guid, TYPE_DEVICE.PLA33, version.Major, version.Minor, TYPE_HW.HW_PLA3_3TO5V));
+            _dev.Server.Pla33CreateTables(TYPE_DEVICE.PLA33, guid);
+            byte[] configBytes = new byte[128];
+            configBytes[18] = 1;
+            Assert.NotEqual(uint.MaxValue, _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, false, "download", 2, configBytes));
+            Thread.Sleep(5000);
+
+            var heard = new System.Collections.Concurrent.BlockingCollection<string>();
+            var sink = new NotifySink(heard.Add, (exception, text) => { });
+            var messages = new ClientMessages();
+            messages.Notify += sink.FireNotifyCallback;
+            try
+            {
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, guid);
+                string notice;
+                Assert.True(heard.TryTake(out notice, 60000));
+                Assert.Equal("End of reading flash memory.", notice);
+            }
+            finally
+            {
+                messages.Notify -= sink.FireNotifyCallback;
+            }
+            Assert.InRange(SinksSQL.SelectRowsCountOfTable(_dev.Db.ConnectionString, "PLA33_F_" + guid), 2, 10);
         }
 
         // The load profile of the device (the records of its energy counters every 30 minutes
