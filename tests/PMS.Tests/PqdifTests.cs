@@ -47,6 +47,11 @@ namespace PMS.Tests
 
             // 4 voltage, 1 frequency, 1 energy, 4 + 4 event and 4 + 4 transient channels
             Assert.Equal(22, Find(records[1].Body, PqdifConstantsLogical.tagChannelDefns).Items.Count);
+            // The standard's identifiers a PQDIF reader looks for: the container record, a channel's
+            // series definitions and the voltage values' quantity characteristic (RMS).
+            Assert.Equal(new Guid("89738606-f1c3-11cf-9d89-0080c72e70a3"), records[0].Tag);
+            var series = Find(Find(records[1].Body, PqdifConstantsLogical.tagChannelDefns).Items[0].Items, new Guid("b48d8598-f5f5-11cf-9d89-0080c72e70a3")).Items;
+            Assert.Equal(new Guid("a6b31ae5-b451-11d1-ae17-0060083a2628"), new Guid(Find(series[1].Items, PqdifConstantsLogical.tagQuantityCharacteristicID).Value));
 
             var voltage = records[2].Body;
             Assert.Equal("Measurement", Text(Find(voltage, PqdifConstantsLogical.tagObservationName)));
