@@ -162,7 +162,10 @@ namespace PMS.Tests
 
         // Jobs 10, 23 and J3: the service's export writes a PQDIF file of the listed device's
         // values of the last interval (from the database the server filled) into the export
-        // folder, and raises its finished event once.
+        // folder, and raises its finished event once. Each later export (a new exporter, as the
+        // service makes one, here with an interval of a second) takes the records since the last
+        // one, so a record the server stores after the export that covered its time goes into the
+        // next file; an export with nothing new writes none and logs the device.
         [Fact]
         public void PqdifExporterWritesAFileForTheListedDeviceAndFinishesOnce()
         {
@@ -172,21 +175,17 @@ namespace PMS.Tests
             string folder = Path.Combine(Path.GetTempPath(), "pms-pqdif-export-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(config);
             var kept = new[] { settings, list }.Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
-            try
+            var logged = new log4net.Appender.MemoryAppender();
+            var logger = (log4net.Repository.Hierarchy.Logger)log4net.LogManager.GetLogger(typeof(PqdifExporter)).Logger;
+            logger.AddAppender(logged);
+            logger.Repository.Configured = true;
+            Action<int> interval = ms => File.WriteAllText(settings, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
+                + "<add key=\"ConnectStringSQL\" value=\"" + _db.Current.ConnectionString + "\" />"
+                + "<add key=\"PqdifExportInterval\" value=\"" + ms + "\" />"
+                + "<add key=\"PqdifExportFolder\" value=\"" + folder + "\" /></appSettings></configuration>");
+            Func<List<string>> export = () =>
             {
-                File.WriteAllText(settings, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
-                    + "<add key=\"ConnectStringSQL\" value=\"" + _db.Current.ConnectionString + "\" />"
-                    + "<add key=\"PqdifExportInterval\" value=\"" + 3 * 3600 * 1000 + "\" />"
-                    + "<add key=\"PqdifExportFolder\" value=\"" + folder + "\" /></appSettings></configuration>");
-                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
-                {
-                    SupportsProfiles = false,
-                    Values = new List<StructValues> { new StructValues(0, -1, ""), new StructValues(12, -1, "") }
-                };
-                SerializedIdentifyDevices.Save(new List<IdentifyDevice> { device });
-
                 var exporter = new PqdifExporter();
-                Assert.Equal(3 * 3600 * 1000, exporter.GetExportInterval());
                 var finished = new List<string>();
                 exporter.PqdifExportFinished += (ok, error) => finished.Add(ok + " " + error);
                 exporter.Export();
@@ -196,8 +195,21 @@ namespace PMS.Tests
                     Application.DoEvents();
                     Thread.Sleep(50);
                 }
+                return finished;
+            };
+            try
+            {
+                interval(3 * 3600 * 1000);
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    SupportsProfiles = false,
+                    Values = new List<StructValues> { new StructValues(0, -1, ""), new StructValues(12, -1, "") }
+                };
+                SerializedIdentifyDevices.Save(new List<IdentifyDevice> { device });
 
-                Assert.Equal(new[] { "True " }, finished);
+                Assert.Equal(3 * 3600 * 1000, new PqdifExporter().GetExportInterval());
+                DateTime late = DateTime.UtcNow;
+                Assert.Equal(new[] { "True " }, export());
                 string file = Directory.GetFiles(folder).Single();
                 Assert.StartsWith("PLA44_" + _db.Pla44.Guid + "_", Path.GetFileName(file));
                 // The records' tags, following the links of their headers: the container, the data
@@ -213,9 +225,21 @@ namespace PMS.Tests
                 }
                 Assert.Equal(new[] { PqdifConstantsLogical.tagContainer, PqdifConstantsLogical.tagRecDataSource }, tags.Take(2));
                 Assert.Equal(Enumerable.Repeat(PqdifConstantsLogical.tagRecObservation, 4), tags.Skip(2));
+
+                interval(1000);
+                SinksSQL.BatchInsertV1_0_50(_db.Current.ConnectionString, "PLA44_" + _db.Pla44.Guid,
+                    new List<PLA44recordSQL.PLA44recordSQL_SAVEVALUES> { new PLA44recordSQL.PLA44recordSQL_SAVEVALUES { RecordDatetime = late, IntervalMs = 60, Profile = 1, L1 = 230 } },
+                    "G_PLA44_0_" + _db.Pla44.Guid, 5, "G_PLA44_0L_" + _db.Pla44.Guid, 100, false);
+                Thread.Sleep(2000);
+                Assert.Equal(new[] { "True " }, export());
+                Assert.Equal(2, Directory.GetFiles(folder).Length);
+                Assert.Equal(new[] { "True " }, export());
+                Assert.Equal(2, Directory.GetFiles(folder).Length);
+                Assert.Contains(logged.GetEvents(), e => e.RenderedMessage.StartsWith("PLA44_" + _db.Pla44.Guid + ": no records since"));
             }
             finally
             {
+                logger.RemoveAppender(logged);
                 File.Delete(settings);
                 File.Delete(list);
                 foreach (var file in kept)

@@ -5,19 +5,21 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using cs_torviTo.Charts;
+using log4net;
 using PqdifJalviria;
 
 namespace cs_torviTo.PqdifExport
 {
     /// <summary>
     /// One export of the PQDIF export service: every device of the service's device list
-    /// (SerializedIdentifyDevices) with its chosen values, over the last export interval, into a
-    /// PQDIF file of its own in the export folder, as the viewer's PQDIF export (Form1.CreatePqdif)
-    /// writes one. The settings are in the service's configuration file
-    /// (%CommonAppData%/JALVIRIA_PMS/Config/PqdifExportService.exe.config): ConnectStringSQL,
-    /// PqdifExportInterval (ms, 0 = no export) and PqdifExportFolder.
+    /// (SerializedIdentifyDevices) with its chosen values, the records since its last export (the
+    /// first time those of the last export interval), into a PQDIF file of its own in the export
+    /// folder, as the viewer's PQDIF export (Form1.CreatePqdif) writes one. The settings are in the
+    /// service's configuration file (%CommonAppData%/JALVIRIA_PMS/Config/PqdifExportService.exe.config):
+    /// ConnectStringSQL, PqdifExportInterval (ms, 0 = no export) and PqdifExportFolder.
     /// </summary>
     public class PqdifExporter
     {
@@ -26,6 +28,12 @@ namespace cs_torviTo.PqdifExport
 
         private readonly Configuration _config;
         private readonly ResourceManager _res = new ResourceManager("cs_torviTo.Locale", typeof(PqdifExporter).Assembly);
+        private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+        // Per device table, the record time the next export starts from: a second after the last
+        // record exported. The server stores records up to a minute after their time, so a
+        // record stored late is still exported next time.
+        private static readonly Dictionary<string, DateTime> NextFrom = new Dictionary<string, DateTime>();
 
         public event PqdifExportFinishedEventHandler PqdifExportFinished;
 
@@ -78,13 +86,24 @@ namespace cs_torviTo.PqdifExport
                 try
                 {
                     device.TableName = device.DeviceType + "_" + device.Guid;
-                    device.From = from;
+                    DateTime next;
+                    if (!NextFrom.TryGetValue(device.TableName, out next))
+                        NextFrom[device.TableName] = next = from;
+                    device.From = next;
                     device.To = to;
                     device.Sql = string.Empty;
                     device.ChartType = ChartTypes.Pqdif;
                     device.Dataset = SinksSql.SelectTableMeasure(connectionString, device);
+                    List<DateTime> times = device.Dataset.Tables.Cast<DataTable>().Where(t => t.Columns.Contains("RECORD_DATETIME"))
+                        .SelectMany(t => t.Rows.Cast<DataRow>()).Select(r => (DateTime)r["RECORD_DATETIME"]).ToList();
+                    if (times.Count == 0)
+                    {
+                        log.Info(string.Format("{0}: no records since {1}, nothing to export", device.TableName, device.From));
+                        continue;
+                    }
                     string fileName = Path.Combine(folder, device.DeviceType + "_" + device.Guid + "_" + to.ToString("yyyyMMdd_HHmmss") + ".pqd");
                     CreatePqdif(device, fileName);
+                    NextFrom[device.TableName] = times.Max().AddSeconds(1);
                 }
                 catch (Exception ex)
                 {
