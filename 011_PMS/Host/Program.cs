@@ -5,7 +5,9 @@ using System.IO;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization.Formatters;
+using FirebirdSql.Data.FirebirdClient;
 using log4net;
 using log4net.Config;
 using Mono.Unix;
@@ -79,8 +81,55 @@ namespace PMS
         private static void RegisterChannel(string name, string port)
         {
             var properties = new Hashtable { { "name", name }, { "port", int.Parse(port) } };
-            var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full };
+            var serverProvider = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full, Next = new DatabaseErrorSinkProvider() };
             ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverProvider), false);
+        }
+
+        /// <summary>
+        /// A Firebird error of a remote call goes back to the client as a DataException with the
+        /// database's message: FirebirdClient's exceptions (their inner IscException) do not
+        /// serialize, so the formatter would send a SerializationException instead.
+        /// </summary>
+        private class DatabaseErrorSinkProvider : IServerChannelSinkProvider
+        {
+            public IServerChannelSinkProvider Next { get; set; }
+
+            public void GetChannelData(IChannelDataStore channelData)
+            {
+            }
+
+            public IServerChannelSink CreateSink(IChannelReceiver channel)
+            {
+                return new DatabaseErrorSink { NextChannelSink = Next.CreateSink(channel) };
+            }
+        }
+
+        private class DatabaseErrorSink : IServerChannelSink
+        {
+            public IServerChannelSink NextChannelSink { get; set; }
+
+            public IDictionary Properties { get; } = new Hashtable();
+
+            public ServerProcessing ProcessMessage(IServerChannelSinkStack sinkStack, IMessage requestMsg, ITransportHeaders requestHeaders,
+                Stream requestStream, out IMessage responseMsg, out ITransportHeaders responseHeaders, out Stream responseStream)
+            {
+                ServerProcessing processing = NextChannelSink.ProcessMessage(sinkStack, requestMsg, requestHeaders, requestStream,
+                    out responseMsg, out responseHeaders, out responseStream);
+                var error = (responseMsg as IMethodReturnMessage)?.Exception as FbException;
+                if (error != null)
+                    responseMsg = new ReturnMessage(new System.Data.DataException(error.Message), (IMethodCallMessage)requestMsg);
+                return processing;
+            }
+
+            public void AsyncProcessResponse(IServerResponseChannelSinkStack sinkStack, object state, IMessage msg, ITransportHeaders headers, Stream stream)
+            {
+                sinkStack.AsyncProcessResponse(msg, headers, stream);
+            }
+
+            public Stream GetResponseStream(IServerResponseChannelSinkStack sinkStack, object state, IMessage msg, ITransportHeaders headers)
+            {
+                return null;
+            }
         }
     }
 }

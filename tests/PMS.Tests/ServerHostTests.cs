@@ -144,6 +144,19 @@ namespace PMS.Tests
             Assert.Equal(10, tables.Count(t => t.EndsWith(guid)));
         }
 
+        // A Firebird error of a remote call reaches the client with the database's message.
+        [Fact]
+        public void DatabaseErrorReachesTheRemotingClient()
+        {
+            var srv = _host.Client<AbstractRemoteServer>("NetRemotingPortAppServer", Program.ServerUri);
+            string guid = Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper();
+            srv.FcrCreateTables(TYPE_DEVICE.FCR, guid);
+
+            var error = Assert.ThrowsAny<Exception>(() => srv.FcrCreateTables(TYPE_DEVICE.FCR, guid));
+
+            Assert.Contains("FCR_" + guid, error.Message);
+        }
+
         // Server.6: the 21 settings, $-joined, are saved in the config file and read back.
         [Fact]
         public void ConfigurationIsWrittenToTheFileAndReadBack()
