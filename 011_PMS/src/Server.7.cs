@@ -367,7 +367,8 @@ namespace PMS
         /// <summary>
         /// true stops the service and false starts it. This uses "net start"/"net stop" and waits
         /// for the command to exit, so the service has changed state before the method returns. An
-        /// exit code is never checked.
+        /// exit code is never checked. Once started, the pooled connections (to the stopped
+        /// server) are dropped, so the next steps open fresh ones.
         /// </summary>
         private void ManageFirebirdService(bool shutdown)
         {
@@ -387,6 +388,10 @@ namespace PMS
             };
             processStartInfo.Start();
             processStartInfo.WaitForExit();
+            if (!shutdown)
+            {
+                FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
+            }
         }
         private bool IsFirebirdRunning()
         {

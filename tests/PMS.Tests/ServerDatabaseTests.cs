@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
@@ -217,6 +218,84 @@ namespace PMS.Tests
             finally
             {
                 target.Dispose();
+            }
+        }
+
+        // Job 19, the plain split as the daily timer runs it, on the host's pooled connections:
+        // the server stops Firebird (stubs/ServiceControl/net on its PATH, as root), moves the live
+        // database to the old path, copies the template (made here when the installation has
+        // none) in its place and starts Firebird; then every device has its tables and last
+        // records in the new database, and the old one keeps the rows.
+        [Fact]
+        public void PlainSplitGivesEveryDeviceItsTablesInTheNewDatabase()
+        {
+            string pla33 = NewGuid(), fcr = NewGuid(), pla = NewGuid();
+            string folder = "/tmp/pms-split-" + Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(folder);
+            // Firebird opens the copies the server makes through the folder's group.
+            Process.Start("sh", "-c 'chgrp firebird " + folder + " && chmod 2770 " + folder + "'").WaitForExit();
+            string cs = "User=SYSDBA;Password=masterkey;Database=" + folder + "/live.fdb;DataSource=localhost;Port=3050;Dialect=3;Charset=NONE";
+            string oldCs = cs.Replace("live.fdb", "old.fdb");
+            string template = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "JALVIRIA_PMS", "Templates", "DB_PMS.FDB");
+            bool ownTemplate = !File.Exists(template);
+            string history = Utilities.PmsDsHistoryPath;
+            byte[] historyBefore = File.Exists(history) ? File.ReadAllBytes(history) : null;
+            string net = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ServiceControl"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Server server = null;
+            try
+            {
+                if (ownTemplate)
+                {
+                    FbConnection.CreateDatabase(cs.Replace("live.fdb", "template.fdb"));
+                    Directory.CreateDirectory(Path.GetDirectoryName(template));
+                    File.Move(folder + "/template.fdb", template);
+                }
+                FbConnection.CreateDatabase(cs);
+                var cfg = new ServerConfig(cs);
+                var devices = new PMSdsServer();
+                foreach (var device in new[] { ("PLA33", pla33), ("FCR", fcr), ("PLA44", pla) })
+                {
+                    var row = devices.DataTableDevices.NewDataTableDevicesRow();
+                    row.TYPE_DEVICE = device.Item1;
+                    row.GUID = device.Item2;
+                    row.LOCATE = "hall";
+                    row.USE_DEVICE = false;
+                    devices.DataTableDevices.AddDataTableDevicesRow(row);
+                }
+                devices.WriteXml(Path.Combine(cfg.Folder, "pms_ds_config.xml"), XmlWriteMode.WriteSchema);
+                server = new Server(Program.LoadConfiguration(cfg.Path));
+                server.Pla33CreateTables(TYPE_DEVICE.PLA33, pla33);
+                server.FcrCreateTables(TYPE_DEVICE.FCR, fcr);
+                server.Pla44CreateTables(TYPE_DEVICE.PLA44, pla);
+                InsertValues(cs, pla, Day1, Day2);
+                Environment.SetEnvironmentVariable("PATH", net + ":" + path);
+
+                server.SplitCurrentDatabase(null, null, folder + "/old.fdb");
+                for (var i = 0; i < 600 && !server.DatabaseSplitCompleted; i++)
+                    System.Threading.Thread.Sleep(100);
+
+                Assert.True(server.DatabaseSplitCompleted);
+                Assert.Empty(server.DatabaseSplitErrors);
+                Assert.Equal(new[] { 6, 2, 20 }, new[] { pla33, fcr, pla }.Select(g => NamesOf(cs, g).Count));
+                Assert.Equal(Day2, (DateTime)server.GetLastRecord(cs, "*", "PLA44_" + pla, false).Rows[0]["RECORD_DATETIME"]);
+                Assert.Equal(1, SinksSQL.SelectRowsCountOfTable(cs, "PLA44_" + pla));
+                Assert.Equal(2, SinksSQL.SelectRowsCountOfTable(oldCs, "PLA44_" + pla));
+            }
+            finally
+            {
+                server?.StopServer();
+                Environment.SetEnvironmentVariable("PATH", path);
+                // Firebird runs again even when the split stopped short.
+                Process.Start(Path.Combine(net, "net"), "start FirebirdServerDefaultInstance").WaitForExit();
+                FbConnection.ClearAllPools();
+                if (ownTemplate)
+                    File.Delete(template);
+                if (historyBefore == null)
+                    File.Delete(history);
+                else
+                    File.WriteAllBytes(history, historyBefore);
+                Directory.Delete(folder, true);
             }
         }
 
