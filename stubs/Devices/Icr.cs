@@ -1,18 +1,20 @@
 // Device stand-in: the ICR controller. No register map of it is in the code: 008 FrmMain reads fce
 // 3 at 20 (2 registers) and 011 SQLworker reads its value blocks with fce 65, so it answers with
-// the FCR map of firmware 6 (see Fcr.cs).
+// the FCR map of firmware 6 (see Fcr.cs). Its page (014, the GCR's page of a first-generation
+// GCR) reads and writes the settings of a GCR below firmware 10 (see Gcr.cs), whatever its
+// firmware.
 namespace DeviceStandIn
 {
-    internal class Icr : Fcr
+    internal class Icr : Gcr
     {
         public Icr(byte slave, int major, int minor)
             : base(slave, major, minor)
         {
         }
 
-        protected override bool CurrentPerPhase
+        protected override int SettingsStart
         {
-            get { return false; }
+            get { return 0; }
         }
     }
 }

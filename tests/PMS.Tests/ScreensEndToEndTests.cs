@@ -20,14 +20,14 @@ namespace PMS.Tests
 {
     /// <summary>
     /// The device stand-ins of the configuration screens (an FCR of firmware 6.2, a GCR of
-    /// firmware 10.1 and a PLA33 of firmware 6.2 over RTU over TCP; a PLA34 and a PLA404 over
-    /// FTP), the server host process with them in its configuration and a database of its own,
+    /// firmware 10.1, a PLA33 of firmware 6.2 and an ICR over RTU over TCP; a PLA34 and a PLA404
+    /// over FTP), the server host process with them in its configuration and a database of its own,
     /// and the Remoting proxy of the server a client gets.
     /// </summary>
     public sealed class ScreenDevices : IDisposable
     {
         public const string Fcr = "FCRSCREEN00000000001", Gcr = "GCRSCREEN00000000002", Pla33 = "PLA33SCREEN000000003",
-            Pla34 = "PLA34SCREEN000000004", Pla404 = "PLA404SCREEN00000005";
+            Pla34 = "PLA34SCREEN000000004", Pla404 = "PLA404SCREEN00000005", Icr = "ICRSCREEN00000000006";
         public readonly FirebirdDatabase Db = new FirebirdDatabase();
         public readonly ServerConfig Config;
         public readonly AbstractRemoteServer Srv;
@@ -40,19 +40,20 @@ namespace PMS.Tests
             {
                 string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
                 string standIn = Path.Combine(root, "stubs/Devices/bin/Debug/net48/DeviceStandIn.exe");
-                int[] ports = { ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort() };
+                int[] ports = { ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort(), ServerConfig.FreePort() };
                 Start("mono", standIn + " --type FCR --slave 1 --firmware 6.2 --tcp " + ports[0]);
                 Start("mono", standIn + " --type GCR --slave 2 --firmware 10.1 --tcp " + ports[1]);
                 Start("mono", standIn + " --type PLA33 --slave 3 --firmware 6.2 --tcp " + ports[2]);
                 Start("mono", standIn + " --type PLA34 --ftp " + ports[3] + " --root " + Config.Folder + "/pla34");
                 Start("mono", standIn + " --type PLA404 --ftp " + ports[4] + " --root " + Config.Folder + "/pla404");
+                Start("mono", standIn + " --type ICR --slave 6 --firmware 1.0 --tcp " + ports[5]);
 
                 var ds = new PMSdsServer();
-                string[] guids = { Fcr, Gcr, Pla33, Pla34, Pla404 };
-                TYPE_DEVICE[] types = { TYPE_DEVICE.FCR, TYPE_DEVICE.GCR, TYPE_DEVICE.PLA33, TYPE_DEVICE.PLA34, TYPE_DEVICE.PLA404 };
+                string[] guids = { Fcr, Gcr, Pla33, Pla34, Pla404, Icr };
+                TYPE_DEVICE[] types = { TYPE_DEVICE.FCR, TYPE_DEVICE.GCR, TYPE_DEVICE.PLA33, TYPE_DEVICE.PLA34, TYPE_DEVICE.PLA404, TYPE_DEVICE.ICR };
                 for (int i = 0; i < guids.Length; i++)
                 {
-                    bool ftp = i >= 3;
+                    bool ftp = i == 3 || i == 4;
                     DataRow comm = ds.DataTableComm.NewRow();
                     comm["ID"] = i + 1; comm["USE"] = true; comm["TYPE_COMM"] = (int)TYPE_COMM.MODBUS_TCP;
                     comm["PROTOCOL"] = (int)(ftp ? TYPE_PROTOCOL.FTP : TYPE_PROTOCOL.RTU);
@@ -231,6 +232,47 @@ namespace PMS.Tests
             }
             using (var form = OpenGcr())
                 Assert.Equal(0.97m, Math.Round(Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1").Value, 2));
+        }
+
+        // FrmMain's ICR branch: registers 20-21, no version.
+        private ICR.FormConfigure OpenIcr()
+        {
+            string guid = ScreenDevices.Icr;
+            var data = new List<Hashtable>
+            {
+                new Hashtable { { "type_device", TYPE_DEVICE.ICR }, { "isServiceMode", true }, { "srv", _srv }, { "guid", guid },
+                    { "fce", (byte)3 }, { "start", (ushort)20 }, { "num", (ushort)2 } }
+            };
+            List<byte[]> config = ReadConfig(data);
+            Assert.True(config[0].Length >= 5);
+            var form = new ICR.FormConfigure { HideOnClose = false };
+            form.Tag = TYPE_DEVICE.ICR + "?CONFIG" + guid;
+            form.TabText = TYPE_DEVICE.ICR + ": Hall";
+            form.Srv = _srv;
+            form.Res = Utilities.GetRes();
+            form.Guid = guid;
+            form.DeviceLocate = "Hall";
+            form.DeviceType = TYPE_DEVICE.ICR;
+            form.StorageParam = Storage();
+            form.ConfigurationPacket = config[0];
+            form.Show();
+            return form;
+        }
+
+        // ICR: the power factor setpoint 1 (a float at register 200, as on a GCR below firmware
+        // 10) likewise.
+        [Fact]
+        public void IcrScreenShowsWritesAndReadsBackTheSetpoint()
+        {
+            using (var form = OpenIcr())
+            {
+                var effect1 = Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1");
+                Assert.Equal(0.95m, Math.Round(effect1.Value, 2));
+                effect1.Value = 0.92m;
+                Assert.Empty(AnswerDialogs(0, () => Ctl<ToolStripButton>(form, "toolStripButton_WRITECONFIG").PerformClick()));
+            }
+            using (var form = OpenIcr())
+                Assert.Equal(0.92m, Math.Round(Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1").Value, 2));
         }
 
         private PLA33.FormConfigure OpenPla33()
