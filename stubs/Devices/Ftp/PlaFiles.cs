@@ -4,8 +4,9 @@
 //   /PLAxx/system/configure/sys_config.dat  32-byte header (firmware major, minor, build, 0,
 //       serial number in 8 bytes, zeros, CRC-16/Modbus high byte first at 30-31 over bytes 0-29
 //       and the payload) + the 3816-byte payload the configuration screens read (3256 bytes for
-//       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.5 at payload
-//       offset 132 and the factory settings below; written once, then kept as uploaded.
+//       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.50 at payload
+//       offset 132 (the PLA34 page's latest hardware, also used for the PLA44) and the factory
+//       settings below; written once, then kept as uploaded.
 //   /PLAxx/system/device_info.dat  68 bytes: header (device header, zeros to 32), 32 device clock,
 //       36-59 bytes used by events heads, events records, transient heads, transient records and
 //       values and the memory size, 60 free memory, 64 free memory for values. The clock runs
@@ -90,7 +91,7 @@ namespace DeviceStandIn
                 Array.Copy(_header, 10, header, 4, 8);
                 byte[] payload = new byte[type == "PLA34" && firmware < new Version(1, 0, 10) ? 3256 : 3816];
                 payload[134] = 2;
-                payload[135] = 5;
+                payload[135] = 50;
                 // Factory settings: voltage and current transformers on (1), nominal voltage
                 // 230 V, daylight saving time ending 27.10.2024 03:00 and starting 31.3.2024 02:00
                 // (day, month, year, hour, minute), TCP converter timeout 1000 ms.
