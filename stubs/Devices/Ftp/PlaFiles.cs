@@ -27,7 +27,14 @@
 //                   bytes);
 //     tran_heads    44-byte records (time, fraction, scope start, phase, type, 2 bytes, ratio,
 //                   cratio, record file id, offset, bytes, mask, check number, 4 bytes);
-//     events_records, tran_records  one file per event: check number (2 bytes), then samples;
+//     events_records, tran_records  one file per event or transient, the record at offset 0 as
+//                   the viewer reads it (009 EventLoaderBackgroundWorker): an 8-byte header (check
+//                   number of the head at bytes 0-1, kept by the server as the file's, and at 6-7,
+//                   checked by the viewer), the channels U1-U4 and I1-I4 one after the other, 6
+//                   reserved bytes; an event's 300 samples per channel are floats (values every
+//                   10 ms, the event from sample 51 to 250, as its scope start and stop say), a
+//                   transient's 1024 samples per channel 16-bit steps of its ratio (U) and cratio
+//                   (I) 24 µs apart, triggered at sample 257 (its scope start);
 //     save_energy   52-byte blocks (time, six 64-bit counters in tenths);
 //     ripple_control 26416-byte records (header, phase, wrong bit, reserve, time, 8-byte message,
 //                   26400 bytes of samples).
@@ -170,15 +177,30 @@ namespace DeviceStandIn
                 int n = k / 30 + 1;
                 Append(Path.Combine(folder, "flags", file), Be(1, Seconds(time), 0u, Seconds(time) + 1, 0x80000000u), null);
 
-                byte[] samples = Enumerable.Range(0, 400).Select(i => (byte)(128 + 100 * Math.Sin(i * Math.PI / 50))).ToArray();
+                // A dip on L1 to 80 % for 2 s, values of U1-U4 and I1-I4 every 10 ms.
                 string recordFile = n.ToString("D8") + ".dat";
-                File.WriteAllBytes(Path.Combine(folder, "events_records", recordFile), Be((short)n).Concat(samples).ToArray());
+                float[][] values10ms = Enumerable.Range(0, 8).Select(c => Enumerable.Range(0, 300).Select(i => (float)(c % 4 == 3 ? 0
+                    : c < 3 ? (c == 0 && i >= 50 && i < 250 ? 184 : 230) + Math.Sin(i / 7.0 + c) : 40 + 0.5 * Math.Sin(i / 5.0 + c))).ToArray()).ToArray();
+                byte[] eventRecord = EventRecord(n, values10ms.SelectMany(channel => channel.Cast<object>()));
+                File.WriteAllBytes(Path.Combine(folder, "events_records", recordFile), eventRecord);
+                float[] dip = values10ms[0].Skip(50).Take(200).ToArray();
                 Append(Path.Combine(folder, "events_heads", file),
-                    Be(Seconds(time), 0u, Seconds(time) + 2, 0u, (byte)1, (byte)1, (short)0, (short)200, (short)0,
-                        110f, 90f, n, 0, samples.Length, (short)7, (short)n, 0), null);
-                File.WriteAllBytes(Path.Combine(folder, "tran_records", recordFile), Be((short)n).Concat(samples).ToArray());
+                    Be(Seconds(time), 0u, Seconds(time) + 2, 0u, (byte)3, (byte)1, (short)51, (short)250, (short)0,
+                        dip.Max(), dip.Min(), n, 0, eventRecord.Length, (short)7, (short)n, 0), null);
+                // A transient on L2: a decaying oscillation on its voltage from sample 257, in
+                // steps of 1.2 V and 0.3 A every 24 µs.
+                object[] steps = Enumerable.Range(0, 8).SelectMany(c => Enumerable.Range(0, 1024).Select(i =>
+                {
+                    double angle = 2 * Math.PI * 50 * i * 24e-6 - (c % 4) * 2 * Math.PI / 3;
+                    double value = c % 4 == 3 ? 0 : c < 3 ? 325 * Math.Sin(angle) / 1.2 : 56.6 * Math.Sin(angle - 0.6) / 0.3;
+                    if (c == 1 && i >= 256)
+                        value += 300 * Math.Exp(-(i - 256) / 40.0) * Math.Sin(2 * Math.PI * (i - 256) / 20) / 1.2;
+                    return (object)(short)Math.Round(value);
+                })).ToArray();
+                byte[] transientRecord = EventRecord(n, steps);
+                File.WriteAllBytes(Path.Combine(folder, "tran_records", recordFile), transientRecord);
                 Append(Path.Combine(folder, "tran_heads", file),
-                    Be(Seconds(time), 0x40000000u, 0, (byte)2, (byte)1, (short)0, 1.2f, 0.3f, n, 0, samples.Length, (short)7, (short)n, 0), null);
+                    Be(Seconds(time), 0x40000000u, 257, (byte)2, (byte)1, (short)0, 1.2f, 0.3f, n, 0, transientRecord.Length, (short)7, (short)n, 0), null);
             }
             if (k % 60 == 30)
             {
@@ -191,6 +213,15 @@ namespace DeviceStandIn
                     ripple[i] = (byte)i;
                 Append(Path.Combine(folder, "ripple_control", file), ripple, null);
             }
+        }
+
+        /// <summary>
+        /// An event or transient record: the 8-byte header with the check number at bytes 0-1 and
+        /// 6-7, the samples, 6 reserved bytes.
+        /// </summary>
+        private static byte[] EventRecord(int check, IEnumerable<object> samples)
+        {
+            return Be((short)check, 0, (short)check).Concat(Be(samples.ToArray())).Concat(new byte[6]).ToArray();
         }
 
         /// <summary>
