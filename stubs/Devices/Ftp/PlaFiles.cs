@@ -13,7 +13,8 @@
 //       from the time last uploaded into the file.
 //   /PLAxx/system/configure/immediate_changes_config.dat  (uploaded) 32-byte header, then 9 flags
 //       of 4 bytes: min/max, reserved, events, flags, energy, values, transients, power cuts,
-//       meter. The device erases the folders flagged and removes the request.
+//       meter, 96 reserved bytes. Once the upload is whole, the device erases the folders flagged
+//       and removes the request.
 //   /PLAxx/data/<profile>/ProfileInfo.dat  name (16 bytes ASCII), start, end (FFFFFFFF while
 //       running), 4 reserved bytes, bytes of the profile's data.
 //   /PLAxx/data/<profile>/<folder>/<id>.dat, id in 8 digits from 00000001; every file starts with
@@ -287,6 +288,9 @@ namespace DeviceStandIn
             if (!File.Exists(request))
                 return;
             byte[] bytes = File.ReadAllBytes(request);
+            // The upload may still be under way: the request counts once all of it is there.
+            if (bytes.Length < 32 + 36 + 96)
+                return;
             var erase = new Dictionary<int, string[]>
             {
                 { 2, new[] { "events_heads", "events_records" } }, { 3, new[] { "flags" } }, { 4, new[] { "save_energy" } },
@@ -294,7 +298,7 @@ namespace DeviceStandIn
             };
             foreach (var flag in erase)
             {
-                if (bytes.Length < 32 + 4 * flag.Key + 4 || bytes[32 + 4 * flag.Key + 3] == 0)
+                if (bytes[32 + 4 * flag.Key + 3] == 0)
                     continue;
                 foreach (Profile profile in _profiles)
                     foreach (string folder in flag.Value)
