@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using Mono.Unix;
 using Mono.Unix.Native;
@@ -66,7 +67,15 @@ namespace DeviceStandIn
             while (!server.HasExited)
             {
                 Thread.Sleep(1000);
-                files.Update(DateTime.UtcNow);
+                try
+                {
+                    files.Update(DateTime.UtcNow);
+                }
+                catch (IOException)
+                {
+                    // A profile the server is deleting lost a file or folder while it was read;
+                    // the next update leaves the profile out.
+                }
             }
             return server.ExitCode;
         }

@@ -16,7 +16,8 @@
 //       meter, 96 reserved bytes. Once the upload is whole, the device erases the folders flagged
 //       and removes the request.
 //   /PLAxx/data/<profile>/ProfileInfo.dat  name (16 bytes ASCII), start, end (FFFFFFFF while
-//       running), 4 reserved bytes, bytes of the profile's data.
+//       running), 4 reserved bytes, bytes of the profile's data. A profile whose files or folders
+//       are deleted (the pages' Delete) is gone: nothing more is written into it.
 //   /PLAxx/data/<profile>/<folder>/<id>.dat, id in 8 digits from 00000001; every file starts with
 //       the device header (type in ASCII in 6 bytes, firmware major, minor, build, 0, serial number
 //       in 8 bytes) except the event and transient record files:
@@ -126,28 +127,34 @@ namespace DeviceStandIn
         /// </summary>
         public void AddProfile(string name, DateTime start, DateTime? end)
         {
-            _profiles.Add(new Profile { Name = name, Start = start, End = end });
+            var profile = new Profile { Name = name, Start = start, End = end };
+            _profiles.Add(profile);
             Directory.CreateDirectory(Path.Combine(_data, name));
             foreach (string folder in Folders)
                 Directory.CreateDirectory(Path.Combine(_data, name, folder));
+            WriteProfileInfo(profile);
         }
 
         /// <summary>
-        /// Carries out an uploaded erase request, then writes what was recorded up to now (UTC)
-        /// and the device's clock.
+        /// Leaves out the profiles being deleted, carries out an uploaded erase request, then writes
+        /// what was recorded up to now (UTC) and the device's clock.
         /// </summary>
         public void Update(DateTime now)
         {
-            Erase();
+            _profiles.RemoveAll(profile => !File.Exists(Path.Combine(_data, profile.Name, "ProfileInfo.dat"))
+                || Folders.Any(folder => !Directory.Exists(Path.Combine(_data, profile.Name, folder))));
+            bool erased = Erase();
             foreach (Profile profile in _profiles)
             {
                 DateTime last = profile.End.HasValue && profile.End.Value < now ? profile.End.Value : now;
+                int written = profile.Written;
                 for (int k = profile.Written; profile.Start.AddSeconds((long)k * _interval) <= last; k++)
                 {
                     Record(profile, k, profile.Start.AddSeconds((long)k * _interval));
                     profile.Written = k + 1;
                 }
-                WriteProfileInfo(profile);
+                if (erased || profile.Written != written)
+                    WriteProfileInfo(profile);
             }
             WriteDeviceInfo(now);
         }
@@ -282,15 +289,15 @@ namespace DeviceStandIn
             File.WriteAllBytes(path, _deviceInfo);
         }
 
-        private void Erase()
+        private bool Erase()
         {
             string request = Path.Combine(_system, "configure", "immediate_changes_config.dat");
             if (!File.Exists(request))
-                return;
+                return false;
             byte[] bytes = File.ReadAllBytes(request);
             // The upload may still be under way: the request counts once all of it is there.
             if (bytes.Length < 32 + 36 + 96)
-                return;
+                return false;
             var erase = new Dictionary<int, string[]>
             {
                 { 2, new[] { "events_heads", "events_records" } }, { 3, new[] { "flags" } }, { 4, new[] { "save_energy" } },
@@ -306,6 +313,7 @@ namespace DeviceStandIn
                             File.Delete(file);
             }
             File.Delete(request);
+            return true;
         }
 
         private static uint Seconds(DateTime time)
