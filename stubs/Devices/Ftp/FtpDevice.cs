@@ -1,7 +1,9 @@
 // Device stand-in: a PLA44, PLA34 or PLA404 read over FTP. Lays out the device's files in a folder
 // (PlaFiles), serves it on 127.0.0.1 with Debian's pyftpdlib under the FTP account of the
 // server's channel, and adds what the device records as time passes. Two profiles: MEASURE1,
-// recorded from two hours before the start for an hour, and MEASURE2, running since.
+// recorded from two hours before the start for an hour, and MEASURE2, running since. The online
+// files (/PLAxx/online) are written every second by online/online_files.py, which runs as long as
+// the FTP server.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -47,21 +49,15 @@ namespace DeviceStandIn
             string password = options.TryGetValue("password", out text) ? text : "1234";
             var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
                 "-m pyftpdlib -i 127.0.0.1 -p " + port + " -d \"" + root + "\" -u " + user + " -P " + password + " -w") { UseShellExecute = false });
+            var online = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../online/online_files.py") + "\" --root \"" + root + "\" --type " + type)
+                { UseShellExecute = false });
             // Ctrl+C or SIGTERM stops the FTP server, and with it the stand-in (a signal to the
             // shell's job may have stopped the server already).
             new Thread(() =>
             {
                 UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) });
-                try
-                {
-                    server.Kill();
-                }
-                catch (InvalidOperationException)
-                {
-                }
-                catch (System.ComponentModel.Win32Exception)
-                {
-                }
+                Stop(server);
             }) { IsBackground = true }.Start();
             Console.WriteLine(type + " serial number " + files.SerialNumber + " on ftp://127.0.0.1:" + port + "/, files in " + root);
             while (!server.HasExited)
@@ -77,7 +73,22 @@ namespace DeviceStandIn
                     // the next update leaves the profile out.
                 }
             }
+            Stop(online);
             return server.ExitCode;
+        }
+
+        private static void Stop(Process process)
+        {
+            try
+            {
+                process.Kill();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
         }
     }
 }
