@@ -4,17 +4,20 @@
 //   /PLAxx/system/configure/sys_config.dat  32-byte header (firmware major, minor, build, 0,
 //       serial number in 8 bytes, zeros, CRC-16/Modbus high byte first at 30-31 over bytes 0-29
 //       and the payload) + the 3816-byte payload the configuration screens read (3256 bytes for
-//       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.5 at payload
-//       offset 132 and the factory settings below; written once, then kept as uploaded.
+//       a PLA34 below firmware 1.0.10), zero but for the hardware version 0.0.2.50 at payload
+//       offset 132 (the PLA34 page's latest hardware, also used for the PLA44) and the factory
+//       settings below; written once, then kept as uploaded.
 //   /PLAxx/system/device_info.dat  68 bytes: header (device header, zeros to 32), 32 device clock,
 //       36-59 bytes used by events heads, events records, transient heads, transient records and
 //       values and the memory size, 60 free memory, 64 free memory for values. The clock runs
 //       from the time last uploaded into the file.
 //   /PLAxx/system/configure/immediate_changes_config.dat  (uploaded) 32-byte header, then 9 flags
 //       of 4 bytes: min/max, reserved, events, flags, energy, values, transients, power cuts,
-//       meter. The device erases the folders flagged and removes the request.
+//       meter, 96 reserved bytes. Once the upload is whole, the device erases the folders flagged
+//       and removes the request.
 //   /PLAxx/data/<profile>/ProfileInfo.dat  name (16 bytes ASCII), start, end (FFFFFFFF while
-//       running), 4 reserved bytes, bytes of the profile's data.
+//       running), 4 reserved bytes, bytes of the profile's data. A profile whose files or folders
+//       are deleted (the pages' Delete) is gone: nothing more is written into it.
 //   /PLAxx/data/<profile>/<folder>/<id>.dat, id in 8 digits from 00000001; every file starts with
 //       the device header (type in ASCII in 6 bytes, firmware major, minor, build, 0, serial number
 //       in 8 bytes) except the event and transient record files:
@@ -26,7 +29,14 @@
 //                   bytes);
 //     tran_heads    44-byte records (time, fraction, scope start, phase, type, 2 bytes, ratio,
 //                   cratio, record file id, offset, bytes, mask, check number, 4 bytes);
-//     events_records, tran_records  one file per event: check number (2 bytes), then samples;
+//     events_records, tran_records  one file per event or transient, the record at offset 0 as
+//                   the viewer reads it (009 EventLoaderBackgroundWorker): an 8-byte header (check
+//                   number of the head at bytes 0-1, kept by the server as the file's, and at 6-7,
+//                   checked by the viewer), the channels U1-U4 and I1-I4 one after the other, 6
+//                   reserved bytes; an event's 300 samples per channel are floats (values every
+//                   10 ms, the event from sample 51 to 250, as its scope start and stop say), a
+//                   transient's 1024 samples per channel 16-bit steps of its ratio (U) and cratio
+//                   (I) 24 µs apart, triggered at sample 257 (its scope start);
 //     save_energy   52-byte blocks (time, six 64-bit counters in tenths);
 //     ripple_control 26416-byte records (header, phase, wrong bit, reserve, time, 8-byte message,
 //                   26400 bytes of samples).
@@ -90,7 +100,7 @@ namespace DeviceStandIn
                 Array.Copy(_header, 10, header, 4, 8);
                 byte[] payload = new byte[type == "PLA34" && firmware < new Version(1, 0, 10) ? 3256 : 3816];
                 payload[134] = 2;
-                payload[135] = 5;
+                payload[135] = 50;
                 // Factory settings: voltage and current transformers on (1), nominal voltage
                 // 230 V, daylight saving time ending 27.10.2024 03:00 and starting 31.3.2024 02:00
                 // (day, month, year, hour, minute), TCP converter timeout 1000 ms.
@@ -117,28 +127,34 @@ namespace DeviceStandIn
         /// </summary>
         public void AddProfile(string name, DateTime start, DateTime? end)
         {
-            _profiles.Add(new Profile { Name = name, Start = start, End = end });
+            var profile = new Profile { Name = name, Start = start, End = end };
+            _profiles.Add(profile);
             Directory.CreateDirectory(Path.Combine(_data, name));
             foreach (string folder in Folders)
                 Directory.CreateDirectory(Path.Combine(_data, name, folder));
+            WriteProfileInfo(profile);
         }
 
         /// <summary>
-        /// Carries out an uploaded erase request, then writes what was recorded up to now (UTC)
-        /// and the device's clock.
+        /// Leaves out the profiles being deleted, carries out an uploaded erase request, then writes
+        /// what was recorded up to now (UTC) and the device's clock.
         /// </summary>
         public void Update(DateTime now)
         {
-            Erase();
+            _profiles.RemoveAll(profile => !File.Exists(Path.Combine(_data, profile.Name, "ProfileInfo.dat"))
+                || Folders.Any(folder => !Directory.Exists(Path.Combine(_data, profile.Name, folder))));
+            bool erased = Erase();
             foreach (Profile profile in _profiles)
             {
                 DateTime last = profile.End.HasValue && profile.End.Value < now ? profile.End.Value : now;
+                int written = profile.Written;
                 for (int k = profile.Written; profile.Start.AddSeconds((long)k * _interval) <= last; k++)
                 {
                     Record(profile, k, profile.Start.AddSeconds((long)k * _interval));
                     profile.Written = k + 1;
                 }
-                WriteProfileInfo(profile);
+                if (erased || profile.Written != written)
+                    WriteProfileInfo(profile);
             }
             WriteDeviceInfo(now);
         }
@@ -169,15 +185,30 @@ namespace DeviceStandIn
                 int n = k / 30 + 1;
                 Append(Path.Combine(folder, "flags", file), Be(1, Seconds(time), 0u, Seconds(time) + 1, 0x80000000u), null);
 
-                byte[] samples = Enumerable.Range(0, 400).Select(i => (byte)(128 + 100 * Math.Sin(i * Math.PI / 50))).ToArray();
+                // A dip on L1 to 80 % for 2 s, values of U1-U4 and I1-I4 every 10 ms.
                 string recordFile = n.ToString("D8") + ".dat";
-                File.WriteAllBytes(Path.Combine(folder, "events_records", recordFile), Be((short)n).Concat(samples).ToArray());
+                float[][] values10ms = Enumerable.Range(0, 8).Select(c => Enumerable.Range(0, 300).Select(i => (float)(c % 4 == 3 ? 0
+                    : c < 3 ? (c == 0 && i >= 50 && i < 250 ? 184 : 230) + Math.Sin(i / 7.0 + c) : 40 + 0.5 * Math.Sin(i / 5.0 + c))).ToArray()).ToArray();
+                byte[] eventRecord = EventRecord(n, values10ms.SelectMany(channel => channel.Cast<object>()));
+                File.WriteAllBytes(Path.Combine(folder, "events_records", recordFile), eventRecord);
+                float[] dip = values10ms[0].Skip(50).Take(200).ToArray();
                 Append(Path.Combine(folder, "events_heads", file),
-                    Be(Seconds(time), 0u, Seconds(time) + 2, 0u, (byte)1, (byte)1, (short)0, (short)200, (short)0,
-                        110f, 90f, n, 0, samples.Length, (short)7, (short)n, 0), null);
-                File.WriteAllBytes(Path.Combine(folder, "tran_records", recordFile), Be((short)n).Concat(samples).ToArray());
+                    Be(Seconds(time), 0u, Seconds(time) + 2, 0u, (byte)3, (byte)1, (short)51, (short)250, (short)0,
+                        dip.Max(), dip.Min(), n, 0, eventRecord.Length, (short)7, (short)n, 0), null);
+                // A transient on L2: a decaying oscillation on its voltage from sample 257, in
+                // steps of 1.2 V and 0.3 A every 24 µs.
+                object[] steps = Enumerable.Range(0, 8).SelectMany(c => Enumerable.Range(0, 1024).Select(i =>
+                {
+                    double angle = 2 * Math.PI * 50 * i * 24e-6 - (c % 4) * 2 * Math.PI / 3;
+                    double value = c % 4 == 3 ? 0 : c < 3 ? 325 * Math.Sin(angle) / 1.2 : 56.6 * Math.Sin(angle - 0.6) / 0.3;
+                    if (c == 1 && i >= 256)
+                        value += 300 * Math.Exp(-(i - 256) / 40.0) * Math.Sin(2 * Math.PI * (i - 256) / 20) / 1.2;
+                    return (object)(short)Math.Round(value);
+                })).ToArray();
+                byte[] transientRecord = EventRecord(n, steps);
+                File.WriteAllBytes(Path.Combine(folder, "tran_records", recordFile), transientRecord);
                 Append(Path.Combine(folder, "tran_heads", file),
-                    Be(Seconds(time), 0x40000000u, 0, (byte)2, (byte)1, (short)0, 1.2f, 0.3f, n, 0, samples.Length, (short)7, (short)n, 0), null);
+                    Be(Seconds(time), 0x40000000u, 257, (byte)2, (byte)1, (short)0, 1.2f, 0.3f, n, 0, transientRecord.Length, (short)7, (short)n, 0), null);
             }
             if (k % 60 == 30)
             {
@@ -190,6 +221,15 @@ namespace DeviceStandIn
                     ripple[i] = (byte)i;
                 Append(Path.Combine(folder, "ripple_control", file), ripple, null);
             }
+        }
+
+        /// <summary>
+        /// An event or transient record: the 8-byte header with the check number at bytes 0-1 and
+        /// 6-7, the samples, 6 reserved bytes.
+        /// </summary>
+        private static byte[] EventRecord(int check, IEnumerable<object> samples)
+        {
+            return Be((short)check, 0, (short)check).Concat(Be(samples.ToArray())).Concat(new byte[6]).ToArray();
         }
 
         /// <summary>
@@ -249,12 +289,15 @@ namespace DeviceStandIn
             File.WriteAllBytes(path, _deviceInfo);
         }
 
-        private void Erase()
+        private bool Erase()
         {
             string request = Path.Combine(_system, "configure", "immediate_changes_config.dat");
             if (!File.Exists(request))
-                return;
+                return false;
             byte[] bytes = File.ReadAllBytes(request);
+            // The upload may still be under way: the request counts once all of it is there.
+            if (bytes.Length < 32 + 36 + 96)
+                return false;
             var erase = new Dictionary<int, string[]>
             {
                 { 2, new[] { "events_heads", "events_records" } }, { 3, new[] { "flags" } }, { 4, new[] { "save_energy" } },
@@ -262,7 +305,7 @@ namespace DeviceStandIn
             };
             foreach (var flag in erase)
             {
-                if (bytes.Length < 32 + 4 * flag.Key + 4 || bytes[32 + 4 * flag.Key + 3] == 0)
+                if (bytes[32 + 4 * flag.Key + 3] == 0)
                     continue;
                 foreach (Profile profile in _profiles)
                     foreach (string folder in flag.Value)
@@ -270,6 +313,7 @@ namespace DeviceStandIn
                             File.Delete(file);
             }
             File.Delete(request);
+            return true;
         }
 
         private static uint Seconds(DateTime time)
