@@ -470,7 +470,7 @@ namespace PMS
         {
             try
             {
-                string program = Path.GetDirectoryName(Application.ExecutablePath) + @"\torviTo.exe"; ;
+                string program = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "torviTo.exe");
                 // Any failure to start the process, including a missing file, ends in the same
                 // error message.
                 Process.Start(program, _configFile.ExeConfigFilename);
