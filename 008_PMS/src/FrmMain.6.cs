@@ -27,6 +27,8 @@ namespace PMS
             // Graph windows are tagged "GRAPH?" + graph type + device GUID, so each device has at
             // most one window per graph type that this lookup can find.
             string key = "GRAPH?" + typeGraph + guid;
+            // The sums' graphs (Total 3F) are fed by formOnline_OnGraphAddValue.
+            formOnline_OnGraphAddValue(guid, typeGraph, phase, val);
 
             switch (typeGraph)
             {

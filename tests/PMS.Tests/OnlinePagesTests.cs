@@ -198,6 +198,42 @@ namespace PMS.Tests
             }
         }
 
+        // A PLA44's power page as FrmMain opens it from the tree: a double-click on the total 3F
+        // active power opens its graph, which draws the values of the row's sum cell.
+        [Fact]
+        public void TotalPowerGraphDrawsTheSumCell()
+        {
+            string guid = _devices.Guids[TYPE_DEVICE.PLA44];
+            ClientServer.InstallConfig();
+            var main = new FrmMain();
+            main.Show();
+            typeof(FrmMain).GetField("_srv", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, _devices.Server);
+            typeof(FrmMain).GetField("_frmDevices", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new FrmDevices(main));
+            try
+            {
+                Call(main, "formTreeValues_OnShowPLA44forms", new Hashtable { { "type_device", TYPE_DEVICE.PLA44 }, { "locate_device", "Substation" }, { "guid", guid },
+                    { "nodetag", PLA44Enum.ONLINE_PAGE.DispPower }, { "dev_version", new DeviceVersion(guid, TYPE_DEVICE.PLA44, 1, 0, TYPE_HW.STANDARD) } });
+                var page = Ctl<PLA44.FormPLA44Value>(main, "_formPla44Value");
+                Cell(page, "Total 3F active power", 5);
+                DoubleClick(page, "Total 3F active power");
+                var graph = Ctl<FrmGraphActivePowerSum>(main, "_frmGraphActivePowerSum");
+                var curves = graph.Controls.OfType<ZedGraph.ZedGraphControl>().Single().GraphPane.CurveList;
+                for (int i = 0; i < 200 && curves.Count == 0; i++, Thread.Sleep(100))
+                    Application.DoEvents();
+
+                DataTable table = _devices.Server.Pla44GetFtpOnlineData(guid, PLA44Enum.ONLINE_PAGE.INSTANTANEOUS_VALUES);
+                Assert.Equal("GRAPH?ACTPOWERSUM" + guid, graph.Tag);
+                Assert.Equal((float)(double)table.Rows.Find("TOTAL_3F_ACTIVE_POWER")["VALUE"], (float)curves.Single().Points[0].Y);
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+                // The closed page took the device offline; the other tests read it online.
+                _devices.Server.Pla44SetOnlineStatus(guid, true, new List<Pla44SelectedOnlineFile>());
+            }
+        }
+
         private static void DoubleClick(Form page, string row)
         {
             var grid = Ctl<DataGridView>(page, "_grid");
