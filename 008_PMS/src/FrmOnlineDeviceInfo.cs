@@ -116,7 +116,9 @@ namespace PMS
 
                 if (Utilities.DeviceTypeIsNotG2(Device.TYPE_DEVICE))
                 {
-                    labelFirmwareVersionValue.Text = Device.VERSION_DEVICE.Version.ToString(2);
+                    // The server keeps a Modbus device's firmware once its configuration page saved
+                    // the logging settings; until then a missing version shows "0.0", as below.
+                    labelFirmwareVersionValue.Text = Device.VERSION_DEVICE == null ? new Version().ToString() : Device.VERSION_DEVICE.Version.ToString(2);
                     
                     labelSerialNumber.Visible = false;
                 }   

@@ -45,9 +45,9 @@ namespace PMS.Tests
         }
 
         /// <summary>The server's download state of a device, as its SQL worker sets it.</summary>
-        public void SetOnlineInfo(string guid, int foldersCompleted, string profileName)
+        public void SetOnlineInfo(string guid, int foldersCompleted, string profileName, DateTime lastCommunication = default(DateTime))
         {
-            _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName };
+            _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName, LastCommunication = lastCommunication };
         }
 
         /// <summary>A message of the server to its clients.</summary>
@@ -79,7 +79,8 @@ namespace PMS.Tests
         public readonly string ClientConfig = "/tmp/pms-client-" + Guid.NewGuid().ToString("N") + ".config";
         private readonly AppDomain _domain;
 
-        public ClientServer()
+        /// <summary>The shipped PMS.exe.config, put where the client reads it when none is there.</summary>
+        public static string InstallConfig()
         {
             string shipped = Path.Combine(Root, "008_PMS/PMS.exe.config");
             string installed = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/JALVIRIA_PMS/Config/PMS.exe.config";
@@ -88,6 +89,12 @@ namespace PMS.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(installed));
                 File.Copy(shipped, installed);
             }
+            return shipped;
+        }
+
+        public ClientServer()
+        {
+            string shipped = InstallConfig();
 
             _domain = AppDomain.CreateDomain("PMS server", null, AppDomain.CurrentDomain.SetupInformation);
             Host = (ServerInDomain)_domain.CreateInstanceAndUnwrap(typeof(ServerInDomain).Assembly.FullName, typeof(ServerInDomain).FullName);
@@ -540,6 +547,49 @@ namespace PMS.Tests
             finally
             {
                 Close(main);
+            }
+        }
+
+        // A click on an FCR whose firmware the server does not know (none saved from its page):
+        // firmware 0.0, and its last communication and state as the server keeps them.
+        [Fact]
+        public void OnlineDeviceInfoOfAModbusDeviceShowsItsLastCommunication()
+        {
+            FrmMain main = Open();
+            try
+            {
+                Click(main, "ConnectToolStripMenuItemClick");
+                string guid = Guid.NewGuid().ToString("N").Substring(0, 20);
+                var last = new DateTime(2024, 5, 6, 7, 8, 9);
+                _fx.Host.SetOnlineInfo(guid, 8, null, last);
+
+                Call(main, "FrmDevices_OnShowOnlineDeviceInfo", new MyDevice { GUID = guid, TYPE_DEVICE = TYPE_DEVICE.FCR, USE_DEVICE = true, LOCATE = "Hall E" });
+
+                var info = Ctl<FrmOnlineDeviceInfo>(main, "_onlineDeviceInfo");
+                Assert.Equal("FCR", Ctl<Label>(info, "labelDeviceValue").Text);
+                Assert.Equal("0.0", Ctl<Label>(info, "labelFirmwareVersionValue").Text);
+                Assert.Equal(last.ToString(), Ctl<Label>(info, "labelLastCommunicationValue").Text);
+                Assert.Equal(_res.GetString("DownloadCompleted"), Ctl<Label>(info, "labelInformation1").Text);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // Database (device panel): the client starts torviTo.exe from its own folder with the path
+        // of its configuration; the build puts the viewer there, where it finds PMS and stays open.
+        [Fact]
+        public void ViewerStartsBesideTheClient()
+        {
+            var viewer = System.Diagnostics.Process.Start(Path.Combine(ClientServer.Root, "bin/Debug/net48", "torviTo.exe"), _fx.ClientConfig);
+            try
+            {
+                Assert.False(viewer.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!viewer.HasExited) viewer.Kill();
             }
         }
 
