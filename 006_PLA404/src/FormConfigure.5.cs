@@ -751,7 +751,9 @@ namespace PLA404
                     // example, one day after the reference gives 86400, sent as 00 01 51 80.
                     b = BitConverter.GetBytes(Convert.ToInt32((checkBoxProfileStartImmediatelly.Checked ? DateTime.Now : dateTimePickerProfileStart.Value).ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds));
                     Array.Reverse(b);
-                    profileStart = b;
+                    // A running profile keeps the start it was loaded or last sent with (dictConf
+                    // holds it); "Start immediately" would move it to now, past a stop's end.
+                    profileStart = _profileState == ProfileState.View ? dictConf[PLA404Enum.ENUM_CONFIG.CONFIG_PROFILE_START.ToString()] : b;
                     // This is set only on this path. Create or Clone with a name sets it true, any
                     // other state with a name sets it false, and an empty name leaves it
                     // unchanged.
