@@ -251,6 +251,18 @@ namespace PMS.Tests
     [Collection("Screens")]
     public class ViewerTests
     {
+        // The date panel opens on this month, so the first load after the start covers it.
+        [Fact]
+        public void DatePanelStartsOnThisMonth()
+        {
+            using (var dates = new FrmDateTime(new ResourceManager("cs_torviTo.Locale", typeof(FrmDateTime).Assembly)))
+            {
+                DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                Assert.True(dates.uC_SqlDateTimeRange1.radioButtonLastmonth.Checked);
+                Assert.Equal(new[] { first, first.AddMonths(1) }, new[] { dates.uC_SqlDateTimeRange1.From, dates.uC_SqlDateTimeRange1.To });
+            }
+        }
+
         // Values are equal by their three parts, so a value of one device finds the same
         // quantity of another (ConvertValues): the PLA33 frequency as the FCR's column, the
         // voltage L2 of a PLA44 as the PLA33's, a PLA33 energy as the PLA404's energies.

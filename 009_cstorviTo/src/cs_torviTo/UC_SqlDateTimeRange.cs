@@ -16,6 +16,8 @@ namespace cs_torviTo
         public UC_SqlDateTimeRange()
         {
             InitializeComponent();
+            // The designer ticks Month before it attaches RadioButtonCheckedChanged.
+            RefreshTo();
         }
 
         public DateTime From
