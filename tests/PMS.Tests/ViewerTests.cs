@@ -171,6 +171,21 @@ namespace PMS.Tests
             return ScreenHelpers.Ctl<TreeView>(panel, "treeViewDevice");
         }
 
+        /// <summary>
+        /// The viewer's main window on the current database with its device panel, as its Load
+        /// shows it; the settings files it would read first are left out.
+        /// </summary>
+        private Form1 Viewer()
+        {
+            typeof(Form1).GetField("_connectionString", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, _db.Current.ConnectionString);
+            var viewer = new Form1(new string[0]);
+            viewer.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), viewer, "Form1Load");
+            typeof(Form1).GetField("_res", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(viewer, _res);
+            viewer.Show();
+            viewer.ShowFrmDevices();
+            return viewer;
+        }
+
         // Job 2: a node per configured device with its profiles, and the device kept only in an
         // older database, marked with the end of its data.
         [Fact]
@@ -220,6 +235,20 @@ namespace PMS.Tests
                     Assert.InRange((float)row["L1"], 225, 235);
                     Assert.Equal((float)row["L1"] + 1, (float)row["L2"], 3);
                 });
+            }
+        }
+
+        // A rename, a delete or a language change rebuilds the device panel: the new one takes
+        // the place of the old, so one Devices panel stays.
+        [Fact]
+        public void RebuiltDevicePanelReplacesTheOldOne()
+        {
+            using (Form1 viewer = Viewer())
+            {
+                viewer.ShowFrmDevices(true);
+                viewer.ShowFrmDevices(true);
+                IDockContent panel = ScreenHelpers.Ctl<DockPanel>(viewer, "dockPanel1").Contents.Single(c => (string)c.DockHandler.Form.Tag == "FRM_DEVICES");
+                Assert.Same(ScreenHelpers.Ctl<cs_torviTo.FrmDevices>(viewer, "_frmDevices"), panel);
             }
         }
 

@@ -859,8 +859,8 @@ namespace cs_torviTo
                 }
                 else
                 {
-                    // In docking mode, closing the panel only hides it, so FindDocument still
-                    // finds it later.
+                    // In docking mode, the panel's close button only hides it, so FindDocument
+                    // still finds it later; the Close of a reload disposes it.
                     _frmDevices.HideOnClose = true;
                     _frmDevices.Show(dockPanel1, DockState.DockLeft);
                 }

@@ -18,8 +18,9 @@ namespace WeifenLuo.WinFormsUI.Docking
         public DockContentHandler DockHandler { get; }
 
         /// <summary>
-        /// When set, closing the content only hides it; it stays in DockPanel.Contents and Show
-        /// brings it back. Otherwise closing disposes it and takes it out of the panel.
+        /// When set, the close button of its pane (or of its floating window) only hides the
+        /// content; it stays in DockPanel.Contents and Show brings it back. Close() closes a docked
+        /// content all the same, which disposes it and takes it out of the panel.
         /// </summary>
         public bool HideOnClose { get; set; }
 
@@ -114,12 +115,12 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// A close by the user or by Close() only hides a content with HideOnClose.
+        /// A floating content with HideOnClose is only hidden when its window is closed.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (!e.Cancel && HideOnClose && DockPanel != null && e.CloseReason == CloseReason.UserClosing)
+            if (!e.Cancel && HideOnClose && DockPanel != null && DockState == DockState.Float && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 DockPanel.HideContent(this);

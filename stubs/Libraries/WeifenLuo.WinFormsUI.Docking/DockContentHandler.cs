@@ -28,7 +28,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// Hides the content when HideOnClose is set, else closes (and so disposes) its form.
+        /// Closes the content's form: a docked content is disposed whether HideOnClose is set or not.
         /// </summary>
         public void Close()
         {

@@ -27,7 +27,14 @@ namespace WeifenLuo.WinFormsUI.Docking
             Controls.Add(_tabs);
             Controls.Add(_caption);
 
-            _close.Click += (sender, e) => ActiveContent?.DockHandler.Close();
+            _close.Click += (sender, e) =>
+            {
+                var content = ActiveContent;
+                if (content != null && content.HideOnClose)
+                    content.DockPanel.HideContent(content);
+                else
+                    content?.DockHandler.Close();
+            };
             _tabs.SelectedIndexChanged += (sender, e) => RefreshCaption();
         }
 

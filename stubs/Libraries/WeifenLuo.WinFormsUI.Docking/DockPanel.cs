@@ -145,7 +145,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         }
 
         /// <summary>
-        /// Hides the content (a close with HideOnClose); it stays in Contents.
+        /// Hides the content (its pane's close button with HideOnClose); it stays in Contents.
         /// </summary>
         internal void HideContent(DockContent content)
         {
