@@ -159,49 +159,6 @@ namespace PMS.Tests
             return Ctl<T>(main, name);
         }
 
-        /// <summary>
-        /// Runs action while a timer hands each modal window to answer, once, until answer takes
-        /// it (returns true); gives the captions and texts of the windows taken.
-        /// </summary>
-        private static List<string> Answer(Action action, Func<Form, bool> answer)
-        {
-            var taken = new List<string>();
-            var done = new HashSet<Form>();
-            using (var timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!f.Modal || done.Contains(f) || !ScreenHelpers.Settled(f))
-                            continue;
-                        string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
-                        bool take = answer(f);
-                        if (!take && IsMessageBox(f))
-                        {
-                            // A message box the test did not take is closed too, and listed.
-                            f.DialogResult = DialogResult.OK;
-                            take = true;
-                        }
-                        if (take)
-                        {
-                            done.Add(f);
-                            taken.Add(text);
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-                timer.Stop();
-            }
-            return taken;
-        }
-
-        private static bool IsMessageBox(Form f)
-        {
-            return f.GetType().Name == "MessageBoxForm";
-        }
-
         private static void Pump(Func<bool> done)
         {
             for (int i = 0; i < 100 && !done(); i++)

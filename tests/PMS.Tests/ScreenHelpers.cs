@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -23,6 +24,49 @@ namespace PMS.Tests
         public static object Call(object form, string method, params object[] args)
         {
             return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// Runs action while a timer hands each modal window to answer, once, until answer takes
+        /// it (returns true); gives the captions and texts of the windows taken.
+        /// </summary>
+        public static List<string> Answer(Action action, Func<Form, bool> answer)
+        {
+            var taken = new List<string>();
+            var done = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!f.Modal || done.Contains(f) || !ScreenHelpers.Settled(f))
+                            continue;
+                        string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
+                        bool take = answer(f);
+                        if (!take && IsMessageBox(f))
+                        {
+                            // A message box the test did not take is closed too, and listed.
+                            f.DialogResult = DialogResult.OK;
+                            take = true;
+                        }
+                        if (take)
+                        {
+                            done.Add(f);
+                            taken.Add(text);
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return taken;
+        }
+
+        public static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
         }
 
         private static readonly Dictionary<Form, DateTime> FirstSeen = new Dictionary<Form, DateTime>();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -249,6 +250,29 @@ namespace PMS.Tests
                 viewer.ShowFrmDevices(true);
                 IDockContent panel = ScreenHelpers.Ctl<DockPanel>(viewer, "dockPanel1").Contents.Single(c => (string)c.DockHandler.Form.Tag == "FRM_DEVICES");
                 Assert.Same(ScreenHelpers.Ctl<cs_torviTo.FrmDevices>(viewer, "_frmDevices"), panel);
+            }
+        }
+
+        // A load that fails, here a PUE comparison with a value the companion does not measure,
+        // shows its translated message once the progress form is closed; the viewer goes on.
+        [Fact]
+        public void FailedLoadShowsItsTranslatedMessageAndTheViewerGoesOn()
+        {
+            using (Form1 viewer = Viewer())
+            {
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    TableName = "PLA44_" + _db.Pla44.Guid,
+                    ChartType = ChartTypes.PueTable,
+                    Values = new List<StructValues> { new StructValues(31, -1, "") },
+                    Devices = new List<IdentifyDevice> { new IdentifyDevice("PLA33VIEWER000000001", TYPE_DEVICE.PLA33, "Hall") }
+                };
+                List<string> boxes = ScreenHelpers.Answer(() => ScreenHelpers.Call(viewer, "FrmDevices_OnSelectSQL", device), f => false);
+
+                string error = _res.GetString("ERROR_OCCURRED");
+                Assert.Equal(new[] { error + "|" + error + ": " + _res.GetString("VALUE_NOT_IN_DEVICE") }, boxes);
+                Assert.False(ScreenHelpers.Ctl<BackgroundWorker>(viewer, "_bgwSelectSql").IsBusy);
+                Assert.Empty(Application.OpenForms.OfType<FormProgressBar>());
             }
         }
 

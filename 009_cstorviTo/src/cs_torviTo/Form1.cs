@@ -47,6 +47,11 @@ namespace cs_torviTo
 
         private readonly BackgroundWorker _bgwSelectSql;
         /// <summary>
+        /// The failure of the last load, set by SelectQueryMeasureData on the worker and shown by
+        /// the completion handler on the UI thread.
+        /// </summary>
+        private Exception _selectSqlError;
+        /// <summary>
         /// Shared by loading and profile deletion. It holds the progress form of whichever of them
         /// is running.
         /// </summary>
@@ -343,6 +348,7 @@ namespace cs_torviTo
         private void BgwSelectSqlDoWork(object sender, DoWorkEventArgs e)
         {
             IdentifyDevice device = (IdentifyDevice) e.Argument;
+            _selectSqlError = null;
             DataSet selectQuerySqlResult = SelectQueryMeasureData(device);
             if (_bgwSelectSql.CancellationPending)
             {
@@ -375,9 +381,21 @@ namespace cs_torviTo
             {
                 Cursor = Cursors.Default;
                 _frmDevices.EnableGui(true);
-                // A null data set means SelectQueryMeasureData has already shown an error.
+                // A null data set means SelectQueryMeasureData failed; its error is shown here, on
+                // the UI thread, once the progress form is closed.
                 if (((IdentifyDevice)e.Result).Dataset == null)
                 {
+                    if (_selectSqlError is ArgumentException)
+                    {
+                        // translated first row of caught exception, because it could be changed to english independently on language
+                        string firstRow = _selectSqlError.Message.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                        // Only the first non-empty line of the message is looked up and shown.
+                        MessageBox.Show(_res.GetString("ERROR_OCCURRED") + ": " + ((String.IsNullOrEmpty(_res.GetString(firstRow))) ? firstRow : _res.GetString(firstRow)), _res.GetString("ERROR_OCCURRED"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (_selectSqlError != null)
+                    {
+                        MessageBox.Show(_res.GetString("ERROR_OCCURRED") + ": " + _selectSqlError.Message, _res.GetString("ERROR_OCCURRED"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     return;
                 }
                 // Counts rows across all tables. For PUE results this is the number of per-device
@@ -1747,8 +1765,8 @@ namespace cs_torviTo
 
         /// <summary>
         /// Runs on the select worker thread. Queries every database that
-        /// GetConnectionStrings(device) returns and combines the results. On error it shows a
-        /// message and returns null, and the completion handler stops on that null.
+        /// GetConnectionStrings(device) returns and combines the results. On error it keeps the
+        /// exception in _selectSqlError and returns null; the completion handler shows it.
         /// </summary>
         public DataSet SelectQueryMeasureData(IdentifyDevice device)
         {
@@ -1819,16 +1837,11 @@ namespace cs_torviTo
                     return result;
                 }
             }
-            catch (ArgumentException e)
-            {
-                // translated first row of caught exception, because it could be changed to english independently on language
-                string firstRow = e.Message.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0];
-                // Only the first non-empty line of the message is looked up and shown.
-                MessageBox.Show(_res.GetString("ERROR_OCCURRED") + ": " + ((String.IsNullOrEmpty(_res.GetString(firstRow))) ? firstRow : _res.GetString(firstRow)), _res.GetString("ERROR_OCCURRED"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
             catch (Exception e)
             {
-                MessageBox.Show(_res.GetString("ERROR_OCCURRED") + ": " + e.Message, _res.GetString("ERROR_OCCURRED"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // A message box of this worker thread could not be closed while the progress form
+                // is modal on the UI thread; the completion handler shows it.
+                _selectSqlError = e;
             }
             return null;
 

@@ -49,6 +49,7 @@ namespace cs_torviTo.Charts
         protected override void AddSeries()
         {
             Tree.Clear();
+            _eventTimes.Clear();
             if (IdentifyDevice.ChartType == ChartTypes.PueGraph)
             {
                 AddPueSeries();
@@ -56,6 +57,20 @@ namespace cs_torviTo.Charts
             }
 
             DataTable measured = IdentifyDevice.Dataset.Tables["MeasuredData"];
+            // The flagged times are read with the series, from this window's rows: the device panel
+            // hands the same device on to its next load, which replaces its data set.
+            if (measured.Columns.Contains("FLAG"))
+            {
+                foreach (DataRow row in measured.Rows)
+                {
+                    int flag = row["FLAG"] is DBNull ? -1 : Convert.ToInt32(row["FLAG"]);
+                    if (flag != -1 && (Common.IsSwellSet(flag) || Common.IsDipSet(flag) || Common.IsIntSet(flag)))
+                    {
+                        _eventTimes.Add(((DateTime)row["RECORD_DATETIME"]).ToOADate());
+                    }
+                }
+            }
+
             DataTable names = IdentifyDevice.DeviceType == TYPE_DEVICE.PLA34
                 ? MeasuredValues.MeasuredValues34Table
                 : MeasuredValues.MeasuredValues44Table;
@@ -243,32 +258,14 @@ namespace cs_torviTo.Charts
         }
 
         /// <summary>
-        /// Marks the flagged times with a red tick under the chart rectangle while ShowEvents is
-        /// on. The times are read once from the loaded rows.
+        /// Marks the flagged times (read by AddSeries) with a red tick under the chart rectangle
+        /// while ShowEvents is on.
         /// </summary>
         private void TChart1AfterDrawEvents(object sender, Steema.TeeChart.Drawing.Graphics3D g)
         {
-            if (!IdentifyDevice.ShowEvents || IdentifyDevice.ChartType == ChartTypes.PueGraph)
+            if (!IdentifyDevice.ShowEvents)
             {
                 return;
-            }
-
-            if (_eventTimes.Count == 0)
-            {
-                DataTable measured = IdentifyDevice.Dataset.Tables["MeasuredData"];
-                if (measured == null || !measured.Columns.Contains("FLAG"))
-                {
-                    return;
-                }
-
-                foreach (DataRow row in measured.Rows)
-                {
-                    int flag = row["FLAG"] is DBNull ? -1 : Convert.ToInt32(row["FLAG"]);
-                    if (flag != -1 && (Common.IsSwellSet(flag) || Common.IsDipSet(flag) || Common.IsIntSet(flag)))
-                    {
-                        _eventTimes.Add(((DateTime)row["RECORD_DATETIME"]).ToOADate());
-                    }
-                }
             }
 
             var rect = tChart1.Chart.ChartRect;
