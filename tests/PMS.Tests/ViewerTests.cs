@@ -12,6 +12,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using cs_torviTo;
+using cs_torviTo.Export;
 using PMS.PLA;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -273,6 +274,33 @@ namespace PMS.Tests
                 Assert.Equal(new[] { error + "|" + error + ": " + _res.GetString("VALUE_NOT_IN_DEVICE") }, boxes);
                 Assert.False(ScreenHelpers.Ctl<BackgroundWorker>(viewer, "_bgwSelectSql").IsBusy);
                 Assert.Empty(Application.OpenForms.OfType<FormProgressBar>());
+            }
+        }
+
+        // A PUE table of a profile: each companion chosen in the PUE dialog, with no profile of its
+        // own, gives its rows of the profile's span.
+        [Fact]
+        public void PueTableOfAProfileGivesTheCompanionsRowsOfItsSpan()
+        {
+            string cs = _db.Current.ConnectionString;
+            Profile measure1 = ProfilesOf(cs, _db.Pla44.Guid, TYPE_DEVICE.PLA44).Profiles.Single(p => p.Name == "MEASURE1");
+            using (var select = new FormPueSelect(_res, ConfigOf(cs).DataTableDevices, _db.Pla44.Guid))
+            {
+                ScreenHelpers.Ctl<CheckedListBox>(select, "checkedListBoxDevices").SetItemChecked(0, true);
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    ProfileId = measure1.Id,
+                    TableName = "PLA44_" + _db.Pla44.Guid,
+                    From = measure1.From,
+                    To = measure1.To,
+                    ChartType = ChartTypes.PueTable,
+                    Values = new List<StructValues> { new StructValues(0, -1, "") },
+                    Devices = select.SelectedList
+                };
+
+                DataTable dataSets = SinksSql.SelectTableMeasure(cs, device).Tables["DataSets"];
+                Assert.Equal(_db.Scratch.Guid, device.Devices.Single().Guid);
+                Assert.Equal(new[] { 60, 60 }, dataSets.Rows.Cast<DataRow>().Select(r => ((DataSet)r[0]).Tables["MeasuredData"].Rows.Count));
             }
         }
 

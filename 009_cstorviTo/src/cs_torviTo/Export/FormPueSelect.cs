@@ -28,7 +28,9 @@ namespace cs_torviTo.Export
             buttonCancel.Text = res.GetString("BUTTONCANCEL");
             foreach (DataRow row in devices.Rows.Cast<DataRow>().Where(row => (string)row["GUID"] != guid))
             {
-                var device = new IdentifyDevice((string)row["GUID"], (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), (string)row["TYPE_DEVICE"]), row["LOCATE"] as string ?? string.Empty);
+                // No profile is chosen for a companion (ProfileId -1), so, as SinksSql does for -1,
+                // its rows of the range are read without the profile filter.
+                var device = new IdentifyDevice((string)row["GUID"], (TYPE_DEVICE)Enum.Parse(typeof(TYPE_DEVICE), (string)row["TYPE_DEVICE"]), row["LOCATE"] as string ?? string.Empty) { SupportsProfiles = false };
                 _devices.Add(device);
                 checkedListBoxDevices.Items.Add(device);
             }
