@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using cs_torviTo;
 using cs_torviTo.Charts;
+using FirebirdSql.Data.FirebirdClient;
 using PMS.PLA;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
@@ -97,6 +99,72 @@ namespace PMS.Tests
                 TChart chart = Chart(graph);
                 Assert.All(chart.Series.Cast<Series>(), s => Assert.Same(chart.Axes.Left, s.GetVertAxis));
                 Assert.Equal("V, Hz", chart.Axes.Left.Title.Caption);
+            }
+        }
+
+        /// <summary>
+        /// Records of a Modbus device as the server's SQL worker stores them: a row of its table
+        /// per minute from Start, holding the XML of its PMSdsDeviceMeasure row with the value.
+        /// </summary>
+        private static void Store(string cs, TYPE_DEVICE type, string guid, string column, params float[] values)
+        {
+            string table = type + "_" + guid;
+            SinksSQL.CreateTableDevice(cs, table, "(ID INTEGER, RECORD_DATETIME TIMESTAMP, B_REC BLOB SUB_TYPE binary SEGMENT SIZE 4096)");
+            using (var conn = new FbConnection(cs))
+            {
+                conn.Open();
+                for (int i = 0; i < values.Length; i++)
+                {
+                    var measure = new PMSdsDeviceMeasure();
+                    DataRow row = measure.Tables[type.ToString()].NewRow();
+                    row["ID"] = 1;
+                    row["RECORD_DATETIME"] = Start.AddMinutes(i);
+                    row[column] = values[i];
+                    measure.Tables[type.ToString()].Rows.Add(row);
+                    var xml = new MemoryStream();
+                    measure.WriteXml(xml, XmlWriteMode.IgnoreSchema);
+                    using (var cmd = new FbCommand("insert into " + table + " (ID, RECORD_DATETIME, B_REC) values (@id, @time, @data)", conn))
+                    {
+                        cmd.Parameters.Add("@id", i + 1);
+                        cmd.Parameters.Add("@time", Start.AddMinutes(i));
+                        cmd.Parameters.Add("@data", xml.ToArray());
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+        }
+
+        // A PUE graph of a PLA33's voltage L1 with an FCR: the FCR gives its own column of that
+        // voltage, and each device has its series of its values.
+        [Fact]
+        public void PueGraphOfAPla33WithAnFcrDrawsEachDevicesValues()
+        {
+            using (var db = new FirebirdDatabase())
+            {
+                string pla33 = Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper(), fcr = Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper();
+                Store(db.ConnectionString, TYPE_DEVICE.PLA33, pla33, "VOLT_L1", 231, 232, 233);
+                Store(db.ConnectionString, TYPE_DEVICE.FCR, fcr, "EFFECTIVE_VOLTAGE", 401, 402, 403);
+                string voltage = Res.GetVariableWithUnit("PLA33VOLT");
+                var device = new IdentifyDevice(pla33, TYPE_DEVICE.PLA33, "Hall")
+                {
+                    TableName = "PLA33_" + pla33,
+                    Sql = "VOLT_L1",
+                    From = Start.AddMinutes(-1),
+                    To = Start.AddHours(1),
+                    ChartType = ChartTypes.PueGraph,
+                    Series = new List<SeriesSetting> { new SeriesSetting(NODE_TYPE.Subnode, "VOLT_L1", voltage, ChartTypes.LineGraph, "U L1") },
+                    YAxis = new List<string> { voltage },
+                    Devices = new List<IdentifyDevice> { new IdentifyDevice(fcr, TYPE_DEVICE.FCR, "Hall") }
+                };
+                device.Dataset = SinksSql.SelectTableMeasure(db.ConnectionString, device);
+                using (var graph = new FrmLineGraph { Res = Res, IdentifyDevice = device, OnlyOneChart = false })
+                {
+                    graph.I18N();
+                    graph.Reload();
+                    Series[] series = Chart(graph).Series.Cast<Series>().ToArray();
+                    Assert.Equal(new[] { new[] { 231.0, 232.0, 233.0 }, new[] { 401.0, 402.0, 403.0 } },
+                        series.Select(s => Enumerable.Range(0, s.YValues.Count).Select(i => s.YValues[i]).ToArray()));
+                }
             }
         }
 

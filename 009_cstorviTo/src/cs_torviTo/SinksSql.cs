@@ -47,7 +47,9 @@ namespace cs_torviTo
                             {
                                 throw new ArgumentOutOfRangeException("device", "VALUE_NOT_IN_DEVICE");
                             }
-                            anyDevice.Sql = device.Sql;
+                            // The companion reads its own columns: an FCR's VOLTAGE_FREQUENCY for a
+                            // PLA33's FREQUENCY.
+                            anyDevice.Sql = ConvertValues.FromStructValuesToSql(anyDevice.DeviceType, ConvertValues.FromSqlToStructValues(device.DeviceType, device.Sql));
                         }
                         else
                         {
