@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using cs_torviTo;
+using cs_torviTo.Export;
 using PMS.PLA;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -171,6 +173,21 @@ namespace PMS.Tests
             return ScreenHelpers.Ctl<TreeView>(panel, "treeViewDevice");
         }
 
+        /// <summary>
+        /// The viewer's main window on the current database with its device panel, as its Load
+        /// shows it; the settings files it would read first are left out.
+        /// </summary>
+        private Form1 Viewer()
+        {
+            typeof(Form1).GetField("_connectionString", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, _db.Current.ConnectionString);
+            var viewer = new Form1(new string[0]);
+            viewer.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), viewer, "Form1Load");
+            typeof(Form1).GetField("_res", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(viewer, _res);
+            viewer.Show();
+            viewer.ShowFrmDevices();
+            return viewer;
+        }
+
         // Job 2: a node per configured device with its profiles, and the device kept only in an
         // older database, marked with the end of its data.
         [Fact]
@@ -223,6 +240,70 @@ namespace PMS.Tests
             }
         }
 
+        // A rename, a delete or a language change rebuilds the device panel: the new one takes
+        // the place of the old, so one Devices panel stays.
+        [Fact]
+        public void RebuiltDevicePanelReplacesTheOldOne()
+        {
+            using (Form1 viewer = Viewer())
+            {
+                viewer.ShowFrmDevices(true);
+                viewer.ShowFrmDevices(true);
+                IDockContent panel = ScreenHelpers.Ctl<DockPanel>(viewer, "dockPanel1").Contents.Single(c => (string)c.DockHandler.Form.Tag == "FRM_DEVICES");
+                Assert.Same(ScreenHelpers.Ctl<cs_torviTo.FrmDevices>(viewer, "_frmDevices"), panel);
+            }
+        }
+
+        // A load that fails, here a PUE comparison with a value the companion does not measure,
+        // shows its translated message once the progress form is closed; the viewer goes on.
+        [Fact]
+        public void FailedLoadShowsItsTranslatedMessageAndTheViewerGoesOn()
+        {
+            using (Form1 viewer = Viewer())
+            {
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    TableName = "PLA44_" + _db.Pla44.Guid,
+                    ChartType = ChartTypes.PueTable,
+                    Values = new List<StructValues> { new StructValues(31, -1, "") },
+                    Devices = new List<IdentifyDevice> { new IdentifyDevice("PLA33VIEWER000000001", TYPE_DEVICE.PLA33, "Hall") }
+                };
+                List<string> boxes = ScreenHelpers.Answer(() => ScreenHelpers.Call(viewer, "FrmDevices_OnSelectSQL", device), f => false);
+
+                string error = _res.GetString("ERROR_OCCURRED");
+                Assert.Equal(new[] { error + "|" + error + ": " + _res.GetString("VALUE_NOT_IN_DEVICE") }, boxes);
+                Assert.False(ScreenHelpers.Ctl<BackgroundWorker>(viewer, "_bgwSelectSql").IsBusy);
+                Assert.Empty(Application.OpenForms.OfType<FormProgressBar>());
+            }
+        }
+
+        // A PUE table of a profile: each companion chosen in the PUE dialog, with no profile of its
+        // own, gives its rows of the profile's span.
+        [Fact]
+        public void PueTableOfAProfileGivesTheCompanionsRowsOfItsSpan()
+        {
+            string cs = _db.Current.ConnectionString;
+            Profile measure1 = ProfilesOf(cs, _db.Pla44.Guid, TYPE_DEVICE.PLA44).Profiles.Single(p => p.Name == "MEASURE1");
+            using (var select = new FormPueSelect(_res, ConfigOf(cs).DataTableDevices, _db.Pla44.Guid))
+            {
+                ScreenHelpers.Ctl<CheckedListBox>(select, "checkedListBoxDevices").SetItemChecked(0, true);
+                var device = new IdentifyDevice(_db.Pla44.Guid, TYPE_DEVICE.PLA44, "Substation")
+                {
+                    ProfileId = measure1.Id,
+                    TableName = "PLA44_" + _db.Pla44.Guid,
+                    From = measure1.From,
+                    To = measure1.To,
+                    ChartType = ChartTypes.PueTable,
+                    Values = new List<StructValues> { new StructValues(0, -1, "") },
+                    Devices = select.SelectedList
+                };
+
+                DataTable dataSets = SinksSql.SelectTableMeasure(cs, device).Tables["DataSets"];
+                Assert.Equal(_db.Scratch.Guid, device.Devices.Single().Guid);
+                Assert.Equal(new[] { 60, 60 }, dataSets.Rows.Cast<DataRow>().Select(r => ((DataSet)r[0]).Tables["MeasuredData"].Rows.Count));
+            }
+        }
+
         // Jobs 13 and 14: a renamed profile keeps its name and shows the new one; a deleted one
         // loses its rows and is marked deleted, so the panel leaves it out.
         [Fact]
@@ -251,6 +332,18 @@ namespace PMS.Tests
     [Collection("Screens")]
     public class ViewerTests
     {
+        // The date panel opens on this month, so the first load after the start covers it.
+        [Fact]
+        public void DatePanelStartsOnThisMonth()
+        {
+            using (var dates = new FrmDateTime(new ResourceManager("cs_torviTo.Locale", typeof(FrmDateTime).Assembly)))
+            {
+                DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                Assert.True(dates.uC_SqlDateTimeRange1.radioButtonLastmonth.Checked);
+                Assert.Equal(new[] { first, first.AddMonths(1) }, new[] { dates.uC_SqlDateTimeRange1.From, dates.uC_SqlDateTimeRange1.To });
+            }
+        }
+
         // Values are equal by their three parts, so a value of one device finds the same
         // quantity of another (ConvertValues): the PLA33 frequency as the FCR's column, the
         // voltage L2 of a PLA44 as the PLA33's, a PLA33 energy as the PLA404's energies.
