@@ -889,7 +889,9 @@ namespace PLA34
                     // OverflowException.
                     b = BitConverter.GetBytes(Convert.ToInt32(profileStart.ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds));
                     Array.Reverse(b); // muda endianess
-                    profileBytes = b;
+                    // A running profile keeps the start it was loaded or last sent with (dictConf
+                    // holds it); "Start immediately" would move it to now, past a stop's end.
+                    profileBytes = _profileState == ProfileState.View ? dictConf[PLA34Enum.ENUM_CONFIG.BARLIN_PROFILE_STARTTIME.ToString()] : b;
                     // This is set only for a new or edited profile with a name. Other states, such
                     // as changing or waiting on the device, set it to false.
                     _settingProfile = _profileState == ProfileState.Create || _profileState == ProfileState.Clone;

@@ -631,5 +631,32 @@ namespace PMS.Tests
             }
             finally { form.Close(); }
         }
+
+        // Stop profile: a profile started at once and stopped later keeps the start it was sent
+        // with, before the end the stop sends.
+        [Fact]
+        public void StoppedProfileKeepsItsStart()
+        {
+            var srv = Server();
+            var sent = new List<byte[]>();
+            srv.Setup(s => s.Pla34SaveFtpConfiguration("G1", "504C413334303037", It.IsAny<byte[]>())).Callback((string g, string n, byte[] b) => sent.Add(b)).Returns(true);
+            var form = Open(srv);
+            try
+            {
+                PlaPage.WithDialogs(() => PlaPage.Click(form, "buttonStopProfile"), DialogResult.Yes);
+                Find<TextBox>(form, "textBoxProfileName").Text = "P2025";
+                Find<CheckBox>(form, "checkBoxProfileEnd").Checked = false;
+                Find<CheckBox>(form, "checkBoxProfileStartImmediatelly").Checked = true;
+                PlaPage.WithDialogs(() => PlaPage.Button(form, "toolStripButton_WRITECONFIG").PerformClick(), DialogResult.Yes);
+                System.Threading.Thread.Sleep(1500);
+                PlaPage.WithDialogs(() => PlaPage.Click(form, "buttonStopProfile"), DialogResult.Yes);
+
+                Func<byte[], int, int> time = (file, at) => BitConverter.ToInt32(file.Skip(PlaPage.HEADER + at).Take(4).Reverse().ToArray(), 0);
+                Assert.Equal(3, sent.Count);
+                Assert.Equal(time(sent[1], 2892), time(sent[2], 2892));
+                Assert.True(time(sent[2], 2892) < time(sent[2], 2896));
+            }
+            finally { form.Close(); }
+        }
     }
 }
