@@ -42,12 +42,36 @@ namespace PMS
         private void frmEditComm_Load(object sender, EventArgs e)
         {
             Text = RES.GetString("FormMain_MENUITEMSETCOMMUNICATION");
-            dataGridViewComm.DataSource = _dataSetServer.DataTableComm;
+            // The grid holds rows of its own, each with the table row it shows as its Tag, and OK
+            // writes them back: bound to the table, Mono's grid loses or mixes up a new row.
+            foreach (DataRow row in _dataSetServer.DataTableComm.Rows)
+                dataGridViewComm.Rows[dataGridViewComm.Rows.Add(dataGridViewComm.Columns.Cast<DataGridViewColumn>().Select(c => row[c.DataPropertyName]).ToArray())].Tag = row;
+        }
+
+        /// <summary>
+        /// Writes the grid back into the table: rows removed from the grid are deleted, changed
+        /// values set, new rows added.
+        /// </summary>
+        private void SaveRows()
+        {
+            var table = _dataSetServer.DataTableComm;
+            var gridRows = dataGridViewComm.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => !gridRows.Any(g => g.Tag == r)).ToList())
+                row.Delete();
+            foreach (DataGridViewRow gridRow in gridRows)
+            {
+                DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
+                foreach (DataGridViewCell cell in gridRow.Cells)
+                    if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
+                        row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
+                if (row.RowState == DataRowState.Detached)
+                    table.Rows.Add(row);
+            }
         }
 
         /// <summary>
         /// A new channel gets the next free ID and, where nothing was chosen, a COM port with
-        /// RTU in use; the grid's empty last row is dropped.
+        /// RTU in use; a new row left empty is dropped.
         /// </summary>
         private void CompleteNewRows()
         {
@@ -73,7 +97,7 @@ namespace PMS
         private void buttonOK_Click(object sender, EventArgs e)
         {
             dataGridViewComm.EndEdit();
-            BindingContext[_dataSetServer.DataTableComm].EndCurrentEdit();
+            SaveRows();
             CompleteNewRows();
             IsCommSetupChanged = _dataSetServer.DataTableComm.GetChanges() != null;
             DialogResult = DialogResult.OK;

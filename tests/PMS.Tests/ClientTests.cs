@@ -161,12 +161,14 @@ namespace PMS.Tests
 
         /// <summary>
         /// Runs action while a timer hands each modal window to answer, once, until answer takes
-        /// it (returns true); gives the captions and texts of the windows taken.
+        /// it (returns true) or fails; gives the captions and texts of the windows taken.
         /// </summary>
         private static List<string> Answer(Action action, Func<Form, bool> answer)
         {
             var taken = new List<string>();
             var done = new HashSet<Form>();
+            DateTime end = DateTime.Now.AddSeconds(30);
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -176,11 +178,30 @@ namespace PMS.Tests
                         if (!f.Modal || done.Contains(f) || !ScreenHelpers.Settled(f))
                             continue;
                         string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
-                        bool take = answer(f);
+                        bool take;
+                        try
+                        {
+                            take = answer(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A window whose answer fails is closed; the failure is raised once
+                            // the action is over.
+                            error = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex);
+                            f.DialogResult = DialogResult.Cancel;
+                            take = true;
+                        }
                         if (!take && IsMessageBox(f))
                         {
                             // A message box the test did not take is closed too, and listed.
                             f.DialogResult = DialogResult.OK;
+                            take = true;
+                        }
+                        else if (!take && DateTime.Now > end)
+                        {
+                            // A window still open after 30 s is closed and listed, so a job that
+                            // hangs fails instead of stalling the run.
+                            f.DialogResult = DialogResult.Cancel;
                             take = true;
                         }
                         if (take)
@@ -194,6 +215,7 @@ namespace PMS.Tests
                 action();
                 timer.Stop();
             }
+            error?.Throw();
             return taken;
         }
 
@@ -209,6 +231,22 @@ namespace PMS.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
+        }
+
+        /// <summary>
+        /// Types text into a cell of a grid's row as the user does: the cell made current, its
+        /// edit begun, the text typed (in a list its item chosen, a check box set).
+        /// </summary>
+        private static void Type(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            if (grid.EditingControl is ComboBox box)
+                box.SelectedItem = text;
+            else if (grid.EditingControl != null)
+                grid.EditingControl.Text = text;
+            else
+                grid.CurrentCell.Value = bool.Parse(text);
         }
 
         // File > Connect: the link to the server's published objects, the device panel with the
@@ -320,40 +358,40 @@ namespace PMS.Tests
             Call(main, "ChangeServiceMode", true, false);
         }
 
-        // Device > Edit devices: a new FCR gets its tables in the server's database and is saved
-        // in the server's configuration; removed again, its tables go.
+        // Device > Edit devices and Device > Communication, typed into the grids' new rows: a new
+        // FCR (type chosen, place typed, not in use) gets its tables in the server's database and
+        // is saved in the server's configuration, and its row removed again, its tables go; a
+        // new channel (the next ID) goes to the server, which restarts with it.
         [Fact]
-        public void EditDeviceListCreatesTablesAndSavesTheDevices()
+        public void DevicesAndChannelsAreAddedInTheirGrids()
         {
             FrmMain main = Open();
             try
             {
                 typeof(FrmMain).GetField("_firebird", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
                 ServiceMode(main);
-                int devices = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableDevices.Count;
-                string guid = null;
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                List<string> before = srv.DSserver.DataTableDevices.Select(r => r.GUID).ToList();
                 Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), f =>
                 {
                     var edit = f as frmEditDevice;
                     if (edit == null)
                         return false;
-                    PMSdsServer ds = Ctl<PMSdsServer>(edit, "_ds");
-                    DataRow row = ds.DataTableDevices.NewRow();
-                    row["TYPE_DEVICE"] = "FCR";
-                    row["LOCATE"] = "Hall B";
-                    row["USE_DEVICE"] = false;
-                    ds.DataTableDevices.Rows.Add(row);
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewDevices");
+                    int row = grid.NewRowIndex;
+                    Type(grid, row, "columnTypeDevice", "FCR");
+                    Type(grid, row, "columnLocate", "Hall B");
+                    Type(grid, row, "columnUseDevice", "False");
                     Ctl<Button>(edit, "buttonOK").PerformClick();
-                    guid = (string)row["GUID"];
                     return true;
                 });
 
-                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                string guid = srv.DSserver.DataTableDevices.Select(r => r.GUID).Except(before).Single();
                 Func<int> tables = () => SinksSQL.GetTableNames(_fx.Host.ConnectionString).Rows.Cast<DataRow>().Count(r => ((string)r[0]).Trim().EndsWith(guid));
-                Assert.Equal(devices + 1, srv.DSserver.DataTableDevices.Count);
                 Assert.Equal(20, guid.Length);
                 Assert.True(tables() > 0);
-                Assert.Equal("Hall B", srv.DSserver.DataTableDevices.Single(r => r.GUID == guid).LOCATE);
+                PMSdsServer.DataTableDevicesRow added = srv.DSserver.DataTableDevices.Single(r => r.GUID == guid);
+                Assert.Equal(new object[] { "FCR", "Hall B", false, (byte)1 }, new object[] { added.TYPE_DEVICE, added.LOCATE, added.USE_DEVICE, added.IDRS485 });
                 Assert.Contains(guid, File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
                 Assert.Contains("FCR Hall B", Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Text));
 
@@ -362,49 +400,34 @@ namespace PMS.Tests
                     var edit = f as frmEditDevice;
                     if (edit == null)
                         return false;
-                    Ctl<PMSdsServer>(edit, "_ds").DataTableDevices.Single(r => r.GUID == guid).Delete();
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewDevices");
+                    grid.Rows.Remove(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["columnGuid"].Value == guid));
                     Ctl<Button>(edit, "buttonOK").PerformClick();
                     return true;
                 });
 
                 Assert.Equal(0, tables());
                 Assert.DoesNotContain(srv.DSserver.DataTableDevices, r => r.GUID == guid);
-            }
-            finally
-            {
-                Close(main);
-            }
-        }
 
-        // Device > Communication: a new channel (the next ID) goes to the server, which restarts
-        // with it; device editing is open once a channel exists.
-        [Fact]
-        public void CommunicationSetupIsSavedToTheServer()
-        {
-            FrmMain main = Open();
-            try
-            {
-                ServiceMode(main);
                 int port = ServerConfig.FreePort();
                 Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
                 {
                     var edit = f as frmEditComm;
                     if (edit == null)
                         return false;
-                    DataRow row = edit.DataSetServer.DataTableComm.NewRow();
-                    row["TYPE_COMM"] = (int)TYPE_COMM.MODBUS_TCP;
-                    row["PORT_TCP_IP"] = "127.0.0.1";
-                    row["PORT_TCP_PORT"] = port;
-                    row["PORT_TCP_WITH_PING"] = false;
-                    edit.DataSetServer.DataTableComm.Rows.Add(row);
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewComm");
+                    int row = grid.NewRowIndex;
+                    Type(grid, row, "columnTypeComm", ((int)TYPE_COMM.MODBUS_TCP).ToString());
+                    Type(grid, row, "columnPortTcpIp", "127.0.0.1");
+                    Type(grid, row, "columnPortTcpPort", port.ToString());
+                    Type(grid, row, "columnPortTcpWithPing", "False");
                     Ctl<Button>(edit, "buttonOK").PerformClick();
                     return true;
                 });
 
-                var comm = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Last();
-                Assert.Equal(port, comm.PORT_TCP_PORT);
-                Assert.Equal(comm.ID, Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Max(r => r.ID));
-                Assert.Equal((int)TYPE_PROTOCOL.RTU, comm.PROTOCOL);
+                var comm = srv.DSserver.DataTableComm.Last();
+                Assert.Equal(new object[] { (int)TYPE_COMM.MODBUS_TCP, "127.0.0.1", port, true, (int)TYPE_PROTOCOL.RTU }, new object[] { comm.TYPE_COMM, comm.PORT_TCP_IP, comm.PORT_TCP_PORT, comm.USE, comm.PROTOCOL });
+                Assert.Equal(comm.ID, srv.DSserver.DataTableComm.Max(r => r.ID));
                 Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
                 Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
             }
