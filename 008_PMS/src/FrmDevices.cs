@@ -103,6 +103,8 @@ namespace PMS
         {
             myDeviceList.Clear();
             treeView1.Nodes.Clear();
+            // Mono selects the next nodes while clearing, which starts the click timer.
+            _doubleClickTimer.Stop();
             // populate nodes
             foreach (var pmSdsServerDataTableDevicesRow in dataset.DataTableDevices)
             {

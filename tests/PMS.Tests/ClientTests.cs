@@ -50,6 +50,17 @@ namespace PMS.Tests
             _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName };
         }
 
+        /// <summary>A PLA404 (not in use) with its tables, as an older version created them (without the better indexes).</summary>
+        public void AddPla404(string guid)
+        {
+            var ds = (PMSdsServer)_host.Server.DSserver.Copy();
+            PMSdsServer.DataTableDevicesRow row = ds.DataTableDevices.NewDataTableDevicesRow();
+            row.GUID = guid; row.TYPE_DEVICE = "PLA404"; row.USE_DEVICE = false;
+            ds.DataTableDevices.AddDataTableDevicesRow(row);
+            _host.Server.SetDevConfigure(ds);
+            _host.Server.Pla404CreateTables(TYPE_DEVICE.PLA404, guid);
+        }
+
         /// <summary>A message of the server to its clients.</summary>
         public void Broadcast(string message)
         {
@@ -224,9 +235,9 @@ namespace PMS.Tests
             return f.GetType().Name == "MessageBoxForm";
         }
 
-        private static void Pump(Func<bool> done)
+        private static void Pump(Func<bool> done, int ms = 5000)
         {
-            for (int i = 0; i < 100 && !done(); i++)
+            for (int i = 0; i < ms / 50 && !done(); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
@@ -430,6 +441,29 @@ namespace PMS.Tests
                 Assert.Equal(comm.ID, srv.DSserver.DataTableComm.Max(r => r.ID));
                 Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
                 Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // The device list reloaded with a device selected (the first of two; here by service
+        // mode on): no error box once the double-click time is over.
+        [Fact]
+        public void DeviceListReloadsWithoutErrorBox()
+        {
+            _fx.Host.AddPla404(Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper());
+            FrmMain main = Open();
+            try
+            {
+                Click(main, "ConnectToolStripMenuItemClick");
+                var tree = Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
+
+                List<string> boxes = Answer(() => { Call(main, "ChangeServiceMode", true, false); Pump(() => false, SystemInformation.DoubleClickTime * 2); }, f => false);
+
+                Assert.Empty(boxes);
             }
             finally
             {
