@@ -502,9 +502,15 @@ namespace PMS
                 _updatesChecker.OnVersionArrived += OnVersionArrived;
                 _updatesChecker.GetVersionAsync(VersionFor.PMS);
             }
+        }
 
-            // A missing or unreadable flag counts as a first run, so the database update question
-            // is asked once more rather than skipped.
+        /// <summary>
+        /// The database check after an update, run once the server is reached. A missing or
+        /// unreadable flag counts as a first run, so the question is asked once more rather than
+        /// skipped.
+        /// </summary>
+        private void CheckDatabaseAfterUpdate()
+        {
             var isFirstRunAfterUpdate = true;
             try
             {
@@ -518,8 +524,6 @@ namespace PMS
             {
                 if (MessageBox.Show(_res.GetString("DatabaseUpdateQuestion"), _res.GetString("QUESTION"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    // This can run before any server connection exists, in which case _srv is
-                    // still null when passed on.
                     var checker = new UpdateDatabaseStructure();
                     checker.RunCheck(_srv, _res);
                 }
@@ -711,6 +715,8 @@ namespace PMS
                     }              
 
                     PMSInvoke.InvokeSetWaitCursor(this, Cursors.Default);
+
+                    CheckDatabaseAfterUpdate();
                 }
                 else
                 {

@@ -61,6 +61,11 @@ namespace PMS.Tests
             _host.Server.Pla404CreateTables(TYPE_DEVICE.PLA404, guid);
         }
 
+        public bool BetterIndexesNeeded
+        {
+            get { return _host.Server.CheckIfBetterIndexesAreNeeded() || _host.Server.CheckIfBetterIndexesAreNeededForDownload(); }
+        }
+
         /// <summary>A message of the server to its clients.</summary>
         public void Broadcast(string message)
         {
@@ -468,6 +473,43 @@ namespace PMS.Tests
             finally
             {
                 Close(main);
+            }
+        }
+
+        // After an update (its flag set), with the shipped settings (connect by hand): the client
+        // starts without a question; once connected, the database check asks, creates the better
+        // indexes of a PLA404's tables (server stopped and started) and clears the flag.
+        [Fact]
+        public void DatabaseCheckAfterUpdateRunsOnceConnected()
+        {
+            _fx.Host.AddPla404(Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper());
+            Configuration config = _fx.Open();
+            config.AppSettings.Settings["IsFirstRunAfterUpdate"].Value = "True";
+            config.Save();
+            FrmMain main = null;
+            try
+            {
+                Assert.Empty(Answer(() => main = Open(), f => false));
+                Assert.True(_fx.Host.BetterIndexesNeeded);
+
+                List<string> boxes = Answer(() => Click(main, "ConnectToolStripMenuItemClick"), f =>
+                {
+                    if (!IsMessageBox(f))
+                        return false;
+                    f.DialogResult = DialogResult.Yes;
+                    return true;
+                });
+
+                Assert.Equal(new[] { _res.GetString("QUESTION") + "|" + _res.GetString("DatabaseUpdateQuestion"), _res.GetString("QUESTION") + "|" + _res.GetString("DBImprovementQuestion"),
+                    _res.GetString("PMS_UPDATE_LABEL_INFO") + "|" + _res.GetString("ChangesOK") }, boxes);
+                Assert.False(_fx.Host.BetterIndexesNeeded);
+                Assert.Equal("False", _fx.Open().AppSettings.Settings["IsFirstRunAfterUpdate"].Value);
+            }
+            finally
+            {
+                if (main != null) Close(main);
+                File.Copy(Path.Combine(ClientServer.Root, "008_PMS/PMS.exe.config"), _fx.ClientConfig, true);
+                _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
             }
         }
 
