@@ -50,6 +50,22 @@ namespace PMS.Tests
             _host.Server.DevicesOnlineInfo[guid] = new DeviceOnlineInfo { FoldersCompleted = foldersCompleted, ProfileName = profileName, LastCommunication = lastCommunication };
         }
 
+        /// <summary>A PLA404 (not in use) with its tables, as an older version created them (without the better indexes).</summary>
+        public void AddPla404(string guid)
+        {
+            var ds = (PMSdsServer)_host.Server.DSserver.Copy();
+            PMSdsServer.DataTableDevicesRow row = ds.DataTableDevices.NewDataTableDevicesRow();
+            row.GUID = guid; row.TYPE_DEVICE = "PLA404"; row.USE_DEVICE = false;
+            ds.DataTableDevices.AddDataTableDevicesRow(row);
+            _host.Server.SetDevConfigure(ds);
+            _host.Server.Pla404CreateTables(TYPE_DEVICE.PLA404, guid);
+        }
+
+        public bool BetterIndexesNeeded
+        {
+            get { return _host.Server.CheckIfBetterIndexesAreNeeded() || _host.Server.CheckIfBetterIndexesAreNeededForDownload(); }
+        }
+
         /// <summary>A message of the server to its clients.</summary>
         public void Broadcast(string message)
         {
@@ -166,13 +182,29 @@ namespace PMS.Tests
             return Ctl<T>(main, name);
         }
 
-        private static void Pump(Func<bool> done)
+        private static void Pump(Func<bool> done, int ms = 5000)
         {
-            for (int i = 0; i < 100 && !done(); i++)
+            for (int i = 0; i < ms / 50 && !done(); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
+        }
+
+        /// <summary>
+        /// Types text into a cell of a grid's row as the user does: the cell made current, its
+        /// edit begun, the text typed (in a list its item chosen, a check box set).
+        /// </summary>
+        private static void Type(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            if (grid.EditingControl is ComboBox box)
+                box.SelectedItem = text;
+            else if (grid.EditingControl != null)
+                grid.EditingControl.Text = text;
+            else
+                grid.CurrentCell.Value = bool.Parse(text);
         }
 
         // File > Connect: the link to the server's published objects, the device panel with the
@@ -284,40 +316,40 @@ namespace PMS.Tests
             Call(main, "ChangeServiceMode", true, false);
         }
 
-        // Device > Edit devices: a new FCR gets its tables in the server's database and is saved
-        // in the server's configuration; removed again, its tables go.
+        // Device > Edit devices and Device > Communication, typed into the grids' new rows: a new
+        // FCR (type chosen, place typed, not in use) gets its tables in the server's database and
+        // is saved in the server's configuration, and its row removed again, its tables go; a
+        // new channel (the next ID) goes to the server, which restarts with it.
         [Fact]
-        public void EditDeviceListCreatesTablesAndSavesTheDevices()
+        public void DevicesAndChannelsAreAddedInTheirGrids()
         {
             FrmMain main = Open();
             try
             {
                 typeof(FrmMain).GetField("_firebird", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
                 ServiceMode(main);
-                int devices = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableDevices.Count;
-                string guid = null;
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                List<string> before = srv.DSserver.DataTableDevices.Select(r => r.GUID).ToList();
                 Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), f =>
                 {
                     var edit = f as frmEditDevice;
                     if (edit == null)
                         return false;
-                    PMSdsServer ds = Ctl<PMSdsServer>(edit, "_ds");
-                    DataRow row = ds.DataTableDevices.NewRow();
-                    row["TYPE_DEVICE"] = "FCR";
-                    row["LOCATE"] = "Hall B";
-                    row["USE_DEVICE"] = false;
-                    ds.DataTableDevices.Rows.Add(row);
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewDevices");
+                    int row = grid.NewRowIndex;
+                    Type(grid, row, "columnTypeDevice", "FCR");
+                    Type(grid, row, "columnLocate", "Hall B");
+                    Type(grid, row, "columnUseDevice", "False");
                     Ctl<Button>(edit, "buttonOK").PerformClick();
-                    guid = (string)row["GUID"];
                     return true;
                 });
 
-                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                string guid = srv.DSserver.DataTableDevices.Select(r => r.GUID).Except(before).Single();
                 Func<int> tables = () => SinksSQL.GetTableNames(_fx.Host.ConnectionString).Rows.Cast<DataRow>().Count(r => ((string)r[0]).Trim().EndsWith(guid));
-                Assert.Equal(devices + 1, srv.DSserver.DataTableDevices.Count);
                 Assert.Equal(20, guid.Length);
                 Assert.True(tables() > 0);
-                Assert.Equal("Hall B", srv.DSserver.DataTableDevices.Single(r => r.GUID == guid).LOCATE);
+                PMSdsServer.DataTableDevicesRow added = srv.DSserver.DataTableDevices.Single(r => r.GUID == guid);
+                Assert.Equal(new object[] { "FCR", "Hall B", false, (byte)1 }, new object[] { added.TYPE_DEVICE, added.LOCATE, added.USE_DEVICE, added.IDRS485 });
                 Assert.Contains(guid, File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
                 Assert.Contains("FCR Hall B", Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Text));
 
@@ -326,13 +358,36 @@ namespace PMS.Tests
                     var edit = f as frmEditDevice;
                     if (edit == null)
                         return false;
-                    Ctl<PMSdsServer>(edit, "_ds").DataTableDevices.Single(r => r.GUID == guid).Delete();
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewDevices");
+                    grid.Rows.Remove(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["columnGuid"].Value == guid));
                     Ctl<Button>(edit, "buttonOK").PerformClick();
                     return true;
                 });
 
                 Assert.Equal(0, tables());
                 Assert.DoesNotContain(srv.DSserver.DataTableDevices, r => r.GUID == guid);
+
+                int port = ServerConfig.FreePort();
+                Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
+                {
+                    var edit = f as frmEditComm;
+                    if (edit == null)
+                        return false;
+                    var grid = Ctl<DataGridView>(edit, "dataGridViewComm");
+                    int row = grid.NewRowIndex;
+                    Type(grid, row, "columnTypeComm", ((int)TYPE_COMM.MODBUS_TCP).ToString());
+                    Type(grid, row, "columnPortTcpIp", "127.0.0.1");
+                    Type(grid, row, "columnPortTcpPort", port.ToString());
+                    Type(grid, row, "columnPortTcpWithPing", "False");
+                    Ctl<Button>(edit, "buttonOK").PerformClick();
+                    return true;
+                });
+
+                var comm = srv.DSserver.DataTableComm.Last();
+                Assert.Equal(new object[] { (int)TYPE_COMM.MODBUS_TCP, "127.0.0.1", port, true, (int)TYPE_PROTOCOL.RTU }, new object[] { comm.TYPE_COMM, comm.PORT_TCP_IP, comm.PORT_TCP_PORT, comm.USE, comm.PROTOCOL });
+                Assert.Equal(comm.ID, srv.DSserver.DataTableComm.Max(r => r.ID));
+                Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
+                Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
             }
             finally
             {
@@ -340,41 +395,63 @@ namespace PMS.Tests
             }
         }
 
-        // Device > Communication: a new channel (the next ID) goes to the server, which restarts
-        // with it; device editing is open once a channel exists.
+        // The device list reloaded with a device selected (the first of two; here by service
+        // mode on): no error box once the double-click time is over.
         [Fact]
-        public void CommunicationSetupIsSavedToTheServer()
+        public void DeviceListReloadsWithoutErrorBox()
         {
+            _fx.Host.AddPla404(Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper());
             FrmMain main = Open();
             try
             {
-                ServiceMode(main);
-                int port = ServerConfig.FreePort();
-                Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
-                {
-                    var edit = f as frmEditComm;
-                    if (edit == null)
-                        return false;
-                    DataRow row = edit.DataSetServer.DataTableComm.NewRow();
-                    row["TYPE_COMM"] = (int)TYPE_COMM.MODBUS_TCP;
-                    row["PORT_TCP_IP"] = "127.0.0.1";
-                    row["PORT_TCP_PORT"] = port;
-                    row["PORT_TCP_WITH_PING"] = false;
-                    edit.DataSetServer.DataTableComm.Rows.Add(row);
-                    Ctl<Button>(edit, "buttonOK").PerformClick();
-                    return true;
-                });
+                Click(main, "ConnectToolStripMenuItemClick");
+                var tree = Ctl<TreeView>(Ctl<FrmDevices>(main, "_frmDevices"), "treeView1");
+                tree.SelectedNode = tree.Nodes[0];
 
-                var comm = Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Last();
-                Assert.Equal(port, comm.PORT_TCP_PORT);
-                Assert.Equal(comm.ID, Ctl<AbstractRemoteServer>(main, "_srv").DSserver.DataTableComm.Max(r => r.ID));
-                Assert.Equal((int)TYPE_PROTOCOL.RTU, comm.PROTOCOL);
-                Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
-                Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
+                List<string> boxes = Answer(() => { Call(main, "ChangeServiceMode", true, false); Pump(() => false, SystemInformation.DoubleClickTime * 2); }, f => false);
+
+                Assert.Empty(boxes);
             }
             finally
             {
                 Close(main);
+            }
+        }
+
+        // After an update (its flag set), with the shipped settings (connect by hand): the client
+        // starts without a question; once connected, the database check asks, creates the better
+        // indexes of a PLA404's tables (server stopped and started) and clears the flag.
+        [Fact]
+        public void DatabaseCheckAfterUpdateRunsOnceConnected()
+        {
+            _fx.Host.AddPla404(Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper());
+            Configuration config = _fx.Open();
+            config.AppSettings.Settings["IsFirstRunAfterUpdate"].Value = "True";
+            config.Save();
+            FrmMain main = null;
+            try
+            {
+                Assert.Empty(Answer(() => main = Open(), f => false));
+                Assert.True(_fx.Host.BetterIndexesNeeded);
+
+                List<string> boxes = Answer(() => Click(main, "ConnectToolStripMenuItemClick"), f =>
+                {
+                    if (!IsMessageBox(f))
+                        return false;
+                    f.DialogResult = DialogResult.Yes;
+                    return true;
+                });
+
+                Assert.Equal(new[] { _res.GetString("QUESTION") + "|" + _res.GetString("DatabaseUpdateQuestion"), _res.GetString("QUESTION") + "|" + _res.GetString("DBImprovementQuestion"),
+                    _res.GetString("PMS_UPDATE_LABEL_INFO") + "|" + _res.GetString("ChangesOK") }, boxes);
+                Assert.False(_fx.Host.BetterIndexesNeeded);
+                Assert.Equal("False", _fx.Open().AppSettings.Settings["IsFirstRunAfterUpdate"].Value);
+            }
+            finally
+            {
+                if (main != null) Close(main);
+                File.Copy(Path.Combine(ClientServer.Root, "008_PMS/PMS.exe.config"), _fx.ClientConfig, true);
+                _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
             }
         }
 

@@ -28,12 +28,14 @@ namespace PMS.Tests
 
         /// <summary>
         /// Runs action while a timer hands each modal window to answer, once, until answer takes
-        /// it (returns true); gives the captions and texts of the windows taken.
+        /// it (returns true) or fails; gives the captions and texts of the windows taken.
         /// </summary>
         public static List<string> Answer(Action action, Func<Form, bool> answer)
         {
             var taken = new List<string>();
             var done = new HashSet<Form>();
+            DateTime end = DateTime.Now.AddSeconds(30);
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -43,11 +45,30 @@ namespace PMS.Tests
                         if (!f.Modal || done.Contains(f) || !ScreenHelpers.Settled(f))
                             continue;
                         string text = f.Text + "|" + (f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? "");
-                        bool take = answer(f);
+                        bool take;
+                        try
+                        {
+                            take = answer(f);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A window whose answer fails is closed; the failure is raised once
+                            // the action is over.
+                            error = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex);
+                            f.DialogResult = DialogResult.Cancel;
+                            take = true;
+                        }
                         if (!take && IsMessageBox(f))
                         {
                             // A message box the test did not take is closed too, and listed.
                             f.DialogResult = DialogResult.OK;
+                            take = true;
+                        }
+                        else if (!take && DateTime.Now > end)
+                        {
+                            // A window still open after 30 s is closed and listed, so a job that
+                            // hangs fails instead of stalling the run.
+                            f.DialogResult = DialogResult.Cancel;
                             take = true;
                         }
                         if (take)
@@ -61,6 +82,7 @@ namespace PMS.Tests
                 action();
                 timer.Stop();
             }
+            error?.Throw();
             return taken;
         }
 
