@@ -654,7 +654,9 @@ namespace PMS.Tests
             FieldInfo url = checkerType.GetField("UpdatesUrl");
             string folder = "/tmp/pms-updates-" + Guid.NewGuid().ToString("N") + "/";
             Directory.CreateDirectory(folder);
-            File.WriteAllText(folder + checkerType.GetField("PmsVersion").GetRawConstantValue(), "<pms><title>PMS</title><version>2.3.4</version><url>http://updates.test/pms</url></pms>");
+            // The PLA34 firmware's file: a main window of an earlier test whose own (PMS) check is
+            // still pending finds nothing there and opens no window.
+            File.WriteAllText(folder + checkerType.GetField("Pla34Version").GetRawConstantValue(), "<pla34><title>PLA34</title><version>2.3.4</version><url>http://updates.test/pla34</url></pla34>");
             // The main window checks too when it opens, so it opens once the address is unset again.
             FrmMain main = null;
             try
@@ -663,14 +665,14 @@ namespace PMS.Tests
                 object checker = Activator.CreateInstance(checkerType, true);
                 checkerType.GetEvent("OnVersionArrived").AddEventHandler(checker, new VersionArrivedHandler(arrived.Add));
                 url.SetValue(null, new Uri(folder).AbsoluteUri);
-                checkerType.GetMethod("GetVersionAsync").Invoke(checker, new object[] { VersionFor.PMS });
+                checkerType.GetMethod("GetVersionAsync").Invoke(checker, new object[] { VersionFor.PLA34 });
                 Pump(() => arrived.Count == 1);
                 url.SetValue(null, null);
                 checkerType.GetMethod("GetVersionAsync").Invoke(checker, new object[] { VersionFor.PMS });
                 Pump(() => arrived.Count == 2);
 
                 Assert.Equal(new Version(2, 3, 4), arrived[0].Version);
-                Assert.Equal("http://updates.test/pms", arrived[0].URL);
+                Assert.Equal("http://updates.test/pla34", arrived[0].URL);
                 Assert.Equal(new Version(0, 0, 0, 0), arrived[1].Version);
                 main = Open();
                 Assert.Empty(Answer(() => Call(main, "OnVersionArrived", arrived[1]), f => true));
