@@ -42,31 +42,7 @@ namespace PMS
         private void frmEditComm_Load(object sender, EventArgs e)
         {
             Text = RES.GetString("FormMain_MENUITEMSETCOMMUNICATION");
-            // The grid holds rows of its own, each with the table row it shows as its Tag, and OK
-            // writes them back: bound to the table, Mono's grid loses or mixes up a new row.
-            foreach (DataRow row in _dataSetServer.DataTableComm.Rows)
-                dataGridViewComm.Rows[dataGridViewComm.Rows.Add(dataGridViewComm.Columns.Cast<DataGridViewColumn>().Select(c => row[c.DataPropertyName]).ToArray())].Tag = row;
-        }
-
-        /// <summary>
-        /// Writes the grid back into the table: rows removed from the grid are deleted, changed
-        /// values set, new rows added.
-        /// </summary>
-        private void SaveRows()
-        {
-            var table = _dataSetServer.DataTableComm;
-            var gridRows = dataGridViewComm.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
-            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => !gridRows.Any(g => g.Tag == r)).ToList())
-                row.Delete();
-            foreach (DataGridViewRow gridRow in gridRows)
-            {
-                DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
-                foreach (DataGridViewCell cell in gridRow.Cells)
-                    if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
-                        row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
-                if (row.RowState == DataRowState.Detached)
-                    table.Rows.Add(row);
-            }
+            Utilities.FillGridRows(dataGridViewComm, _dataSetServer.DataTableComm);
         }
 
         /// <summary>
@@ -97,7 +73,7 @@ namespace PMS
         private void buttonOK_Click(object sender, EventArgs e)
         {
             dataGridViewComm.EndEdit();
-            SaveRows();
+            Utilities.SaveGridRows(dataGridViewComm, _dataSetServer.DataTableComm);
             CompleteNewRows();
             IsCommSetupChanged = _dataSetServer.DataTableComm.GetChanges() != null;
             DialogResult = DialogResult.OK;

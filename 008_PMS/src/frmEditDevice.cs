@@ -28,31 +28,7 @@ namespace PMS
             Text = Res.GetString("FormMain_MENUITEMEDITDEVICE");
             columnTypeDevice.Items.AddRange(Enum.GetNames(typeof(TYPE_DEVICE)));
             columnKeyidDtcomm.Items.AddRange(_ds.DataTableComm.Rows.Cast<DataRow>().Select(r => r["ID"]).ToArray());
-            // The grid holds rows of its own, each with the table row it shows as its Tag, and OK
-            // writes them back: bound to the table, Mono's grid loses or mixes up a new row.
-            foreach (DataRow row in _ds.DataTableDevices.Rows)
-                dataGridViewDevices.Rows[dataGridViewDevices.Rows.Add(dataGridViewDevices.Columns.Cast<DataGridViewColumn>().Select(c => row[c.DataPropertyName]).ToArray())].Tag = row;
-        }
-
-        /// <summary>
-        /// Writes the grid back into the table: rows removed from the grid are deleted, changed
-        /// values set, new rows added.
-        /// </summary>
-        private void SaveRows()
-        {
-            var table = _ds.DataTableDevices;
-            var gridRows = dataGridViewDevices.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
-            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => !gridRows.Any(g => g.Tag == r)).ToList())
-                row.Delete();
-            foreach (DataGridViewRow gridRow in gridRows)
-            {
-                DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
-                foreach (DataGridViewCell cell in gridRow.Cells)
-                    if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
-                        row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
-                if (row.RowState == DataRowState.Detached)
-                    table.Rows.Add(row);
-            }
+            Utilities.FillGridRows(dataGridViewDevices, _ds.DataTableDevices);
         }
 
         /// <summary>
@@ -85,7 +61,7 @@ namespace PMS
         private void buttonOK_Click(object sender, EventArgs e)
         {
             dataGridViewDevices.EndEdit();
-            SaveRows();
+            Utilities.SaveGridRows(dataGridViewDevices, _ds.DataTableDevices);
             CompleteNewRows();
             DialogResult = DialogResult.OK;
         }

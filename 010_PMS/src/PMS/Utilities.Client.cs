@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PMS
@@ -81,6 +82,37 @@ namespace PMS
         public static string GetMyDeviceWpdId(MyDevice device)
         {
             return device == null || device.VERSION_DEVICE == null ? string.Empty : GetMyDeviceWpdId(device.VERSION_DEVICE.SerialNumber);
+        }
+
+        /// <summary>
+        /// Fills a grid of the client's edit dialogs with rows of its own, each with the table row
+        /// it shows as its Tag, for SaveGridRows to write back: bound to the table, Mono's grid
+        /// loses or mixes up a new row.
+        /// </summary>
+        public static void FillGridRows(DataGridView grid, DataTable table)
+        {
+            foreach (DataRow row in table.Rows)
+                grid.Rows[grid.Rows.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => row[c.DataPropertyName]).ToArray())].Tag = row;
+        }
+
+        /// <summary>
+        /// Writes the grid back into the table: rows removed from the grid are deleted, changed
+        /// values set, new rows added.
+        /// </summary>
+        public static void SaveGridRows(DataGridView grid, DataTable table)
+        {
+            var gridRows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
+            foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => !gridRows.Any(g => g.Tag == r)).ToList())
+                row.Delete();
+            foreach (DataGridViewRow gridRow in gridRows)
+            {
+                DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
+                foreach (DataGridViewCell cell in gridRow.Cells)
+                    if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
+                        row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
+                if (row.RowState == DataRowState.Detached)
+                    table.Rows.Add(row);
+            }
         }
     }
 }
