@@ -178,7 +178,7 @@ namespace PMS.Tests
             public List<Element> Body;
         }
 
-        private static readonly Guid Signature = new Guid("4a111440-e49f-11cf-9d89-0080c72e70a3");
+        private static readonly Guid Signature = new Guid("4a111440-e49f-11cf-9900-505144494600");
 
         // Follows the record chain from the start of the file, checking each header's signature,
         // size, link and checksum; bodies after a container declaring record-level zlib are inflated.

@@ -245,6 +245,8 @@ namespace PMS.Tests
             Server server = null;
             try
             {
+                // The split writes the history of databases into the configuration folder.
+                Directory.CreateDirectory(Path.GetDirectoryName(history));
                 if (ownTemplate)
                 {
                     FbConnection.CreateDatabase(cs.Replace("live.fdb", "template.fdb"));

@@ -20,7 +20,7 @@ namespace Pqdif
         /// <summary>
         /// Signature that starts every record header.
         /// </summary>
-        private static readonly Guid RecordSignature = new Guid("4a111440-e49f-11cf-9d89-0080c72e70a3");
+        private static readonly Guid RecordSignature = new Guid("4a111440-e49f-11cf-9900-505144494600");
 
         /// <summary>
         /// Set by each container record from its compression style and algorithm, read by the
