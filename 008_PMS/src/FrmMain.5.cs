@@ -221,6 +221,8 @@ namespace PMS
         // set, not just a diff.
         ds.AcceptChanges();
         this._srv.SetDevConfigure(ds);
+        // The running device takes the new settings at the restart, as after Edit devices.
+        this._srv.RestartServer(true);
         // The grid is reloaded from _srv.DSserver after SetDevConfigure, so it shows the server's
         // set rather than the local copy.
         this._frmDevices.ReloadDataGrid(_srv.DSserver);

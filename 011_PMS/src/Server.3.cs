@@ -126,10 +126,9 @@ namespace PMS
 			uint addr = 0;
 			uint ceAddress = 0;
 			
-			// First throws if no flash info is cached for this guid, so Pla33ReadInfoBlocks must
-			// have run for the device.
+			// A device without a cached block map has the default one: no page address is sent.
 			if (clearFlash)
-				ceAddress = _deviceFlashInfoBlock.First(obj => obj.Guid == guid).Page3;
+				ceAddress = (_deviceFlashInfoBlock.FirstOrDefault(obj => obj.Guid == guid) ?? new Pla33FlashInfo()).Page3;
 
 			byte[] byWr = ReadFlash(3000, 2, guid, fce, ceAddress);
 

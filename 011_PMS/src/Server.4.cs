@@ -54,7 +54,7 @@ namespace PMS
             uint saveInterval = (UInt32)dr["SAVE_INTERVAL"];
             DateTime lastDateTime = (DateTime)dr["LAST_DATETIME"];
             int sleepBeforeFlashRead = int.Parse(_appSettings.AppSettings.Settings["SleepBeforeFlashRead"].Value);
-            List<uint> addrErr = _deviceFlashInfoBlock.First(obj => obj.Guid == guid).ErrorBlocks;
+            List<uint> addrErr = (_deviceFlashInfoBlock.FirstOrDefault(obj => obj.Guid == guid) ?? new Pla33FlashInfo()).ErrorBlocks;
 
             // Counts the selected measurement values: each configuration entry whose bit is set in
             // SELECT_VALUES counts once.
@@ -551,7 +551,7 @@ namespace PMS
 
 
             int sleepBeforeFlashRead = int.Parse(_appSettings.AppSettings.Settings["SleepBeforeFlashRead"].Value);
-            List<uint> addrErr = _deviceFlashInfoBlock.First(obj => obj.Guid == guid).ErrorBlocks;
+            List<uint> addrErr = (_deviceFlashInfoBlock.FirstOrDefault(obj => obj.Guid == guid) ?? new Pla33FlashInfo()).ErrorBlocks;
             uint numValuesByte = 0;
             PLA33values.MeasurementValueConfigurationPacketByteList().ForEach(mv =>
             {

@@ -48,7 +48,7 @@ namespace PMS
         }
         private uint GetFlashAddrByDateTime(string guid, System.DateTime starttime, System.DateTime time, uint startAddr, uint numValues, uint interval)
         {
-            System.Collections.Generic.List<uint> errorBlock = System.Linq.Enumerable.First<Server.Pla33FlashInfo>((System.Collections.Generic.IEnumerable<Server.Pla33FlashInfo>)this._deviceFlashInfoBlock, (System.Func<Server.Pla33FlashInfo, bool>)(obj => obj.Guid == guid)).ErrorBlocks;
+            System.Collections.Generic.List<uint> errorBlock = (System.Linq.Enumerable.FirstOrDefault<Server.Pla33FlashInfo>((System.Collections.Generic.IEnumerable<Server.Pla33FlashInfo>)this._deviceFlashInfoBlock, (System.Func<Server.Pla33FlashInfo, bool>)(obj => obj.Guid == guid)) ?? new Server.Pla33FlashInfo()).ErrorBlocks;
             while (time <= starttime)
             {
 

@@ -43,8 +43,13 @@ namespace PMS
             SinksSQL.CreateTableDevice(connectionString ?? _connectionString, dataTableName, SqlTableColumnLastProfile);
         }
 
+        /// <summary>
+        /// Drops the table once the server's pooled connections, which hold a table they logged
+        /// into, have let go of it.
+        /// </summary>
         public override void DropTableDevice(string dataTableName, string connectionString = null)
         {
+            FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
             SinksSQL.DropTableDevice(connectionString ?? _connectionString, dataTableName);
         }
 

@@ -66,6 +66,13 @@ namespace PMS.Tests
             get { return _host.Server.CheckIfBetterIndexesAreNeeded() || _host.Server.CheckIfBetterIndexesAreNeededForDownload(); }
         }
 
+        /// <summary>Whether the server's running device stores its values, and every how many seconds.</summary>
+        public string Logging(string guid)
+        {
+            IDevices device = Server.ListDevices.Single(d => d.GUID == guid);
+            return device.DB_use_savedata + " " + device.DB_scan_interval;
+        }
+
         /// <summary>A message of the server to its clients.</summary>
         public void Broadcast(string message)
         {
@@ -456,7 +463,8 @@ namespace PMS.Tests
         }
 
         // Configure (service mode): the FCR's first registers read through the server from the
-        // device stand-in, and its page opened with the version they hold.
+        // device stand-in, and its page opened with the version they hold; the logging settings
+        // the page saves (SQL every minute) reach the server's running device.
         [Fact]
         public void ConfigureOpensTheDevicesPage()
         {
@@ -498,6 +506,11 @@ namespace PMS.Tests
                 Assert.NotNull(page);
                 Assert.Equal("FCR?CONFIG" + device.GUID, page.Tag);
                 Assert.Equal(new Version(6, 40, 0), page.DevVersion.Version);
+
+                Ctl<ComboBox>(page, "comboBoxStorage").SelectedIndex = (int)TYPE_STORAGE.SQL;
+                Ctl<uc_TimeIntervalPickerHMS>(page, "uc_TimeIntervalPickerUpload").SetIntervalSec(60);
+                Call(page, "saveStorageConfig");
+                Assert.Equal("True 60", _fx.Host.Logging(device.GUID));
             }
             finally
             {

@@ -109,6 +109,35 @@ namespace PMS.Tests
             }
         }
 
+        // A device that has been logging is removed (Edit devices): its tables go although one of
+        // the server's pooled connections stored its record (as the SQL worker stores an FCR's)
+        // while another was busy.
+        [Fact]
+        public void TablesOfALoggingDeviceAreDropped()
+        {
+            var guid = NewGuid();
+            string cs = _cs.Replace(";Pooling=false", "");
+            var server = NewServer(cs, (TYPE_DEVICE.FCR, guid));
+            server.FcrCreateTables(TYPE_DEVICE.FCR, guid);
+            using (var busy = new FbConnection(cs))
+            {
+                busy.Open();
+                typeof(PLA.SQLworker).GetMethod("InsertRecDevMeasure_SQL", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(new PLA.SQLworker { ConnectionString = cs }, new object[] { "FCR_" + guid, Day1, new byte[] { 1 } });
+            }
+
+            try
+            {
+                server.FcrDeleteTables("FCR", guid);
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+            }
+
+            Assert.Empty(NamesOf(_cs, guid));
+        }
+
         // Job 18: the analysis counts the records of each device per day and pairs each device
         // with its own number of rows.
         [Fact]

@@ -288,23 +288,23 @@ namespace PMS.Tests
             Assert.InRange((DateTime)row["FIRST_DATETIME"], set, set.AddSeconds(10));
         }
 
-        // The download of the running recording of the classic V3.00 device (partial, by GUID)
-        // stores its records in PLA33_F_ and, at its end, the server's message reaches the client's
-        // sink (NotifySink, subscribed to ClientMessages as FrmMain subscribes it). The download
-        // takes the error blocks of the device's block map, which the server reads for 3-to-5 V
-        // hardware only, so it is read as for that hardware.
+        // The recording of the classic V3.00 device, whose block map the server reads for 3-to-5 V
+        // hardware only, so it has none: started with the flash cleared, its running part
+        // downloaded (by GUID) into PLA33_F_, and at the end the server's message reaches the
+        // client's sink (NotifySink, subscribed to ClientMessages as FrmMain subscribes it); then
+        // stopped, saved and downloaded by its id up to now, whole again, with no bad block to skip.
         [Fact]
         public void FlashDownloadStoresTheRecordsAndTellsTheClients()
         {
             string guid = _dev.Classic;
             byte[] none = new byte[0];
             DeviceVersion version = HWVersion.GetDeviceVersion(_dev.Server, guid, TYPE_DEVICE.PLA33, ref none);
-            _dev.Server.Pla33ReadInfoBlocks(new DeviceVersion(guid, TYPE_DEVICE.PLA33, version.Major, version.Minor, TYPE_HW.HW_PLA3_3TO5V));
             _dev.Server.Pla33CreateTables(TYPE_DEVICE.PLA33, guid);
             byte[] configBytes = new byte[128];
             configBytes[18] = 1;
-            Assert.NotEqual(uint.MaxValue, _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, false, "download", 2, configBytes));
+            Assert.NotEqual(uint.MaxValue, _dev.Server.Pla33CreateFlashNewMeasurement(version, guid, true, "download", 2, configBytes));
             Thread.Sleep(5000);
+            Func<int> stored = () => SinksSQL.SelectRowsCountOfTable(_dev.Db.ConnectionString, "PLA33_F_" + guid);
 
             var heard = new System.Collections.Concurrent.BlockingCollection<string>();
             var sink = new NotifySink(heard.Add, (exception, text) => { });
@@ -312,16 +312,24 @@ namespace PMS.Tests
             messages.Notify += sink.FireNotifyCallback;
             try
             {
-                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, guid);
                 string notice;
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, guid);
                 Assert.True(heard.TryTake(out notice, 60000));
                 Assert.Equal("End of reading flash memory.", notice);
+                int partial = stored();
+                Assert.InRange(partial, 2, 10);
+
+                _dev.Server.Pla33SaveLastAddressFlashActiveMeasurement(guid, version, true);
+                _dev.Server.Pla33SaveRecentAddressFlashMeasurement(guid, version);
+                System.Data.DataRow saved = _dev.Server.Pla33SelectFlashRecentMeasurement(guid).Rows.Cast<System.Data.DataRow>().Last();
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, (int)saved["ID"], (DateTime)saved["FIRST_DATETIME"], (DateTime)saved["FIRST_DATETIME"], DateTime.Now);
+                Assert.True(heard.TryTake(out notice, 60000));
+                Assert.InRange(stored(), 2 * partial, partial + 10);
             }
             finally
             {
                 messages.Notify -= sink.FireNotifyCallback;
             }
-            Assert.InRange(SinksSQL.SelectRowsCountOfTable(_dev.Db.ConnectionString, "PLA33_F_" + guid), 2, 10);
         }
 
         // The load profile of the device (the records of its energy counters every 30 minutes
