@@ -73,7 +73,8 @@ namespace PMS
         private void buttonOK_Click(object sender, EventArgs e)
         {
             dataGridViewComm.EndEdit();
-            Utilities.SaveGridRows(dataGridViewComm, _dataSetServer.DataTableComm);
+            if (!Utilities.SaveGridRows(dataGridViewComm, _dataSetServer.DataTableComm))
+                return;
             CompleteNewRows();
             IsCommSetupChanged = _dataSetServer.DataTableComm.GetChanges() != null;
             DialogResult = DialogResult.OK;

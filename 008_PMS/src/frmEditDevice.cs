@@ -61,7 +61,8 @@ namespace PMS
         private void buttonOK_Click(object sender, EventArgs e)
         {
             dataGridViewDevices.EndEdit();
-            Utilities.SaveGridRows(dataGridViewDevices, _ds.DataTableDevices);
+            if (!Utilities.SaveGridRows(dataGridViewDevices, _ds.DataTableDevices))
+                return;
             CompleteNewRows();
             DialogResult = DialogResult.OK;
         }

@@ -2,7 +2,8 @@
 // 3 at 20 (2 registers) and 011 SQLworker reads its value blocks with fce 65, so it answers with
 // the FCR map of firmware 6 (see Fcr.cs). Its page (014, the GCR's page of a first-generation
 // GCR) reads and writes the settings of a GCR below firmware 10 (see Gcr.cs), whatever its
-// firmware.
+// firmware, with the hardware of the version slot (209) 1: the one with data logging, which the
+// server logs.
 namespace DeviceStandIn
 {
     internal class Icr : Gcr
@@ -10,6 +11,7 @@ namespace DeviceStandIn
         public Icr(byte slave, int major, int minor)
             : base(slave, major, minor)
         {
+            Registers[209] = 1;
         }
 
         protected override int SettingsStart

@@ -402,6 +402,136 @@ namespace PMS.Tests
             }
         }
 
+        /// <summary>
+        /// Answers a grid dialog of type T: rows typed (the last with an invalid cell) and OK
+        /// pressed from the dialog's loop; once the message has been answered, whether the dialog
+        /// is still open noted, the invalid cell of the last row corrected and OK pressed again.
+        /// </summary>
+        private static Func<Form, bool> InvalidThenCorrected<T>(string gridName, Action<DataGridView> type, string column, string valid, List<bool> stayedOpen) where T : Form
+        {
+            bool typed = false, message = false;
+            return f =>
+            {
+                message |= IsMessageBox(f);
+                var edit = f as T;
+                if (edit == null || typed && (!message || Application.OpenForms.Cast<Form>().Any(IsMessageBox)))
+                    return false;
+                var grid = Ctl<DataGridView>(edit, gridName);
+                if (!typed)
+                {
+                    type(grid);
+                    edit.BeginInvoke((Action)Ctl<Button>(edit, "buttonOK").PerformClick);
+                    typed = true;
+                    return false;
+                }
+                stayedOpen.Add(edit.DialogResult == DialogResult.None);
+                Type(grid, grid.NewRowIndex - 1, column, valid);
+                Ctl<Button>(edit, "buttonOK").PerformClick();
+                return true;
+            };
+        }
+
+        // A value the table does not take, typed into Device > Edit devices (an RS-485 address)
+        // or Device > Communication (a channel type): a message, the dialog stays open; corrected,
+        // OK saves each new row once, also the one typed before the invalid one.
+        [Fact]
+        public void InvalidGridValuesGetAMessageAndAreSavedOnceCorrected()
+        {
+            FrmMain main = Open();
+            try
+            {
+                ServiceMode(main);
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                List<string> before = srv.DSserver.DataTableDevices.Select(r => r.GUID).ToList();
+                int channels = srv.DSserver.DataTableComm.Count;
+                var stayedOpen = new List<bool>();
+
+                List<string> boxes = Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), InvalidThenCorrected<frmEditDevice>("dataGridViewDevices", grid =>
+                {
+                    foreach (var device in new[] { ("Hall F", "3"), ("Hall G", "abc") })
+                    {
+                        int row = grid.NewRowIndex;
+                        Type(grid, row, "columnTypeDevice", "FCR");
+                        Type(grid, row, "columnLocate", device.Item1);
+                        Type(grid, row, "columnUseDevice", "False");
+                        Type(grid, row, "columnIdrs485", device.Item2);
+                    }
+                }, "columnIdrs485", "4", stayedOpen));
+                boxes.AddRange(Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), InvalidThenCorrected<frmEditComm>("dataGridViewComm", grid =>
+                {
+                    int row = grid.NewRowIndex;
+                    Type(grid, row, "columnTypeComm", "abc");
+                    Type(grid, row, "columnPortTcpIp", "127.0.0.1");
+                    Type(grid, row, "columnPortTcpPort", ServerConfig.FreePort().ToString());
+                    Type(grid, row, "columnPortTcpWithPing", "False");
+                }, "columnTypeComm", ((int)TYPE_COMM.MODBUS_TCP).ToString(), stayedOpen)));
+
+                boxes = boxes.Where(b => !b.EndsWith("|")).ToList();
+                Assert.Equal(2, boxes.Count);
+                Assert.Contains("IDRS485", boxes[0]);
+                Assert.Contains("TYPE_COMM", boxes[1]);
+                Assert.Equal(new[] { true, true }, stayedOpen);
+                Assert.Equal(new object[] { "Hall F", (byte)3, "Hall G", (byte)4 }, srv.DSserver.DataTableDevices.Where(r => !before.Contains(r.GUID))
+                    .SelectMany(r => new object[] { r.LOCATE, r.IDRS485 }));
+                Assert.Equal(channels + 1, srv.DSserver.DataTableComm.Count);
+                Assert.Equal((int)TYPE_COMM.MODBUS_TCP, srv.DSserver.DataTableComm.Last().TYPE_COMM);
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
+        // An error box shown while Edit devices saves (the tables of a removed device cannot be
+        // dropped), answered only after the worker has ended: the please-wait box closes then.
+        [Fact]
+        public void WaitBoxClosesOnceALateErrorBoxIsAnswered()
+        {
+            FrmMain main = Open();
+            try
+            {
+                typeof(FrmMain).GetField("_firebird", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+                ServiceMode(main);
+                var srv = Ctl<AbstractRemoteServer>(main, "_srv");
+                var ds = (PMSdsServer)srv.DSserver.Copy();
+                PMSdsServer.DataTableDevicesRow device = ds.DataTableDevices.NewDataTableDevicesRow();
+                device.GUID = Guid.NewGuid().ToString("N").Substring(0, 20).ToUpper();
+                device.TYPE_DEVICE = "FCR"; device.USE_DEVICE = false;
+                ds.DataTableDevices.AddDataTableDevicesRow(device);
+                srv.SetDevConfigure(ds);
+
+                List<string> boxes = Answer(() => Click(main, "EditDeviceToolStripMenuItemClick"), f =>
+                {
+                    if (f is frmEditDevice edit)
+                    {
+                        var grid = Ctl<DataGridView>(edit, "dataGridViewDevices");
+                        grid.Rows.Remove(grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["columnGuid"].Value == device.GUID));
+                        Ctl<Button>(edit, "buttonOK").PerformClick();
+                        return true;
+                    }
+                    if (!IsMessageBox(f))
+                        return false;
+                    var late = new Timer { Interval = 100 };
+                    late.Tick += (s, e) =>
+                    {
+                        if (!Ctl<PleaseWaitServerDlg>(main, "_waitDlg").ShouldCloseNow)
+                            return;
+                        late.Dispose();
+                        f.DialogResult = DialogResult.OK;
+                    };
+                    late.Start();
+                    return true;
+                });
+
+                Assert.Equal(new[] { _res.GetString("FormMain_MENUITEMEDITDEVICE") + "|", "PMS application. Failed SQL command" },
+                    boxes.Select(b => b.Split(new[] { " or" }, StringSplitOptions.None)[0]));
+            }
+            finally
+            {
+                Close(main);
+            }
+        }
+
         // The device list reloaded with a device selected (the first of two; here by service
         // mode on): no error box once the double-click time is over.
         [Fact]

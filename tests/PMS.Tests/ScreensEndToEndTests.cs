@@ -260,16 +260,25 @@ namespace PMS.Tests
         }
 
         // ICR: the power factor setpoint 1 (a float at register 200, as on a GCR below firmware
-        // 10) likewise.
+        // 10) likewise; its version is read from the settings block as a 1.x GCR's, with the
+        // hardware that logs, so the page offers the logging settings and its Write saves what was
+        // chosen there.
         [Fact]
         public void IcrScreenShowsWritesAndReadsBackTheSetpoint()
         {
             using (var form = OpenIcr())
             {
+                ClassDeviceStorageParam saved = null;
+                form.OnSaveStorageConfig += (s, e) => saved = e;
+                Assert.Equal(TYPE_HW.V2, form.DevVersion.HW);
                 var effect1 = Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1");
                 Assert.Equal(0.95m, Math.Round(effect1.Value, 2));
                 effect1.Value = 0.92m;
+                Ctl<ComboBox>(form, "comboBoxStorage").SelectedIndex = (int)TYPE_STORAGE.SQL;
+                Ctl<uc_TimeIntervalPickerHMS>(form, "uc_TimeIntervalPickerUpload").SetIntervalSec(60);
                 Assert.Empty(AnswerDialogs(0, () => Ctl<ToolStripButton>(form, "toolStripButton_WRITECONFIG").PerformClick()));
+                Assert.Equal(TYPE_STORAGE.SQL, saved.TypeStorage);
+                Assert.Equal(TimeSpan.FromSeconds(60), saved.UploadInterval);
             }
             using (var form = OpenIcr())
                 Assert.Equal(0.92m, Math.Round(Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1").Value, 2));

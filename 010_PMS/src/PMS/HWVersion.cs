@@ -13,9 +13,10 @@ namespace PMS
     /// (4 bytes, most significant first), where the PLA34 and PLA404 screens read it.</para>
     /// <para>FCR and GCR (Modbus): holding registers 36 (firmware: high byte major, low byte minor;
     /// FIRMWARE_VERSION of the FCR online lists) and 37 (hardware generation: 0 first, 1 the one
-    /// with data logging, TYPE_HW.HW_1 on an FCR and TYPE_HW.V2 on a GCR). A GCR of the 1.x
-    /// generation has no such registers; it keeps the same four bytes in the read-only slot 208 of
-    /// its settings block (function 0x41), which its write map skips.</para>
+    /// with data logging, TYPE_HW.HW_1 on an FCR and TYPE_HW.V2 on a GCR or ICR). A GCR of the 1.x
+    /// generation, and an ICR, whose page is that GCR's, has no such registers; it keeps the same
+    /// four bytes in the read-only slot 208 of its settings block (function 0x41), which its write
+    /// map skips.</para>
     /// <para>PLA33 (Modbus): bytes 0-2 of its configuration block (function 0x41 at 1): firmware
     /// major, minor and the hardware as a TYPE_HW number (003 FormConfigure.2.cs).</para>
     /// </summary>
@@ -31,7 +32,7 @@ namespace PMS
 
         /// <summary>
         /// Version of a device. For the analysers config is their sys_config.dat (srv may be null);
-        /// for a GCR the version slot of the settings block is read through srv and
+        /// for a GCR or ICR the version slot of the settings block is read through srv and
         /// config receives the reply; for a PLA33 config is the reply to the configuration read
         /// (as FrmMain hands it to the PLA33 screen), read through srv when it is empty.
         /// </summary>
@@ -44,6 +45,7 @@ namespace PMS
                 case TYPE_DEVICE.PLA44:
                     return FromConfigHeader(guid, typeDevice, config);
                 case TYPE_DEVICE.GCR:
+                case TYPE_DEVICE.ICR:
                     if (srv != null)
                     {
                         try
@@ -121,7 +123,7 @@ namespace PMS
 
             TYPE_HW hw = TYPE_HW.STANDARD;
             if (((reply[5] << 8) | reply[6]) == 1)
-                hw = typeDevice == TYPE_DEVICE.GCR ? TYPE_HW.V2 : TYPE_HW.HW_1;
+                hw = typeDevice == TYPE_DEVICE.FCR ? TYPE_HW.HW_1 : TYPE_HW.V2;
 
             return new DeviceVersion(guid, typeDevice, reply[3], reply[4], hw);
         }

@@ -37,14 +37,21 @@ namespace PMS
             timerRefresh.Start();
         }
 
+        /// <summary>
+        /// Under Mono, Close() does nothing while a message box stands over the box, so it is
+        /// tried again on each tick until the box is closed.
+        /// </summary>
         private void timerRefresh_Tick(object sender, EventArgs e)
         {
             labelMsg.Text = _msg;
             if (_shouldCloseNow)
-            {
-                timerRefresh.Stop();
                 Close();
-            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            timerRefresh.Stop();
+            base.OnFormClosed(e);
         }
     }
 }

@@ -97,22 +97,35 @@ namespace PMS
 
         /// <summary>
         /// Writes the grid back into the table: rows removed from the grid are deleted, changed
-        /// values set, new rows added.
+        /// values set, new rows added (and kept as their grid row's Tag). A value the table does
+        /// not take is shown in a message and false returned, the grid left as it was typed.
         /// </summary>
-        public static void SaveGridRows(DataGridView grid, DataTable table)
+        public static bool SaveGridRows(DataGridView grid, DataTable table)
         {
             var gridRows = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList();
             foreach (DataRow row in table.Rows.Cast<DataRow>().Where(r => !gridRows.Any(g => g.Tag == r)).ToList())
                 row.Delete();
-            foreach (DataGridViewRow gridRow in gridRows)
+            try
             {
-                DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
-                foreach (DataGridViewCell cell in gridRow.Cells)
-                    if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
-                        row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
-                if (row.RowState == DataRowState.Detached)
-                    table.Rows.Add(row);
+                foreach (DataGridViewRow gridRow in gridRows)
+                {
+                    DataRow row = (DataRow)gridRow.Tag ?? table.NewRow();
+                    foreach (DataGridViewCell cell in gridRow.Cells)
+                        if (!row[cell.OwningColumn.DataPropertyName].Equals(cell.Value ?? DBNull.Value))
+                            row[cell.OwningColumn.DataPropertyName] = cell.Value ?? DBNull.Value;
+                    if (row.RowState == DataRowState.Detached)
+                    {
+                        table.Rows.Add(row);
+                        gridRow.Tag = row;
+                    }
+                }
             }
+            catch (ArgumentException ex)
+            {
+                MessageBox.Show(grid.FindForm(), ex.Message, grid.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            return true;
         }
     }
 }
