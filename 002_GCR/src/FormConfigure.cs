@@ -232,6 +232,15 @@ namespace GCR
       // Adding a checked item raises ItemCheck, whose link to item 5 needs the whole list.
       this.checkedListBoxSQLValues.ItemCheck -= checkedListBoxSQLValues_ItemCheck;
       this.checkedListBoxSQLValues.Items.Clear();
+      // An ICR (014, this screen) stores the blocks of its own list, which has no item 5 to link.
+      if (this.DeviceType == PMS.TYPE_DEVICE.ICR)
+      {
+        BitArray stored = PMS.Utilities.ConvertByteArrToBitArr(b ?? new byte[0]);
+        List<PMS.ICRvalues.SQLBlock> blocks = PMS.ICRvalues.SQLvalueList();
+        for (int index = 0; index < blocks.Count; index++)
+          this.checkedListBoxSQLValues.Items.Add((object) blocks[index], index < stored.Count && stored[index]);
+        return;
+      }
       // A null or empty mask means nothing has been stored, so every value is listed unchecked.
       if (b == null || b.Length == 0)
       {

@@ -261,8 +261,8 @@ namespace PMS.Tests
 
         // ICR: the power factor setpoint 1 (a float at register 200, as on a GCR below firmware
         // 10) likewise; its version is read from the settings block as a 1.x GCR's, with the
-        // hardware that logs, so the page offers the logging settings and its Write saves what was
-        // chosen there.
+        // hardware that logs, so the page offers the logging settings, with the ICR's own value
+        // blocks (those the server reads), and its Write saves what was chosen there.
         [Fact]
         public void IcrScreenShowsWritesAndReadsBackTheSetpoint()
         {
@@ -276,9 +276,13 @@ namespace PMS.Tests
                 effect1.Value = 0.92m;
                 Ctl<ComboBox>(form, "comboBoxStorage").SelectedIndex = (int)TYPE_STORAGE.SQL;
                 Ctl<uc_TimeIntervalPickerHMS>(form, "uc_TimeIntervalPickerUpload").SetIntervalSec(60);
+                var values = Ctl<CheckedListBox>(form, "checkedListBoxSQLValues");
+                Assert.Equal(ICRvalues.SQLvalueList().Select(b => b.Text), values.Items.Cast<object>().Select(i => i.ToString()));
+                values.SetItemChecked(0, true);
                 Assert.Empty(AnswerDialogs(0, () => Ctl<ToolStripButton>(form, "toolStripButton_WRITECONFIG").PerformClick()));
                 Assert.Equal(TYPE_STORAGE.SQL, saved.TypeStorage);
                 Assert.Equal(TimeSpan.FromSeconds(60), saved.UploadInterval);
+                Assert.Equal(new byte[] { 1 }, saved.SQLvalues);
             }
             using (var form = OpenIcr())
                 Assert.Equal(0.92m, Math.Round(Ctl<NumericUpDown>(form, "numericUpDown_EFFECT1").Value, 2));
