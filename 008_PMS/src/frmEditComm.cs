@@ -47,7 +47,7 @@ namespace PMS
 
         /// <summary>
         /// A new channel gets the next free ID and, where nothing was chosen, a COM port with
-        /// RTU in use; a new row left empty is dropped.
+        /// RTU in use and its ping box as shown (unticked); a new row left empty is dropped.
         /// </summary>
         private void CompleteNewRows()
         {
@@ -67,6 +67,8 @@ namespace PMS
                     row["TYPE_COMM"] = (int)TYPE_COMM.COM_PORT;
                 if (row["PROTOCOL"] == DBNull.Value)
                     row["PROTOCOL"] = (int)TYPE_PROTOCOL.RTU;
+                if (row["PORT_TCP_WITH_PING"] == DBNull.Value)
+                    row["PORT_TCP_WITH_PING"] = false;
             }
         }
 

@@ -326,7 +326,8 @@ namespace PMS.Tests
         // Device > Edit devices and Device > Communication, typed into the grids' new rows: a new
         // FCR (type chosen, place typed, not in use) gets its tables in the server's database and
         // is saved in the server's configuration, and its row removed again, its tables go; a
-        // new channel (the next ID) goes to the server, which restarts with it.
+        // new channel (the next ID, its ping box left unticked) goes to the server, which restarts
+        // with it.
         [Fact]
         public void DevicesAndChannelsAreAddedInTheirGrids()
         {
@@ -375,7 +376,7 @@ namespace PMS.Tests
                 Assert.DoesNotContain(srv.DSserver.DataTableDevices, r => r.GUID == guid);
 
                 int port = ServerConfig.FreePort();
-                Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
+                List<string> boxes = Answer(() => Click(main, "CommunicationToolStripMenuItemClick"), f =>
                 {
                     var edit = f as frmEditComm;
                     if (edit == null)
@@ -385,13 +386,14 @@ namespace PMS.Tests
                     Type(grid, row, "columnTypeComm", ((int)TYPE_COMM.MODBUS_TCP).ToString());
                     Type(grid, row, "columnPortTcpIp", "127.0.0.1");
                     Type(grid, row, "columnPortTcpPort", port.ToString());
-                    Type(grid, row, "columnPortTcpWithPing", "False");
                     Ctl<Button>(edit, "buttonOK").PerformClick();
                     return true;
                 });
 
                 var comm = srv.DSserver.DataTableComm.Last();
-                Assert.Equal(new object[] { (int)TYPE_COMM.MODBUS_TCP, "127.0.0.1", port, true, (int)TYPE_PROTOCOL.RTU }, new object[] { comm.TYPE_COMM, comm.PORT_TCP_IP, comm.PORT_TCP_PORT, comm.USE, comm.PROTOCOL });
+                Assert.DoesNotContain(boxes, b => !b.EndsWith("|"));
+                Assert.Equal(new object[] { (int)TYPE_COMM.MODBUS_TCP, "127.0.0.1", port, true, (int)TYPE_PROTOCOL.RTU, false }, new object[] { comm.TYPE_COMM, comm.PORT_TCP_IP, comm.PORT_TCP_PORT, comm.USE, comm.PROTOCOL, comm.PORT_TCP_WITH_PING });
+                Assert.True(srv.IsServerRunning());
                 Assert.Equal(comm.ID, srv.DSserver.DataTableComm.Max(r => r.ID));
                 Assert.Contains("<PORT_TCP_PORT>" + port + "</PORT_TCP_PORT>", File.ReadAllText(Path.Combine(_fx.Host.Folder, "pms_ds_config.xml")));
                 Assert.True(Menu<ToolStripMenuItem>(main, "editDeviceToolStripMenuItem").Enabled);
