@@ -416,7 +416,7 @@ namespace FCR
             openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open))
+            using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 importConfiguration(fileStream);
         }
 

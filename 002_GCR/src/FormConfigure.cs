@@ -373,7 +373,7 @@ namespace GCR
       openFileDialog.RestoreDirectory = true;
       if (openFileDialog.ShowDialog() != DialogResult.OK)
         return;
-      using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open))
+      using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
       {
         XmlSerializer xmlSerializer = new XmlSerializer(type);
         object obj = (object) null;

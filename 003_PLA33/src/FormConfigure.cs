@@ -166,7 +166,7 @@ namespace PLA33
                 CFGFile = openFileDialog.FileName;
                 if (CFGFile != "")
                 {
-                    using (BinaryReader br = new BinaryReader(File.Open(openFileDialog.FileName, FileMode.Open)))
+                    using (BinaryReader br = new BinaryReader(File.Open(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
                         int fileSize = 0;
                         // Reading the whole stream into memory assumes a small file; the int cast

@@ -32,7 +32,7 @@ namespace PMS
             var fname = ofd.FileName;
             if (fname == "") return;
 
-            using (var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open)))
+            using (var reader = new BinaryReader(File.Open(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 int size = (int)reader.BaseStream.Length;
                 byte[] data = reader.ReadBytes(size);
