@@ -142,6 +142,11 @@ namespace PLA34
 				MessageBox.Show(exception.Message, "", MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 			}
+			catch (System.Reflection.TargetInvocationException exception)
+			{
+				MessageBox.Show((exception.InnerException ?? exception).Message, "", MessageBoxButtons.OK,
+					MessageBoxIcon.Warning);
+			}
 			// This runs even after the caught exception, so the wait dialog always closes and the
 			// cursor is restored.
 			_waitDlg.ShouldCloseNow = true;
