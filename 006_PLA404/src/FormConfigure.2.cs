@@ -105,6 +105,10 @@ namespace PLA404
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
+            catch (System.Reflection.TargetInvocationException ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.InnerException != null ? ex.InnerException.Message : ex.Message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+            }
 
             // This step and the cursor reset sit after the try, so they also run after the catch
             // has shown its warning.
