@@ -129,7 +129,7 @@ namespace PLA404
                 if (userConfigFile == "")
                     return;
 
-                using (var _br = new BinaryReader(File.Open(openFileDialogOpenConfig.FileName,FileMode.Open))) {
+                using (var _br = new BinaryReader(File.Open(openFileDialogOpenConfig.FileName,FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) {
                     int length = (int) _br.BaseStream.Length;
                     byte[] buffer = _br.ReadBytes(length);
 

@@ -36,11 +36,12 @@ namespace PMS
         }
 
         /// <summary>
-        /// The data of a device file after its header is copied into header; null when the CRC in
-        /// the header is not the one of the file.
+        /// The data of a device file after its header is copied into header; null when the file
+        /// is shorter than its header or the CRC in the header is not the one of the file.
         /// </summary>
         public static byte[] ReadFile(byte[] file, byte[] header)
         {
+            if (file.Length < HEADER_LENGTH) return null;
             Array.Copy(file, 0, header, 0, HEADER_LENGTH);
             byte[] data = new byte[file.Length - HEADER_LENGTH];
             Array.Copy(file, HEADER_LENGTH, data, 0, data.Length);
