@@ -589,7 +589,10 @@ namespace PMS
             var temp = _listOnlineFtpFiles.Find( p => p.Guid == guid );
 
             // A window id is tracked only after its first file is selected; a deselect for an
-            // unknown guid falls to the else branch with temp still null.
+            // unknown guid has no mask to change.
+            if( temp == null && !status )
+                return;
+
             if( temp == null & status )
                 {
                 // The mask has one bit per entry of the PLA44 FTP file list, so indexFile must
