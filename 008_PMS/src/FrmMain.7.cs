@@ -271,7 +271,7 @@ namespace PMS
                         if (newDate || endOfFile) break;
                     }
 
-                    if (newDate || endOfFile) continue;
+                    if (newDate || (endOfFile && drNew.ItemArray.Any(v => v is DBNull))) continue;
 
                     dtValues.Rows.Add(drNew);
                     // Rows are evenly spaced. A stored interval of 200 gives 200 * 5 = 1000 ms
@@ -296,9 +296,9 @@ namespace PMS
 
                 File.WriteAllText(@"C:\temp\test.csv", sb.ToString());
             }
-            catch (IOException)
+            catch (IOException ex)
             {
-
+                MessageBox.Show(ex.Message, Path.GetFileName(path), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
