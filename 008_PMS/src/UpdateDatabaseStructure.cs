@@ -51,9 +51,9 @@ namespace PMS
         private void BgwBetterPerformanceCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _pbar.Close();
-            // e.Result is read without checking e.Error; DoWork catches every exception, so a code
-            // is always set.
-            int result = (int)e.Result;
+            // An exception escaping DoWork (for example from the finally block) is reported as
+            // code 3; otherwise DoWork has set a code.
+            int result = e.Error != null ? 3 : (int)e.Result;
             switch (result)
             {
                 case 0:
