@@ -84,6 +84,7 @@ namespace PmsReport.ItemProperties
 			// Overwrites the colour set by the pen setter with one taken from the pen's brush.
 			panelBorderColor.BackColor = new System.Drawing.Pen(item.BorderPen.Brush).Color;
 			BackgroundImageProperty = item.BackgroundImage;
+			pictureBoxBackgroundImage.Image = item.BackgroundImage;
 			// Must follow the image assignment, since it reads the field just set.
 			checkBoxHasBackgroundImage.Checked = BackgroundImageProperty != null;
 			HasBackgroundColorProperty = item.HasBackgroundColor;
