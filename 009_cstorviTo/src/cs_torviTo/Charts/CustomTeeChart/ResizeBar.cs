@@ -30,6 +30,8 @@ namespace cs_torviTo.Charts.CustomTeeChart
       LastXInterval = 0;
     static int
       LastSeriesCount = 0;
+    static int
+      LastPixelSpan = 0;
 
     /// <summary>
     /// Переписанная функция, которая позволяет подгонять размер бара под размер окна
@@ -52,10 +54,12 @@ namespace cs_torviTo.Charts.CustomTeeChart
       {
         //Если кол-во индексов изменилось (масштаб), или кол-во серий изменилось 
         //Меняем кол-во линий
-        if (Math.Abs((Chart.Axes.Bottom.Maximum - Chart.Axes.Bottom.Minimum) - LastXInterval) > 0.000001 || itsc != LastSeriesCount)
+        int pixelSpan = CalcXPos(LastVisibleIndex) - CalcXPos(FirstVisibleIndex);
+        if (Math.Abs((Chart.Axes.Bottom.Maximum - Chart.Axes.Bottom.Minimum) - LastXInterval) > 0.000001 || itsc != LastSeriesCount || pixelSpan != LastPixelSpan)
         {
           LastXInterval = Chart.Axes.Bottom.Maximum - Chart.Axes.Bottom.Minimum;
           LastSeriesCount = itsc;
+          LastPixelSpan = pixelSpan;
           // Pixel span of the visible points divided by slots for every series plus gaps, e.g. 600
           // px over (10 - 0 + 2) * 3 = 36 slots gives 16 px.
           BarWidth = (CalcXPos(LastVisibleIndex) - CalcXPos(FirstVisibleIndex)) / totalVisibleIndexes;
