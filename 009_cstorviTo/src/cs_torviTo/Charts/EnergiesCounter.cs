@@ -492,8 +492,8 @@ namespace cs_torviTo.Charts
                 DataTable first = null, second = null;
                 // The filter uses the RECORD_DATETIME_UTC column, so energyTable must have that
                 // column in addition to the timestamp at index 1.
-                string firstFilter = "RECORD_DATETIME_UTC < '#" + datetime + "#'";
-                string secondFilter = "RECORD_DATETIME_UTC >= '#" + datetime + "#'";
+                string firstFilter = "RECORD_DATETIME_UTC < #" + datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+                string secondFilter = "RECORD_DATETIME_UTC >= #" + datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
 
                 //массив с датами до перехода на летнее время
                 DataRow[] rowsfirst = energyTable.Select(firstFilter);
@@ -732,8 +732,8 @@ namespace cs_torviTo.Charts
                 var delta = GetDaylightSavingDelta(((DateTime)energyTable.Rows[0][1]).Year);
                 var datetime = endDate.ToUniversalTime().Subtract(delta);
                 DataTable first = null, second = null;
-                string firstFilter = "RECORD_DATETIME_UTC < '#" + datetime + "#'";
-                string secondFilter = "RECORD_DATETIME_UTC >= '#" + datetime + "#'";
+                string firstFilter = "RECORD_DATETIME_UTC < #" + datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
+                string secondFilter = "RECORD_DATETIME_UTC >= #" + datetime.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
 
                 //массив с датами до перехода на летнее время
                 DataRow[] rowsfirst = energyTable.Select(firstFilter);
