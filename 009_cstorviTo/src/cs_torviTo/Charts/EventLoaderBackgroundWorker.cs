@@ -92,6 +92,12 @@ namespace cs_torviTo.Charts
         /// <param name="e">The <see cref="RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
         private static void BgwRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(_res.GetString("NO_DATA"), _res.GetString("NO_DATA"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+
             ProcessResult(e.Result, true);
         }
 
