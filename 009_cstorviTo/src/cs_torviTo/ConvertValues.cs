@@ -326,9 +326,12 @@ namespace cs_torviTo {
         private static IEnumerable<int> FromStructValuesToDeviceIndexes(TYPE_DEVICE toDevice, IEnumerable<StructValues> fromIndexes) {
             List<int> outIndexes = new List<int>();
             foreach(StructValues myValue in fromIndexes) {
-                // Values that have no match add nothing here. The result is empty only if none of
-                // the values map to the target.
+                // Every value must match at least one entry of the target device.
+                int countBefore = outIndexes.Count;
                 outIndexes.AddRange(GetDeviceIndex(toDevice, myValue));
+                if(outIndexes.Count == countBefore) {
+                    throw new ArgumentOutOfRangeException("fromIndexes", "VALUE_NOT_IN_DEVICE");
+                }
             }
 
             // If nothing maps to the target device, this throws rather than returning an empty
