@@ -718,20 +718,20 @@ namespace cs_torviTo
         /// </summary>
         public static string ToReadableString(this TimeSpan span, bool withMs = false)
         {
-            string ms = withMs ? "fff" : string.Empty;
+            string ms = withMs ? @"\.fff" : string.Empty;
             if (span >= new TimeSpan(1, 0, 0, 0))
             {
-                return span.ToString(@"d\.hh\:mm\:ss\.fff" + ms);
+                return span.ToString(@"d\.hh\:mm\:ss" + ms);
             }
             else if (span >= new TimeSpan(1, 0, 0))
             {
-                return span.ToString(@"hh\:mm\:ss\.fff" + ms);
+                return span.ToString(@"hh\:mm\:ss" + ms);
             }
             else if (span >= new TimeSpan(0, 1, 0))
             {
-                return span.ToString(@"mm\:ss\.fff" + ms);
+                return span.ToString(@"mm\:ss" + ms);
             }
-            else return span.ToString(@"ss\.fff" + ms);
+            else return span.ToString(@"ss" + ms);
         }
     }
 }
