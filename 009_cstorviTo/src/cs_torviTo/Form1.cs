@@ -517,6 +517,11 @@ namespace cs_torviTo
 
         private void BgwPqdifExportRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _egp.SetFinish(_res.GetString("ERROR_OCCURRED") + ": " + e.Error.Message);
+                return;
+            }
             _egp.SetFinish(_res.GetString("ExportGridFileCreated"));
         }
 
@@ -1317,6 +1322,9 @@ namespace cs_torviTo
                         
                         switch ((int)row[3])
                         {
+                            case 2:  // Interruption
+                                tableN1.ImportRow(row);
+                                break;
                             case 3:  // Dip < 1 min
                                 // A dip lasting up to and including one minute is a Dip; longer
                                 // dips are Undervoltages. 45 s and 60 s go to Dips, 61 s to

@@ -206,6 +206,11 @@ namespace cs_torviTo.Export
 
         private static void _bgwCsv_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _egp.SetFinish(_res.GetString("ERROR_OCCURRED") + ": " + e.Error.Message);
+                return;
+            }
             _egp.SetFinish(_res.GetString("ExportGridFileCreated"));
         }
 
