@@ -328,6 +328,8 @@ namespace cs_torviTo
             var nodeTag = treeViewDevice.SelectedNode;
             var profileId = -1;
             string guid;
+            if (nodeTag == null || nodeTag.Tag == null)
+                return;
             if (nodeTag.Tag.GetType() == typeof(Profile))
             {
                 var profile = (Profile)nodeTag.Tag;
