@@ -457,7 +457,9 @@ namespace cs_torviTo
         /// </summary>
         public static string GetKeyByValue(System.Resources.ResourceManager res, string value)
         {
-            var r = (from one in res.GetResourceSet(Thread.CurrentThread.CurrentUICulture, true, false).Cast<DictionaryEntry>()
+            var set = res.GetResourceSet(Thread.CurrentThread.CurrentUICulture, true, false);
+            if (set == null) return string.Empty;
+            var r = (from one in set.Cast<DictionaryEntry>()
                      where one.Value.ToString() == value select one.Key.ToString()).DefaultIfEmpty(string.Empty).First();
             return r;
         }
