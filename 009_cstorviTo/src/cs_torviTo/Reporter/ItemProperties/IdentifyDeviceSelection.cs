@@ -2233,7 +2233,10 @@ namespace cs_torviTo.Reporter.ItemProperties
                             _values.Add(new StructValues(node.Index, "W"));
                             _yAxis.Add(deviceValue.YAxisName);
                             break;
-                        // Flag groups add nothing; only their ticked flags are sent.
+                        // Event, transient and flag groups add nothing; only their ticked entries
+                        // are sent.
+                        case 1: //Events (EVENTS)
+                        case 2: //Transients (TRANSIENTS)
                         case 4:
                             break;
                         default:
