@@ -167,6 +167,10 @@ namespace cs_torviTo
                         String.Format("select * from {0} where RECORD_DATETIME between '{1}' and '{2}';",
                         tabName,
                         from.ToString(CultureInfo.InvariantCulture), to.ToString(CultureInfo.InvariantCulture));
+                    var cmd = new FbCommand(viewStr, dCon);
+                    dAdapter.SelectCommand = cmd;
+                    dAdapter.Fill(dStav);
+                    cmd.Dispose();
                 }
                 else
                 {
@@ -559,6 +563,10 @@ namespace cs_torviTo
                             // whose time columns are typed DateTime. Rows.Add is positional, so
                             // the value order here must match the column order of the events
                             // table, with PROFILE last when it is present.
+                            if (!flag)
+                            {
+                                continue;
+                            }
                             var clone = dEvents.Clone();
                             clone.Columns["RECORD_DATETIME"].DataType = typeof (DateTime);
                             clone.Columns["RECORD_DATETIMESTOP"].DataType = typeof(DateTime);
@@ -687,6 +695,10 @@ namespace cs_torviTo
                             }
                             cmd.Dispose();
 
+                            if (!flag)
+                            {
+                                continue;
+                            }
                             var clone = dTransients.Clone();
                             clone.Columns["RECORD_DATETIME"].DataType = typeof(DateTime);
                             var anyProfile = dTransients.Columns.Contains("PROFILE");
@@ -822,6 +834,10 @@ namespace cs_torviTo
                             }
                             cmd.Dispose();
 
+                            if (!flag)
+                            {
+                                continue;
+                            }
                             var clone = dFlags.Clone();
                             clone.Columns["RECORD_DATETIME"].DataType = typeof(DateTime);
                             clone.Columns["RECORD_DATETIMESTOP"].DataType = typeof(DateTime);
@@ -1022,6 +1038,10 @@ namespace cs_torviTo
                             }
                             cmd.Dispose();
 
+                            if (!flag)
+                            {
+                                continue;
+                            }
                             var clone = dRippleControl.Clone();
                             clone.Columns["RC_MESSAGE"].DataType = typeof(byte[]);
                             var anyProfile = dRippleControl.Columns.Contains("PROFILE");
@@ -1038,9 +1058,8 @@ namespace cs_torviTo
                                 // example, "0AFF" becomes {0x0A, 0xFF}.
                                 var rcMessage = StringToByteArray((string) dRippleControl.Rows[i]["RC_MESSAGE"]);// RC_MESSAGE IS STRING NOT BYTE
                                 var dataId = dRippleControl.Rows[i]["DATA_ID"];
-                                // PROFILE is read for every row before anyProfile is checked, so
-                                // this line requires the ripple table to have a PROFILE column.
-                                var profile = dRippleControl.Rows[i]["PROFILE"];                                
+                                // PROFILE is read only when the ripple table has a PROFILE column.
+                                var profile = anyProfile ? dRippleControl.Rows[i]["PROFILE"] : null;
                                 if (anyProfile)
                                 {
                                     clone.Rows.Add(id, header, phase, wrongBit, reserve, recordDatetime, rcMessage, dataId, profile);
@@ -1490,7 +1509,7 @@ namespace cs_torviTo
                 dt.Columns.Add("TOTAL_REACTIVE_CONSUMPT", typeof(float));
                 columnList.Add("TOTAL_REACTIVE_CONSUMPT");
             }
-            if (dt.Columns.Contains("ACTUAL_EFFECT"))
+            if (dt.Columns.Contains("ACTUAL_EFFECT") && !dt.Columns.Contains("TOTAL_REACTIVE_CONSUMPT"))
             {
                 dt.Columns.Add("TOTAL_REACTIVE_CONSUMPT", typeof(float));
                 columnList.Add("TOTAL_REACTIVE_CONSUMPT");
@@ -2001,8 +2020,8 @@ namespace cs_torviTo
             {
                 var dAdapter = new FbDataAdapter();
                 var dSet = new DataTable();
-                var from2 = from.ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
-                var to2 = to.ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
+                var from2 = from.Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
+                var to2 = to.Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
                 try
                 {
                     string viewStr;
@@ -2130,8 +2149,8 @@ namespace cs_torviTo
                 var dAdapter = new FbDataAdapter();
                 var dSet = new DataTable();
                 var clone = new DataTable();
-                var from2 = from.ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
-                var to2 = to.ToUniversalTime().Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
+                var from2 = from.Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
+                var to2 = to.Subtract(new DateTime(2000, 1, 1)).TotalSeconds;
                 // This uses the same retry rules as the transient branch of SelectTable44. The
                 // clone is rebuilt on every pass, so only the last pass counts.
                 var flag = false;
@@ -2186,6 +2205,11 @@ namespace cs_torviTo
                         }
                     }
 
+                    if (!flag)
+                    {
+                        cmd.Dispose();
+                        continue;
+                    }
                     clone = dSet.Clone();
                     clone.Columns["RECORD_DATETIME"].DataType = typeof(DateTime);
                     var anyProfile = dSet.Columns.Contains("PROFILE");
