@@ -61,7 +61,12 @@ namespace PMS
                     // The request runs up to the end of that item. For example, with start 0 and
                     // maximum 8, the item at 0x0000 of size 6 ends at 6, so the request holds 6
                     // registers.
-                    registersNumber = (ushort) (endAddress + Registers[endAddress].Size - startIndex);
+                    var itemEnd = endAddress < 0 ? startIndex : endAddress + Registers[endAddress].Size;
+                    // When that item ends at or before the start, the request covers the gap up to
+                    // the next item, or the whole maximum if no item begins within it.
+                    registersNumber = itemEnd > startIndex
+                        ? (ushort) (itemEnd - startIndex)
+                        : (ushort) GetGapLength(startIndex, maximumRegisters);
                 }
                 else
                 {
@@ -77,6 +82,18 @@ namespace PMS
             }
 
 			return packagesAdressesAndSizes;
+		}
+
+		private static int GetGapLength(int startIndex, int maximumRegisters)
+		{
+			foreach (var key in Registers.Keys)
+			{
+				if (key > startIndex && key < startIndex + maximumRegisters)
+				{
+					return key - startIndex;
+				}
+			}
+			return maximumRegisters;
 		}
 
 
