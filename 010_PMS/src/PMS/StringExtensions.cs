@@ -13,6 +13,7 @@ namespace PMS
             // "X_PLA404_DATA" becomes "X_PLA04_DATA".
             string[] split = tableName.Split('_');
             int index = split.ToList().IndexOf(TYPE_DEVICE.PLA404.ToString());
+            if (index < 0) return tableName;
             split[index] = TYPE_DEVICE.PLA404.ToTableString();
             return String.Join("_", split);
         }
