@@ -42,9 +42,20 @@ namespace PMS
             {
                 if (s_notify != null)
                 {
-                    // Handlers run in subscription order. If one client throws, the remaining
-                    // subscribers are skipped for this message.
-                    s_notify(s);
+                    // Handlers run in subscription order. A client that throws is removed and the
+                    // remaining subscribers still receive the message.
+                    foreach (NotifyCallbackHandler handler in s_notify.GetInvocationList())
+                    {
+                        try
+                        {
+                            handler(s);
+                        }
+                        catch
+                        {
+                            s_notify -= handler;
+                            Trace.WriteLine("FireNewBroadcastedMessageEvent - Client not responding...Sending : {0}", s);
+                        }
+                    }
                 }
             }
             catch
@@ -60,9 +71,20 @@ namespace PMS
             {
                 if (s_notifyException != null)
                 {
-                    // An exception from one subscriber is swallowed below and stops delivery to
-                    // later subscribers.
-                    s_notifyException(exception, s);
+                    // A subscriber that throws is removed and delivery continues to later
+                    // subscribers.
+                    foreach (NotifyCallbackExceptionHandler handler in s_notifyException.GetInvocationList())
+                    {
+                        try
+                        {
+                            handler(exception, s);
+                        }
+                        catch
+                        {
+                            s_notifyException -= handler;
+                            Trace.WriteLine("SendExceptionToClient - Client not responding...Sending : {0}", s);
+                        }
+                    }
                 }
             }
             catch
