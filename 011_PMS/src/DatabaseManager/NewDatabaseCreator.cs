@@ -383,6 +383,9 @@ namespace PMS.DatabaseManager
 
                     // Find and set Min and Max
                     DateTime tmp;
+                    DateTime prevMin = min, prevMax = max;
+                    min = DateTime.MaxValue;
+                    max = DateTime.MinValue;
                     // Matching is done on the type name string, so each label here must equal the
                     // stored TYPE_DEVICE text.
                     switch (dev.TYPE_DEVICE)
@@ -442,9 +445,11 @@ namespace PMS.DatabaseManager
 
                     }
 
-                    // min and max accumulate across devices, so each history row holds the range
-                    // of this device and all devices before it, not this device alone.
+                    // min and max hold this device's range here; they are merged into the
+                    // overall range right after the history row is added.
                     h.Devices.AddDevicesRow(dev.GUID, dev.TYPE_DEVICE, connectionString, min, max);
+                    if (prevMin < min) min = prevMin;
+                    if (prevMax > max) max = prevMax;
 
                 }
 
