@@ -32,7 +32,7 @@ namespace PMS
         public int ID { get; set; }
         /// <summary>
         /// This can drift from the real port state. CloseComm always clears it, and an
-        /// access-denied open sets it.
+        /// access-denied open clears it.
         /// </summary>
         public bool IsOpen { get; set; }
 
@@ -57,11 +57,11 @@ namespace PMS
             }
             catch (System.UnauthorizedAccessException uae)
             {
-                // Access denied is taken to mean the port is already open, so IsOpen is set to
-                // true and no exception leaves the method.
-                log.Warn("COMPort opened in previous step. " + uae.ToString() + " :" + _comIdentification);
+                // Access denied means the port is held elsewhere, so IsOpen is set to
+                // false and no exception leaves the method.
+                log.Error("COMPort not opened, access denied. " + uae.ToString() + " :" + _comIdentification);
                 
-                IsOpen = true;
+                IsOpen = false;
             }
             catch (System.Exception e)
             {
