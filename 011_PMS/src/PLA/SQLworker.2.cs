@@ -54,6 +54,7 @@ namespace PMS.PLA
                         DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError")
                             , (device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB)
                             );
+                        ftp.Close();
                         return device.DevVersion;
                     }
 
@@ -219,11 +220,9 @@ namespace PMS.PLA
                             , device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
 
                         log.Warn("File " + t.FileName + ": " + frce.Message);
-                        // Only an FTP reply of "550" stops the folder. Other FTP errors leave the
-                        // buffer empty, so the file is skipped by the length check below and the
-                        // next file is tried.
-                        if (frce.Message == "550")
-                            break;
+                        // Any FTP error stops the folder, so later files cannot move the generator
+                        // past a file that was not imported.
+                        break;
                     }
                     catch (Exception exD)
                     {
@@ -587,7 +586,10 @@ namespace PMS.PLA
                     // In this method an empty folder returns without logging anything, over both
                     // FTP and USB.
                     if (serachHashFiles.Length == 0)
+                    {
+                        ftp.Close();
                         return device.DevVersion;
+                    }
                     FTPgetFirstFile(generator, serachHashFiles, ref lFTPfiles);
                 }
                 catch (FtpClient.FtpException frce)
@@ -706,8 +708,7 @@ namespace PMS.PLA
                         DevicesOnlineInfo[device.GUID].AddNewException(new Exception("DeviceCommunicationError", frce)
                                 , device.COMMinterface.PROTOCOL == TYPE_PROTOCOL.USB);
                         log.Warn("File " + t.FileName + ": " + frce.Message);
-                        if (frce.Message == "550")
-                            break;
+                        break;
                     }
                     catch (Exception exD)
                     {
