@@ -589,6 +589,7 @@ namespace PMS.PLA
                                     }
 
                                     file.Id = lastProfile == null ? profileGenerator : lastProfile.Id;
+                                    file.DatabaseId = (int)profileByDateMatch["ID"];
 
                                     //depending on the device
                                     switch (device.Type_device)
