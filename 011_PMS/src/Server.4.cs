@@ -133,6 +133,7 @@ namespace PMS
             bool powerCutsTested = false;
             bool powerCutsFinished = false;
             bool readFlashFinished = false;
+            bool intervalEnded = false;
 
             while (true)
             {
@@ -279,6 +280,13 @@ namespace PMS
                             }
                             currentDateTime = Modbus.Utility.ModbusUtility.ParseDateTimeUInt32(
                                 flashArray[i2 + 3], flashArray[i2 + 2], flashArray[i2 + 1], flashArray[i2]);
+                            // A record after the requested end stops the download; it is the
+                            // first one not taken.
+                            if (endInterval != lastDateTime && currentDateTime > endInterval)
+                            {
+                                intervalEnded = true;
+                                break;
+                            }
                         }
                         else
                         {
@@ -355,6 +363,7 @@ namespace PMS
                         // (0x20000) block. For example, 0x61000 becomes 0x80000.
                         addr = (origAddr / 131072) * 131072 + 131072;
                         readFlashFinished = false;
+                        powerCutsFinished = false;
                     }
                     else
                     {
@@ -386,7 +395,7 @@ namespace PMS
                         addr = 0x60000;
                         Log.Info("FLASH PARTIAL READ: Move from last to first block.");
                     }
-                    if (readFlashFinished)
+                    if (readFlashFinished || intervalEnded)
                     {
                         break;
                     }
@@ -455,6 +464,8 @@ namespace PMS
                                     storage.StartTime = nextDateTimeP;
                                     break;
                                 }
+                                addr = (addr / 2048) * 2048 + 2048;
+                                break;
                             }
                             else
                             {
@@ -882,6 +893,7 @@ namespace PMS
                 {
                     addr = (origAddr / 131072) * 131072 + 131072;
                     readFlashFinished = false;
+                    powerCutsFinished = false;
                 }
                 else
                 {
