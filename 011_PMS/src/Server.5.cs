@@ -91,6 +91,8 @@ namespace PMS
             {
                 // PLA-4013
                 byte[] blockData = this.ReadFlash(1000, 3, guid, 73, addr);
+                if (blockData == null || blockData.Length < 6)
+                    return System.DateTime.Now;
                 return Modbus.Utility.ModbusUtility.ParseDateTimeUInt32(blockData[5], blockData[4], blockData[3], blockData[2]);
             }
             // preset DateTime - error indication
