@@ -303,8 +303,8 @@ namespace PqdifJalviria
         }
 
         /// <summary>
-        /// The four deviation factories all call SetPhase(phase) with isPhase left true. So even
-        /// the Line variants produce phase codes 1..3, not the line codes 5..7.
+        /// The Phase deviation factories call SetPhase(phase) with isPhase left true, giving phase
+        /// codes 1..3. The Line variants produce the line codes 5..7.
         /// </summary>
         public static ChannelDefinition CreatePhaseUnderdeviation(string name, int phase, bool isTimeIncrement, bool isCompleteTimes = false)
         {
@@ -335,14 +335,14 @@ namespace PqdifJalviria
             };
         }
         /// <summary>
-        /// Although the name says Line, phase index 1 yields code 1 here, unlike CreateLineVoltage.
+        /// As in CreateLineVoltage, phase index 1 yields line code 5 here.
         /// </summary>
         public static ChannelDefinition CreateLineUnderdeviation(string name, int phase, bool isTimeIncrement, bool isCompleteTimes = false)
         {
             return new ChannelDefinition()
             {
                 Name = name,
-                Phase = SetPhase(phase),
+                Phase = SetPhase(phase, false),
                 IsWaveform = false,
                 MeasuredQuantity = 1,
                 IsTimeIncrement = isTimeIncrement,
@@ -356,7 +356,7 @@ namespace PqdifJalviria
             return new ChannelDefinition()
             {
                 Name = name,
-                Phase = SetPhase(phase),
+                Phase = SetPhase(phase, false),
                 IsWaveform = false,
                 MeasuredQuantity = 1,
                 IsTimeIncrement = isTimeIncrement,
@@ -552,7 +552,7 @@ namespace PqdifJalviria
             };
         }
         /// <summary>
-        /// TDD has unit code 17, the same code the angle channels use.
+        /// TDD has unit code 19, the same code the THD channels use.
         /// </summary>
         public static ChannelDefinition CreateCurrentTdd(string name, int phase, bool isTimeIncrement, bool isCompleteTimes = false)
         {
@@ -565,7 +565,7 @@ namespace PqdifJalviria
                 IsTimeIncrement = isTimeIncrement,
                 IsCompleteTimes = isCompleteTimes,
                 Characteristic = PqdifConstantsLogical.ID_QC_TDD,
-                Units = 17,
+                Units = 19,
             };
         }
 
