@@ -69,7 +69,17 @@ namespace PqdifExportService
             _pqdifExporter = new PqdifExporter();
             _pqdifExporter.PqdifExportFinished += PqdifExporterPqdifExportFinished;
 
-            var interval = _pqdifExporter.GetExportInterval();
+            long interval;
+            try
+            {
+                interval = _pqdifExporter.GetExportInterval();
+            }
+            catch (Exception ex)
+            {
+                log.Error(string.Format("Unexcpected error while reading the PQDIF export interval: {0}{1}{2}", ex.Message, Environment.NewLine, ex));
+                _serviceTimer.Start();
+                return;
+            }
             // When no interval is configured, no export runs and the next check waits the
             // one-minute default.
             if (interval == 0)
