@@ -94,6 +94,17 @@ namespace PMS.Tests
             Assert.Equal(new ushort[] { 1, 1, 0 }, Uns2(SeriesValues(Find(records[4].Body, PqdifConstantsLogical.tagChannelInstances).Items[0], 0)));
         }
 
+        // The line deviation channels take the line-to-line phase codes (5 to 7) of the line
+        // voltages, and TDD the percent unit of THD.
+        [Fact]
+        public void LineDeviationsHaveLinePhases_AndTddIsInPercent()
+        {
+            var lines = new[] { 1, 2, 3 };
+            Assert.Equal(lines.Select(p => ChannelDefinition.CreateLineVoltage("U", p, true).Phase), lines.Select(p => ChannelDefinition.CreateLineUnderdeviation("U", p, true).Phase));
+            Assert.Equal(lines.Select(p => ChannelDefinition.CreateLineVoltage("U", p, true).Phase), lines.Select(p => ChannelDefinition.CreateLineOverdeviation("U", p, true).Phase));
+            Assert.Equal(ChannelDefinition.CreatePhaseThdi("I", 1, true).Units, ChannelDefinition.CreateCurrentTdd("I", 1, true).Units);
+        }
+
         // The catalogue rows as the viewer's CreatePqdif adds them: Id, Name, CountL.
         private static DataTable Catalogue(params int[] ids)
         {

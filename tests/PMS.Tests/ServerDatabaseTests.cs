@@ -300,6 +300,13 @@ namespace PMS.Tests
                 server.FcrCreateTables(TYPE_DEVICE.FCR, fcr);
                 server.Pla44CreateTables(TYPE_DEVICE.PLA44, pla);
                 InsertValues(cs, pla, Day1, Day2);
+                using (var conn = new FbConnection(cs))
+                using (var cmd = new FbCommand("insert into FCR_" + fcr + " (ID, RECORD_DATETIME, B_REC) values (1, @t, null)", conn))
+                {
+                    conn.Open();
+                    cmd.Parameters.Add("@t", Day3);
+                    cmd.ExecuteNonQuery();
+                }
                 Environment.SetEnvironmentVariable("PATH", net + ":" + path);
 
                 server.SplitCurrentDatabase(null, null, folder + "/old.fdb");
@@ -312,6 +319,10 @@ namespace PMS.Tests
                 Assert.Equal(Day2, (DateTime)server.GetLastRecord(cs, "*", "PLA44_" + pla, false).Rows[0]["RECORD_DATETIME"]);
                 Assert.Equal(1, SinksSQL.SelectRowsCountOfTable(cs, "PLA44_" + pla));
                 Assert.Equal(2, SinksSQL.SelectRowsCountOfTable(oldCs, "PLA44_" + pla));
+                // The history of databases gives each device the range of its own records.
+                var ranges = new PmsDsHistory();
+                ranges.ReadXml(history);
+                Assert.Equal(new[] { (Day3, Day3), (Day1, Day2) }, new[] { fcr, pla }.Select(g => ranges.Devices.Where(r => r.Guid == g).Select(r => (r.From, r.To)).Single()));
             }
             finally
             {

@@ -292,7 +292,8 @@ namespace PMS.Tests
         // hardware only, so it has none: started with the flash cleared, its running part
         // downloaded (by GUID) into PLA33_F_, and at the end the server's message reaches the
         // client's sink (NotifySink, subscribed to ClientMessages as FrmMain subscribes it); then
-        // stopped, saved and downloaded by its id up to now, whole again, with no bad block to skip.
+        // stopped, saved and downloaded by its id up to now, whole again, with no bad block to skip,
+        // and by its id up to a moment, only the records up to it.
         [Fact]
         public void FlashDownloadStoresTheRecordsAndTellsTheClients()
         {
@@ -325,10 +326,41 @@ namespace PMS.Tests
                 _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, (int)saved["ID"], (DateTime)saved["FIRST_DATETIME"], (DateTime)saved["FIRST_DATETIME"], DateTime.Now);
                 Assert.True(heard.TryTake(out notice, 60000));
                 Assert.InRange(stored(), 2 * partial, partial + 10);
+
+                // Up to a second after the start, the first record at most.
+                int before = stored();
+                DateTime first = (DateTime)saved["FIRST_DATETIME"];
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, (int)saved["ID"], first, first, first.AddSeconds(1));
+                Assert.True(heard.TryTake(out notice, 60000));
+                Assert.InRange(stored() - before, 0, 1);
             }
             finally
             {
                 messages.Notify -= sink.FireNotifyCallback;
+            }
+        }
+
+        // A client that no longer answers is dropped from the server's messages; the clients after
+        // it still get them.
+        [Fact]
+        public void MessagesReachTheClientsAfterOneThatFails()
+        {
+            var heard = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            var messages = new ClientMessages();
+            NotifyCallbackHandler gone = text => { throw new SocketException(); };
+            NotifyCallbackHandler listening = heard.Enqueue;
+            messages.Notify += gone;
+            messages.Notify += listening;
+            try
+            {
+                ClientMessages.FireNewBroadcastedMessageEvent("first");
+                ClientMessages.FireNewBroadcastedMessageEvent("second");
+                Assert.Equal(new[] { "first", "second" }, heard.Where(text => text == "first" || text == "second"));
+            }
+            finally
+            {
+                messages.Notify -= gone;
+                messages.Notify -= listening;
             }
         }
 
