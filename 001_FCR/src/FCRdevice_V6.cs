@@ -2,7 +2,7 @@ namespace FCR
 {
     /// <summary>
     /// The V6 settings, also those of V7 (the same values at other addresses). Values as the
-    /// write threads send them (FormConfigure.3.cs, .4): COS1, COS2 and _CO in hundredths, IL, IH
+    /// write threads send them (FormConfigure.WriteV6.cs, WriteV7.cs): COS1, COS2 and _CO in hundredths, IL, IH
     /// and THDU in tenths, the rest as they are; REG_ST_P keeps the stage power times ten.
     /// </summary>
     public class FCRdevice_V6 : FCRdevice

@@ -2,7 +2,7 @@ namespace FCR
 {
     /// <summary>
     /// The V8 settings: those of V6 without the second factor and CASC, with REG_MAN, and
-    /// REG_CODE as a float. Values as the V8 write sends them (FormConfigure.5.cs): COS1 and _CO in
+    /// REG_CODE as a float. Values as the V8 write sends them (FormConfigure.WriteV8.cs): COS1 and _CO in
     /// hundredths, RCPO, IL, IH and THDU in tenths, the rest as they are.
     /// </summary>
     public class FCRdevice_V8 : FCRdevice

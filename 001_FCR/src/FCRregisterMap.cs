@@ -2,7 +2,7 @@ namespace FCR
 {
     /// <summary>
     /// Where a V6, V7 or V8 firmware keeps its settings (32-bit values, two registers each), as the
-    /// write threads send them (FormConfigure.3.cs V6, .4 V7, .5 V8). All maps share one order from
+    /// write threads send them (FormConfigure.WriteV6.cs, WriteV7.cs, WriteV8.cs). All maps share one order from
     /// REG_COS1 on: COS1 +0, COS2 +2, I_TR +4, U_TR +6, SHTD +10, the five stage blocks ST_P, DITI,
     /// DIPA, RSST, FIST at +12, +36, +60, +84, +108, then COCO +132, RCPO +134, _COS +136,
     /// TACO +138, C_ST +140, E_IC +142, M_CU +144 where the map has it, then the eight alarm

@@ -142,7 +142,7 @@ namespace PMS
 
         /// <summary>
         /// A load profile record in the device's flash: its time, the six energy counters and
-        /// "RETURN" (the firmware 6 record layout, Server.4), one after the other.
+        /// "RETURN" (the firmware 6 record layout, Server.FlashDownload), one after the other.
         /// </summary>
         private const int LoadProfileRecordLength = 4 + 4 * 6 + 6;
 

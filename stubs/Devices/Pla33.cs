@@ -18,14 +18,14 @@
 // writes the configuration packet (128 bytes from firmware 3, or 1.x above 1.0; 100 before),
 // whose bytes 0-2 are the firmware major, minor and the hardware (TYPE_HW, `--hardware`: by
 // default HW_PLA3_3TO5V = 4, the flash block map; HW_CLASSIC_V300 = 3, the flash start) and stay
-// as they are on a write, bytes 3-13 the measurement settings (003 FormConfigure.2.cs; factory
+// as they are on a write, bytes 3-13 the measurement settings (003 FormConfigure.ConfigPacket.cs; factory
 // values below), the rest zero until written; 67 at 1 reads
 // the clock (yy from 2000, month, day, hour, minute, second) that 68 sets (or, in its 4-byte
 // form, only acknowledges); 69 clears the hour counter, 71 reads the power cuts, 72-75 read
 // the flash, start and stop recording.
 // Flash: 0x20000000 bytes in blocks of 0x20000 and pages of 2048, erased 0xFF. Address 0 holds
 // the info area read by 011 Pla33ReadInfoBlocks (error block 0x1FFE0000, 0, Page1 0x20000, Page2
-// 0x40000, Page3 0x60000). Recording (firmware 6 layout, 011 Server.4) writes every `interval`
+// 0x40000, Page3 0x60000). Recording (firmware 6 layout, 011 Server.FlashDownload) writes every `interval`
 // seconds a record of time, `values` floats of the model and "RETURN"; a record whose values
 // would cross a page starts on the next page; after the last block it goes on at 0x60000.
 // Load profile (011 Pla33LoadProfileGetData): from Page1 up to Page2 the device keeps, one after

@@ -40,7 +40,7 @@ namespace PMS.Tests
             return srv;
         }
 
-        // As FrmMain.4.cs builds the page from the reply of the configuration read.
+        // As FrmMain.ConfigurationWindows.cs builds the page from the reply of the configuration read.
         private static PLA33.FormConfigure Open(AbstractRemoteServer srv, byte[] block)
         {
             var form = new PLA33.FormConfigure { HideOnClose = false };

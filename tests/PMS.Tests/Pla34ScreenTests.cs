@@ -13,7 +13,7 @@ using Xunit;
 namespace PMS.Tests
 {
     /// <summary>
-    /// Opens a PLA34 or PLA404 configuration page as FrmMain.4.cs does and drives it: the files
+    /// Opens a PLA34 or PLA404 configuration page as FrmMain.ConfigurationWindows.cs does and drives it: the files
     /// it reads and sends (sys_config.dat, device_info.dat, the erase request) are built here by
     /// their layout, not through the page's own code.
     /// </summary>

@@ -130,8 +130,8 @@ namespace PMS.Tests
     }
 
     /// <summary>
-    /// Each configuration screen as the client opens it (008 FrmMain.4.cs
-    /// frmDevices_OnShowConfiguration and FrmMain.5.cs BgwReadConfigDoWork), on the server's
+    /// Each configuration screen as the client opens it (008 FrmMain.ConfigurationWindows.cs
+    /// frmDevices_OnShowConfiguration and FrmMain.GraphWindows.cs BgwReadConfigDoWork), on the server's
     /// Remoting proxy, against its device stand-in: it shows what the device holds, writes a
     /// changed value with its own write, and the device then holds the change.
     /// </summary>

@@ -157,7 +157,7 @@ namespace PMS.Tests
             Assert.Contains("FCR_" + guid, error.Message);
         }
 
-        // Server.6: the 21 settings, $-joined, are saved in the config file and read back.
+        // Server.Maintenance: the 21 settings, $-joined, are saved in the config file and read back.
         [Fact]
         public void ConfigurationIsWrittenToTheFileAndReadBack()
         {

@@ -121,7 +121,7 @@ namespace PMS
 
 		/// <summary>
 		/// The selection mask of a flash recording: bytes 18 to 25 of the configuration block
-		/// written with function 0x42 (layout in 003_PLA33 FormConfigure.2.cs).
+		/// written with function 0x42 (layout in 003_PLA33 FormConfigure.ConfigPacket.cs).
 		/// </summary>
 		public static byte[] parseCP_MASK_MEASUREMENT_VALUE(byte[] configBytes)
 		{

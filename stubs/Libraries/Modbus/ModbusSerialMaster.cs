@@ -34,7 +34,7 @@
 //   [slave, fc, address u32 LE] + CRC:
 //   72   read 120 flash bytes at address -> [slave, 72, 120 bytes] (124 with CRC). At address 0,
 //                            120, … the info area: u32 LE error-block addresses, 0, Page1, Page2,
-//                            Page3 (011 Pla33ReadInfoBlocks); elsewhere records (Server.4).
+//                            Page3 (011 Pla33ReadInfoBlocks); elsewhere records (Server.FlashDownload).
 //   73   read the 4 flash bytes at address (a record's or block's time) -> [slave, 73, 4 bytes]
 //                            (8 with CRC; 011 GetDateTimeofFlashBlock reads bytes 2..5 LE).
 //   74   start recording at address (0: after the last record) -> [slave, 74, 4, address u32 LE]
