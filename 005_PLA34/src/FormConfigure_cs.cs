@@ -27,10 +27,10 @@ namespace PLA34
         /// </summary>
         System.Collections.ObjectModel.ReadOnlyCollection<TimeZoneInfo> timeZoneCollection = TimeZoneInfo.GetSystemTimeZones();
         /// <summary>
-        /// Length is fixed at dPC.PAI_SIZE when the form is created, and the array stays
+        /// Length is fixed at Pla34FileSizes.DEVICE_INFO_SIZE when the form is created, and the array stays
         /// zero-filled until written. Copying a longer source into it throws instead of growing it.
         /// </summary>
-        private byte[] _deviceInfoFile = new byte[dPC.PAI_SIZE];
+        private byte[] _deviceInfoFile = new byte[Pla34FileSizes.DEVICE_INFO_SIZE];
         /// <summary>
         /// All five start at -1, which no percentage of used space takes. A -1 still present means
         /// no value has been assigned yet.

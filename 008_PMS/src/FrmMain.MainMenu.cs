@@ -410,8 +410,8 @@ namespace PMS
 					}
 					emailSett.Recipients = recipients;
 					var emailms = new MemoryStream();
-					var bingForm = new BinaryFormatter();
-					bingForm.Serialize(emailms, emailSett);
+					var binaryFormatter = new BinaryFormatter();
+					binaryFormatter.Serialize(emailms, emailSett);
 					var emailByte = emailms.ToArray();
 					var base64string = Convert.ToBase64String(emailByte);
 					_configurationApp.UpdateAppSettings("EmailSettings", base64string);

@@ -200,7 +200,7 @@ namespace PMS
                      {
                          ConstText = mv.ConstText,
                          Bitmask = mv.BitMask,
-                         Bytenumber = mv.ByteNumber,
+                         ByteNumber = mv.ByteNumber,
                          ParseNumReadValue = mv.ParseNumReadValue
                      };
                      msvList.Add(o);
@@ -215,7 +215,7 @@ namespace PMS
 
                     foreach (var msv in msvList)
                     {
-                        var number = msv.Bytenumber;
+                        var number = msv.ByteNumber;
                         var mask = msv.Bitmask;
 
                         // Переносим в байт выбранных значений

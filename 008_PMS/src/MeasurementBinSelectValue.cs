@@ -7,7 +7,7 @@ namespace PMS
     public class MeasurementBinSelectValue
     {
         public string ConstText { get; set; }
-        public byte Bytenumber { get; set; }
+        public byte ByteNumber { get; set; }
         public byte Bitmask { get; set; }
         public int ParseNumReadValue { get; set; }
     }

@@ -87,7 +87,7 @@ namespace PMS
         {
             // This is also the result for an unknown device type. The file list stays empty, so
             // the PLA44 tables come back untouched.
-            Ig2OnlineTables deviceTable = new PLA44onlineTables(deviceVersion);
+            G2OnlineTables deviceTable = new PLA44onlineTables(deviceVersion);
             string tempName = string.Empty; 
             List<string[]> ftpFiles = new List<string[]>(0);
 

@@ -358,9 +358,9 @@ namespace PMS
         /// </summary>
         private static string PrepareIntFormat(int count)
         {
-            var fogCountMax = count.ToString(CultureInfo.InvariantCulture).Length;
+            var digitCount = count.ToString(CultureInfo.InvariantCulture).Length;
             var formatInt = String.Empty;
-            formatInt = formatInt.PadRight(fogCountMax, '0');
+            formatInt = formatInt.PadRight(digitCount, '0');
             return formatInt;
         }
 

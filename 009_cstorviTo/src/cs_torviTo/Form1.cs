@@ -262,7 +262,7 @@ namespace cs_torviTo
             }
             #endregion
 
-			// Must be set before SetGuIlanguage, which calls I18N and reads texts from it.
+			// Must be set before SetGuiLanguage, which calls I18N and reads texts from it.
 			_res = new ResourceManager("cs_torviTo.Locale", Assembly.GetExecutingAssembly());
 
 			// Reopened so that later settings (Locale, CreateAutomaticFolders, ShowOnlyOneChart,
@@ -282,7 +282,7 @@ namespace cs_torviTo
 	        }
 	        finally
 	        {
-                SetGuIlanguage(languageTag);   
+                SetGuiLanguage(languageTag);   
 	        }
 
 		    // Without the history file, the history stays empty and only the current database is
@@ -1725,9 +1725,9 @@ namespace cs_torviTo
                 _connectionString = Common.GetAppSetting(_configurationApp, "ConnectStringSQL");
                 string newLanguageTag = Languages.GetLanguageTag(frm.comboBoxLanguages.SelectedIndex);
                 Common.UpdateAppSettings(_configurationApp, "Locale", newLanguageTag);
-                // When the device panel is open, SetGuIlanguage already rebuilds it through I18N.
+                // When the device panel is open, SetGuiLanguage already rebuilds it through I18N.
                 // ShowFrmDevices below rebuilds it again with the new folder setting.
-                SetGuIlanguage(newLanguageTag);
+                SetGuiLanguage(newLanguageTag);
                 Common.UpdateAppSettings(_configurationApp, "CreateAutomaticFolders", frm.comboBoxAutomaticProfilesFolders.SelectedIndex.ToString());
                 ShowFrmDevices(true);
             }
@@ -1749,22 +1749,22 @@ namespace cs_torviTo
 
         private void EnglishToolStripMenuItemClick(object sender, EventArgs e)
         {
-            SetGuIlanguage(Languages.GetLanguageTag(0));
+            SetGuiLanguage(Languages.GetLanguageTag(0));
         }
 
         private void CzechToolStripMenuItem1Click(object sender, EventArgs e)
         {
-            SetGuIlanguage(Languages.GetLanguageTag(1));
+            SetGuiLanguage(Languages.GetLanguageTag(1));
         }
 
         private void RussianToolStripMenuItemClick(object sender, EventArgs e)
         {
-            SetGuIlanguage(Languages.GetLanguageTag(2));
+            SetGuiLanguage(Languages.GetLanguageTag(2));
         }
 
         private void PolishToolStripMenuItemClick(object sender, EventArgs e)
         {
-            SetGuIlanguage(Languages.GetLanguageTag(3));
+            SetGuiLanguage(Languages.GetLanguageTag(3));
         }
 
         #endregion
@@ -2049,9 +2049,9 @@ namespace cs_torviTo
         }
 
         #endregion ValueTabIndexChanged
-        #region SetGuIlanguage
+        #region SetGuiLanguage
 
-        private void SetGuIlanguage(string languageTag)
+        private void SetGuiLanguage(string languageTag)
         {
             // An unknown tag throws CultureNotFoundException before anything changes.
             // CurrentCulture also governs number and date formatting on this thread.
@@ -2166,10 +2166,10 @@ namespace cs_torviTo
         private DataSet RemoveDuplicates(DataSet dataSet)
         {
             DataSet noDuplicateDataset = new DataSet(dataSet.DataSetName);
-            foreach (DataTable tale in dataSet.Tables)
+            foreach (DataTable table in dataSet.Tables)
             {
-                DataView view = tale.DefaultView;
-                if (tale.Columns.Contains("RECORD_DATETIME"))
+                DataView view = table.DefaultView;
+                if (table.Columns.Contains("RECORD_DATETIME"))
                 {
                     view.Sort = "RECORD_DATETIME asc";
                 }

@@ -49,13 +49,13 @@ namespace cs_torviTo
                 switch ((int)rr[2])
                 {
                     case 1:
-                        Has1((string)rr[1], res, ref treeView);
+                        AddSingleValueNode((string)rr[1], res, ref treeView);
                         break;
                     case 3:
-                        Has3((string)rr[1], res, ref treeView);
+                        AddThreePhaseNodes((string)rr[1], res, ref treeView);
                         break;
                     case 4:
-                        Has4((string)rr[1], res, ref treeView);
+                        AddFourPhaseNodes((string)rr[1], res, ref treeView);
                         break;
                 }
             }
@@ -92,13 +92,13 @@ namespace cs_torviTo
                 switch ((int)rr[2])
                 {
                     case 1:
-                        Has1((string)rr[1], res, ref treeView);
+                        AddSingleValueNode((string)rr[1], res, ref treeView);
                         break;
                     case 3:
-                        Has3((string)rr[1], res, ref treeView);
+                        AddThreePhaseNodes((string)rr[1], res, ref treeView);
                         break;
                     case 4:
-                        Has4((string)rr[1], res, ref treeView);
+                        AddFourPhaseNodes((string)rr[1], res, ref treeView);
                         break;
                 }
             }
@@ -109,7 +109,7 @@ namespace cs_torviTo
         /// <param name="s"></param>
         /// <param name="res"></param>
         /// <param name="treeView"></param>
-        private static void Has1(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
+        private static void AddSingleValueNode(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
         {
             // A single-value quantity is one root node with no children. Its resource key doubles
             // as the series key.
@@ -126,7 +126,7 @@ namespace cs_torviTo
         /// <param name="s"></param>
         /// <param name="res"></param>
         /// <param name="treeView"></param>
-        private static void Has3(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
+        private static void AddThreePhaseNodes(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
         {
             string origS = s;//sirvei klases atpakalai parversanai, ja ķeras pie harmoniskajiem
             string[] lnodes = new string[3];
@@ -209,7 +209,7 @@ namespace cs_torviTo
         /// <param name="s"></param>
         /// <param name="res"></param>
         /// <param name="treeView"></param>
-        private static void Has4(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
+        private static void AddFourPhaseNodes(string s, System.Resources.ResourceManager res, ref TriStateTreeView treeView)
         {
             // Keeps the key with its order digits, which are needed to build each order's series
             // key.

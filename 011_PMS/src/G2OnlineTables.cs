@@ -12,7 +12,7 @@ namespace PMS
     /// and SCOPE_I with one row; IO with two rows, channels 1 and 2. Each column starts at the value
     /// the loader writes back when it cannot store a field (time 2000-01-01, version 0).
     /// </summary>
-    public abstract class Ig2OnlineTables
+    public abstract class G2OnlineTables
     {
         private static readonly DateTime DeviceEpoch = new DateTime(2000, 1, 1);
 
@@ -21,7 +21,7 @@ namespace PMS
         /// energies); MIN holds the values of the max list under the prefix MIN_ instead of MAX_.
         /// The "NULL" places of the lists are gaps, not values.
         /// </summary>
-        protected Ig2OnlineTables(string name, List<MeasurementValue> global, List<MeasurementValue> max, List<MeasurementValue> avg)
+        protected G2OnlineTables(string name, List<MeasurementValue> global, List<MeasurementValue> max, List<MeasurementValue> avg)
         {
             DataSetValues = new DataSet(name);
 
