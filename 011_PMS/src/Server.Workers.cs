@@ -89,7 +89,6 @@ namespace PMS
         {
             if (version.Major >= 6)
             {
-                // PLA-4013
                 byte[] blockData = this.ReadFlash(1000, 3, guid, 73, addr);
                 if (blockData == null || blockData.Length < 6)
                     return System.DateTime.Now;

@@ -14,7 +14,7 @@ using Xunit;
 namespace PMS.Tests
 {
     /// <summary>
-    /// The acceptance, as README "Running the server with the device stand-ins" runs it:
+    /// The logging run as README "Running the server with the device stand-ins" runs it:
     /// the device stand-ins (a PLA33 on a socat pty pair, or, without the pty shim in LD_PRELOAD,
     /// over RTU over TCP; an FCR over RTU over TCP; a PLA44 over FTP), the server host process with
     /// the three devices and their channels in its configuration and a database of its own, and a

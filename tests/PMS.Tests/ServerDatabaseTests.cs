@@ -78,7 +78,7 @@ namespace PMS.Tests
             return SinksSQL.SelectFrom(cs, "ID_FILEDATA", table, "1 = 1 order by ID_FILEDATA").Rows.Cast<DataRow>().Select(r => (int)r[0]).ToList();
         }
 
-        // Job 7 and the other device types: each table set is created and dropped again with its
+        // Every device type: each table set is created and dropped again with its
         // generators; a PLA device's set includes the profile generator, and a PLA404's names are
         // stored as PLA04 so that they fit Firebird's 31 characters.
         [Fact]
@@ -138,7 +138,7 @@ namespace PMS.Tests
             Assert.Empty(NamesOf(_cs, guid));
         }
 
-        // Job 18: the analysis counts the records of each device per day and pairs each device
+        // The analysis counts the records of each device per day and pairs each device
         // with its own number of rows.
         [Fact]
         public void AnalysisCountsRecordsPerDayAndDevice()
@@ -170,7 +170,7 @@ namespace PMS.Tests
             Assert.Equal("1", counts["FCR[hall] - " + fcr]);
         }
 
-        // Job 19/29, the split: a range of days is copied into a new database through fbcopy (the
+        // The split: a range of days is copied into a new database through fbcopy (the
         // replacement in stubs/FbCopy, found by the InstallPath setting), with the event data of
         // the events in that range; the PLA404 tables under their short names.
         [Fact]
@@ -216,7 +216,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 19, the new live database: the last record of each table is carried over with its
+        // The new live database: the last record of each table is carried over with its
         // generator; a PLA404 record keeps its profile and interval.
         [Fact]
         public void SplitCarriesTheLastRecordsIntoTheNewDatabase()
@@ -250,7 +250,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 19, the plain split as the daily timer runs it, on the host's pooled connections:
+        // The plain split as the daily timer runs it, on the host's pooled connections:
         // the server stops Firebird (stubs/ServiceControl/net on its PATH, as root), moves the live
         // database to the old path, copies the template (made here when the installation has
         // none) in its place and starts Firebird; then every device has its tables and last
@@ -341,7 +341,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 21: event and transient data older than the date are deleted, except a file that
+        // Event and transient data older than the date are deleted, except a file that
         // also holds newer records; a device without events still has its transients looked at.
         [Fact]
         public void OldEventAndTransientDataIsDeleted()

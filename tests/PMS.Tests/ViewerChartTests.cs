@@ -17,7 +17,7 @@ using Xunit;
 namespace PMS.Tests
 {
     /// <summary>
-    /// The viewer's chart and table windows (jobs 4 to 8 and 19) on loaded data.
+    /// The viewer's chart and table windows on loaded data.
     /// </summary>
     [Collection("Screens")]
     public class ViewerChartTests
@@ -77,7 +77,7 @@ namespace PMS.Tests
             return graph;
         }
 
-        // Job 5: a series per chosen value, drawn from its column; stacked, each axis carries its
+        // A series per chosen value, drawn from its column; stacked, each axis carries its
         // quantity; as one chart, all on the left axis titled with their units.
         [Fact]
         public void G1LineGraphDrawsASeriesPerValueOnItsAxis()
@@ -168,7 +168,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 8: the info table of a graph gives min, max (with their times) and average of each
+        // The info table of a graph gives min, max (with their times) and average of each
         // column; the window shows the sum column for energies only.
         [Fact]
         public void InfoTableGivesMinMaxAverageAndEnergySums()
@@ -222,7 +222,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 7: PLA33 energy counters as the quarter-hour amounts of the chosen day, active above,
+        // PLA33 energy counters as the quarter-hour amounts of the chosen day, active above,
         // reactive below.
         [Fact]
         public void TwoBarChartsShowTheEnergyOfEachQuarterHour()
@@ -260,7 +260,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 19: an event's waveform read from its stored blob: the eight channels of big-endian
+        // An event's waveform read from its stored blob: the eight channels of big-endian
         // floats after the header, the window starting 10 ms per sample before the trigger; a check
         // number that does not match the blob gives no data.
         [Fact]
@@ -339,7 +339,7 @@ namespace PMS.Tests
             return device;
         }
 
-        // Job 6: a series per phase of the voltage, each from the rows of its quantity and the
+        // A series per phase of the voltage, each from the rows of its quantity and the
         // phase's column, in one chart on the left axis titled with the unit.
         [Fact]
         public void G2LineGraphDrawsEachPhaseOfTheStoredRows()
@@ -360,7 +360,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 4: the table view of G2 values exports a table per save interval with a row per time,
+        // The table view of G2 values exports a table per save interval with a row per time,
         // the error flag beside it and a column per quantity and phase.
         [Fact]
         public void TableViewExportsATablePerSaveInterval()

@@ -88,7 +88,7 @@ namespace PMS.Tests
             return file;
         }
 
-        // Job 20: the visible columns but the internal ones (ID) go out; CSV with the chosen
+        // The visible columns but the internal ones (ID) go out; CSV with the chosen
         // delimiter, XLSX with numbers as numbers and times as formatted dates.
         [Fact]
         public void GridIsExportedToCsvWithTheChosenDelimiterAndToXlsxWithTypedCells()
@@ -122,7 +122,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 9: each quantity is judged by the share of its values within the standard's limit:
+        // Each quantity is judged by the share of its values within the standard's limit:
         // EN 50160 voltage 230 V ±10 % for 95 % of the values passes; frequency 50 Hz ±1 % for
         // 99.5 % fails with one of ten values at 51 Hz, which is still within +4 % for all values.
         [Fact]
@@ -160,7 +160,7 @@ namespace PMS.Tests
             return table;
         }
 
-        // Jobs 10, 23 and J3: the service's export writes a PQDIF file of the listed device's
+        // The service's export writes a PQDIF file of the listed device's
         // values of the last interval (from the database the server filled) into the export
         // folder, and raises its finished event once. Each later export (a new exporter, as the
         // service makes one, here with an interval of a second) takes the records since the last

@@ -188,7 +188,7 @@ namespace PMS.Tests
             return viewer;
         }
 
-        // Job 2: a node per configured device with its profiles, and the device kept only in an
+        // A node per configured device with its profiles, and the device kept only in an
         // older database, marked with the end of its data.
         [Fact]
         public void DeviceTreeShowsConfiguredAndHistoryDevicesWithProfiles()
@@ -205,7 +205,7 @@ namespace PMS.Tests
             }
         }
 
-        // Job 3: a profile chosen in the device panel sets the time panel to its span; the
+        // A profile chosen in the device panel sets the time panel to its span; the
         // voltage checked and Table pressed, the request reads that profile's voltage rows.
         [Fact]
         public void TableOfAProfileLoadsItsCheckedValues()
@@ -304,7 +304,7 @@ namespace PMS.Tests
             }
         }
 
-        // Jobs 13 and 14: a renamed profile keeps its name and shows the new one; a deleted one
+        // A renamed profile keeps its name and shows the new one; a deleted one
         // loses its rows and is marked deleted, so the panel leaves it out.
         [Fact]
         public void ProfileIsRenamedThenDeleted()
