@@ -1,9 +1,9 @@
-// Device stand-in: the FCR power-factor controller. Register map, as read by 010 FCR_values
-// (OnlineValueList_V5/V6/V7/V8, SQLvalueList_V6/V7/V8), 011 SQLworker and 008 FrmMain (fce 3 at
+// Device stand-in: the FCR power-factor controller. Register map, as read by FCR_values
+// (OnlineValueList_V5/V6/V7/V8, SQLvalueList_V6/V7/V8), SQLworker and FrmMain (fce 3 at
 // 20: byte 4 of the reply is the stage count):
 //   20 stage count, 21-32 stage flags (1 = switched on), 33 decompensation latency, 34
 //   temperature (°C), 36 firmware version (high byte major, low byte minor), 37 hardware
-//   generation (1, the one with data logging) (010 HWVersion) - one register each;
+//   generation (1, the one with data logging) (HWVersion) - one register each;
 //   from 50 two-register floats, high byte first:
 //   firmware 5, 6 and 8: 50 power factor, 52-58 averaged power factors, 60 current, 62 current
 //     distortion, 64-80 current harmonics 3rd-19th, 82 voltage, 84 voltage distortion, 86-102
@@ -13,10 +13,10 @@
 //   firmware 7: 50-58 as above, 60-124 current, distortion and harmonics per phase (L1 at 60, L2
 //     82, L3 104), 126 voltage, 128-146 voltage distortion and harmonics, 148-154 powers, 156-178
 //     contact counts, 180-202 operating hours, 204 frequency.
-// Every other register (the settings that 001's screens read with fce 65 and write with fce 0x42
+// Every other register (the settings that FCR's screens read with fce 65 and write with fce 0x42
 // and 0x10) keeps what was written. The settings of firmware 6 to 8 start with factory values:
 // 32-bit values from the power factor setpoint COS1 (200 on 6.0-6.20 and 8, 300 on 6.21-6.39 and
-// 7.0-7.1, 320 on later 7) in the order of 001 FCRregisterMap: setpoints 0.95 inductive and 0.90
+// 7.0-7.1, 320 on later 7) in the order of FCRregisterMap: setpoints 0.95 inductive and 0.90
 // capacitive (hundredths, negative capacitive), current transformer 500, voltage transformer 1,
 // switch-off 30 s, each stage 25 kvar (in tenths) discharged in 60 s, contactor cycle 90, the
 // power factor averaging on, the eight alarms (at +144, +146 where the map has M_CU) off.

@@ -1,12 +1,12 @@
 // Device stand-in: the GCR power-factor controller. Its measured-value lists (GCRvalues) are not
-// in the code; 011 SQLworker reads its blocks like the FCR's (fce 3 for the block at 34, fce 65
-// for the others) and 008 FrmMain reads its stage count at 20, so it answers with the FCR map of
-// firmware 6 (see Fcr.cs). Its settings (002: fce 65 reads and 66/16 writes at 200-379 and
+// in the code; SQLworker reads its blocks like the FCR's (fce 3 for the block at 34, fce 65
+// for the others) and FrmMain reads its stage count at 20, so it answers with the FCR map of
+// firmware 6 (see Fcr.cs). Its settings (GCR: fce 65 reads and 66/16 writes at 200-379 and
 // 300-523, 68 reset) keep what was written; those of firmware 10 (from 300, the FCR order
 // without M_CU) start with the factory values of Fcr.cs. Below firmware 10 they are the floats
-// of 002 GCRdevice_V (and threadWriteConfigure), with factory values: setpoints 0.95 inductive
+// of GCRdevice_V (and threadWriteConfigure), with factory values: setpoints 0.95 inductive
 // and 0.90 capacitive (negative), current transformer 500, voltage transformer 1, 208 the
-// version (major, minor, hardware 0, the first generation, as 010 HWVersion reads it), switch-off
+// version (major, minor, hardware 0, the first generation, as HWVersion reads it), switch-off
 // 30 s, each stage 25 kvar discharged in 60 s and switched off after 10 s (times 3200), no
 // switchings yet, connection 90°, harmonic limits 5, 6, 5, 1.5, 3.5, 3, 0.5, 2 and 1.5 %,
 // distortion limit 8 %, alarms off, power factor averaging on, temperature alarm 55 °C, THDU limit

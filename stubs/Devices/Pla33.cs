@@ -1,34 +1,34 @@
 // Device stand-in: the PLA33 analyser. Its register map, as far as the code gives it:
 //   0-5 serial number (ASCII, 2 characters a register), 9 firmware version (major * 100 + minor)
-//     (010 ClassConst_PLA33RX); coils 0x0B9C-0x0BB7 and the timer registers from 0x1BBF keep
+//     (ClassConst_PLA33RX); coils 0x0B9C-0x0BB7 and the timer registers from 0x1BBF keep
 //     what was written;
-//   49 outputs (011 Pla33ReadingOutputs) keeps what was written;
-//   the measured values (floats, high byte first) of 010 PLA33values from 100 (firmware below
+//   49 outputs (Pla33ReadingOutputs) keeps what was written;
+//   the measured values (floats, high byte first) of PLA33values from 100 (firmware below
 //     6.2) and 522 registers higher (6.2 and later), both filled: powers, cos fi, power factor,
 //     frequency, voltage and current harmonics, voltages, currents, distortion and totals of a
 //     three-phase model; 310-321 the six energy counters (active and reactive inductive and
 //     capacitive consumption, then supply) in kWh and kvarh, growing at the model's mean power;
 //   hour counter, a float of minutes: 634 (firmware below 6.1), 692 (6.1), 832 (6.2 and later)
-//     (011 Pla33MotoHodinyRead/V61/V62), cleared by fce 69;
+//     (Pla33MotoHodinyRead/V61/V62), cleared by fce 69;
 //   every other even register from 50 to 998 holds a float of the model: the value at register
 //     50 + 2k is phase k mod 3 of quantity (k / 3) mod 8, in the order voltage, current, active,
-//     reactive and apparent power, power factor, frequency, voltage distortion (003's Worker
+//     reactive and apparent power, power factor, frequency, voltage distortion (PLA33's Worker
 //     reads blocks there whose layout the code does not give).
 // User functions (frames in Modbus/ModbusSerialMaster.cs of stubs/Libraries): 65 reads and 66 at 1
 // writes the configuration packet (128 bytes from firmware 3, or 1.x above 1.0; 100 before),
 // whose bytes 0-2 are the firmware major, minor and the hardware (TYPE_HW, `--hardware`: by
 // default HW_PLA3_3TO5V = 4, the flash block map; HW_CLASSIC_V300 = 3, the flash start) and stay
-// as they are on a write, bytes 3-13 the measurement settings (003 FormConfigure.ConfigPacket.cs; factory
+// as they are on a write, bytes 3-13 the measurement settings (PLA33 FormConfigure.ConfigPacket.cs; factory
 // values below), the rest zero until written; 67 at 1 reads
 // the clock (yy from 2000, month, day, hour, minute, second) that 68 sets (or, in its 4-byte
 // form, only acknowledges); 69 clears the hour counter, 71 reads the power cuts, 72-75 read
 // the flash, start and stop recording.
 // Flash: 0x20000000 bytes in blocks of 0x20000 and pages of 2048, erased 0xFF. Address 0 holds
-// the info area read by 011 Pla33ReadInfoBlocks (error block 0x1FFE0000, 0, Page1 0x20000, Page2
-// 0x40000, Page3 0x60000). Recording (firmware 6 layout, 011 Server.FlashDownload) writes every `interval`
+// the info area read by Pla33ReadInfoBlocks (error block 0x1FFE0000, 0, Page1 0x20000, Page2
+// 0x40000, Page3 0x60000). Recording (firmware 6 layout, Server.FlashDownload) writes every `interval`
 // seconds a record of time, `values` floats of the model and "RETURN"; a record whose values
 // would cross a page starts on the next page; after the last block it goes on at 0x60000.
-// Load profile (011 Pla33LoadProfileGetData): from Page1 up to Page2 the device keeps, one after
+// Load profile (Pla33LoadProfileGetData): from Page1 up to Page2 the device keeps, one after
 // the other, every `profile-interval` seconds a record of time, the six energy counters (float,
 // low byte first) and "RETURN" (34 bytes); it holds the records of the last 48 intervals before
 // it was switched on, and records no more once the area is full.
@@ -166,7 +166,7 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// The value blocks of 010 PLA33values, starting shift registers above their firmware 6.1
+        /// The value blocks of PLA33values, starting shift registers above their firmware 6.1
         /// addresses.
         /// </summary>
         private void SetValues(int shift)
@@ -268,7 +268,7 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// Fce 68 as a standard write at 1 with yy mm dd hh mm ss (003 FormConfigure) sets the
+        /// Fce 68 as a standard write at 1 with yy mm dd hh mm ss (PLA33 FormConfigure) sets the
         /// clock; the 4-byte form [slave, 68, 0xFF, 0x00] only acknowledges.
         /// </summary>
         private void SetClock(byte[] request)

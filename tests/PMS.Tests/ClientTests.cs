@@ -105,7 +105,7 @@ namespace PMS.Tests
         /// <summary>The shipped PMS.exe.config, put where the client reads it when none is there.</summary>
         public static string InstallConfig()
         {
-            string shipped = Path.Combine(Root, "008_PMS/PMS.exe.config");
+            string shipped = Path.Combine(Root, "PMS/PMS.exe.config");
             string installed = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/JALVIRIA_PMS/Config/PMS.exe.config";
             if (!File.Exists(installed))
             {
@@ -589,7 +589,7 @@ namespace PMS.Tests
             finally
             {
                 if (main != null) Close(main);
-                File.Copy(Path.Combine(ClientServer.Root, "008_PMS/PMS.exe.config"), _fx.ClientConfig, true);
+                File.Copy(Path.Combine(ClientServer.Root, "PMS/PMS.exe.config"), _fx.ClientConfig, true);
                 _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
             }
         }
@@ -694,7 +694,7 @@ namespace PMS.Tests
             finally
             {
                 Close(main);
-                File.Copy(Path.Combine(ClientServer.Root, "008_PMS/PMS.exe.config"), _fx.ClientConfig, true);
+                File.Copy(Path.Combine(ClientServer.Root, "PMS/PMS.exe.config"), _fx.ClientConfig, true);
                 _fx.WriteSettings(_fx.Host.Setting("NetRemotingPortAppServer"), _fx.Host.Setting("NetRemotingPortAppEvents"));
             }
         }

@@ -78,7 +78,7 @@ namespace PMS.Tests
                     var ready = new ManualResetEventSlim();
                     foreach (int port in serial ? new[] { fcrPort, ftpPort } : new[] { fcrPort, ftpPort, pla33Port })
                         ServerConfig.WaitForPort(port);
-                    Start("mono", Path.Combine(root, "011_PMS/Host/bin/Debug/net48/PmsServer.exe") + " " + config.Path,
+                    Start("mono", Path.Combine(root, "PmsServer/bin/Debug/net48/PmsServer.exe") + " " + config.Path,
                         line => { if (line.StartsWith("PMS server ready")) ready.Set(); });
                     Assert.True(ready.Wait(TimeSpan.FromSeconds(60)));
 

@@ -12,7 +12,7 @@ using Xunit;
 namespace PMS.Tests
 {
     /// <summary>
-    /// The PQDIF export (012): CreatePqdifFile with the DataSet the viewer's SinksSql returns (tables
+    /// The PQDIF export (PqdifJalviria): CreatePqdifFile with the DataSet the viewer's SinksSql returns (tables
     /// MeasuredData, Events, Transients, Energies, Flags, RippleControl) and the Id/Name/CountL table
     /// the viewer builds from MeasuredValues44Table, read back by a small PQDIF reader below.
     /// </summary>

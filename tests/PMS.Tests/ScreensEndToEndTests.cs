@@ -80,7 +80,7 @@ namespace PMS.Tests
                     ServerConfig.WaitForPort(port);
                 var ready = new ManualResetEventSlim();
                 var output = new StringBuilder();
-                Start("mono", Path.Combine(root, "011_PMS/Host/bin/Debug/net48/PmsServer.exe") + " " + Config.Path,
+                Start("mono", Path.Combine(root, "PmsServer/bin/Debug/net48/PmsServer.exe") + " " + Config.Path,
                     line => { output.AppendLine(line); if (line.StartsWith("PMS server ready")) ready.Set(); });
                 Assert.True(ready.Wait(TimeSpan.FromSeconds(60)), output.ToString());
 
@@ -130,7 +130,7 @@ namespace PMS.Tests
     }
 
     /// <summary>
-    /// Each configuration screen as the client opens it (008 FrmMain.ConfigurationWindows.cs
+    /// Each configuration screen as the client opens it (FrmMain.ConfigurationWindows.cs
     /// frmDevices_OnShowConfiguration and FrmMain.GraphWindows.cs BgwReadConfigDoWork), on the server's
     /// Remoting proxy, against its device stand-in: it shows what the device holds, writes a
     /// changed value with its own write, and the device then holds the change.

@@ -19,7 +19,7 @@ namespace PMS.Tests
     /// Modbus TCP on free ports of 127.0.0.1; and, when this test process runs with the pty shim
     /// (LD_PRELOAD=…/ptyserial.so, see README "Device stand-in") and socat is there, on one end of
     /// a socat pty pair too; and a second one reporting the classic V3.00 hardware (--hardware 3)
-    /// over RTU over TCP. A server (011 Server, on a config of its own under /tmp and a database
+    /// over RTU over TCP. A server (Server, on a config of its own under /tmp and a database
     /// of its own, without a work-flash file: a fresh installation) holds the devices
     /// PortComm.OpenPorts makes from one channel and one device row per line.
     /// </summary>

@@ -30,7 +30,7 @@
 //     tran_heads    44-byte records (time, fraction, scope start, phase, type, 2 bytes, ratio,
 //                   cratio, record file id, offset, bytes, mask, check number, 4 bytes);
 //     events_records, tran_records  one file per event or transient, the record at offset 0 as
-//                   the viewer reads it (009 EventLoaderBackgroundWorker): an 8-byte header (check
+//                   the viewer reads it (EventLoaderBackgroundWorker): an 8-byte header (check
 //                   number of the head at bytes 0-1, kept by the server as the file's, and at 6-7,
 //                   checked by the viewer), the channels U1-U4 and I1-I4 one after the other, 6
 //                   reserved bytes; an event's 300 samples per channel are floats (values every

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Device stand-in, online files: writes the online files of a PLA44, PLA34 or PLA404
 # (<root>/<type>/online/*.dat, the folder the device's FTP server serves) in the layouts of the
-# server's templates (011_PMS/src/XMLtemplate, read here), and writes them again every interval
+# server's templates (PMS/XMLtemplate, read here), and writes them again every interval
 # with the values of a three-phase supply that changes with time (the model of the Modbus
 # stand-in, stubs/Devices/Device.cs). Each file is replaced whole, so a reader never gets half of
 # one. Usage:
@@ -15,7 +15,7 @@ import time
 import xml.etree.ElementTree as ET
 from datetime import datetime
 
-TEMPLATES = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "..", "011_PMS", "src", "XMLtemplate")
+TEMPLATES = os.path.join(os.path.dirname(os.path.abspath(__file__)), "..", "..", "..", "PMS", "XMLtemplate")
 
 # Device file -> template name after "<format>_FTP" (PLA44class/PLA34class/PLA404class.FTPfiles).
 FILES = [

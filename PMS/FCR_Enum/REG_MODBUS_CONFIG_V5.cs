@@ -4,7 +4,7 @@ namespace PMS.FCR_Enum
     /// Settings of the FCR V5 controller (float register map, function codes 0x41/0x42); each value
     /// is the first of the two registers that hold it. The repository holds no V5 map, so the
     /// addresses come from the GCR of the same generation, whose write thread
-    /// (002_GCR/src/FormConfigure.WriteConfig.cs threadWriteConfigure) writes the same settings: 200-210
+    /// (GCR/FormConfigure.WriteConfig.cs threadWriteConfigure) writes the same settings: 200-210
     /// factors, transformers and switch-off time, 212/236/260/284 the stage blocks, 308 the
     /// connection, 310-326 the harmonic limits, 330-344 the alarms, 346 the averaging
     /// (REG_MODBUS_READDATAONLY_V5), 356 and 362 the alarm and fan temperatures (minor 10 only; GCR

@@ -232,7 +232,7 @@ namespace GCR
       // Adding a checked item raises ItemCheck, whose link to item 5 needs the whole list.
       this.checkedListBoxSQLValues.ItemCheck -= checkedListBoxSQLValues_ItemCheck;
       this.checkedListBoxSQLValues.Items.Clear();
-      // An ICR (014, this screen) stores the blocks of its own list, which has no item 5 to link.
+      // An ICR (this screen) stores the blocks of its own list, which has no item 5 to link.
       if (this.DeviceType == PMS.TYPE_DEVICE.ICR)
       {
         BitArray stored = PMS.Utilities.ConvertByteArrToBitArr(b ?? new byte[0]);

@@ -18,7 +18,7 @@ namespace PMS
     /// four bytes in the read-only slot 208 of its settings block (function 0x41), which its write
     /// map skips.</para>
     /// <para>PLA33 (Modbus): bytes 0-2 of its configuration block (function 0x41 at 1): firmware
-    /// major, minor and the hardware as a TYPE_HW number (003 FormConfigure.ConfigPacket.cs).</para>
+    /// major, minor and the hardware as a TYPE_HW number (PLA33 FormConfigure.ConfigPacket.cs).</para>
     /// </summary>
     public static class HWVersion
     {

@@ -37,7 +37,7 @@ namespace PMS
         /// <summary>
         /// One read per request, in order. A request holds "isServiceMode", "guid", "fce",
         /// "start" and "num" (and "type_device", "serialNumber", which the client keeps for
-        /// itself), as 008 FrmMain and HWVersion.FCR_prepareReadConfig build it; the client takes
+        /// itself), as FrmMain and HWVersion.FCR_prepareReadConfig build it; the client takes
         /// its "srv" (its proxy of this server) out before the call, as Mono's Remoting cannot
         /// hand a proxy back to the server it points at.
         /// </summary>

@@ -7,7 +7,7 @@ namespace PMS
 	/// <summary>
 	/// PLA33 register map of the values the server stores in the database, the lists of those
 	/// values per firmware, and the values a flash recording can select.
-	/// The blocks lie where the PLA33 live reader (003 Worker) reads: 26 main floats from 100
+	/// The blocks lie where the PLA33 live reader (PLA33 Worker) reads: 26 main floats from 100
 	/// (power and cos fi per phase; the neutral current, the frequency and the total power factor
 	/// each the middle float of three), 27 voltage and 27 current harmonics (3rd to 19th, phases L1
 	/// to L3), 12 voltage and current floats and the 10 system floats from 288, and the 5 or 6
@@ -121,7 +121,7 @@ namespace PMS
 
 		/// <summary>
 		/// The selection mask of a flash recording: bytes 18 to 25 of the configuration block
-		/// written with function 0x42 (layout in 003_PLA33 FormConfigure.ConfigPacket.cs).
+		/// written with function 0x42 (layout in PLA33 FormConfigure.ConfigPacket.cs).
 		/// </summary>
 		public static byte[] parseCP_MASK_MEASUREMENT_VALUE(byte[] configBytes)
 		{

@@ -4,7 +4,7 @@ namespace PMS
 {
 	/// <summary>
 	/// The blocks of ICR values the server stores in the database, read as floats with function 65
-	/// (SQLworker). The ICR is read like the FCR (stage count at 20, 008 FrmMain), so its values sit
+	/// (SQLworker). The ICR is read like the FCR (stage count at 20, FrmMain), so its values sit
 	/// at the FCR addresses: power factors from 50, active power 106, reactive power 108 and the
 	/// allowed reactive power where the FCR keeps the needed one, 110.
 	/// </summary>
