@@ -62,7 +62,7 @@ namespace cs_torviTo.Charts.CustomTeeChart
           LastPixelSpan = pixelSpan;
           // Pixel span of the visible points divided by slots for every series plus gaps, e.g. 600
           // px over (10 - 0 + 2) * 3 = 36 slots gives 16 px.
-          BarWidth = (CalcXPos(LastVisibleIndex) - CalcXPos(FirstVisibleIndex)) / totalVisibleIndexes;
+          BarWidth = pixelSpan / totalVisibleIndexes;
           if (BarWidth < 1)
             BarWidth = 1;
         }
