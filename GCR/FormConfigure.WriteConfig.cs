@@ -37,7 +37,8 @@ namespace GCR
 
             ((GCRdevice_V10)_device).REG_SHTD = (float)(numericUpDown_SWITCH_OFF_LATENCY.Value);
 
-            ((GCRdevice_V10)_device).REG_COCO = (float)(comboBox_CONNECTION_CONFIG.SelectedItem);
+            if (comboBox_CONNECTION_CONFIG.SelectedItem != null)
+                ((GCRdevice_V10)_device).REG_COCO = (float)(comboBox_CONNECTION_CONFIG.SelectedItem);
 
             ((GCRdevice_V10)_device).REG_RCPO = (float)numericUpDown_COSFI_PERIOD.Value;
 

@@ -206,7 +206,9 @@ namespace GCR
 
             ((GCRdevice_V)_device).REG_SWITCH_OFF_LATENCY = (float)(double)numericUpDown_SWITCH_OFF_LATENCY.Value;
 
-            ((GCRdevice_V)_device).REG_CONNECTION_CONFIG = (float)comboBox_CONNECTION_CONFIG.SelectedItem;
+            // With nothing selected (a read value that is no item), the register is left unchanged.
+            if (comboBox_CONNECTION_CONFIG.SelectedItem != null)
+                ((GCRdevice_V)_device).REG_CONNECTION_CONFIG = (float)comboBox_CONNECTION_CONFIG.SelectedItem;
 
             ((GCRdevice_V)_device).REG_COSFI_PERIOD = (float)(double)numericUpDown_COSFI_PERIOD.Value;
 

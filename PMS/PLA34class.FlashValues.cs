@@ -123,17 +123,13 @@ namespace PMS
                 list.Add(new MeasurementValue("Current " + j + " harmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
             }
 
-            // The display labels in this block and the next are the other way round from their
-            // paths. This block's path is GROUP_INTER while its label says "group harmonic", and
-            // the next is the reverse. Anything that reads the label rather than the path sees
-            // them swapped.
             for (int j = 1; j < 65; j++)
             {
-                list.Add(new MeasurementValue("Current " + j + " group harmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP_INTER\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
+                list.Add(new MeasurementValue("Current " + j + " group interharmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP_INTER\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
             }
             for (int j = 1; j < 65; j++)
             {
-                list.Add(new MeasurementValue("Current " + j + " group interharmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
+                list.Add(new MeasurementValue("Current " + j + " group harmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
             }
 
             for (int j = 1; j < 65; j++)
@@ -254,11 +250,11 @@ namespace PMS
 
             for (int j = 1; j < 65; j++)
             {
-                list.Add(new MeasurementValue("Current " + j + " group harmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP_INTER\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
+                list.Add(new MeasurementValue("Current " + j + " group interharmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP_INTER\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
             }
             for (int j = 1; j < 65; j++)
             {
-                list.Add(new MeasurementValue("Current " + j + " group interharmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
+                list.Add(new MeasurementValue("Current " + j + " group harmonic phase ", "PLA34\\PLA44_FLASH_HARMONIC_GROUP\\PLA44_FLASH_CURRENT\\PLA44_FLASH_HARMONIC_NO" + j));
             }
 
             for (int j = 1; j < 65; j++)

@@ -120,11 +120,11 @@ namespace PMS
             }
             for (int i = 1; i < 65; i++)
             {
-                values.Add(new MeasurementValue("Current " + i + " group harmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP_INTER\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
+                values.Add(new MeasurementValue("Current " + i + " group interharmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP_INTER\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
             }
             for (int i = 1; i < 65; i++)
             {
-                values.Add(new MeasurementValue("Current " + i + " group interharmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
+                values.Add(new MeasurementValue("Current " + i + " group harmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
             }
             for (int i = 1; i < 65; i++)
             {
@@ -262,11 +262,11 @@ namespace PMS
             }
             for (int i = 1; i < 65; i++)
             {
-                values.Add(new MeasurementValue("Current " + i + " group harmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP_INTER\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
+                values.Add(new MeasurementValue("Current " + i + " group interharmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP_INTER\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
             }
             for (int i = 1; i < 65; i++)
             {
-                values.Add(new MeasurementValue("Current " + i + " group interharmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
+                values.Add(new MeasurementValue("Current " + i + " group harmonic phase ", @"PLA404\PLA44_FLASH_HARMONIC_GROUP\PLA44_FLASH_CURRENT\PLA44_FLASH_HARMONIC_NO" + (i)));
             }
             for (int i = 1; i < 65; i++)
             {

@@ -53,6 +53,11 @@ namespace PMS
 
         private BackgroundWorker _backgroudWorkerReadFlash;
         private BackgroundWorker _backgroudWorkerReadPartialFlash;
+        /// <summary>
+        /// The arguments the two flash workers run with, for their completion when the work
+        /// failed and gave no result.
+        /// </summary>
+        private Hashtable _readFlashArgument, _readPartialFlashArgument;
         private BackgroundWorker _backgroudWorkerReadDirectFlash;
         private BackgroundWorker _bgwAnalysis;
         private BackgroundWorker _bgwDatabaseSplit;

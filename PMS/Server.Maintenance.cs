@@ -553,7 +553,8 @@ namespace PMS
 		/// <param name="e">The <see cref="System.ComponentModel.RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
 		private void BgwAnalysisCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			AnalysisDataSet = (DataSet)e.Result;
+			// A failed analysis leaves no data set.
+			AnalysisDataSet = e.Cancelled || e.Error != null ? null : (DataSet)e.Result;
 			AnalysisFinished = true;
 		}
 

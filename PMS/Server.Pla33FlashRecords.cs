@@ -487,7 +487,7 @@ namespace PMS
 		//Ver. 3.2
 		void BackgroudWorkerReadFlashDoWork(object sender, DoWorkEventArgs e)
 		{
-			Hashtable arg = (Hashtable)e.Argument;
+			Hashtable arg = _readFlashArgument = (Hashtable)e.Argument;
 
 			var dr = (DataRow)arg["dr"];
 
@@ -499,7 +499,7 @@ namespace PMS
 		//Ver. 3.2
 		void BackgroudWorkerReadPartialFlashDoWork(object sender, DoWorkEventArgs e)
 		{
-			Hashtable arg = (Hashtable)e.Argument;
+			Hashtable arg = _readPartialFlashArgument = (Hashtable)e.Argument;
 
 			var dr = ThreadPartiallyDownloadFlashPla33V32Cm(arg);
 			arg["dr"] = dr;

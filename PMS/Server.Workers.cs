@@ -145,7 +145,7 @@ namespace PMS
 
             LogWrite(PMS.LoggingService.ELogLevel.logCONTINUE, "SERVER FLASH", string.Concat(System.DateTime.Now, " End of reading flash memory and send message to clients."));
             SendInvokeMessage("End of reading flash memory.");
-            System.Collections.Hashtable hashTable = (System.Collections.Hashtable)e.Result;
+            System.Collections.Hashtable hashTable = e.Cancelled || e.Error != null ? _readFlashArgument : (System.Collections.Hashtable)e.Result;
             System.Data.DataRow dr = (System.Data.DataRow)hashTable["dr"];
             try
             {
@@ -192,7 +192,7 @@ namespace PMS
 
             LogWrite(PMS.LoggingService.ELogLevel.logCONTINUE, "SERVER FLASH", string.Concat(System.DateTime.Now, " End of reading flash memory and send message to clients."));
             SendInvokeMessage("End of reading flash memory.");
-            System.Collections.Hashtable hashTable = (System.Collections.Hashtable)e.Result;
+            System.Collections.Hashtable hashTable = e.Cancelled || e.Error != null ? _readPartialFlashArgument : (System.Collections.Hashtable)e.Result;
             System.Data.DataRow dr = (System.Data.DataRow)hashTable["dr"];
             try
             {

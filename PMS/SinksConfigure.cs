@@ -7,18 +7,22 @@ namespace PMS
     public static class SinksConfigure
     {
         /// <summary>
+        /// Serialises the read, change and write of the configuration file.
+        /// </summary>
+        private static readonly object _fileLock = new object();
+
+        /// <summary>
         /// Reloads the saved file, replaces only its comm table with DS's rows, and writes it back
         /// with its schema. The device table is kept as it is in the file.
         /// </summary>
         public static void SetComConfigure(Configuration AppSettings, PMSdsServer DS)
         {
             string appPath =  getAppPath(AppSettings);
-            PMSdsServer local_DS = readConfig(appPath);
 
 
-            // local_DS is a new instance on every call, so this lock does not serialise writers.
-            lock (local_DS)
+            lock (_fileLock)
             {
+                PMSdsServer local_DS = readConfig(appPath);
                 local_DS.DataTableComm.Clear();
                 // poplnit novimi hodnotami.
                 foreach (PMSdsServer.DataTableCommRow DR in DS.DataTableComm)
@@ -34,10 +38,10 @@ namespace PMS
         public static void SetDevConfigure(Configuration AppSettings, PMSdsServer DS)
         {
             string appPath = getAppPath(AppSettings);
-            PMSdsServer localDs = readConfig(appPath);
 
-            lock (localDs)
+            lock (_fileLock)
             {
+                PMSdsServer localDs = readConfig(appPath);
                 localDs.DataTableDevices.Clear();
                 // poplnit novimi hodnotami.
                 foreach (PMSdsServer.DataTableDevicesRow dr in DS.DataTableDevices)
@@ -91,15 +95,19 @@ namespace PMS
 
         /// <summary>
         /// A missing or unreadable file is ignored and gives an empty data set, never an exception.
+        /// The lock keeps a write of the file from being read half done.
         /// </summary>
         private static PMSdsServer readConfig(string path)
         {
             PMSdsServer _DS = new PMSdsServer();
-            try
+            lock (_fileLock)
             {
-                _DS.ReadXml(path);
+                try
+                {
+                    _DS.ReadXml(path);
+                }
+                catch { }
             }
-            catch { }
 
             return _DS;
         }

@@ -94,8 +94,8 @@ namespace PqdifJalviria
                         // the first two rows, and a 100 ms tolerance is allowed on the computed
                         // end time. Example: 3 rows at 900 s pass if the last row lies within 100
                         // ms of first + 1800 s.
-                        bool isTimeIncrement = ((DateTime)ds.Tables["Energies"].Rows[0]["RECORD_DATETIME"]).AddSeconds((ds.Tables["Energies"].Rows.Count - 1) * interval) -
-                            (DateTime)ds.Tables["Energies"].Rows[ds.Tables["Energies"].Rows.Count - 1]["RECORD_DATETIME"] < TimeSpan.FromMilliseconds(100);
+                        bool isTimeIncrement = (((DateTime)ds.Tables["Energies"].Rows[0]["RECORD_DATETIME"]).AddSeconds((ds.Tables["Energies"].Rows.Count - 1) * interval) -
+                            (DateTime)ds.Tables["Energies"].Rows[ds.Tables["Energies"].Rows.Count - 1]["RECORD_DATETIME"]).Duration() < TimeSpan.FromMilliseconds(100);
 
                         // Energy channels are stored with interval 0. The energy lookup in
                         // GetSeparatedChannelsEnergies matches only save value and phase, so this

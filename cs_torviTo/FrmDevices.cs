@@ -166,7 +166,7 @@ namespace cs_torviTo
                                 {
                                     var m = dtrw.VERSION_DEVICE;
                                     var ms = new MemoryStream(m);
-                                    var formatter = new BinaryFormatter();
+                                    var formatter = new BinaryFormatter {Binder = new Reporter.ItemProperties.IdentifyDeviceSelection.DeviceVersionBinder()};
                                     var deviceVers = (DeviceVersion)formatter.Deserialize(ms);
                                     if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                                         continue;
@@ -238,7 +238,7 @@ namespace cs_torviTo
                     {
                         var m = dtrw.VERSION_DEVICE;
                         var ms = new MemoryStream(m);
-                        var formatter = new BinaryFormatter();
+                        var formatter = new BinaryFormatter {Binder = new Reporter.ItemProperties.IdentifyDeviceSelection.DeviceVersionBinder()};
                         var deviceVers = (DeviceVersion) formatter.Deserialize(ms);
                         if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                             return;
@@ -371,7 +371,7 @@ namespace cs_torviTo
                     {
                         var m = firstRow.VERSION_DEVICE;
                         var ms = new MemoryStream(m);
-                        var formatter = new BinaryFormatter();
+                        var formatter = new BinaryFormatter {Binder = new Reporter.ItemProperties.IdentifyDeviceSelection.DeviceVersionBinder()};
                         var deviceVers = (DeviceVersion) formatter.Deserialize(ms);
                         if (deviceType == TYPE_DEVICE.PLA44 && Version.Parse(deviceVers.HwVersion) < new Version(0, 0, 2, 0))
                             supportProfiles = false;

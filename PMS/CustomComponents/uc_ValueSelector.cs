@@ -97,7 +97,7 @@ namespace PMS.CustomComponents
             {
                 if (values[i].Text == "DUMMY")
                     continue;
-                string[] path = values[i].ConstText.Split('\\');
+                string[] path = values[i].ParentNode.Split('\\');
                 TreeNodeCollection nodes = treeViewValues.Nodes;
                 for (int p = 1; p < path.Length - 1; p++)
                 {

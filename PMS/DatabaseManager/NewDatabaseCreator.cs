@@ -504,10 +504,12 @@ namespace PMS.DatabaseManager
             {
                 var fbcopy = new System.Diagnostics.Process();
                 fbcopy.StartInfo.FileName = Path.Combine(path, "fbcopy.bat");
-                fbcopy.StartInfo.Arguments = String.Format("\"{0}\" \"sysdba:masterkey@localhost:{1}\" \"sysdba:masterkey@localhost:{2}\" \"{3}\"",
+                // The login is the one of the configured connection string.
+                var login = new FirebirdSql.Data.FirebirdClient.FbConnectionStringBuilder(originalConnectionString);
+                fbcopy.StartInfo.Arguments = String.Format("\"{0}\" \"{4}:{5}@localhost:{1}\" \"{4}:{5}@localhost:{2}\" \"{3}\"",
                     Path.Combine(path, "fbcopy.exe"),
                     pathToOriginalDatabase, pathToDestinationDatabase,
-                    pathToTemporary);
+                    pathToTemporary, login.UserID, login.Password);
                 fbcopy.StartInfo.CreateNoWindow = true;
                 fbcopy.Start();
                 // This blocks until the batch file exits. The exit code is not read.

@@ -389,8 +389,11 @@ namespace cs_torviTo.Charts
                     // ReSharper restore RedundantArithmeticOperation
                 }
 
-                var frm = new FrmEventChart(_res, (DataSet)list[0], 1, "I-I", channelInheritanceGroup.ToArray(), _identifyDevice, FrmEventChart.GraphType.RippleControl) { Start = ((DateTime)list[1]).ToString(@"dd.MM.yyyy HH:mm:ss.fff") };
-                frm.Show();
+                if (showChart)
+                {
+                    var frm = new FrmEventChart(_res, (DataSet)list[0], 1, "I-I", channelInheritanceGroup.ToArray(), _identifyDevice, FrmEventChart.GraphType.RippleControl) { Start = ((DateTime)list[1]).ToString(@"dd.MM.yyyy HH:mm:ss.fff") };
+                    frm.Show();
+                }
             }
             else
             {

@@ -177,6 +177,8 @@ namespace cs_torviTo.Charts
         private void LoadBgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _progressBar.Close();
+            if (e.Error != null)
+                MessageBox.Show(Res.GetString("ERROR_OCCURRED") + ": " + e.Error.Message, Res.GetString("ERROR_OCCURRED"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void LoadBgw_DoWork(object sender, DoWorkEventArgs e)
@@ -1279,12 +1281,12 @@ namespace cs_torviTo.Charts
             }
             
             // While frozen, the points saved in _wasShown are painted by hand at their stored
-            // positions.
+            // positions; a tool that marked no point (-1) paints none.
             if (_annotationsFreezed)
             {
                 for (var i = 0; i < _nearestPoints.Count; i++)
                 {
-                    if (_wasShown[i])
+                    if (_wasShown[i] && _nearestPoints[i].Point >= 0)
                     {
                         var point = _nearestPoints[i].Series[_nearestPoints[i].Point];
                         var x = _nearestPoints[i].GetHorizAxis.CalcPosValue(point.X);

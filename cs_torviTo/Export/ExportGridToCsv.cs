@@ -324,6 +324,7 @@ namespace cs_torviTo.Export
                 if (i % 10 == 0)
                     _bgwCsv.ReportProgress(i);
                 string row = "";
+                bool firstCell = true;
                 for(int j=0; j<dgv.Rows[i].Cells.Count; j++)
                 {
                     if (remove.Contains(j))
@@ -331,9 +332,10 @@ namespace cs_torviTo.Export
 
                     // The first kept cell is written without a leading delimiter; later cells get
                     // one in front.
-                    if(row == "")
+                    if(firstCell)
                     {
                         row = dgv.Rows[i].Cells[j].Value.ToString();
+                        firstCell = false;
                         continue;
                     }
 

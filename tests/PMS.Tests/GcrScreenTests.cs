@@ -103,6 +103,16 @@ namespace PMS.Tests
                 Assert.Equal(TimeSpan.FromMinutes(10), saved.UploadInterval);
                 Assert.Equal(new byte[] { 0x21 }, saved.SQLvalues);
             }
+
+            // A connection that is no item of the list (45) is written back as it was read.
+            dev = V10(0);
+            dev.SetInt32(432, 45);
+            using (var form = Open(dev))
+            {
+                AnswerDialogs(0, () => Call(form, "executeMenu_writeConfigure"));
+
+                Assert.Equal(new byte[] { 0, 0, 0, 45 }, dev.Written(0x42, 432));
+            }
         }
 
         [Theory]

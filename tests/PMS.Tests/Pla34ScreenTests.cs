@@ -575,6 +575,9 @@ namespace PMS.Tests
                 Assert.Equal(7, Find<ComboBox>(form, "combo_TypeConnectionUI").Items.Count);
                 Assert.Equal("en", Find<ComboBox>(form, "combo_DisplayLanguage").Text);
                 Assert.Equal(6, Find<ComboBox>(form, "combo_IO1_K").Items.Count);
+                // The values to record: the current's group interharmonics under their own name.
+                TreeNode groupInter = Find<TreeView>(form, "treeViewValues").Nodes["PLA44_FLASH_HARMONIC_GROUP_INTER"].Nodes["PLA44_FLASH_CURRENT"];
+                Assert.StartsWith("Current 1 group interharmonic", groupInter.Nodes["PLA44_FLASH_HARMONIC_NO1"].Text);
             }
             finally { form.Close(); }
         }

@@ -92,6 +92,15 @@ namespace PMS.Tests
             Assert.Equal(1u, Uns4(timeDefinition)); // values, not increment
             Assert.Equal(new ushort[] { 0, 600, 1500 }, Uns2(SeriesValues(Find(records[2].Body, PqdifConstantsLogical.tagChannelInstances).Items[0], 0)));
             Assert.Equal(new ushort[] { 1, 1, 0 }, Uns2(SeriesValues(Find(records[4].Body, PqdifConstantsLogical.tagChannelInstances).Items[0], 0)));
+
+            // Energies with a missing sample (0, 900, 2700 s) keep their times as values too.
+            DataSet gap = ViewerDataSet(new[] { 0, 600, 1200 }, 3, false);
+            gap.Tables["Energies"].Rows[2]["RECORD_DATETIME"] = T0.AddSeconds(2700);
+            string gapFile = Path.Combine(_dir, "energy-gap.pqd");
+            PqdifCreator.CreatePqdifFile(gapFile, gap, Catalogue(0, 10, 10000), PhaseNames, "Interval",
+                Devices.PLA33, ObservationTypes.SeparateTimes, new List<EventTransientData>());
+            var energyTime = Find(Find(ReadRecords(gapFile)[1].Body, PqdifConstantsLogical.tagChannelDefns).Items.Last().Items, PqdifConstantsLogical.tagSeriesDefns).Items[0];
+            Assert.Equal(1u, Uns4(Find(energyTime.Items, PqdifConstantsLogical.tagStorageMethodID)));
         }
 
         // The line deviation channels take the line-to-line phase codes (5 to 7) of the line

@@ -333,6 +333,15 @@ namespace PMS.Tests
                 _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, (int)saved["ID"], first, first, first.AddSeconds(1));
                 Assert.True(heard.TryTake(out notice, 60000));
                 Assert.InRange(stored() - before, 0, 1);
+
+                // Into tables that are gone the download fails, and still ends.
+                FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
+                _dev.Server.Pla33DeleteTables("PLA33", guid);
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, (int)saved["ID"], first, first, DateTime.Now);
+                Assert.True(heard.TryTake(out notice, 60000));
+                for (int i = 0; i < 50 && _dev.Server.Is_ServerFLASHthreadRunning; i++)
+                    Thread.Sleep(100);
+                Assert.False(_dev.Server.Is_ServerFLASHthreadRunning);
             }
             finally
             {

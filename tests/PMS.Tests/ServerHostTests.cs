@@ -222,6 +222,20 @@ namespace PMS.Tests
             Assert.Equal(5, onDisk.DataTableComm.Rows.Cast<System.Data.DataRow>().Single()["ID"]);
             Assert.Equal("SETDEV00000000000001", onDisk.DataTableDevices.Single().GUID);
             Assert.Equal("SETDEV00000000000001", server.DSserver.DataTableDevices.Single().GUID);
+
+            // Saved at the same time from two threads, the channels and the devices both stay.
+            Configuration config = cfg.Open();
+            for (int round = 1; round <= 20; round++)
+            {
+                comm["ID"] = round;
+                row.KEYID_DTCOMM = round;
+                System.Threading.Tasks.Parallel.Invoke(
+                    () => SinksConfigure.SetComConfigure(config, saved),
+                    () => SinksConfigure.SetDevConfigure(config, ds));
+                PMSdsServer both = SinksConfigure.ReadConfiguration(config);
+                Assert.Equal(round, both.DataTableComm.Rows.Cast<System.Data.DataRow>().Single()["ID"]);
+                Assert.Equal(round, both.DataTableDevices.Single().KEYID_DTCOMM);
+            }
         }
     }
 }

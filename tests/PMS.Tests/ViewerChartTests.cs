@@ -93,6 +93,12 @@ namespace PMS.Tests
                 Assert.Equal(Res.GetVariableWithUnit("PLA33FREQUENCY"), chart.Axes.Custom[1].Title.Caption);
                 Assert.Equal(new[] { "V", "V", "Hz" }, chart.Series.Cast<Series>().Select(UnitOf));
                 Assert.Equal(437.0, chart.Series[2].YValues[7], 3);
+
+                // Hover markers frozen (Ctrl+Alt+N) before the mouse was over the plot mark no point.
+                ScreenHelpers.Call(graph, "SetShowAnnotations", true);
+                ((IDisposable)ScreenHelpers.Call(chart, "DrawBitmap")).Dispose();
+                ScreenHelpers.Call(graph, "FrmLineGraph_KeyDown", graph, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.N));
+                ((IDisposable)ScreenHelpers.Call(chart, "DrawBitmap")).Dispose();
             }
             using (FrmLineGraph33 graph = Pla33Graph(true))
             {

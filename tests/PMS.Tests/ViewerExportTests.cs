@@ -119,6 +119,12 @@ namespace PMS.Tests
                 }
                 Directory.Delete(Path.GetDirectoryName(csv), true);
                 Directory.Delete(Path.GetDirectoryName(xlsx), true);
+
+                // An empty first cell keeps the next value in its column.
+                grid.Rows.Add(3, "", 232f);
+                csv = ExportGrid(grid, false);
+                Assert.Equal(",232", File.ReadAllLines(csv).Last());
+                Directory.Delete(Path.GetDirectoryName(csv), true);
             }
         }
 

@@ -2374,7 +2374,7 @@ namespace cs_torviTo.Reporter.ItemProperties
         /// <summary>
         ///     Restricts deserialization of stored device version data to the expected types
         /// </summary>
-        private sealed class DeviceVersionBinder : SerializationBinder
+        internal sealed class DeviceVersionBinder : SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
