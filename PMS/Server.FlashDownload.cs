@@ -852,13 +852,12 @@ namespace PMS
                                 break;
                             }
 
-                            previousDateTime = currentDateTime2;
                             relApps = 0;
                             powerCutsTested = false;
                             powerCutsFinished = false;
 
-                            // A failed write is only logged. The record still counts as read and
-                            // the resume time moves forward.
+                            // A failed write ends the read. The resume address and time stay
+                            // before this record, so the next download reads it again.
                             try
                             {
                                 ((FwSqlServer) storage).WriteV6(currentDateTime2, arr.ToArray());
@@ -867,7 +866,10 @@ namespace PMS
                             {
                                 Log.Info("FLASH PARTIAL READ: " + ez);
                                 Log.Info("FLASH PARTIAL READ: " + arr.Count);
+                                readFlashFinished = true;
+                                break;
                             }
+                            previousDateTime = currentDateTime2;
                         }
                         arr.Clear();
                         readTime = true;

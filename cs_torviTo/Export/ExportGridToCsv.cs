@@ -116,14 +116,16 @@ namespace cs_torviTo.Export
         }
 
         /// <summary>
-        /// The table is kept for row highlighting in the XLSX export and stays set for later calls
-        /// of the other overloads.
+        /// The table is kept for row highlighting in the XLSX export until its worker completes,
+        /// so later calls of the other overloads do not use it.
         /// </summary>
         public static void ExportGrid(DataGridView dgv, string text, System.Resources.ResourceManager res, DataTable table)
         {
             _table = table;
 
             ExportGrid(dgv, text, res);
+            if (!_bgwXlsx.IsBusy)
+                _table = null;
         }
 
         /// <summary>
@@ -245,6 +247,7 @@ namespace cs_torviTo.Export
 
         private static void _bgwXlsx_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            _table = null;
             // Cancelled is set only by the FrmTable path when a prepared table is over the sheet
             // row limit; the dialog is hidden first so the message box is not covered, then
             // closed.
@@ -253,6 +256,10 @@ namespace cs_torviTo.Export
                 _egp.Hide();
                 MessageBox.Show(_res.GetString("TooManyRowsToExport") + " " + 1048576);
                 _egp.Close();
+            }
+            else if (e.Error != null)
+            {
+                _egp.SetFinish(_res.GetString("ERROR_OCCURRED") + ": " + e.Error.Message);
             }
             else
             {
@@ -334,7 +341,7 @@ namespace cs_torviTo.Export
                     // one in front.
                     if(firstCell)
                     {
-                        row = dgv.Rows[i].Cells[j].Value.ToString();
+                        row = Convert.ToString(dgv.Rows[i].Cells[j].Value);
                         firstCell = false;
                         continue;
                     }
@@ -517,13 +524,13 @@ namespace cs_torviTo.Export
                         float val;
                         // Text that parses as a float is stored as a number, so Excel does not
                         // treat numeric cells as text.
-                        if (float.TryParse(dgv.Rows[i].Cells[j].Value.ToString(), out val))
+                        if (float.TryParse(Convert.ToString(dgv.Rows[i].Cells[j].Value), out val))
                         {
                             ws.Cells[i + 2, addCol + 1].Value = val;
                         }
                         else
                         {
-                            ws.Cells[i + 2, addCol + 1].Value = dgv.Rows[i].Cells[j].Value.ToString();
+                            ws.Cells[i + 2, addCol + 1].Value = Convert.ToString(dgv.Rows[i].Cells[j].Value);
                         }
                     }
                     addCol++;

@@ -313,7 +313,21 @@ namespace PMS.Tests
             messages.Notify += sink.FireNotifyCallback;
             try
             {
+                // A record that cannot be stored ends the download before it: the resume address
+                // stays at the start, and the next download stores the records.
                 string notice;
+                FirebirdSql.Data.FirebirdClient.FbException error;
+                FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
+                SinksSQL.ExecuteNonQuery(_dev.Db.ConnectionString, "alter table PLA33_F_" + guid + " drop B_REC", out error);
+                _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, guid);
+                Assert.True(heard.TryTake(out notice, 60000));
+                for (int i = 0; i < 50 && _dev.Server.Is_ServerFLASHthreadRunning; i++)
+                    Thread.Sleep(100);
+                System.Data.DataRow active = _dev.Server.Pla33SelectFlashActiveMeasurement(guid).Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(active["FIRST_ADDRESS"], active["LAST_ADDRESS"]);
+                FirebirdSql.Data.FirebirdClient.FbConnection.ClearAllPools();
+                SinksSQL.ExecuteNonQuery(_dev.Db.ConnectionString, "alter table PLA33_F_" + guid + " add B_REC BLOB SUB_TYPE binary SEGMENT SIZE 4096", out error);
+
                 _dev.Server.Pla33DownloadStartFlashRecentMeasure(version, guid);
                 Assert.True(heard.TryTake(out notice, 60000));
                 Assert.Equal("End of reading flash memory.", notice);

@@ -33,9 +33,10 @@ namespace PMS.Tests
         /// <summary>
         /// Runs the grid export, answering its dialogs (their default buttons): the file format, the
         /// comma as delimiter, the file (the default name the export offers, given with the format's
-        /// extension) and, when it is finished, the progress.
+        /// extension) and, when it is finished, the progress. A table goes with the grid as FrmTable
+        /// gives its own.
         /// </summary>
-        private string ExportGrid(DataGridView grid, bool xlsx)
+        private string ExportGrid(DataGridView grid, bool xlsx, DataTable table = null)
         {
             // A folder of its own, which the file dialog lists at once.
             string name = Path.Combine(Path.GetTempPath(), "pms-grid-" + Guid.NewGuid().ToString("N"), "grid");
@@ -76,7 +77,10 @@ namespace PMS.Tests
                     }
                 };
                 timer.Start();
-                ExportGridToCsv.ExportGrid(grid, name, _res);
+                if (table == null)
+                    ExportGridToCsv.ExportGrid(grid, name, _res);
+                else
+                    ExportGridToCsv.ExportGrid(grid, name, _res, table);
                 for (int i = 0; i < 600 && !(done && Application.OpenForms.OfType<ExportGridProgress>().Count() == 0); i++)
                 {
                     Application.DoEvents();
@@ -124,6 +128,28 @@ namespace PMS.Tests
                 grid.Rows.Add(3, "", 232f);
                 csv = ExportGrid(grid, false);
                 Assert.Equal(",232", File.ReadAllLines(csv).Last());
+                Directory.Delete(Path.GetDirectoryName(csv), true);
+
+                // A cell with no value is exported empty; the rows the table marks as wrong are
+                // highlighted in that export only.
+                grid.Rows.Add(4, null, 233f);
+                var marks = new DataTable();
+                marks.Columns.Add("WRONG_BIT", typeof(short));
+                foreach (short bit in new short[] { 1, 0, 0, 0 })
+                    marks.Rows.Add(bit);
+                csv = ExportGrid(grid, false, marks);
+                Assert.Equal(",233", File.ReadAllLines(csv).Last());
+                foreach (DataTable table in new[] { null, marks, null })
+                {
+                    xlsx = ExportGrid(grid, true, table);
+                    using (var package = new ExcelPackage(new FileInfo(xlsx)))
+                    {
+                        ExcelWorksheet sheet = package.Workbook.Worksheets["Data"];
+                        Assert.Equal(233.0, sheet.Cells[5, 2].Value);
+                        Assert.Equal(table != null, sheet.Cells[2, 1].Style.Fill.PatternType == OfficeOpenXml.Style.ExcelFillStyle.Solid);
+                    }
+                    Directory.Delete(Path.GetDirectoryName(xlsx), true);
+                }
                 Directory.Delete(Path.GetDirectoryName(csv), true);
             }
         }
